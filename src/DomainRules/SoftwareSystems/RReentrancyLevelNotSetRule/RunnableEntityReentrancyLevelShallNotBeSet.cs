@@ -1,0 +1,62 @@
+using torneTec.SystemDesk.DomainModel.AUTOSAR.CommonStructure.InternalBehavior;
+using torneTec.SystemDesk.DomainModel.AUTOSAR.SWComponentTemplate.SwcInternalBehavior;
+using torneTec.SystemDesk.DomainModel.EntityFoundation.Core;
+using torneTec.SystemDesk.DomainRules.SoftwareSystems.Messages;
+using torneTec.SystemDesk.DomainRules.SoftwareSystems.Properties;
+using torneTec.SystemDesk.ValidationRulesBase;
+using torneTec.SystemDesk.ValidationRulesBase.Exceptions;
+
+namespace torneTec.SystemDesk.DomainRules.SoftwareSystems
+{
+    /// <summary>
+    /// A rule for <see cref="IRunnableEntity"/>.
+    /// </summary>
+    public class RunnableEntityReentrancyLevelShallNotBeSet : ValidationRuleNormalBase
+    {
+        /// <summary>
+        /// Shared initialization of all validation rule classes.
+        /// This method will be called, when a validation rule project
+        /// (*.VRP) is opened.
+        /// </summary>
+        /// <param name="type">Type of entity belonging to
+        /// this validation rule.</param>
+        /// <param name="ruleAttribute">Validation rule attribute with
+        /// additional properties.</param>
+        /// <param name="iIndex">Index which can be used to identify this
+        /// very rule in the <see cref="IValidationRuleAttributeContainer"/>.</param>
+        public override void Initialize(System.Type type, IValidationRuleAttribute ruleAttribute, int iIndex)
+        {
+            base.Initialize(type, ruleAttribute, iIndex);
+
+            RuleDescription = Resources.RuleDescRunnableNoReentrancyLevel;
+        }
+
+        /// <summary>
+        /// Executes this validation rule for the given entity.
+        /// </summary>
+        /// <param name="entity">The entity to validate.</param>
+        /// <returns>The result of the validation rule.</returns>
+        public override ValidationRuleResult Execute(IBaseElement entity)
+        {
+            ValidationRuleResult result = new ValidationRuleResult();
+
+            if (entity is IRunnableEntity realEntity)
+            {
+                if (realEntity.ReentrancyLevel.Value != default(ReentrancyLevelEnum))
+                {
+                    result.AddMessage(SoftwareSystemsMessages.RunnableNoReentrancyLevelMessage(realEntity),
+                        new ResultInfo(realEntity, this,
+                            new Solution(Resources.SolutionClearReentrancyLevelValue,
+                                delegate()
+                                {
+                                    realEntity.ReentrancyLevel.Set(default(ReentrancyLevelEnum));
+                                })));
+                }
+
+                return result;
+            }
+
+            throw new ValidationRulesInternalErrorException(Resources.ValidationRulesWrongEntityTypeInternalExceptionMessage);
+        }
+    }
+}

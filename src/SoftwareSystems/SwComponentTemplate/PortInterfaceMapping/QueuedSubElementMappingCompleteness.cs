@@ -1,0 +1,89 @@
+using System;
+using System.Collections.Generic;
+using torneTec.SystemDesk.Core;
+using torneTec.SystemDesk.DomainModel.AUTOSAR.SWComponentTemplate.Composition;
+using torneTec.SystemDesk.DomainModel.AUTOSAR.SWComponentTemplate.PortInterface;
+using torneTec.SystemDesk.DomainModel.EntityFoundation.Core;
+using torneTec.SystemDesk.ValidationRulesBase;
+
+#pragma warning disable
+
+#pragma warning restore
+
+namespace torneTec.SystemDesk.DomainRules.SoftwareSystems.SwComponentTemplate.PortInterfaceMapping
+{
+    /// <summary>
+    /// Class QueuedSubElementMappingCompleteness which implements the rule for checking queued subelement mapping completeness
+    /// </summary>
+    /// <superClass><see cref="ValidationRuleNormalBase"/></superClass>
+    public class QueuedSubElementMappingCompleteness : ValidationRuleNormalBase
+    {
+
+        #region Public methods
+
+        /// <summary>
+        /// Initialize rule
+        /// </summary>
+        /// <param name="type">Type of menu object for rule targets</param>
+        /// <param name="ruleAttribute">Rule attribute from rule module or rule set</param>
+        /// <param name="iIndex">Rule index according to 'ValidationRuleInfoResult' from 'OnValidationRuleList' method</param>
+        /// <include file='..\Documentation\dox_ValidationRules.xml' path='//method[@name="Initialize"]/*' />
+        public override void Initialize(Type type, IValidationRuleAttribute ruleAttribute, int iIndex)
+        {
+            base.Initialize(type, ruleAttribute, iIndex);
+
+            RuleDescription = torneTec.SystemDesk.DomainRules.SoftwareSystems.Properties.Resources.QueuedSubElementMappingCompletenessDescription;
+        }
+
+        /// <summary>
+        /// Execute rule
+        /// </summary>
+        /// <param name="entity">Target object of the rule</param>
+        /// <returns>Validation result of running the rule</returns>
+        /// <include file='..\Documentation\dox_ValidationRules.xml' path='//method[@name="Execute_Entity"]/*' />
+        public override ValidationRuleResult Execute(IBaseElement entity)
+        {
+            ValidationRuleResult result = new ValidationRuleResult();
+
+            ISwConnector connector = (ISwConnector)entity;
+            IVariableAndParameterInterfaceMapping variableAndParameterInterfaceMapping = connector.MappingRef.Value as IVariableAndParameterInterfaceMapping;
+
+            if ((variableAndParameterInterfaceMapping == null) || !connector.CheckThisBasicProperties())
+            {
+                return result;
+            }
+
+            IDataInterface receiverInterface = null;
+            var receiverPort = connector.GetLogicalReceiverPort();
+            if (receiverPort != null)
+            {
+                receiverInterface = receiverPort.GetInterface() as IDataInterface;
+                if (receiverInterface == null)
+                {
+                    return result;
+                }
+            }
+
+            foreach (var dataPrototypeMapping in variableAndParameterInterfaceMapping.DataMappings)
+            {
+                var nestedMessages = new List<RawMessage>();
+                dataPrototypeMapping.CheckSubElementMappingCompleteness(nestedMessages, receiverInterface);
+                if (nestedMessages.Count > 0)
+                {
+                    var resultMessage = torneTec.SystemDesk.DomainRules.SoftwareSystems.Messages.SoftwareSystemsMessages.MappingInvalidInConnector(connector, variableAndParameterInterfaceMapping);
+                    foreach (RawMessage message in nestedMessages)
+                    {
+                        resultMessage.AddChild(message);
+                    }
+                    result.AddMessage(resultMessage,
+                        new ResultInfo(connector, this));
+                    nestedMessages.Clear();
+                }
+            }
+
+            return result;
+        }
+
+        #endregion
+    }
+}

@@ -1,0 +1,45 @@
+using torneTec.SystemDesk.DomainModel.AUTOSAR.DataDictionary;
+using torneTec.SystemDesk.DomainModel.AUTOSAR.SWComponentTemplate.Datatype;
+using torneTec.SystemDesk.DomainModel.AUTOSAR.SWComponentTemplate.SwcInternalBehavior;
+using torneTec.SystemDesk.DomainModel.EntityFoundation.Core;
+using torneTec.SystemDesk.DomainRules.SoftwareSystems.Messages;
+using torneTec.SystemDesk.DomainRules.SoftwareSystems.Properties;
+using torneTec.SystemDesk.ValidationRulesBase;
+using torneTec.SystemDesk.ValidationRulesBase.Exceptions;
+using System;
+using System.Linq;
+
+namespace torneTec.SystemDesk.DomainRules.SoftwareSystems.SwComponentTemplate.DataType
+{
+    public class InternalBehaviorParameterSwImplPolicy: ValidationRuleNormalBase
+    {
+        public override void Initialize(Type type, IValidationRuleAttribute ruleAttribute, int iIndex)
+        {
+            base.Initialize(type, ruleAttribute, iIndex);
+            RuleDescription = Properties.Resources2.InternalBehaviorParameterSwImplPolicy;
+        }
+
+        public override ValidationRuleResult Execute(IBaseElement entity)
+        {
+            ValidationRuleResult result = new ValidationRuleResult();
+
+            IParameterDataPrototype casted = entity as IParameterDataPrototype;
+            ISwcInternalBehavior owner = entity.Owner as ISwcInternalBehavior;
+
+            if (casted != null && owner != null && (owner.PerInstanceParameters.Contains(casted) || owner.SharedParameters.Contains(casted)))
+            {
+                SwImplPolicyEnum swImplPolicy = casted.GetSwImplPolicy();
+
+                if (swImplPolicy != SwImplPolicyEnum.Standard && swImplPolicy != SwImplPolicyEnum.Const && swImplPolicy != SwImplPolicyEnum.None)
+                {
+                    result.AddMessage(SoftwareSystemsMessages.InternalBehaviorParameterSwImplPolicyMessage(casted, swImplPolicy.ToString()),
+                        new ResultInfo(casted, this,
+                        new Solution(string.Format(Resources.SolutionSetSwImplPolicyToXy, "Standard"), () => casted.TrySetSwImplPolicy(SwImplPolicyEnum.Standard)),
+                        new Solution(string.Format(Resources.SolutionSetSwImplPolicyToXy, "Const"), () => casted.TrySetSwImplPolicy(SwImplPolicyEnum.Const)))
+                    );
+                }
+            }
+            return result;
+        }
+    }
+}

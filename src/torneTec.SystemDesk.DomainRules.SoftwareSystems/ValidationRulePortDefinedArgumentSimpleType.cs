@@ -1,0 +1,41 @@
+using System;
+using torneTec.SystemDesk.Core;
+using torneTec.SystemDesk.DomainRules.SoftwareSystems.Messages;
+using torneTec.SystemDesk.DomainRules.SoftwareSystems.Properties;
+using torneTec.SystemDesk.Entities.AUTOSAR403.CommonStructure.ImplementationDataTypes;
+using torneTec.SystemDesk.Entities.AUTOSAR403.SWComponentTemplate.SwcInternalBehavior;
+using torneTec.SystemDesk.Entities.EntityFoundation.Core;
+using torneTec.SystemDesk.ValidationRulesBase;
+using torneTec.SystemDesk.ValidationRulesBase.Exceptions;
+
+namespace torneTec.SystemDesk.DomainRules.SoftwareSystems
+{
+    public class ValidationRulePortDefinedArgumentSimpleType : ValidationRuleNormalBase
+    {
+        public override void Initialize(Type type, IValidationRuleAttribute ruleAttribute, int iIndex)
+        {
+            base.Initialize(type, ruleAttribute, iIndex);
+            RuleDescription = Resources2.RuleDescriptionPortDefinedArgumentSimpleType;
+        }
+
+        public override ValidationRuleResult Execute(IBaseElement entity)
+        {
+            ValidationRuleResult result = new ValidationRuleResult();
+            var element = entity as IPortDefinedArgumentValue;
+
+            if (element != null)
+            {
+                IImplementationDataType type = element.ValueTypeTref.Value;
+                if (!type.IsSimpleType())
+                {
+                    result.AddMessage(new ValidationRulePortDefinedArgumentSimpleTypeMessage(RuleName, element));
+                }
+            }
+            else
+            {
+                throw new ValidationRulesInternalErrorException(Resources.ValidationRulesWrongEntityTypeInternalExceptionMessage);
+            }
+            return result;
+        }
+    }
+}
