@@ -1,23 +1,9 @@
 using System;
 using torneTec.SystemDesk.Core;
 using torneTec.SystemDesk.Core.Enumerations;
-using torneTec.SystemDesk.Core.MessageHelper;
+using static torneTec.SystemDesk.Core.MessageHelper;
 using torneTec.SystemDesk.DomainModel.AUTOSAR.GenericStructure.GeneralTemplateClasses;
-using torneTec.SystemDesk.DomainModel.AUTOSAR.IndependentStructure.Constants;
-using torneTec.SystemDesk.DomainModel.AUTOSAR.IndependentStructure.DataTypes;
-using torneTec.SystemDesk.DomainModel.AUTOSAR.IndependentStructure.Mode;
-using torneTec.SystemDesk.DomainModel.AUTOSAR.SoftwareInternals.Behavior;
-using torneTec.SystemDesk.DomainModel.AUTOSAR.SoftwareInternals.Behavior.AbstractElements;
-using torneTec.SystemDesk.DomainModel.AUTOSAR.SoftwareInternals.Behavior.Events;
-using torneTec.SystemDesk.DomainModel.AUTOSAR.SoftwareInternals.Behavior.Events.ModeSwitching;
-using torneTec.SystemDesk.DomainModel.AUTOSAR.SoftwareInternals.SwComponentDescription;
-using torneTec.SystemDesk.DomainModel.AUTOSAR.SystemCommunication.PduCommunication;
-using torneTec.SystemDesk.DomainModel.torneTec.CoreEntities.CodeGenerationModel;
-using torneTec.SystemDesk.DomainModel.torneTec.CoreEntities.DataModel;
 using torneTec.SystemDesk.DomainModel.EntityFoundation.Core;
-using torneTec.SystemDesk.DomainModel.SystemStructure.Implementation;
-using torneTec.SystemDesk.SystemAnalysis;
-using torneTec.SystemDesk.SystemAnalysis.Structures;
 
 namespace torneTec.SystemDesk.DomainRules.SoftwareSystems.Messages
 {

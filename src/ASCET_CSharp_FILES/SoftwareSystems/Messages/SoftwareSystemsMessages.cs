@@ -1,8 +1,7 @@
 using torneTec.SystemDesk.Core;
 using torneTec.SystemDesk.Core.Enumerations;
-using torneTec.SystemDesk.Core.MessageHelper;
+using static torneTec.SystemDesk.Core.MessageHelper;
 using torneTec.SystemDesk.DomainModel.AUTOSAR.DataDictionary;
-using torneTec.SystemDesk.DomainModel.AUTOSAR.SoftwareComponents;
 using torneTec.SystemDesk.DomainModel.EntityFoundation.Core;
 
 namespace torneTec.SystemDesk.DomainRules.SoftwareSystems.Messages {

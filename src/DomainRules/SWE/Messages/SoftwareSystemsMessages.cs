@@ -4,9 +4,8 @@ using System.Resources;
 
 using torneTec.SystemDesk.Core;
 using torneTec.SystemDesk.Core.Enumerations;
-using torneTec.SystemDesk.Core.MessageHelper;
+using static torneTec.SystemDesk.Core.MessageHelper;
 using torneTec.SystemDesk.DomainModel.EntityFoundation.Core;
-using torneTec.SystemDesk.DomainModel.EntityFoundation.Core.Enumerations;
 
 namespace torneTec.SystemDesk.DomainRules.SoftwareSystems.Messages
 {

@@ -6,29 +6,9 @@ namespace torneTec.SystemDesk.DomainRules.SoftwareSystems.Messages
 using torneTec.SystemDesk.Core;
 using torneTec.SystemDesk.Core.Enumerations;
 
-using torneTec.SystemDesk.DomainModel.BasicEntities.ImplementationDataTypes;
-using torneTec.SystemDesk.DomainModel.BasicEntities.Source;
-using torneTec.SystemDesk.DomainModel.BasicEntities.Specification;
 using torneTec.SystemDesk.DomainModel.EntityFoundation.Core;
-using torneTec.SystemDesk.DomainModel.SWCDescription.SoftwareComponentDescription.SoftwareComponentMappings;
-using torneTec.SystemDesk.DomainModel.SystemModel.SystemDefinition;
-using torneTec.SystemDesk.DomainModel.ConvenienceEntities.EntityDomain;
-using torneTec.SystemDesk.DomainModel.AUTOSAR.DataType.Mapping.DataTypeBinding;
-using torneTec.SystemDesk.DomainModel.AUTOSAR.DataType.ApplicationDataType;
-using torneTec.SystemDesk.DomainModel.AUTOSAR.SWComponentTemplate.Basic.SensorActuator;
-using torneTec.SystemDesk.DomainModel.AUTOSAR.Mappings.SwcMappings;
-using torneTec.SystemDesk.DomainModel.AUTOSAR.SystemTemplate.Basic.Extensions;
-using torneTec.SystemDesk.DomainModel.AUTOSAR.SystemTemplate.CommonNetwork.MappingOfApplicationToPlatform;
-using torneTec.SystemDesk.DomainModel.AUTOSAR.SystemTemplate.Ecuc.EcucBaseTypes;
-using torneTec.SystemDesk.DomainModel.AUTOSAR.SystemTemplate.Ecuc.EcucValueCollection;
-using torneTec.SystemDesk.DomainModel.AUTOSAR.SWComponentTemplate.Datatype.DataDefProperties;
-using torneTec.SystemDesk.DomainModel.AUTOSAR.SWComponentTemplate.Identifiable;
 using torneTec.SystemDesk.DomainModel.AUTOSAR.SWComponentTemplate.PortInterface;
-using torneTec.SystemDesk.DomainModel.AUTOSAR.SWComponentTemplate.SwComponentType;
-using torneTec.SystemDesk.DomainModel.AUTOSAR.SWComponentTemplate.SwComponentType.ArrayElements;
 using torneTec.SystemDesk.DomainModel.AUTOSAR.SWComponentTemplate.SwcInternalBehavior;
-using torneTec.SystemDesk.DomainModel.AUTOSAR.SystemTemplate.NvRam;
-using torneTec.SystemDesk.DomainModel.AUTOSAR.Mappings.SwcToEcuMapping;
 
 internal partial class SoftwareSystemsMessages
 {

@@ -1,11 +1,8 @@
 using torneTec.SystemDesk.Core;
-using torneTec.SystemDesk.Core.MessageHelper;
+using static torneTec.SystemDesk.Core.MessageHelper;
 using torneTec.SystemDesk.DomainModel;
 using torneTec.SystemDesk.DomainModel.EntityFoundation.Core;
-using torneTec.SystemDesk.DomainModel.SoftwareSystems;
 using torneTec.SystemDesk.DomainRules.SoftwareSystems.Properties;
-using torneTec.SystemDesk.SystemAnalysis.ValidationRules;
-using HookIn = torneTec.SystemDesk.SystemAnalysis.ValidationRules.ValidationRule;
 
 namespace torneTec.SystemDesk.DomainRules.SoftwareSystems.Messages
 {

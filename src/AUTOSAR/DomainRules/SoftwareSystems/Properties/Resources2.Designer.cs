@@ -327,6 +327,18 @@ namespace torneTec.SystemDesk.DomainRules.SoftwareSystems.Properties {
             }
         }
         
+        internal static string RuleDescriptionComponentSeparationAndClusteringNotExclusive {
+            get {
+                return ResourceManager.GetString("RuleDescriptionComponentSeparationAndClusteringNotExclusive", resourceCulture);
+            }
+        }
+        
+        internal static string RuleDescriptionComponentSeparationHierarchieNotDisjoint {
+            get {
+                return ResourceManager.GetString("RuleDescriptionComponentSeparationHierarchieNotDisjoint", resourceCulture);
+            }
+        }
+        
         internal static string RuleDescriptionComSpecToSwImplPolicyConsistency {
             get {
                 return ResourceManager.GetString("RuleDescriptionComSpecToSwImplPolicyConsistency", resourceCulture);

@@ -3,7 +3,7 @@ namespace torneTec.SystemDesk.DomainRules.SoftwareSystems.Messages;
 using torneTec.SystemDesk.Core;
 using torneTec.SystemDesk.DomainModel.EntityFoundation.Core;
 
-internal class SoftwareSystemsMessages
+internal partial class SoftwareSystemsMessages
 {
     internal static RawMessage InvaliDefinitionPointerToAPointerErrorMsg()
     {

@@ -1,0 +1,41 @@
+using System.Collections.Generic;
+using torneTec.SystemDesk.DomainModel.AUTOSAR.AsamHdo.Units;
+using torneTec.SystemDesk.DomainModel.AUTOSAR.SWComponentTemplate.SwcInternalBehavior;
+using torneTec.SystemDesk.ValidationRulesBase;
+
+namespace torneTec.SystemDesk.DomainRules.SoftwareSystems
+{
+    /// <summary>
+    /// The rule module of the SoftwareSystems domain: SystemDesk asks it for its rules and runs each
+    /// rule on every model element of the entity interface it is listed with.
+    /// </summary>
+    public class SoftwareSystemsRuleModule : IValidationRuleModule
+    {
+        public IEnumerable<ValidationRuleInfoResult> OnValidationRuleList()
+        {
+            return new List<ValidationRuleInfoResult>
+            {
+                // Foundation
+                Rule<NoModeDisablingForOperationInvokedEvents, IOperationInvokedEvent>(),
+                Rule<PhysicalDimValidation, IPhysicalDimension>(),
+                // Area 01, implementation data types, base types and SwDataDefProps
+                // Area 02, computation methods, data constraints, units and record layouts
+                // Area 03, application data types, data type mappings and constants
+                // Area 04, runnable entities, port API options and port-defined arguments
+                // Area 05, variable accesses, parameter references, server call points and wait points
+                // Area 06, RTE events
+                // Area 07, internal behaviors, service dependencies and variation points
+                // Area 08, ports, port interfaces, operations, mode groups and interface mappings
+                // Area 09, communication specifications
+                // Area 10, data prototypes
+                // Area 11, component types, compositions and connectors
+                // Area 12, NV block components, NV block needs, ECU instances and the system
+            };
+        }
+
+        private static ValidationRuleInfoResult Rule<TRule, TEntity>(params int[] ruleIds) where TRule : ValidationRuleBase
+        {
+            return new ValidationRuleInfoResult(typeof(TRule), typeof(TEntity), ruleIds);
+        }
+    }
+}

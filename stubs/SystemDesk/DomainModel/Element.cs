@@ -1,0 +1,271 @@
+// Stand-in for SystemDesk's API (torneTec.SystemDesk.DomainModel.EntityFoundation.Core): the base of
+// every model element, the value holder, and the one generic element class that serves every domain
+// interface (a DispatchProxy backed by a name-to-value dictionary). Not the real domain model.
+using System;
+using System.Collections;
+using System.Collections.Generic;
+using System.Linq;
+using System.Reflection;
+
+namespace torneTec.SystemDesk.DomainModel.EntityFoundation.Core
+{
+    /// <summary>Base of every model element.</summary>
+    public interface IBaseElement
+    {
+        IBaseElement Owner { get; }
+        string ShortName { get; set; }
+        void Delete();
+    }
+
+    /// <summary>Holder of an attribute, a reference or a single child.</summary>
+    public interface IValue<T>
+    {
+        T Value { get; set; }
+    }
+
+    public static class ElementNameHelper
+    {
+        /// <summary>The path of short names from the root to the element, and the element's type name.</summary>
+        public static void GetMessageInfos(IBaseElement element, out string name, out string type)
+        {
+            type = element == null ? string.Empty : Element.InterfaceOf(element).Name.Substring(1);
+            var names = new List<string>();
+            for (IBaseElement current = element; current != null; current = current.Owner)
+            {
+                names.Insert(0, string.IsNullOrEmpty(current.ShortName) ? Element.InterfaceOf(current).Name.Substring(1) : current.ShortName);
+            }
+            name = string.Join("/", names);
+        }
+    }
+
+    /// <summary>The one generic element class: a proxy for any domain interface, backed by a dictionary.</summary>
+    public class Element : DispatchProxy
+    {
+        private static readonly string[] ReferenceSuffixes = { "Ref", "Tref", "Iref", "Refs", "Trefs", "Irefs" };
+        private readonly Dictionary<string, object> values = new Dictionary<string, object>();
+
+        internal Type Interface { get; private set; }
+        internal Element OwnerElement { get; set; }
+        internal string OwnerProperty { get; set; }
+
+        /// <summary>Creates a new element of the domain interface <paramref name="type"/>.</summary>
+        public static IBaseElement Create(Type type)
+        {
+            var element = (Element)DispatchProxy.Create(type, typeof(Element));
+            element.Interface = type;
+            return (IBaseElement)(object)element;
+        }
+
+        public static T Create<T>() where T : IBaseElement => (T)Create(typeof(T));
+
+        public static Type InterfaceOf(IBaseElement element) => element is Element e ? e.Interface : element.GetType();
+
+        /// <summary>True for a property that holds children rather than references.</summary>
+        public static bool IsContainment(string property) => !ReferenceSuffixes.Any(property.EndsWith);
+
+        /// <summary>The value of a property: a new empty list or holder where it was never set.</summary>
+        public object Get(string name, Type type)
+        {
+            if (values.TryGetValue(name, out object value))
+            {
+                return value;
+            }
+            if (type.IsGenericType && type.GetGenericTypeDefinition() == typeof(IValue<>))
+            {
+                value = Activator.CreateInstance(typeof(Holder<>).MakeGenericType(type.GetGenericArguments()), this, name);
+            }
+            else if (type.IsGenericType && type.GetGenericArguments().Length == 1 && typeof(IEnumerable).IsAssignableFrom(type))
+            {
+                value = Activator.CreateInstance(typeof(ChildList<>).MakeGenericType(type.GetGenericArguments()), this, name);
+            }
+            else
+            {
+                return type.IsValueType ? Activator.CreateInstance(type) : null;
+            }
+            values[name] = value;
+            return value;
+        }
+
+        public void Set(string name, object value)
+        {
+            if (values.TryGetValue(name, out object old) && old is IBaseElement oldElement)
+            {
+                Release(oldElement, name);
+            }
+            values[name] = value;
+            Adopt(value, name);
+        }
+
+        internal void Adopt(object value, string property)
+        {
+            if (value is Element child && IsContainment(property))
+            {
+                child.OwnerElement = this;
+                child.OwnerProperty = property;
+            }
+        }
+
+        internal void Release(object value, string property)
+        {
+            if (value is Element child && child.OwnerElement == this && IsContainment(property))
+            {
+                child.OwnerElement = null;
+                child.OwnerProperty = null;
+            }
+        }
+
+        /// <summary>The elements this one holds as children, in all its properties.</summary>
+        public IEnumerable<IBaseElement> Children()
+        {
+            foreach (KeyValuePair<string, object> pair in values.ToList())
+            {
+                if (!IsContainment(pair.Key))
+                {
+                    continue;
+                }
+                object value = pair.Value is IHolder holder ? holder.Held : pair.Value;
+                if (value is IBaseElement element)
+                {
+                    yield return element;
+                }
+                else if (value is IEnumerable list && !(value is string))
+                {
+                    foreach (IBaseElement item in list.OfType<IBaseElement>())
+                    {
+                        yield return item;
+                    }
+                }
+            }
+        }
+
+        private void Delete()
+        {
+            Element owner = OwnerElement;
+            if (owner == null)
+            {
+                return;
+            }
+            object slot = owner.values[OwnerProperty];
+            if (slot is IList list)
+            {
+                list.Remove(this);
+            }
+            else if (slot is IHolder holder)
+            {
+                holder.Held = null;
+            }
+            else
+            {
+                owner.Set(OwnerProperty, null);
+            }
+        }
+
+        protected override object Invoke(MethodInfo targetMethod, object[] args)
+        {
+            string name = targetMethod.Name;
+            if (name == nameof(IBaseElement.Delete) && args.Length == 0)
+            {
+                Delete();
+                return null;
+            }
+            if (name == "get_" + nameof(IBaseElement.Owner))
+            {
+                return OwnerElement;
+            }
+            if (name.StartsWith("get_") && args.Length == 0)
+            {
+                return Get(name.Substring(4), targetMethod.ReturnType);
+            }
+            if (name.StartsWith("set_") && args.Length == 1)
+            {
+                Set(name.Substring(4), args[0]);
+                return null;
+            }
+            switch (name)
+            {
+                case nameof(ToString):
+                    return Interface.Name.Substring(1) + " " + ((IBaseElement)(object)this).ShortName;
+                case nameof(GetHashCode):
+                    return base.GetHashCode();
+                case nameof(Equals):
+                    return ReferenceEquals(this, args[0]);
+            }
+            throw new NotSupportedException($"The stand-in element does not implement {Interface.Name}.{name}.");
+        }
+
+        internal interface IHolder
+        {
+            object Held { get; set; }
+        }
+
+        private class Holder<T> : IValue<T>, IHolder
+        {
+            private readonly Element owner;
+            private readonly string property;
+            private T value;
+
+            public Holder(Element owner, string property)
+            {
+                this.owner = owner;
+                this.property = property;
+            }
+
+            public T Value
+            {
+                get => value;
+                set
+                {
+                    owner.Release(this.value, property);
+                    this.value = value;
+                    owner.Adopt(value, property);
+                }
+            }
+
+            public object Held
+            {
+                get => value;
+                set => Value = (T)value;
+            }
+        }
+
+        private class ChildList<T> : System.Collections.ObjectModel.Collection<T>
+        {
+            private readonly Element owner;
+            private readonly string property;
+
+            public ChildList(Element owner, string property)
+            {
+                this.owner = owner;
+                this.property = property;
+            }
+
+            protected override void InsertItem(int index, T item)
+            {
+                base.InsertItem(index, item);
+                owner.Adopt(item, property);
+            }
+
+            protected override void SetItem(int index, T item)
+            {
+                owner.Release(this[index], property);
+                base.SetItem(index, item);
+                owner.Adopt(item, property);
+            }
+
+            protected override void RemoveItem(int index)
+            {
+                owner.Release(this[index], property);
+                base.RemoveItem(index);
+            }
+
+            protected override void ClearItems()
+            {
+                foreach (T item in this)
+                {
+                    owner.Release(item, property);
+                }
+                base.ClearItems();
+            }
+        }
+    }
+}
