@@ -21,6 +21,11 @@ namespace torneTec.SystemDesk.DomainModel.EntityFoundation.Core
     public interface IValue<T>
     {
         T Value { get; set; }
+
+        void Set(T value);
+
+        /// <summary>Sets the value; false where the holder does not take it.</summary>
+        bool TrySet(T value);
     }
 
     public static class ElementNameHelper
@@ -219,6 +224,14 @@ namespace torneTec.SystemDesk.DomainModel.EntityFoundation.Core
                     this.value = value;
                     owner.Adopt(value, property);
                 }
+            }
+
+            public void Set(T value) => Value = value;
+
+            public bool TrySet(T value)
+            {
+                Value = value;
+                return true;
             }
 
             public object Held
