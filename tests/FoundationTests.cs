@@ -1,5 +1,6 @@
 using System.Linq;
 using torneTec.SystemDesk.DomainModel.AUTOSAR.SWComponentTemplate.SwcInternalBehavior;
+using torneTec.SystemDesk.DomainModel.EntityFoundation.Core;
 using Xunit;
 
 namespace torneTec.SystemDesk.DomainRules.SoftwareSystems.Tests
@@ -16,7 +17,7 @@ namespace torneTec.SystemDesk.DomainRules.SoftwareSystems.Tests
             var findings = Model.Run(model, nameof(NoModeDisablingForOperationInvokedEvents));
 
             var finding = Assert.Single(findings);
-            Assert.Equal("Bad", finding.Info.Element.ShortName);
+            Assert.Equal("Bad", Element.NameOf(finding.Info.Element));
             Assert.Contains("SoftwareSystems-", finding.Message.ToString());
             Assert.False(string.IsNullOrEmpty(finding.Rule.RuleDescription));
             var solution = Assert.Single(finding.Info.Solutions);
@@ -34,7 +35,7 @@ namespace torneTec.SystemDesk.DomainRules.SoftwareSystems.Tests
                 { ""Type"": ""IPhysicalDimension"", ""Name"": ""Speed"", ""LengthExp"": 1, ""TimeExp"": -1 },
                 { ""Type"": ""IPhysicalDimension"", ""Name"": ""Unset"" } ]", nameof(PhysicalDimValidation));
 
-            Assert.Equal(new[] { "Half", "Half" }, findings.Select(f => f.Info.Element.ShortName));
+            Assert.Equal(new[] { "Half", "Half" }, findings.Select(f => Element.NameOf(f.Info.Element)));
             Assert.All(findings, f => Assert.Empty(f.Info.Solutions));
         }
     }

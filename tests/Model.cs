@@ -18,6 +18,6 @@ namespace torneTec.SystemDesk.DomainRules.SoftwareSystems.Tests
         public static List<int> Codes(this List<Finding> findings) => findings.Select(f => f.Message.MessageCode).ToList();
 
         public static T Named<T>(this List<IBaseElement> model, string name) where T : IBaseElement =>
-            ModelFile.All(model).OfType<T>().Single(e => e.ShortName == name);
+            ModelFile.All(model).OfType<T>().Single(e => Element.NameOf(e) == name);
     }
 }

@@ -66,8 +66,8 @@ namespace torneTec.SystemDesk.Validate
                 }
                 if (property.Name == "Name")
                 {
-                    element.ShortName = property.Value.GetString();
-                    named[element.ShortName] = element;
+                    proxy.ShortName.Value = property.Value.GetString();
+                    named[proxy.ShortName.Value] = element;
                     continue;
                 }
                 PropertyInfo info = FindProperty(type, property.Name)

@@ -6,6 +6,7 @@ using System.Collections;
 using System.Collections.Generic;
 using System.Linq;
 using System.Reflection;
+using torneTec.SystemDesk.DomainModel.EntityFoundation.EntityDescriptors;
 
 namespace torneTec.SystemDesk.DomainModel.EntityFoundation.Core
 {
@@ -13,7 +14,6 @@ namespace torneTec.SystemDesk.DomainModel.EntityFoundation.Core
     public interface IBaseElement
     {
         IBaseElement Owner { get; }
-        string ShortName { get; set; }
         void Delete();
     }
 
@@ -37,7 +37,8 @@ namespace torneTec.SystemDesk.DomainModel.EntityFoundation.Core
             var names = new List<string>();
             for (IBaseElement current = element; current != null; current = current.Owner)
             {
-                names.Insert(0, string.IsNullOrEmpty(current.ShortName) ? Element.InterfaceOf(current).Name.Substring(1) : current.ShortName);
+                string shortName = Element.NameOf(current);
+                names.Insert(0, string.IsNullOrEmpty(shortName) ? Element.InterfaceOf(current).Name.Substring(1) : shortName);
             }
             name = string.Join("/", names);
         }
@@ -64,6 +65,11 @@ namespace torneTec.SystemDesk.DomainModel.EntityFoundation.Core
         public static T Create<T>() where T : IBaseElement => (T)Create(typeof(T));
 
         public static Type InterfaceOf(IBaseElement element) => element is Element e ? e.Interface : element.GetType();
+
+        /// <summary>The short name of an element (the value of its ShortName holder), whether or not its interface shows it.</summary>
+        public static string NameOf(IBaseElement element) => element is Element e ? e.ShortName.Value : null;
+
+        public IValue<string> ShortName => (IValue<string>)Get(nameof(ShortName), typeof(IValue<string>));
 
         /// <summary>True for a property that holds children rather than references.</summary>
         public static bool IsContainment(string property) => !ReferenceSuffixes.Any(property.EndsWith);
@@ -189,7 +195,7 @@ namespace torneTec.SystemDesk.DomainModel.EntityFoundation.Core
             switch (name)
             {
                 case nameof(ToString):
-                    return Interface.Name.Substring(1) + " " + ((IBaseElement)(object)this).ShortName;
+                    return Interface.Name.Substring(1) + " " + ShortName.Value;
                 case nameof(GetHashCode):
                     return base.GetHashCode();
                 case nameof(Equals):
@@ -203,7 +209,7 @@ namespace torneTec.SystemDesk.DomainModel.EntityFoundation.Core
             object Held { get; set; }
         }
 
-        private class Holder<T> : IValue<T>, IHolder
+        private class Holder<T> : IPropertyDescriptor<T>, IHolder
         {
             private readonly Element owner;
             private readonly string property;
@@ -226,6 +232,8 @@ namespace torneTec.SystemDesk.DomainModel.EntityFoundation.Core
                 }
             }
 
+            public string GetGuiPropertyName => property;
+
             public void Set(T value) => Value = value;
 
             public bool TrySet(T value)
@@ -241,8 +249,10 @@ namespace torneTec.SystemDesk.DomainModel.EntityFoundation.Core
             }
         }
 
-        private class ChildList<T> : System.Collections.ObjectModel.Collection<T>
+        private class ChildList<T> : System.Collections.ObjectModel.Collection<T>, ICreateableListDescriptor<T>
         {
+            public string GetGuiPropertyName => property;
+
             private readonly Element owner;
             private readonly string property;
 
@@ -280,5 +290,32 @@ namespace torneTec.SystemDesk.DomainModel.EntityFoundation.Core
                 base.ClearItems();
             }
         }
+    }
+}
+
+namespace torneTec.SystemDesk.DomainModel.EntityFoundation.EntityDescriptors
+{
+    using System.Collections.Generic;
+    using torneTec.SystemDesk.DomainModel.EntityFoundation.Core;
+
+    /// <summary>What the host knows of a property of an element: its name as the GUI shows it.</summary>
+    public interface IBaseDescriptor
+    {
+        string GetGuiPropertyName { get; }
+    }
+
+    /// <summary>A single-valued property: attribute, reference or child.</summary>
+    public interface IPropertyDescriptor<T> : IValue<T>, IBaseDescriptor
+    {
+    }
+
+    /// <summary>A many-valued property.</summary>
+    public interface IARListDescriptor<T> : IList<T>, IBaseDescriptor
+    {
+    }
+
+    /// <summary>A many-valued property whose items can be created in place.</summary>
+    public interface ICreateableListDescriptor<T> : IARListDescriptor<T>
+    {
     }
 }

@@ -1,8 +1,16 @@
 // Stand-in for SystemDesk's API: the members of the domain-model interfaces that the foundation's
-// rules call (RTE events and physical dimensions).
+// rules call (referrables, RTE events and physical dimensions).
 using System.Collections.Generic;
 using torneTec.SystemDesk.DomainModel.AUTOSAR.CommonStructure.TriggerDeclaration;
 using torneTec.SystemDesk.DomainModel.EntityFoundation.Core;
+
+namespace torneTec.SystemDesk.DomainModel.AUTOSAR.GenericStructure.GeneralTemplateClasses
+{
+    public partial interface IReferrable
+    {
+        IValue<string> ShortName { get; }
+    }
+}
 
 namespace torneTec.SystemDesk.DomainModel.AUTOSAR.SWComponentTemplate.SwcInternalBehavior
 {

@@ -114,7 +114,6 @@ namespace torneTec.SystemDesk.DomainModel.AUTOSAR.CommonStructure.Implementation
 
 namespace torneTec.SystemDesk.DomainModel.AUTOSAR.CommonStructure.InternalBehavior
 {
-    public partial interface IARListDescriptor : IBaseElement { }
     public partial interface IExclusiveArea : IBaseElement { }
     public partial interface IExecutableEntityActivationReason : IBaseElement { }
     public partial interface IInternalBehavior : IBaseElement { }
@@ -129,7 +128,6 @@ namespace torneTec.SystemDesk.DomainModel.AUTOSAR.CommonStructure.MeasurementCal
 
 namespace torneTec.SystemDesk.DomainModel.AUTOSAR.CommonStructure.ModeDeclaration
 {
-    public partial interface IBaseDescriptor : IBaseElement { }
     public partial interface IDataTypeMap : IBaseElement { }
     public partial interface IDataTypeMappingSet : IBaseElement { }
     public partial interface IModeDeclaration : IBaseElement { }
@@ -158,7 +156,6 @@ namespace torneTec.SystemDesk.DomainModel.AUTOSAR.CommonStructure.SwcBswMapping
 
 namespace torneTec.SystemDesk.DomainModel.AUTOSAR.CommonStructure.TriggerDeclaration
 {
-    public partial interface ICreateableListDescriptor : IBaseElement { }
     public partial interface IPTriggerInAtomicSwcTypeInstanceRef : IBaseElement { }
     public partial interface IRModeGroupInAtomicSWCInstanceRef : IBaseElement { }
     public partial interface IRModeInAtomicSwcInstanceRef : IBaseElement { }
@@ -249,7 +246,6 @@ namespace torneTec.SystemDesk.DomainModel.AUTOSAR.SWComponentTemplate.Components
     public partial interface IPRPortPrototype : IBaseElement { }
     public partial interface IParameterSwComponentType : IBaseElement { }
     public partial interface IPortPrototype : IBaseElement { }
-    public partial interface IPropertyDescriptor : IBaseElement { }
     public partial interface IRPortPrototype : IBaseElement { }
     public partial interface IServiceSwComponentType : IBaseElement { }
     public partial interface ISwComponentType : IBaseElement { }
