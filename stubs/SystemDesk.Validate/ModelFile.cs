@@ -18,8 +18,9 @@ namespace torneTec.SystemDesk.Validate
     public static class ModelFile
     {
         private static readonly Dictionary<string, Type> Interfaces = typeof(IBaseElement).Assembly.GetTypes()
-            .Where(t => t.IsInterface && typeof(IBaseElement).IsAssignableFrom(t))
-            .ToDictionary(t => t.Name);
+            .Where(t => t.IsInterface && typeof(IBaseElement).IsAssignableFrom(t) && !t.Namespace.EndsWith("Subtypes"))
+            .GroupBy(t => t.Name)
+            .ToDictionary(g => g.Key, g => g.First());
 
         public static List<IBaseElement> Load(string path) => Parse(File.ReadAllText(path));
 

@@ -13,6 +13,9 @@ namespace torneTec.SystemDesk.DomainModel.EntityFoundation.Core
     /// <summary>Base of every model element.</summary>
     public interface IBaseElement
     {
+        /// <summary>The element's identity in the model.</summary>
+        Guid SdId { get; }
+
         IBaseElement Owner { get; }
         void Delete();
     }
@@ -59,6 +62,7 @@ namespace torneTec.SystemDesk.DomainModel.EntityFoundation.Core
         {
             var element = (Element)DispatchProxy.Create(type, typeof(Element));
             element.Interface = type;
+            element.values[nameof(IBaseElement.SdId)] = Guid.NewGuid();
             return (IBaseElement)(object)element;
         }
 
