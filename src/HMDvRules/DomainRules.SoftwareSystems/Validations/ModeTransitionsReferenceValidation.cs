@@ -1,5 +1,6 @@
 using torneTec.SystemDesk.DomainModel.AUTOSAR.CommonStructure.ModeDeclaration;
 using torneTec.SystemDesk.DomainModel.EntityFoundation;
+using torneTec.SystemDesk.DomainModel.EntityFoundation.Core;
 using torneTec.SystemDesk.DomainRules.SoftwareSystems.Messages;
 using torneTec.SystemDesk.DomainRules.SoftwareSystems.Properties;
 using torneTec.SystemDesk.ValidationRulesBase;
