@@ -1,5 +1,6 @@
 using System.Linq;
 using torneTec.SystemDesk.DomainModel.AUTOSAR.SWComponentTemplate.PortInterface;
+using torneTec.SystemDesk.DomainModel.EntityFoundation.Core;
 using Xunit;
 using static torneTec.SystemDesk.DomainRules.SoftwareSystems.Tests.Area08.A08;
 
@@ -11,7 +12,7 @@ namespace torneTec.SystemDesk.DomainRules.SoftwareSystems.Tests.Area08
         public void TlNoTriggerInterfaces_ReportsEveryTriggerInterface()
         {
             var finding = Assert.Single(Model.Run(J(@"[ { 'Type': 'ITriggerInterface', 'Name': 'T' }, { 'Type': 'ISenderReceiverInterface', 'Name': 'S' } ]"), "TlNoTriggerInterfaces"));
-            Assert.Equal((3457, "T"), (finding.Message.MessageCode, finding.Info.Element.ShortName));
+            Assert.Equal((3457, "T"), (finding.Message.MessageCode, N(finding)));
         }
 
         [Fact]
@@ -21,10 +22,10 @@ namespace torneTec.SystemDesk.DomainRules.SoftwareSystems.Tests.Area08
                 { 'Type': 'ISenderReceiverInterface', 'Name': 'Full', 'DataElements': [ { 'Type': 'IVariableDataPrototype', 'Name': 'D' } ] } ]"));
             const string rule = "ValidationRuleSenderReceiverInterfaceWithoutDataElements";
             var finding = Assert.Single(Model.Run(model, rule));
-            Assert.Equal((1507, "Empty"), (finding.Message.MessageCode, finding.Info.Element.ShortName));
+            Assert.Equal((1507, "Empty"), (finding.Message.MessageCode, N(finding)));
             finding.Info.Solutions[0].Action();
             var added = Assert.Single(model.Named<ISenderReceiverInterface>("Empty").DataElements);
-            Assert.Equal("VariableDataPrototype", added.ShortName);
+            Assert.Equal("VariableDataPrototype", Element.NameOf(added));
             Assert.Empty(Model.Run(model, rule));
         }
 
@@ -35,7 +36,7 @@ namespace torneTec.SystemDesk.DomainRules.SoftwareSystems.Tests.Area08
                 { 'Type': 'IApplicationError', 'Name': 'Unset' }, { 'Type': 'IApplicationError', 'Name': 'Neg', 'ErrorCode': -1 },
                 { 'Type': 'IApplicationError', 'Name': 'Big', 'ErrorCode': 64 }, { 'Type': 'IApplicationError', 'Name': 'Low', 'ErrorCode': 0 },
                 { 'Type': 'IApplicationError', 'Name': 'High', 'ErrorCode': 63 } ] } ]"), "ClientServerOperationErrorCodeOutOfRange");
-            Assert.Equal(new[] { "Unset", "Neg", "Big" }, findings.Select(f => f.Info.Element.ShortName));
+            Assert.Equal(new[] { "Unset", "Neg", "Big" }, findings.Select(f => N(f)));
             Assert.All(findings, f => Assert.Equal(3202, f.Message.MessageCode));
             Assert.Equal("If", findings[0].Message.Parameters[1].Text);
         }
@@ -49,7 +50,7 @@ namespace torneTec.SystemDesk.DomainRules.SoftwareSystems.Tests.Area08
                 { 'Type': 'IClientServerInterface', 'Name': 'Other', 'PossibleErrors': [ { 'Type': 'IApplicationError', 'Name': 'Foreign' } ] },
                 { 'Type': 'IClientServerOperation', 'Name': 'Loose', 'PossibleErrorRefs': [ 'Foreign' ] } ]"), "PossibleErrorRefReferenceVerification");
             var finding = Assert.Single(findings);
-            Assert.Equal((3203, "Op"), (finding.Message.MessageCode, finding.Info.Element.ShortName));
+            Assert.Equal((3203, "Op"), (finding.Message.MessageCode, N(finding)));
             Assert.Equal("Other/Foreign", finding.Message.Parameters[1].Text);
         }
 
@@ -58,7 +59,7 @@ namespace torneTec.SystemDesk.DomainRules.SoftwareSystems.Tests.Area08
         {
             var finding = Assert.Single(Model.Run(J(@"[ { 'Type': 'IArgumentDataPrototype', 'Name': 'None' },
                 { 'Type': 'IArgumentDataPrototype', 'Name': 'In', 'Direction': 'IN' } ]"), "OperationArgumentDirectionDefined"));
-            Assert.Equal((3301, "None"), (finding.Message.MessageCode, finding.Info.Element.ShortName));
+            Assert.Equal((3301, "None"), (finding.Message.MessageCode, N(finding)));
         }
 
         [Fact]
@@ -69,7 +70,7 @@ namespace torneTec.SystemDesk.DomainRules.SoftwareSystems.Tests.Area08
                   'InvalidationPolicys': [ { 'Type': 'IInvalidationPolicy', 'Name': 'Unset' }, { 'Type': 'IInvalidationPolicy', 'Name': 'Good', 'DataElementRef': 'Own' },
                     { 'Type': 'IInvalidationPolicy', 'Name': 'Bad', 'DataElementRef': 'Foreign' } ] },
                 { 'Type': 'ISenderReceiverInterface', 'Name': 'Other', 'DataElements': [ { 'Type': 'IVariableDataPrototype', 'Name': 'Foreign' } ] } ]"), "InvalidationPolicyReference");
-            Assert.Equal(new[] { (3231, "Unset"), (3232, "Bad") }, findings.Select(f => (f.Message.MessageCode, f.Info.Element.ShortName)));
+            Assert.Equal(new[] { (3231, "Unset"), (3232, "Bad") }, findings.Select(f => (f.Message.MessageCode, N(f))));
         }
     }
 }

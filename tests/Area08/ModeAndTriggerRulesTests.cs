@@ -16,7 +16,7 @@ namespace torneTec.SystemDesk.DomainRules.SoftwareSystems.Tests.Area08
         public void InitialModeDeclarationRelationship_ReportsForeignAndMissingInitialMode()
         {
             var findings = Model.Run(J(@"[ " + Groups + @", { 'Type': 'IModeDeclarationGroup', 'Name': 'Wrong', 'InitialModeRef': 'Foreign' } ]"), "InitialModeDeclarationRelationship");
-            Assert.Equal(new[] { (3154, "Other"), (3150, "Wrong") }, findings.Select(f => (f.Message.MessageCode, f.Info.Element.ShortName)));
+            Assert.Equal(new[] { (3154, "Other"), (3150, "Wrong") }, findings.Select(f => (f.Message.MessageCode, N(f))));
         }
 
         [Fact]
@@ -27,7 +27,7 @@ namespace torneTec.SystemDesk.DomainRules.SoftwareSystems.Tests.Area08
                 'ModeTransitions': [ { 'Type': 'IModeTransition', 'Name': 'ToB', 'EnteredModeRef': 'B' }, { 'Type': 'IModeTransition', 'Name': 'ToX', 'EnteredModeRef': 'Foreign' } ] } ]"),
                 "ModeTransitionsReferenceValidation");
             Assert.Equal(new[] { 3210, 3211 }, findings.Codes());
-            Assert.All(findings, f => Assert.Equal("G", f.Info.Element.ShortName));
+            Assert.All(findings, f => Assert.Equal("G", N(f)));
             Assert.Equal("G/C", findings[0].Message.Parameters[1].Text);
             Assert.Equal("Other/Foreign", findings[1].Message.Parameters[2].Text);
         }
@@ -38,7 +38,7 @@ namespace torneTec.SystemDesk.DomainRules.SoftwareSystems.Tests.Area08
             var finding = Assert.Single(Model.Run(J(@"[ { 'Type': 'IModeDeclarationGroupPrototype', 'Name': 'Rw', 'SwCalibrationAccess': 'READ_WRITE' },
                 { 'Type': 'IModeDeclarationGroupPrototype', 'Name': 'Ro', 'SwCalibrationAccess': 'READ_ONLY' },
                 { 'Type': 'IModeDeclarationGroupPrototype', 'Name': 'Unset' } ]"), "ModeDeclarationGroupPrototypeCalibrationAccess"));
-            Assert.Equal((3122, "Rw"), (finding.Message.MessageCode, finding.Info.Element.ShortName));
+            Assert.Equal((3122, "Rw"), (finding.Message.MessageCode, N(finding)));
         }
 
         [Fact]
@@ -47,7 +47,7 @@ namespace torneTec.SystemDesk.DomainRules.SoftwareSystems.Tests.Area08
             var findings = Model.Run(J(@"[ { 'Type': 'ITrigger', 'Name': 'Unset' }, { 'Type': 'ITrigger', 'Name': 'Fixed', 'SwImplPolicy': 'FIXED' },
                 { 'Type': 'ITrigger', 'Name': 'S', 'SwImplPolicy': 'STANDARD' }, { 'Type': 'ITrigger', 'Name': 'Q', 'SwImplPolicy': 'QUEUED' },
                 { 'Type': 'ITrigger', 'Name': 'F', 'SwImplPolicy': 'FIFO' } ]"), "TriggerSwImplPolicy");
-            Assert.Equal(new[] { "Unset", "Fixed" }, findings.Select(f => f.Info.Element.ShortName));
+            Assert.Equal(new[] { "Unset", "Fixed" }, findings.Select(f => N(f)));
             Assert.All(findings, f => Assert.Equal(3120, f.Message.MessageCode));
         }
     }

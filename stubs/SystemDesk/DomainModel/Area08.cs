@@ -110,11 +110,11 @@ namespace torneTec.SystemDesk.DomainModel.EntityFoundation.Core
             {
                 string stem = typeof(T).Name.Substring(1);
                 string name = stem;
-                for (int i = 1; list.Any(e => e.ShortName == name); i++)
+                for (int i = 1; list.Any(e => Element.NameOf(e) == name); i++)
                 {
                     name = stem + "_" + i;
                 }
-                element.ShortName = name;
+                ((Element)(object)element).ShortName.Value = name;
             }
             list.Add(element);
             return element;
