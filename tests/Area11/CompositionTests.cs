@@ -1,4 +1,5 @@
 using System.Linq;
+using torneTec.SystemDesk.DomainModel.EntityFoundation.Core;
 using torneTec.SystemDesk.DomainModel.AUTOSAR.GenericStructure.GeneralTemplateClasses;
 using torneTec.SystemDesk.DomainRules.SoftwareSystems.SwComponentTemplate.Composition;
 using torneTec.SystemDesk.DomainRules.SoftwareSystems.SwComponentTemplate.NvBlockComponent;
@@ -23,7 +24,7 @@ namespace torneTec.SystemDesk.DomainRules.SoftwareSystems.Tests.Area11
 
             var finding = Assert.Single(findings);
             Assert.Equal(2999, finding.Message.MessageCode);
-            Assert.Equal("Two", finding.Info.Element.ShortName);
+            Assert.Equal("Two", Element.NameOf(finding.Info.Element));
         }
 
         [Fact]
@@ -33,7 +34,7 @@ namespace torneTec.SystemDesk.DomainRules.SoftwareSystems.Tests.Area11
 
             var finding = Assert.Single(Model.Run(model, nameof(MissingUuidDetection)));
             Assert.Equal(3199, finding.Message.MessageCode);
-            Assert.Equal("NoUuid", finding.Info.Element.ShortName);
+            Assert.Equal("NoUuid", Element.NameOf(finding.Info.Element));
             finding.Info.Solutions.Single().Action();
             Assert.False(string.IsNullOrEmpty(model.Named<IIdentifiable>("NoUuid").Uuid.Value));
             Assert.Empty(Model.Run(model, nameof(MissingUuidDetection)));
@@ -46,7 +47,7 @@ namespace torneTec.SystemDesk.DomainRules.SoftwareSystems.Tests.Area11
                 Composition("Self", ("self", "Self")) + "," + Composition("Outer", ("a", "A")) + "," + Atomic + "]",
                 nameof(ValidationRuleCircularComposition));
 
-            Assert.Equal(new[] { "A", "B", "Self" }, findings.Select(f => f.Info.Element.ShortName));
+            Assert.Equal(new[] { "A", "B", "Self" }, findings.Select(f => Element.NameOf(f.Info.Element)));
             Assert.All(findings, f => Assert.Equal(2015, f.Message.MessageCode));
         }
 
@@ -59,7 +60,7 @@ namespace torneTec.SystemDesk.DomainRules.SoftwareSystems.Tests.Area11
                 Composition("Inner") + "," + Atomic + "]";
 
             var finding = Assert.Single(Model.Run(model, nameof(EcuFlatViewNoCompositions)));
-            Assert.Equal("Flat", finding.Info.Element.ShortName);
+            Assert.Equal("Flat", Element.NameOf(finding.Info.Element));
             Assert.Equal(3277, finding.Message.MessageCode);
             Assert.Equal("Flat/inner", Assert.Single(finding.Message.ChildMessages).Parameters[0].Text);
             Assert.Empty(Model.Run("[" + Composition("Flat", ("inner", "Inner")) + "," + Composition("Inner") + "]", nameof(EcuFlatViewNoCompositions)));

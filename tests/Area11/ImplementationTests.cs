@@ -1,4 +1,5 @@
 using System.Linq;
+using torneTec.SystemDesk.DomainModel.EntityFoundation.Core;
 using Xunit;
 
 namespace torneTec.SystemDesk.DomainRules.SoftwareSystems.Tests.Area11
@@ -20,7 +21,7 @@ namespace torneTec.SystemDesk.DomainRules.SoftwareSystems.Tests.Area11
                 nameof(AutosarEngineeringObjectNameCollision));
 
             Assert.Equal(new[] { 3182, 3044 }, findings.Codes());
-            Assert.All(findings, f => Assert.Equal("Bad", f.Info.Element.ShortName));
+            Assert.All(findings, f => Assert.Equal("Bad", Element.NameOf(f.Info.Element)));
         }
 
         [Fact]
@@ -34,7 +35,7 @@ namespace torneTec.SystemDesk.DomainRules.SoftwareSystems.Tests.Area11
                 Impl("OtherVendor", $@"""Compilers"": [ {Compiler("gnu", "-O2")} ]") + "]",
                 nameof(ImplementationCompilerOptions));
 
-            Assert.Equal(new[] { "Two", "Unsupported" }, findings.Select(f => f.Info.Element.ShortName));
+            Assert.Equal(new[] { "Two", "Unsupported" }, findings.Select(f => Element.NameOf(f.Info.Element)));
             Assert.Equal(new[] { 3624, 3625 }, findings.Codes());
             Assert.Contains("-DA=1 -O2", findings[1].Message.ToString());
         }
