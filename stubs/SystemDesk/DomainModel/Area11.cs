@@ -119,7 +119,6 @@ namespace torneTec.SystemDesk.DomainModel.AUTOSAR.SWComponentTemplate.Components
 
     public partial interface IAtomicSwComponentType : ISwComponentType
     {
-        IList<ISwcInternalBehavior> InternalBehaviors { get; }
     }
 
     public partial interface INvBlockSwComponentType : IAtomicSwComponentType
@@ -131,12 +130,10 @@ namespace torneTec.SystemDesk.DomainModel.AUTOSAR.SWComponentTemplate.Compositio
 {
     public partial interface ICompositionSwComponentType : ISwComponentType
     {
-        IList<ISwComponentPrototype> Components { get; }
     }
 
     public partial interface ISwComponentPrototype : IIdentifiable
     {
-        IValue<ISwComponentType> TypeTref { get; }
     }
 
     public static class CompositionExtensions
@@ -173,7 +170,6 @@ namespace torneTec.SystemDesk.DomainModel.AUTOSAR.SystemTemplate
 {
     public partial interface ISystem : IIdentifiable
     {
-        IList<IRootSwCompositionPrototype> RootSoftwareCompositions { get; }
     }
 }
 
@@ -181,7 +177,6 @@ namespace torneTec.SystemDesk.DomainModel.AUTOSAR.SystemTemplate.SWmapping
 {
     public partial interface IRootSwCompositionPrototype : IIdentifiable
     {
-        IValue<ICompositionSwComponentType> SoftwareCompositionTref { get; }
     }
 }
 
@@ -189,17 +184,11 @@ namespace torneTec.SystemDesk.DomainModel.EntityFoundation.Core
 {
     public partial interface IEcuConfiguration : IIdentifiable
     {
-        /// <summary>The ECU extract: the system whose root composition is the ECU flat view.</summary>
-        IValue<ISystem> EcuExtractSystemRef { get; }
     }
 
     /// <summary>The ECU flat view of an ECU configuration.</summary>
     public static class EcuConfigurationExtensions
     {
-        /// <summary>The root composition prototype of the ECU extract.</summary>
-        public static IRootSwCompositionPrototype GetEcuFlatViewPrototype(this IEcuConfiguration ecuConfiguration) =>
-            ecuConfiguration.EcuExtractSystemRef.Value?.RootSoftwareCompositions.FirstOrDefault();
-
         /// <summary>The composition that the ECU flat view prototype is typed by.</summary>
         public static ICompositionSwComponentType GetEcuFlatViewType(this IEcuConfiguration ecuConfiguration) =>
             ecuConfiguration.GetEcuFlatViewPrototype()?.SoftwareCompositionTref.Value;

@@ -46,7 +46,7 @@ namespace torneTec.SystemDesk.DomainRules.SoftwareSystems.SwComponentTemplate.Co
       {
         return ruleResult;
       }
-      if (ecu.EcuExtractSystemRef.Value==null)
+      if (ecu.EcuExtractRef.Value==null)
       {
         return ruleResult;
       }
