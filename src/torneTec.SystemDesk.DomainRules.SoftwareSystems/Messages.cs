@@ -1,8 +1,7 @@
 using System.Linq;
-using torneTec.SystemDesk.Core.Messages;
 using torneTec.SystemDesk.DomainRules.SoftwareSystems.Properties;
-using torneTec.SystemDesk.Entities.AUTOSAR403.AsamHdo.BaseTypes;
-using torneTec.SystemDesk.Entities.EntityFoundation.Core;
+using torneTec.SystemDesk.DomainModel.AUTOSAR.AsamHdo.BaseTypes;
+using torneTec.SystemDesk.DomainModel.EntityFoundation.Core;
 using torneTec.SystemDesk.ValidationRulesBase.Messages;
 
 namespace torneTec.SystemDesk.DomainRules.SoftwareSystems.Messages

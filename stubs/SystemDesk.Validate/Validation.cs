@@ -58,7 +58,7 @@ namespace torneTec.SystemDesk.Validate
                 rule.ValidationManager = context;
                 foreach (IBaseElement element in elements.Where(rule.EntityType.IsInstanceOfType))
                 {
-                    findings.AddRange(rule.Execute(element).Messages.Select(m => new Finding(rule, m.Key, m.Value)));
+                    findings.AddRange(rule.Execute(element).GivenBy(rule).Messages.Select(m => new Finding(rule, m.Key, m.Value)));
                 }
             }
             return findings;

@@ -3,10 +3,11 @@ using System.Linq;
 
 using torneTec.Runtime.Utility.GlobalizedMessages;
 using torneTec.Runtime.Utility;
+using torneTec.SystemDesk.Core;
 
-using torneTec.SystemDesk.Entities.EntityFoundation.Core;
-using torneTec.SystemDesk.Entities.AUTOSAR403.CommonStructure.ImplementationDataTypes;
-using torneTec.SystemDesk.Entities.AUTOSAR403.AsamHdo.Constraints;
+using torneTec.SystemDesk.DomainModel.EntityFoundation.Core;
+using torneTec.SystemDesk.DomainModel.AUTOSAR.CommonStructure.ImplementationDataTypes;
+using torneTec.SystemDesk.DomainModel.AUTOSAR.AsamHdo.Constraints;
 using torneTec.SystemDesk.ValidationRulesBase.Messages;
 
 namespace torneTec.SystemDesk.DomainRules.SoftwareSystems.Messages
@@ -992,7 +993,7 @@ namespace torneTec.SystemDesk.DomainRules.SoftwareSystems.Messages
         /// </summary>
         /// <param name="composition">The containing composition</param>
         /// <param name="ruleName">The name of the validation rule</param>
-        internal CircularCompositionMessage(torneTec.SystemDesk.Entities.AUTOSAR403.GenericStructure.GeneralTemplateClasses.IIdentifiable composition, string ruleName)
+        internal CircularCompositionMessage(torneTec.SystemDesk.DomainModel.AUTOSAR.GenericStructure.GeneralTemplateClasses.IIdentifiable composition, string ruleName)
             : base(Constants.ValidationRuleCircularComposition, ruleName, composition)
         {
             // errors will not be ignored to avoid stack overflow within rule execution
