@@ -1,13 +1,13 @@
 using torneTec.SystemDesk.Core;
-using torneTec.SystemDesk.Entities.AUTOSAR403.SystemTemplate;
-using torneTec.SystemDesk.Entities.AUTOSAR403.SystemTemplate.SWmapping;
-using torneTec.SystemDesk.Entities.EntityFoundation.Core;
+using torneTec.SystemDesk.DomainModel.AUTOSAR.SystemTemplate;
+using torneTec.SystemDesk.DomainModel.AUTOSAR.SystemTemplate.SWmapping;
+using torneTec.SystemDesk.DomainModel.EntityFoundation.Core;
 using torneTec.SystemDesk.ValidationRulesBase;
 using torneTec.SystemDesk.ValidationRulesBase.Exceptions;
 using torneTec.SystemDesk.DomainRules.SoftwareSystems.Properties;
 using System;
 using torneTec.SystemDesk.DomainRules.SoftwareSystems.Messages;
-using torneTec.SystemDesk.Entities.AUTOSAR403.SWComponentTemplate.Composition;
+using torneTec.SystemDesk.DomainModel.AUTOSAR.SWComponentTemplate.Composition;
 
 namespace torneTec.SystemDesk.DomainRules.SoftwareSystems
 {

@@ -2,8 +2,8 @@ using System;
 using torneTec.SystemDesk.Core;
 using torneTec.SystemDesk.DomainRules.SoftwareSystems.Messages;
 using torneTec.SystemDesk.DomainRules.SoftwareSystems.Properties;
-using torneTec.SystemDesk.Entities.AUTOSAR403.AsamHdo.BaseTypes;
-using torneTec.SystemDesk.Entities.EntityFoundation.Core;
+using torneTec.SystemDesk.DomainModel.AUTOSAR.AsamHdo.BaseTypes;
+using torneTec.SystemDesk.DomainModel.EntityFoundation.Core;
 using torneTec.SystemDesk.ValidationRulesBase;
 using torneTec.SystemDesk.ValidationRulesBase.Exceptions;
 

@@ -1,7 +1,7 @@
 using torneTec.SystemDesk.Core;
-using torneTec.SystemDesk.Entities.AUTOSAR403.SWComponentTemplate.Components;
-using torneTec.SystemDesk.Entities.AUTOSAR403.SWComponentTemplate.PortInterface;
-using torneTec.SystemDesk.Entities.EntityFoundation.Core;
+using torneTec.SystemDesk.DomainModel.AUTOSAR.SWComponentTemplate.Components;
+using torneTec.SystemDesk.DomainModel.AUTOSAR.SWComponentTemplate.PortInterface;
+using torneTec.SystemDesk.DomainModel.EntityFoundation.Core;
 using torneTec.SystemDesk.ValidationRulesBase;
 using torneTec.SystemDesk.ValidationRulesBase.Exceptions;
 using System;

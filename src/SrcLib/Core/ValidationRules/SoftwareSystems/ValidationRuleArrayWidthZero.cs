@@ -1,14 +1,14 @@
-using torneTec.SystemDesk.Entities.AUTOSAR403.SWComponentTemplate.Datatype;
+using torneTec.SystemDesk.DomainModel.AUTOSAR.SWComponentTemplate.Datatype;
 using torneTec.SystemDesk.DomainRules.SoftwareSystems.Messages;
 using torneTec.SystemDesk.ValidationRulesBase;
 using torneTec.SystemDesk.ValidationRulesBase.Exceptions;
 using torneTec.SystemDesk.ValidationRulesBase.Messages;
-using torneTec.SystemDesk.Entities.EntityFoundation.Core;
-using torneTec.Runtime.Utility.Collections;
+using torneTec.SystemDesk.DomainModel.EntityFoundation.Core;
 using torneTec.Runtime.Utility;
 using System;
-using torneTec.SystemDesk.Entities.AUTOSAR403.CommonStructure.ImplementationDataTypes;
-using torneTec.SystemDesk.Entities.AUTOSAR403.AsamHdo.Constraints;
+using torneTec.SystemDesk.DomainModel.AUTOSAR.GenericStructure.GeneralTemplateClasses;
+using torneTec.SystemDesk.DomainModel.AUTOSAR.CommonStructure.ImplementationDataTypes;
+using torneTec.SystemDesk.DomainModel.AUTOSAR.AsamHdo.Constraints;
 
 
 namespace torneTec.SystemDesk.DomainRules.SoftwareSystems
@@ -41,8 +41,8 @@ namespace torneTec.SystemDesk.DomainRules.SoftwareSystems
         public override ValidationRuleResult Execute(IBaseElement entity)
         {
             ValidationRuleResult ruleResult = new torneTec.SystemDesk.ValidationRulesBase.ValidationRuleResult();
-            IApplicationArrayDataType appArr = entity as torneTec.SystemDesk.Entities.AUTOSAR403.SWComponentTemplate.Datatype.IApplicationArrayDataType;
-            IApplicationRecordDataType appRec = entity as torneTec.SystemDesk.Entities.AUTOSAR403.SWComponentTemplate.Datatype.IApplicationRecordDataType;
+            IApplicationArrayDataType appArr = entity as torneTec.SystemDesk.DomainModel.AUTOSAR.SWComponentTemplate.Datatype.IApplicationArrayDataType;
+            IApplicationRecordDataType appRec = entity as torneTec.SystemDesk.DomainModel.AUTOSAR.GenericStructure.GeneralTemplateClasses.IApplicationRecordDataType;
             IImplementationDataTypeElement implDtElement = entity as IImplementationDataTypeElement;
             if (null != appArr)
             {
