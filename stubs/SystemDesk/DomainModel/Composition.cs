@@ -169,7 +169,7 @@ namespace torneTec.SystemDesk.DomainModel.AUTOSAR.SystemTemplate.SWmapping
     }
 
     /// <summary>The mappings of a system: software components to ECU instances and partitions.</summary>
-    public interface ISystemMapping : IIdentifiable
+    public partial interface ISystemMapping : IIdentifiable
     {
         IList<ISwcToEcuMapping> SwMappings { get; }
     }
@@ -180,13 +180,6 @@ namespace torneTec.SystemDesk.DomainModel.AUTOSAR.SystemTemplate.SWmapping
         IList<IComponentInSystemInstanceRef> ComponentIrefs { get; }
         IValue<IEcuInstance> EcuInstanceRef { get; }
         IValue<IEcuPartition> PartitionRef { get; }
-    }
-
-    /// <summary>A component prototype in the system: the path of prototypes from the root composition down to it.</summary>
-    public interface IComponentInSystemInstanceRef : IBaseElement
-    {
-        IList<ISwComponentPrototype> ContextComponentRef { get; }
-        IValue<ISwComponentPrototype> TargetComponentRef { get; }
     }
 }
 
