@@ -1,0 +1,302 @@
+// Stand-in for SystemDesk's API: the members of the domain-model interfaces and the host helpers that the
+// rules of area 03 (application data types, data type mappings and constants) call. Not the real domain model.
+using System.Collections.Generic;
+using System.Linq;
+using torneTec.SystemDesk.DomainModel.AUTOSAR.AsamHdo.ComputationMethod;
+using torneTec.SystemDesk.DomainModel.AUTOSAR.AsamHdo.Constraints;
+using torneTec.SystemDesk.DomainModel.AUTOSAR.AUTOSARExplorer;
+using torneTec.SystemDesk.DomainModel.AUTOSAR.CommonStructure.Constants;
+using torneTec.SystemDesk.DomainModel.AUTOSAR.CommonStructure.ImplementationDataTypes;
+using torneTec.SystemDesk.DomainModel.AUTOSAR.DataDictionary;
+using torneTec.SystemDesk.DomainModel.AUTOSAR.GenericStructure.GeneralTemplateClasses;
+using torneTec.SystemDesk.DomainModel.AUTOSAR.GenericStructure.VariantHandling;
+using torneTec.SystemDesk.DomainModel.AUTOSAR.SWComponentTemplate.Datatype;
+using torneTec.SystemDesk.DomainModel.EntityFoundation.Core;
+using torneTec.SystemDesk.DomainModel.SoftwareSystemHelper.CommonStructure.ImplementationDataType;
+
+namespace torneTec.SystemDesk.DomainModel.AUTOSAR.GenericStructure.GeneralTemplateClasses
+{
+    public partial interface IIdentifiable
+    {
+        IValue<string> Category { get; }
+    }
+
+    public partial interface IApplicationRecordDataType : IApplicationCompositeDataType
+    {
+        IList<IApplicationCompositeElementDataPrototype> Elements { get; }
+    }
+}
+
+namespace torneTec.SystemDesk.DomainModel.AUTOSAR.GenericStructure.VariantHandling
+{
+    public partial interface ILimitValueVariationPoint : IAbstractNumericalVariationPoint
+    {
+    }
+
+    /// <summary>A positive integer that may be given by a formula (AUTOSAR PositiveIntegerValueVariationPoint).</summary>
+    public interface IPositiveIntegerValueVariationPoint : IAbstractNumericalVariationPoint
+    {
+    }
+}
+
+namespace torneTec.SystemDesk.DomainModel.AUTOSAR.AsamHdo.Constraints
+{
+    public partial interface IAbstractNumericalVariationPoint
+    {
+        IValue<double?> Value { get; }
+    }
+
+    public partial interface IDataConstr : IIdentifiable
+    {
+        IList<IDataConstrRule> DataConstrRules { get; }
+    }
+
+    public partial interface IDataConstrRule
+    {
+        IValue<IPhysConstrs> PhysConstrs { get; }
+    }
+
+    public partial interface IPhysConstrs
+    {
+        IValue<ILimitValueVariationPoint> LowerLimit { get; }
+        IValue<ILimitValueVariationPoint> UpperLimit { get; }
+    }
+
+    public partial interface ISwCalprmAxisSet
+    {
+        IList<ISwCalprmAxis> SwCalprmAxis { get; }
+    }
+}
+
+namespace torneTec.SystemDesk.DomainModel.AUTOSAR.AsamHdo.ComputationMethod
+{
+    public partial interface ICompuMethod : IIdentifiable
+    {
+    }
+}
+
+namespace torneTec.SystemDesk.DomainModel.AUTOSAR.AUTOSARExplorer
+{
+    public partial interface ISwTextProps
+    {
+        IValue<ArraySizeSemanticsEnum> ArraySizeSemantics { get; }
+        IValue<int?> SwMaxTextSize { get; }
+    }
+}
+
+namespace torneTec.SystemDesk.DomainModel.AUTOSAR.DataDictionary
+{
+    public partial interface IHasSwDataDefProps
+    {
+        IValue<ISwDataDefProps> SwDataDefProps { get; }
+    }
+
+    public partial interface ISwDataDefProps
+    {
+        IList<ISwDataDefPropsConditional> SwDataDefPropsVariants { get; }
+    }
+
+    public partial interface ISwDataDefPropsContent
+    {
+        IValue<ICompuMethod> CompuMethodRef { get; }
+        IValue<IDataConstr> DataConstrRef { get; }
+        IValue<ISwTextProps> SwTextProps { get; }
+        IValue<ISwCalprmAxisSet> SwCalprmAxisSet { get; }
+    }
+
+    public partial interface ISwDataDefPropsConditional : ISwDataDefPropsContent
+    {
+    }
+
+    /// <summary>The properties of an axis, an individual or a grouped (shared) one (AUTOSAR SwCalprmAxisTypeProps).</summary>
+    public interface ISwCalprmAxisTypeProps : IBaseElement
+    {
+    }
+
+    public partial interface ISwAxisIndividual : ISwCalprmAxisTypeProps
+    {
+        IValue<IDataConstr> DataConstrRef { get; }
+    }
+
+    public partial interface ISwAxisGrouped : ISwCalprmAxisTypeProps
+    {
+    }
+
+    public partial interface ISwCalprmAxis
+    {
+        IValue<uint?> SwAxisIndex { get; }
+        IValue<CalprmAxisCategoryEnum> Category { get; }
+        IValue<ISwCalprmAxisTypeProps> SwAxisGrouped { get; }
+    }
+
+    public enum CalprmAxisCategoryEnum
+    {
+        STD_AXIS, COM_AXIS, FIX_AXIS, RES_AXIS, VALUE_AXIS
+    }
+}
+
+namespace torneTec.SystemDesk.DomainModel.AUTOSAR.CommonStructure.ImplementationDataTypes
+{
+    public enum ArraySizeSemanticsEnum
+    {
+        NOTSET, EMPTY, FIXED_SIZE, VARIABLE_SIZE, ARRAY_SIZE_IS_MAX_SIZE, FIX_SIZE, LINEAR, ARRAYSIZESEMANTICS_VARIABLEARRAY
+    }
+
+    public partial interface IAbstractImplementationDataType : IAutosarDataType
+    {
+    }
+
+    public partial interface IImplementationDataType : IAbstractImplementationDataType, IImplementationDataTypeContent
+    {
+    }
+
+    public partial interface IImplementationDataTypeElement : IImplementationDataTypeContent
+    {
+        IValue<ArraySizeSemanticsEnum> ArraySizeSemantics { get; }
+        IValue<IPositiveIntegerValueVariationPoint> ArraySize { get; }
+    }
+
+    public partial interface IApplicationArrayElement : IApplicationCompositeElementDataPrototype
+    {
+        IValue<ArraySizeSemanticsEnum> ArraySizeSemantics { get; }
+        IValue<ArraySizeHandlingEnum> ArraySizeHandling { get; }
+        IValue<IPositiveIntegerValueVariationPoint> MaxNumberOfElements { get; }
+    }
+}
+
+namespace torneTec.SystemDesk.DomainModel.SoftwareSystemHelper.CommonStructure.ImplementationDataType
+{
+    public partial interface IImplementationDataTypeContent : IIdentifiable, IHasSwDataDefProps
+    {
+        IList<IImplementationDataTypeElement> SubElements { get; }
+    }
+
+    /// <summary>The categories of implementation data types.</summary>
+    public static class IdtCategoryStrings
+    {
+        public const string Array = "ARRAY";
+    }
+}
+
+namespace torneTec.SystemDesk.DomainModel.AUTOSAR.SWComponentTemplate.Datatype
+{
+    public enum ArraySizeHandlingEnum
+    {
+        NONE, REFERENCE, MAXSIZE, ALL_INDICES_SEMANTICS, AUTOSAR_FIXED_SIZE, INHERITED_FROM_ARRAY_ELEMENT_TYPE, LAST_INDEX_ONLY
+    }
+
+    public partial interface IAutosarDataType : IIdentifiable, IHasSwDataDefProps
+    {
+    }
+
+    public partial interface IApplicationDataType : IAutosarDataType
+    {
+    }
+
+    public partial interface IApplicationPrimitiveDataType : IApplicationDataType
+    {
+    }
+
+    public partial interface IApplicationCompositeDataType : IApplicationDataType
+    {
+    }
+
+    public partial interface IApplicationArrayDataType : IApplicationCompositeDataType
+    {
+        IValue<IApplicationArrayElement> Element { get; }
+        IValue<string> DynamicArraySizeProfile { get; }
+    }
+
+    public partial interface IDataPrototype : IIdentifiable, IHasSwDataDefProps
+    {
+    }
+
+    public partial interface IApplicationCompositeElementDataPrototype : IDataPrototype
+    {
+        IValue<IApplicationDataType> TypeTref { get; }
+    }
+}
+
+namespace torneTec.SystemDesk.DomainModel.SoftwareSystemHelper
+{
+    /// <summary>Names of application data type features (SystemDesk's ApplicationDataTypeInfo).</summary>
+    public static class ApplicationDataTypeInfo
+    {
+        /// <summary>The dynamic array size profiles that AUTOSAR defines for variable size arrays.</summary>
+        public static readonly string[] VsaProfiles = { "VSA_LINEAR", "VSA_SQUARE", "VSA_RECTANGULAR", "VSA_FULLY_FLEXIBLE" };
+    }
+}
+
+namespace torneTec.SystemDesk.DomainModel.EntityFoundation.Core
+{
+    /// <summary>Setters of value holders as the host offers them.</summary>
+    public static class ValueHolderExtensions
+    {
+        public static void Set<T>(this IValue<T> holder, T value)
+        {
+            holder.Value = value;
+        }
+
+        /// <summary>Sets the value; true when the holder takes it.</summary>
+        public static bool TrySet<T>(this IValue<T> holder, T value)
+        {
+            holder.Value = value;
+            return true;
+        }
+
+        /// <summary>Sets a new element of the holder's type as its value.</summary>
+        public static void SetNew<T>(this IValue<T> holder, bool undoable) where T : IBaseElement
+        {
+            holder.Value = (T)Element.Create(typeof(T));
+        }
+    }
+
+    /// <summary>The host's helpers on data types, data prototypes and SwDataDefProps, computed from the model.</summary>
+    public static class DataTypeExtensions
+    {
+        /// <summary>The SwDataDefProps in effect: the first variant of the element's SwDataDefProps.</summary>
+        public static ISwDataDefPropsConditional GetSwDataDefProps(this IHasSwDataDefProps element) =>
+            element.SwDataDefProps.Value?.SwDataDefPropsVariants.FirstOrDefault();
+
+        /// <summary>True for an array whose element's size is variable.</summary>
+        public static bool IsVariableSizeArray(this IAutosarDataType dataType) => dataType switch
+        {
+            IApplicationArrayDataType array => array.ArraySizeSemantics == ArraySizeSemanticsEnum.VARIABLE_SIZE,
+            IImplementationDataType idt => idt.Category.Value == IdtCategoryStrings.Array
+                && idt.GetArrayElement()?.ArraySizeSemantics.Value == ArraySizeSemanticsEnum.VARIABLE_SIZE,
+            _ => false
+        };
+
+        /// <summary>Sets the array size handling of the array's element; false when it has none.</summary>
+        public static bool TrySetArraySizeHandling(this IApplicationArrayDataType array, ArraySizeHandlingEnum value) =>
+            array.Element.Value != null && array.Element.Value.ArraySizeHandling.TrySet(value);
+
+        /// <summary>The element of an ARRAY implementation data type (element): its first sub-element.</summary>
+        public static IImplementationDataTypeElement GetArrayElement(this IImplementationDataTypeContent content) =>
+            content.Category.Value == IdtCategoryStrings.Array ? content.SubElements.FirstOrDefault() : null;
+
+        /// <summary>The array size: an element's own, a data type's from its array element.</summary>
+        public static IPositiveIntegerValueVariationPoint GetEffectiveArraySize(this IImplementationDataTypeContent content) =>
+            content is IImplementationDataTypeElement element ? element.ArraySize.Value : content.GetArrayElement()?.ArraySize.Value;
+
+        public static double? CalculatedValue(this IAbstractNumericalVariationPoint value) => value?.Value.Value;
+
+        public static uint? CalculatedValue(this IPositiveIntegerValueVariationPoint value) =>
+            value?.Value.Value is double number && number >= 0 ? (uint)number : null;
+
+        extension(IApplicationArrayDataType array)
+        {
+            /// <summary>The array size semantics of the array's element.</summary>
+            public ArraySizeSemanticsEnum ArraySizeSemantics => array.Element.Value?.ArraySizeSemantics.Value ?? ArraySizeSemanticsEnum.NOTSET;
+
+            /// <summary>The array size handling of the array's element.</summary>
+            public ArraySizeHandlingEnum ArraySizeHandling => array.Element.Value?.ArraySizeHandling.Value ?? ArraySizeHandlingEnum.NONE;
+
+            /// <summary>The maximum number of elements of the array's element.</summary>
+            public IPositiveIntegerValueVariationPoint MaxNumberOfElements => array.Element.Value?.MaxNumberOfElements.Value;
+
+            /// <summary>The type of the array's element.</summary>
+            public IApplicationDataType ElementTypeTRef => array.Element.Value?.TypeTref.Value;
+        }
+    }
+}
