@@ -7,6 +7,8 @@ using torneTec.SystemDesk.DomainModel.AUTOSAR.AsamHdo.Constraints;
 using torneTec.SystemDesk.DomainModel.AUTOSAR.AUTOSARExplorer;
 using torneTec.SystemDesk.DomainModel.AUTOSAR.CommonStructure.Constants;
 using torneTec.SystemDesk.DomainModel.AUTOSAR.CommonStructure.ImplementationDataTypes;
+using torneTec.SystemDesk.DomainModel.AUTOSAR.CommonStructure.InternalBehavior;
+using torneTec.SystemDesk.DomainModel.AUTOSAR.CommonStructure.ModeDeclaration;
 using torneTec.SystemDesk.DomainModel.AUTOSAR.DataDictionary;
 using torneTec.SystemDesk.DomainModel.AUTOSAR.GenericStructure.GeneralTemplateClasses;
 using torneTec.SystemDesk.DomainModel.AUTOSAR.GenericStructure.VariantHandling;
@@ -217,6 +219,126 @@ namespace torneTec.SystemDesk.DomainModel.AUTOSAR.SWComponentTemplate.Datatype
     }
 }
 
+namespace torneTec.SystemDesk.DomainModel.AUTOSAR.CommonStructure.ModeDeclaration
+{
+    public partial interface IDataTypeMappingSet : IIdentifiable
+    {
+        IList<IDataTypeMap> DataTypeMaps { get; }
+        IList<IModeRequestTypeMap> ModeRequestTypeMaps { get; }
+    }
+
+    public partial interface IDataTypeMap
+    {
+        IValue<IApplicationDataType> ApplicationDataTypeRef { get; }
+        IValue<IAbstractImplementationDataType> ImplementationDataTypeRef { get; }
+    }
+
+    public partial interface IModeRequestTypeMap
+    {
+        IValue<IModeDeclarationGroup> ModeGroupRef { get; }
+        IValue<IAbstractImplementationDataType> ImplementationDataTypeRef { get; }
+    }
+
+    public partial interface IModeDeclarationGroup : IIdentifiable
+    {
+    }
+}
+
+namespace torneTec.SystemDesk.DomainModel.AUTOSAR.CommonStructure.InternalBehavior
+{
+    /// <summary>A list of references or children that the host keeps for a model element.</summary>
+    public interface IARListDescriptor<T> : IList<T>
+    {
+    }
+
+    public partial interface IInternalBehavior : IIdentifiable
+    {
+        IARListDescriptor<IConstantSpecificationMappingSet> ConstantValueMappingRefs { get; }
+    }
+}
+
+namespace torneTec.SystemDesk.DomainModel.AUTOSAR.SWComponentTemplate.Components
+{
+    public partial interface ISwComponentType : IIdentifiable
+    {
+    }
+
+    public partial interface IParameterSwComponentType : ISwComponentType
+    {
+        IARListDescriptor<IConstantSpecificationMappingSet> ConstantMappingRefs { get; }
+    }
+}
+
+namespace torneTec.SystemDesk.DomainModel.AUTOSAR.SWComponentTemplate.Composition
+{
+    public partial interface ICompositionSwComponentType : SWComponentTemplate.Components.ISwComponentType
+    {
+        IARListDescriptor<IConstantSpecificationMappingSet> ConstantValueMappingRefs { get; }
+    }
+}
+
+namespace torneTec.SystemDesk.DomainModel.AUTOSAR.SWComponentTemplate.NvBlockComponent
+{
+    public partial interface INvBlockDescriptor : IIdentifiable
+    {
+        IARListDescriptor<IConstantSpecificationMappingSet> ConstantValueMappingRefs { get; }
+    }
+}
+
+namespace torneTec.SystemDesk.DomainModel.AUTOSAR.CommonStructure.Constants
+{
+    public partial interface IConstantSpecificationMappingSet : IIdentifiable
+    {
+        IList<IConstantSpecificationMapping> Mappings { get; }
+    }
+
+    public partial interface IConstantSpecificationMapping
+    {
+        IValue<IConstantSpecification> ApplConstantRef { get; }
+    }
+
+    public partial interface IConstantSpecification : IIdentifiable
+    {
+        IValue<IValueSpecification> ValueSpec { get; }
+    }
+
+    public partial interface IConstantReference : IValueSpecification
+    {
+        IValue<IConstantSpecification> ConstantRef { get; }
+    }
+
+    public partial interface INumericalValueSpecification : IValueSpecification
+    {
+    }
+
+    public partial interface IArrayValueSpecification : IValueSpecification
+    {
+        IList<IValueSpecification> Elements { get; }
+    }
+
+    public partial interface IRecordValueSpecification : IValueSpecification
+    {
+        IList<IValueSpecification> Fields { get; }
+    }
+
+    public partial interface IApplicationRuleBasedValueSpecification : IValueSpecification
+    {
+        IValue<string> Category { get; }
+        IValue<ISwValueCont> SwValueCont { get; }
+    }
+
+    /// <summary>The values of an application value specification (AUTOSAR SwValueCont).</summary>
+    public interface ISwValueCont : IBaseElement
+    {
+        IValue<IValueList> SwArraysize { get; }
+    }
+
+    /// <summary>A list of numbers, e.g. the size of each dimension of an array (AUTOSAR ValueList).</summary>
+    public interface IValueList : IBaseElement
+    {
+    }
+}
+
 namespace torneTec.SystemDesk.DomainModel.SoftwareSystemHelper
 {
     /// <summary>Names of application data type features (SystemDesk's ApplicationDataTypeInfo).</summary>
@@ -283,6 +405,81 @@ namespace torneTec.SystemDesk.DomainModel.EntityFoundation.Core
 
         public static uint? CalculatedValue(this IPositiveIntegerValueVariationPoint value) =>
             value?.Value.Value is double number && number >= 0 ? (uint)number : null;
+
+        /// <summary>
+        /// The constant reference in the value of the constant specification (at any depth) that leads back
+        /// to it through the referenced constants; null when its value is not circularly defined.
+        /// </summary>
+        public static IConstantReference GetCircularDefinedConstant(this IConstantSpecification constant)
+        {
+            foreach (IConstantReference reference in ConstantReferences(constant.ValueSpec.Value))
+            {
+                var visited = new HashSet<IConstantSpecification>();
+                var pending = new Stack<IConstantSpecification>();
+                pending.Push(reference.ConstantRef.Value);
+                while (pending.Count > 0)
+                {
+                    IConstantSpecification current = pending.Pop();
+                    if (current == constant)
+                    {
+                        return reference;
+                    }
+                    if (current != null && visited.Add(current))
+                    {
+                        foreach (IConstantReference next in ConstantReferences(current.ValueSpec.Value))
+                        {
+                            pending.Push(next.ConstantRef.Value);
+                        }
+                    }
+                }
+            }
+            return null;
+        }
+
+        private static IEnumerable<IConstantReference> ConstantReferences(IValueSpecification value) => value switch
+        {
+            IConstantReference reference => new[] { reference },
+            IArrayValueSpecification array => array.Elements.SelectMany(ConstantReferences),
+            IRecordValueSpecification record => record.Fields.SelectMany(ConstantReferences),
+            _ => Enumerable.Empty<IConstantReference>()
+        };
+
+        /// <summary>
+        /// The element of the composite data type (at any depth) whose type leads back to the data type
+        /// through the elements of the composite types it uses; null when it is not circularly defined.
+        /// </summary>
+        public static IApplicationCompositeElementDataPrototype GetCircularDefinedElement(this IApplicationCompositeDataType dataType)
+        {
+            foreach (IApplicationCompositeElementDataPrototype element in CompositeElements(dataType))
+            {
+                var visited = new HashSet<IApplicationDataType>();
+                var pending = new Stack<IApplicationDataType>();
+                pending.Push(element.TypeTref.Value);
+                while (pending.Count > 0)
+                {
+                    IApplicationDataType current = pending.Pop();
+                    if (current == dataType)
+                    {
+                        return element;
+                    }
+                    if (current is IApplicationCompositeDataType composite && visited.Add(current))
+                    {
+                        foreach (IApplicationCompositeElementDataPrototype next in CompositeElements(composite))
+                        {
+                            pending.Push(next.TypeTref.Value);
+                        }
+                    }
+                }
+            }
+            return null;
+        }
+
+        private static IEnumerable<IApplicationCompositeElementDataPrototype> CompositeElements(IApplicationCompositeDataType dataType) => dataType switch
+        {
+            IApplicationArrayDataType array when array.Element.Value != null => new[] { array.Element.Value },
+            IApplicationRecordDataType record => record.Elements,
+            _ => Enumerable.Empty<IApplicationCompositeElementDataPrototype>()
+        };
 
         extension(IApplicationArrayDataType array)
         {

@@ -228,7 +228,7 @@ namespace torneTec.SystemDesk.DomainModel.EntityFoundation.Core
             }
         }
 
-        private class ChildList<T> : System.Collections.ObjectModel.Collection<T>
+        private class ChildList<T> : System.Collections.ObjectModel.Collection<T>, AUTOSAR.CommonStructure.InternalBehavior.IARListDescriptor<T>
         {
             private readonly Element owner;
             private readonly string property;

@@ -5,7 +5,6 @@ using torneTec.SystemDesk.DomainModel.AUTOSAR.CommonStructure.ModeDeclaration;
 using torneTec.SystemDesk.DomainModel.AUTOSAR.SWComponentTemplate.Datatype;
 using torneTec.SystemDesk.DomainModel.AUTOSAR.SWComponentTemplate.PortInterface;
 using torneTec.SystemDesk.DomainModel.EntityFoundation.Core;
-using torneTec.SystemDesk.DomainModel.EntityFoundation.ModelManager;
 using torneTec.SystemDesk.DomainRules.SoftwareSystems.Messages;
 using torneTec.SystemDesk.DomainRules.SoftwareSystems.Properties;
 using torneTec.SystemDesk.ValidationRulesBase;
