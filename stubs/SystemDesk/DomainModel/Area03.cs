@@ -56,6 +56,13 @@ namespace torneTec.SystemDesk.DomainModel.AUTOSAR.AsamHdo.Constraints
     public partial interface IDataConstrRule
     {
         IValue<IPhysConstrs> PhysConstrs { get; }
+        IValue<IInternalConstrs> InternalConstrs { get; }
+    }
+
+    public partial interface IInternalConstrs
+    {
+        IValue<ILimitValueVariationPoint> LowerLimit { get; }
+        IValue<ILimitValueVariationPoint> UpperLimit { get; }
     }
 
     public partial interface IPhysConstrs
@@ -104,6 +111,7 @@ namespace torneTec.SystemDesk.DomainModel.AUTOSAR.DataDictionary
         IValue<IDataConstr> DataConstrRef { get; }
         IValue<ISwTextProps> SwTextProps { get; }
         IValue<ISwCalprmAxisSet> SwCalprmAxisSet { get; }
+        IValue<IValueSpecification> InvalidValue { get; }
     }
 
     public partial interface ISwDataDefPropsConditional : ISwDataDefPropsContent
@@ -309,6 +317,11 @@ namespace torneTec.SystemDesk.DomainModel.AUTOSAR.CommonStructure.Constants
 
     public partial interface INumericalValueSpecification : IValueSpecification
     {
+        IValue<double?> Value { get; }
+    }
+
+    public partial interface ITextValueSpecification : IValueSpecification
+    {
     }
 
     public partial interface IArrayValueSpecification : IValueSpecification
@@ -480,6 +493,64 @@ namespace torneTec.SystemDesk.DomainModel.EntityFoundation.Core
             IApplicationRecordDataType record => record.Elements,
             _ => Enumerable.Empty<IApplicationCompositeElementDataPrototype>()
         };
+
+        public static double? CalculatedValue(this INumericalValueSpecification value) => value?.Value.Value;
+
+        public static ICompuMethod GetCompuMethod(this IApplicationPrimitiveDataType dataType) => dataType.GetSwDataDefProps()?.CompuMethodRef.Value;
+
+        public static IDataConstr GetDataConstr(this IApplicationPrimitiveDataType dataType) => dataType.GetSwDataDefProps()?.DataConstrRef.Value;
+
+        public static IValueSpecification GetInvalidValue(this IApplicationPrimitiveDataType dataType) => dataType.GetSwDataDefProps()?.InvalidValue.Value;
+
+        /// <summary>
+        /// The strongest internal lower limit of the constraint: the greatest of its internal lower limits
+        /// and of its physical lower limits where the compu method maps physical values one to one
+        /// (none or IDENTICAL); null when it has none.
+        /// </summary>
+        public static double? ResultingStrongestInternalMin(this IDataConstr constr, ICompuMethod compuMethod) =>
+            ResultingInternalLimits(constr, compuMethod, c => c?.LowerLimit.Value, p => p?.LowerLimit.Value).Max();
+
+        /// <summary>The strongest internal upper limit of the constraint (see <see cref="ResultingStrongestInternalMin"/>).</summary>
+        public static double? ResultingStrongestInternalMax(this IDataConstr constr, ICompuMethod compuMethod) =>
+            ResultingInternalLimits(constr, compuMethod, c => c?.UpperLimit.Value, p => p?.UpperLimit.Value).Min();
+
+        /// <summary>True when the value lies within the strongest internal limits of the constraint (both known).</summary>
+        public static bool IsInsideResultingStrongestInternal(this IDataConstr constr, double value, ICompuMethod compuMethod) =>
+            constr.ResultingStrongestInternalMin(compuMethod) is double min && constr.ResultingStrongestInternalMax(compuMethod) is double max
+            && min <= value && value <= max;
+
+        private static IEnumerable<double?> ResultingInternalLimits(IDataConstr constr, ICompuMethod compuMethod,
+            System.Func<IInternalConstrs, ILimitValueVariationPoint> internalLimit, System.Func<IPhysConstrs, ILimitValueVariationPoint> physicalLimit)
+        {
+            bool identical = compuMethod == null || compuMethod.Category.Value == "IDENTICAL";
+            return constr.DataConstrRules
+                .SelectMany(rule => new[] { internalLimit(rule.InternalConstrs.Value), identical ? physicalLimit(rule.PhysConstrs.Value) : null })
+                .Select(limit => limit.CalculatedValue()).Where(limit => limit.HasValue);
+        }
+
+        private static ILimitValueVariationPoint Strongest(IDataConstr constr, System.Func<IPhysConstrs, ILimitValueVariationPoint> limit, bool upper)
+        {
+            var limits = constr.DataConstrRules.Select(rule => limit(rule.PhysConstrs.Value)).Where(l => l.CalculatedValue().HasValue);
+            return (upper ? limits.OrderBy(l => l.CalculatedValue()) : limits.OrderByDescending(l => l.CalculatedValue())).FirstOrDefault();
+        }
+
+        extension(IDataConstr constr)
+        {
+            /// <summary>The strongest (greatest) physical lower limit of the constraint's rules.</summary>
+            public ILimitValueVariationPoint StrongestPhysMin => Strongest(constr, p => p?.LowerLimit.Value, false);
+
+            /// <summary>The strongest (smallest) physical upper limit of the constraint's rules.</summary>
+            public ILimitValueVariationPoint StrongestPhysMax => Strongest(constr, p => p?.UpperLimit.Value, true);
+        }
+
+        extension(IApplicationPrimitiveDataType dataType)
+        {
+            /// <summary>The compu method of the data type's SwDataDefProps.</summary>
+            public ICompuMethod CompuMethod => dataType.GetCompuMethod();
+
+            /// <summary>The data constraint of the data type's SwDataDefProps.</summary>
+            public IDataConstr DataConstr => dataType.GetDataConstr();
+        }
 
         extension(IApplicationArrayDataType array)
         {
