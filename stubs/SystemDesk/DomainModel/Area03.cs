@@ -2,6 +2,8 @@
 // rules of area 03 (application data types, data type mappings and constants) call. Not the real domain model.
 using System.Collections.Generic;
 using System.Linq;
+using torneTec.SystemDesk.Core;
+using torneTec.SystemDesk.DomainModel.AUTOSAR.AsamHdo.BaseTypes;
 using torneTec.SystemDesk.DomainModel.AUTOSAR.AsamHdo.ComputationMethod;
 using torneTec.SystemDesk.DomainModel.AUTOSAR.AsamHdo.Constraints;
 using torneTec.SystemDesk.DomainModel.AUTOSAR.AUTOSARExplorer;
@@ -77,6 +79,18 @@ namespace torneTec.SystemDesk.DomainModel.AUTOSAR.AsamHdo.Constraints
     }
 }
 
+namespace torneTec.SystemDesk.DomainModel.AUTOSAR.AsamHdo.BaseTypes
+{
+    public partial interface IBaseType : IIdentifiable
+    {
+        IValue<uint?> BaseTypeSize { get; }
+    }
+
+    public partial interface ISwBaseType : IBaseType
+    {
+    }
+}
+
 namespace torneTec.SystemDesk.DomainModel.AUTOSAR.AsamHdo.ComputationMethod
 {
     public partial interface ICompuMethod : IIdentifiable
@@ -112,6 +126,8 @@ namespace torneTec.SystemDesk.DomainModel.AUTOSAR.DataDictionary
         IValue<ISwTextProps> SwTextProps { get; }
         IValue<ISwCalprmAxisSet> SwCalprmAxisSet { get; }
         IValue<IValueSpecification> InvalidValue { get; }
+        IValue<ISwBaseType> BaseTypeRef { get; }
+        IValue<IAbstractImplementationDataType> ImplementationDataTypeRef { get; }
     }
 
     public partial interface ISwDataDefPropsConditional : ISwDataDefPropsContent
@@ -249,6 +265,13 @@ namespace torneTec.SystemDesk.DomainModel.AUTOSAR.CommonStructure.ModeDeclaratio
 
     public partial interface IModeDeclarationGroup : IIdentifiable
     {
+        IList<IModeDeclaration> ModeDeclarations { get; }
+        IValue<uint?> OnTransitionValue { get; }
+    }
+
+    public partial interface IModeDeclaration : IIdentifiable
+    {
+        IValue<uint?> Value { get; }
     }
 }
 
@@ -364,6 +387,26 @@ namespace torneTec.SystemDesk.DomainModel.SoftwareSystemHelper
 
 namespace torneTec.SystemDesk.DomainModel.EntityFoundation.Core
 {
+    /// <summary>
+    /// The messages that the host's own checks give (domain DomainModel; the text lives in SystemDesk's catalog):
+    /// 1 wrong category (found, expected), 2 array size differs (found, expected), 3 number of elements differs
+    /// (found, expected), 4 element name differs (found, expected), 5 base type too small (size in bits, greatest value).
+    /// </summary>
+    public static class HostMessages
+    {
+        public static RawMessage Create(int code, Severity severity, IBaseElement first, IBaseElement second, params string[] texts)
+        {
+            RawMessage message = RawMessage.CreateMessage("DomainModel", 0, 0, code, severity);
+            message.AddParameter(global::torneTec.SystemDesk.Core.Enumerations.LinkType.Entity, first);
+            message.AddParameter(global::torneTec.SystemDesk.Core.Enumerations.LinkType.Entity, second);
+            foreach (string text in texts)
+            {
+                message.AddParameter(text);
+            }
+            return message;
+        }
+    }
+
     /// <summary>Setters of value holders as the host offers them.</summary>
     public static class ValueHolderExtensions
     {
@@ -532,6 +575,116 @@ namespace torneTec.SystemDesk.DomainModel.EntityFoundation.Core
         {
             var limits = constr.DataConstrRules.Select(rule => limit(rule.PhysConstrs.Value)).Where(l => l.CalculatedValue().HasValue);
             return (upper ? limits.OrderBy(l => l.CalculatedValue()) : limits.OrderByDescending(l => l.CalculatedValue())).FirstOrDefault();
+        }
+
+        /// <summary>
+        /// Checks that the implementation data type can implement the application data type (AUTOSAR's
+        /// compatibility of application and implementation data types): a scalar maps to a VALUE, a STRING
+        /// to an ARRAY, a calibration category (curve, map, axis, ...) to a STRUCTURE or an ARRAY, an
+        /// array to an ARRAY of the same size, a record to a STRUCTURE with as many elements; with
+        /// <paramref name="checkElements"/> the elements are checked too, pairwise, and differing element
+        /// names are reported (warnings, errors when <paramref name="strictNames"/>). TYPE_REFERENCEs are
+        /// followed. Adds a host message per incompatibility.
+        /// </summary>
+        public static void CheckIsCompatible(this IApplicationDataType applicationType, IImplementationDataType implementationType,
+            bool checkElements, IList<RawMessage> messages, bool strictNames)
+        {
+            CheckIsCompatible(applicationType, (IImplementationDataTypeContent)implementationType, checkElements, messages, strictNames);
+        }
+
+        private static readonly string[] CalibrationCategories = { "CURVE", "MAP", "COM_AXIS", "RES_AXIS", "VAL_BLK", "CUBOID", "CUBE_4", "CUBE_5" };
+
+        private static void CheckIsCompatible(IApplicationDataType applicationType, IImplementationDataTypeContent implementation,
+            bool checkElements, IList<RawMessage> messages, bool strictNames)
+        {
+            IImplementationDataTypeContent resolved = implementation.ResolveTypeReference();
+            string category = resolved?.Category.Value;
+            string[] expected = applicationType switch
+            {
+                IApplicationArrayDataType => new[] { IdtCategoryStrings.Array },
+                IApplicationRecordDataType => new[] { "STRUCTURE" },
+                _ when applicationType.Category.Value == "STRING" => new[] { IdtCategoryStrings.Array },
+                _ when CalibrationCategories.Contains(applicationType.Category.Value) => new[] { "STRUCTURE", IdtCategoryStrings.Array },
+                _ => new[] { "VALUE" }
+            };
+            if (!expected.Contains(category))
+            {
+                messages.Add(HostMessages.Create(1, Severity.Error, applicationType, implementation, category ?? string.Empty, string.Join(", ", expected)));
+                return;
+            }
+            if (applicationType is IApplicationArrayDataType array)
+            {
+                uint? size = array.MaxNumberOfElements.CalculatedValue();
+                uint? implementationSize = resolved.GetEffectiveArraySize().CalculatedValue();
+                if (size.HasValue && implementationSize.HasValue && size != implementationSize)
+                {
+                    messages.Add(HostMessages.Create(2, Severity.Error, applicationType, implementation, implementationSize.ToString(), size.ToString()));
+                }
+                IImplementationDataTypeElement element = resolved.GetArrayElement();
+                if (checkElements && array.ElementTypeTRef != null && element != null)
+                {
+                    CheckIsCompatible(array.ElementTypeTRef, element, checkElements, messages, strictNames);
+                }
+            }
+            else if (applicationType is IApplicationRecordDataType record)
+            {
+                if (record.Elements.Count != resolved.SubElements.Count)
+                {
+                    messages.Add(HostMessages.Create(3, Severity.Error, applicationType, implementation, resolved.SubElements.Count.ToString(), record.Elements.Count.ToString()));
+                    return;
+                }
+                for (int index = 0; checkElements && index < record.Elements.Count; index++)
+                {
+                    IApplicationCompositeElementDataPrototype element = record.Elements[index];
+                    IImplementationDataTypeElement subElement = resolved.SubElements[index];
+                    if (element.ShortName != subElement.ShortName)
+                    {
+                        messages.Add(HostMessages.Create(4, strictNames ? Severity.Error : Severity.Warning, element, subElement, subElement.ShortName, element.ShortName));
+                    }
+                    if (element.TypeTref.Value != null)
+                    {
+                        CheckIsCompatible(element.TypeTref.Value, subElement, checkElements, messages, strictNames);
+                    }
+                }
+            }
+        }
+
+        /// <summary>The data type (element) that a TYPE_REFERENCE leads to (itself for any other category); null for a loop.</summary>
+        public static IImplementationDataTypeContent ResolveTypeReference(this IImplementationDataTypeContent content)
+        {
+            var visited = new HashSet<IImplementationDataTypeContent>();
+            while (content != null && content.Category.Value == "TYPE_REFERENCE")
+            {
+                if (!visited.Add(content))
+                {
+                    return null;
+                }
+                content = content.GetSwDataDefProps()?.ImplementationDataTypeRef.Value as IImplementationDataTypeContent;
+            }
+            return content;
+        }
+
+        /// <summary>
+        /// Checks that a mode request of the mode declaration group can be held by the implementation data
+        /// type: a VALUE (TYPE_REFERENCEs followed) whose base type, where its size is known, holds the
+        /// greatest mode value (a mode's value, or its position where it has none, and the on-transition value).
+        /// </summary>
+        public static void CheckCanBeMapped(this IModeDeclarationGroup group, IImplementationDataType implementationType, IList<RawMessage> messages)
+        {
+            IImplementationDataTypeContent resolved = ((IImplementationDataTypeContent)implementationType).ResolveTypeReference();
+            if (resolved?.Category.Value != "VALUE")
+            {
+                messages.Add(HostMessages.Create(1, Severity.Error, group, implementationType, resolved?.Category.Value ?? string.Empty, "VALUE"));
+                return;
+            }
+            uint? size = resolved.GetSwDataDefProps()?.BaseTypeRef.Value?.BaseTypeSize.Value;
+            var values = group.ModeDeclarations.Select((mode, index) => (double)(mode.Value.Value ?? (uint)index))
+                .Concat(group.OnTransitionValue.Value.HasValue ? new[] { (double)group.OnTransitionValue.Value.Value } : new double[0]);
+            double greatest = values.DefaultIfEmpty(0).Max();
+            if (size.HasValue && size.Value < 64 && greatest >= System.Math.Pow(2, size.Value))
+            {
+                messages.Add(HostMessages.Create(5, Severity.Error, group, implementationType, size.ToString(), greatest.ToString(System.Globalization.CultureInfo.InvariantCulture)));
+            }
         }
 
         extension(IDataConstr constr)
