@@ -3,6 +3,8 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
+using System.Runtime.CompilerServices;
+using torneTec.SystemDesk.Core;
 using torneTec.SystemDesk.DomainModel.AUTOSAR.AsamHdo.BaseTypes;
 using torneTec.SystemDesk.DomainModel.AUTOSAR.AsamHdo.ComputationMethod;
 using torneTec.SystemDesk.DomainModel.AUTOSAR.AsamHdo.Constraints;
@@ -17,6 +19,7 @@ using torneTec.SystemDesk.DomainModel.AUTOSAR.SWComponentTemplate.PortInterface;
 using torneTec.SystemDesk.DomainModel.AUTOSAR.SystemTemplate;
 using torneTec.SystemDesk.DomainModel.AUTOSAR.SystemTemplate.SWmapping;
 using torneTec.SystemDesk.DomainModel.EntityFoundation.Core;
+using torneTec.SystemDesk.DomainModel.SoftwareSystemHelper.CompuMethods;
 
 namespace torneTec.SystemDesk.DomainModel.EntityFoundation.Core
 {
@@ -213,8 +216,182 @@ namespace torneTec.SystemDesk.DomainModel.AUTOSAR.AsamHdo.BaseTypes
 
 namespace torneTec.SystemDesk.DomainModel.AUTOSAR.AsamHdo.ComputationMethod
 {
+    // Shapes as area 02 declares them (computation methods and their conversions).
     public partial interface ICompuMethod : IIdentifiable
     {
+        IValue<ICompu> CompuInternalToPhys { get; }
+        IValue<ICompu> CompuPhysToInternal { get; }
+    }
+
+    public partial interface ICompu
+    {
+        IList<ICompuScale> CompuScales { get; }
+    }
+
+    public partial interface ICompuScale
+    {
+        IValue<ILimitValueVariationPoint> LowerLimit { get; }
+        IValue<ILimitValueVariationPoint> UpperLimit { get; }
+    }
+
+    /// <summary>
+    /// The view of one direction of a compu method as the conversion its category defines (SystemDesk's
+    /// conversion proxy): read through <c>CompuInternalToPhysProxy</c> and <c>CompuPhysToInternalProxy</c>.
+    /// </summary>
+    public interface IConversion : IBaseElement
+    {
+    }
+
+    public partial interface IBitfieldTexttableConversion : IConversion
+    {
+    }
+
+    public partial interface ILinearAndTexttableConversion : IConversion
+    {
+    }
+
+    public partial interface IRationalAndTexttableConversion : IConversion
+    {
+    }
+}
+
+namespace torneTec.SystemDesk.DomainModel.SoftwareSystemHelper.CompuMethods
+{
+    /// <summary>The conversions of compu methods: which compu a conversion views (as area 02 declares it; ScalesOf internal).</summary>
+    public static class ConversionExtensions
+    {
+        private sealed class Source
+        {
+            public ICompuMethod Method;
+            public bool InternalToPhys;
+
+            public IValue<ICompu> Compu => InternalToPhys ? Method.CompuInternalToPhys : Method.CompuPhysToInternal;
+        }
+
+        private static readonly ConditionalWeakTable<IConversion, Source> Sources = new ConditionalWeakTable<IConversion, Source>();
+
+        /// <summary>The conversion that the category of the compu method defines for one direction; null for an unknown category.</summary>
+        internal static IConversion Of(ICompuMethod method, bool internalToPhys)
+        {
+            Type type = method.Category.Value switch
+            {
+                "BITFIELD_TEXTTABLE" => typeof(IBitfieldTexttableConversion),
+                "SCALE_LINEAR_AND_TEXTTABLE" => typeof(ILinearAndTexttableConversion),
+                "SCALE_RATIONAL_AND_TEXTTABLE" => typeof(IRationalAndTexttableConversion),
+                "IDENTICAL" or "LINEAR" or "SCALE_LINEAR" or "RAT_FUNC" or "SCALE_RAT_FUNC" or "TEXTTABLE" or "TAB_NOINTP" => typeof(IConversion),
+                _ => null
+            };
+            if (type == null)
+            {
+                return null;
+            }
+            var conversion = (IConversion)Element.Create(type);
+            Sources.Add(conversion, new Source { Method = method, InternalToPhys = internalToPhys });
+            return conversion;
+        }
+
+        private static Source SourceOf(IConversion conversion) => Sources.TryGetValue(conversion, out Source source) ? source : null;
+
+        internal static IList<ICompuScale> ScalesOf(IConversion conversion) => SourceOf(conversion)?.Compu.Value?.CompuScales ?? new List<ICompuScale>();
+    }
+}
+
+namespace torneTec.SystemDesk.DomainModel.EntityFoundation.Core
+{
+    /// <summary>The outcome of a host check of an element: success, or the message (and exception) of the fault.</summary>
+    public readonly struct ElementCheckResult
+    {
+        public ElementCheckResult(RawMessage message, Exception exception = null)
+        {
+            Message = message;
+            Exception = exception;
+        }
+
+        public RawMessage Message { get; }
+        public Exception Exception { get; }
+        public string MessageText => Message?.GetMessageText() ?? Exception?.Message;
+
+        public static implicit operator bool(ElementCheckResult result) => result.Message == null && result.Exception == null;
+    }
+
+    public static class Area02Extensions
+    {
+        public static double? CalculatedValue(this IAbstractNumericalVariationPoint value) => value?.Value.Value;
+
+        extension(ICompuMethod method)
+        {
+            /// <summary>The internal-to-physical direction as the conversion of the method's category; null for an unknown category.</summary>
+            public IConversion CompuInternalToPhysProxy => ConversionExtensions.Of(method, true);
+
+            /// <summary>The physical-to-internal direction as the conversion of the method's category; null for an unknown category.</summary>
+            public IConversion CompuPhysToInternalProxy => ConversionExtensions.Of(method, false);
+        }
+    }
+
+    /// <summary>The host's check of the scales of a conversion (the older rules' CheckLimits).</summary>
+    public static class ConversionLimitsExtensions
+    {
+        /// <summary>
+        /// Checks the limits of the conversion's scales: an error for a scale whose lower limit lies above its
+        /// upper one and for two scales whose ranges overlap (or hold the same single value), a warning for two
+        /// ranges that meet at a limit value they share. The scales of a BITFIELD_TEXTTABLE select by mask and may overlap. Succeeds without a fault;
+        /// else its message (of the worst severity) holds one child per fault.
+        /// </summary>
+        public static ElementCheckResult CheckLimits(this IConversion conversion)
+        {
+            var ranges = new List<(ICompuScale Scale, double Lower, double Upper)>();
+            var faults = new List<RawMessage>();
+            foreach (ICompuScale scale in ConversionExtensions.ScalesOf(conversion))
+            {
+                double? lower = scale.LowerLimit.Value.CalculatedValue();
+                double? upper = scale.UpperLimit.Value.CalculatedValue();
+                if (lower > upper)
+                {
+                    faults.Add(Fault(Severity.Error, 1, scale));
+                }
+                else if (lower != null && upper != null)
+                {
+                    ranges.Add((scale, lower.Value, upper.Value));
+                }
+            }
+            if (!(conversion is IBitfieldTexttableConversion))
+            {
+                for (int i = 0; i < ranges.Count; i++)
+                {
+                    for (int j = i + 1; j < ranges.Count; j++)
+                    {
+                        double from = Math.Max(ranges[i].Lower, ranges[j].Lower);
+                        double to = Math.Min(ranges[i].Upper, ranges[j].Upper);
+                        bool point = ranges[i].Lower == ranges[i].Upper || ranges[j].Lower == ranges[j].Upper;
+                        if (from < to || (from == to && point))
+                        {
+                            faults.Add(Fault(Severity.Error, 2, ranges[i].Scale, ranges[j].Scale));
+                        }
+                        else if (from == to)
+                        {
+                            faults.Add(Fault(Severity.Warning, 3, ranges[i].Scale, ranges[j].Scale));
+                        }
+                    }
+                }
+            }
+            if (faults.Count == 0)
+            {
+                return new ElementCheckResult(null);
+            }
+            RawMessage message = RawMessage.CreateMessage("DomainModel", 0, 0, 10, faults.Any(f => f.Severity == Severity.Error) ? Severity.Error : Severity.Warning);
+            message.AddChilds(faults);
+            return new ElementCheckResult(message);
+        }
+
+        private static RawMessage Fault(Severity severity, int code, params ICompuScale[] scales)
+        {
+            RawMessage message = RawMessage.CreateMessage("DomainModel", 0, 0, 10 + code, severity);
+            foreach (ICompuScale scale in scales)
+            {
+                message.AddParameter(torneTec.SystemDesk.Core.Enumerations.LinkType.Entity, scale);
+            }
+            return message;
+        }
     }
 }
 
@@ -297,6 +474,12 @@ namespace torneTec.SystemDesk.DomainModel.AUTOSAR.SystemTemplate.SWmapping
 
 namespace torneTec.SystemDesk.DomainModel.AUTOSAR.AsamHdo.Constraints
 {
+    // Shapes as area 02 declares them.
+    public partial interface IAbstractNumericalVariationPoint
+    {
+        IValue<double?> Value { get; }
+    }
+
     public partial interface IDataConstr : IIdentifiable
     {
         IList<IDataConstrRule> DataConstrRules { get; }
@@ -304,14 +487,8 @@ namespace torneTec.SystemDesk.DomainModel.AUTOSAR.AsamHdo.Constraints
 
     public partial interface IDataConstrRule
     {
-        IValue<IInternalConstrs> InternalConstrs { get; }
         IValue<IPhysConstrs> PhysConstrs { get; }
-    }
-
-    public partial interface IInternalConstrs
-    {
-        IValue<ILimitValueVariationPoint> LowerLimit { get; }
-        IValue<ILimitValueVariationPoint> UpperLimit { get; }
+        IValue<IInternalConstrs> InternalConstrs { get; }
     }
 
     public partial interface IPhysConstrs
@@ -320,25 +497,28 @@ namespace torneTec.SystemDesk.DomainModel.AUTOSAR.AsamHdo.Constraints
         IValue<ILimitValueVariationPoint> UpperLimit { get; }
     }
 
-    public static class ConstrsLimitsHelper
+    public partial interface IInternalConstrs
     {
-        /// <summary>False when both limits are given and the lower one lies above the upper one.</summary>
-        public static bool HasValidLimits(this IPhysConstrs constrs) => LimitsValid(constrs.LowerLimit.Value, constrs.UpperLimit.Value);
+        IValue<ILimitValueVariationPoint> LowerLimit { get; }
+        IValue<ILimitValueVariationPoint> UpperLimit { get; }
+    }
 
-        /// <summary>False when both limits are given and the lower one lies above the upper one.</summary>
-        public static bool HasValidLimits(this IInternalConstrs constrs) => LimitsValid(constrs.LowerLimit.Value, constrs.UpperLimit.Value);
+    public static class ConstrsExtensions
+    {
+        /// <summary>True unless both limits are calculated and the lower one lies above the upper one.</summary>
+        public static bool HasValidLimits(this IPhysConstrs constrs) => ValidLimits(constrs.LowerLimit.Value, constrs.UpperLimit.Value);
 
-        private static bool LimitsValid(ILimitValueVariationPoint lower, ILimitValueVariationPoint upper)
-        {
-            return lower?.Value == null || upper?.Value == null || lower.Value <= upper.Value;
-        }
+        /// <summary>True unless both limits are calculated and the lower one lies above the upper one.</summary>
+        public static bool HasValidLimits(this IInternalConstrs constrs) => ValidLimits(constrs.LowerLimit.Value, constrs.UpperLimit.Value);
+
+        private static bool ValidLimits(ILimitValueVariationPoint lower, ILimitValueVariationPoint upper) =>
+            !(lower.CalculatedValue() is double low && upper.CalculatedValue() is double high && low > high);
     }
 }
 
 namespace torneTec.SystemDesk.DomainModel.AUTOSAR.GenericStructure.VariantHandling
 {
-    public partial interface ILimitValueVariationPoint
+    public partial interface ILimitValueVariationPoint : IAbstractNumericalVariationPoint
     {
-        double? Value { get; }
     }
 }

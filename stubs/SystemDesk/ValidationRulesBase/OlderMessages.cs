@@ -1,6 +1,7 @@
 // Stand-in for SystemDesk's API (torneTec.SystemDesk.ValidationRulesBase.Messages): the message class of
 // an older SystemDesk version, which some rules still use. A rule fills in its module, numbers, code,
 // severity and parameters and adds it to its result; the result keeps it as the RawMessage it renders to.
+// Also the message hierarchy with which rules count the faults of a host check.
 using System.Collections.Generic;
 using System.Linq;
 using torneTec.SystemDesk.Core;
@@ -53,6 +54,36 @@ namespace torneTec.SystemDesk.ValidationRulesBase.Messages
         }
 
         public override string ToString() => ToRawMessage().ToString();
+    }
+
+    /// <summary>A message with all its children, counted by severity.</summary>
+    public class BaseMessageHierarchy
+    {
+        private readonly List<RawMessage> messages = new List<RawMessage>();
+
+        public BaseMessageHierarchy(RawMessage message)
+        {
+            Add(message);
+        }
+
+        /// <summary>The messages of error severity (Error, Fatal and their variants), the message and all children.</summary>
+        public int ErrorMessageCountRecursive => messages.Count(m => m.Severity is Severity.Error or Severity.SevError or Severity.error or Severity.Fatal);
+
+        /// <summary>The messages of warning severity, the message and all children.</summary>
+        public int WarningMessageCountRecursive => messages.Count(m => m.Severity is Severity.Warning or Severity.SevWarn or Severity.warning);
+
+        private void Add(RawMessage message)
+        {
+            if (message == null)
+            {
+                return;
+            }
+            messages.Add(message);
+            foreach (RawMessage child in message.ChildMessages)
+            {
+                Add(child);
+            }
+        }
     }
 }
 
