@@ -27,11 +27,11 @@ namespace torneTec.SystemDesk.DomainRules.SoftwareSystems.Tests
         public void ArrayWidthZero_ReportsZeroSizedArraysAndRecordsWithoutElements()
         {
             var findings = Model.Run(@"[
-                { ""Type"": ""IApplicationArrayDataType"", ""Name"": ""ZeroArray"", ""MaxNumberOfElements"": { ""Type"": ""IPositiveIntegerValueVariationPoint"", ""Value"": 0 } },
-                { ""Type"": ""IApplicationArrayDataType"", ""Name"": ""Array"", ""MaxNumberOfElements"": { ""Type"": ""IPositiveIntegerValueVariationPoint"", ""Value"": 3 } },
+                { ""Type"": ""IApplicationArrayDataType"", ""Name"": ""ZeroArray"", ""Element"": { ""Type"": ""IApplicationArrayElement"", ""MaxNumberOfElements"": { ""Type"": ""IPositiveIntegerValueVariationPoint"", ""Value"": 0 } } },
+                { ""Type"": ""IApplicationArrayDataType"", ""Name"": ""Array"", ""Element"": { ""Type"": ""IApplicationArrayElement"", ""MaxNumberOfElements"": { ""Type"": ""IPositiveIntegerValueVariationPoint"", ""Value"": 3 } } },
                 { ""Type"": ""IApplicationArrayDataType"", ""Name"": ""NoSize"" },
                 { ""Type"": ""IApplicationRecordDataType"", ""Name"": ""EmptyRecord"" },
-                { ""Type"": ""IApplicationRecordDataType"", ""Name"": ""Record"", ""Elements"": [ { ""Type"": ""IApplicationRecordElement"", ""Name"": ""X"" } ] },
+                { ""Type"": ""IApplicationRecordDataType"", ""Name"": ""Record"", ""Elements"": [ { ""Type"": ""IApplicationCompositeElementDataPrototype"", ""Name"": ""X"" } ] },
                 { ""Type"": ""IImplementationDataTypeElement"", ""Name"": ""ZeroElement"", ""ArraySize"": { ""Type"": ""IPositiveIntegerValueVariationPoint"", ""Value"": 0 } },
                 { ""Type"": ""IImplementationDataTypeElement"", ""Name"": ""Element"", ""ArraySize"": { ""Type"": ""IPositiveIntegerValueVariationPoint"", ""Value"": 2 } },
                 { ""Type"": ""IImplementationDataTypeElement"", ""Name"": ""PlainElement"" } ]", nameof(ValidationRuleArrayWidthZero));

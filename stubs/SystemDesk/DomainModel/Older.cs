@@ -62,9 +62,6 @@ namespace torneTec.SystemDesk.DomainModel.EntityFoundation.Core
         /// kind). On object because C# cannot infer the holder's type argument beside an explicit <typeparamref name="T"/>.
         /// </summary>
         public static T ValueAs<T>(this object holder) => holder is Element.IHolder h && h.Held is T value ? value : default;
-
-        /// <summary>The value of the variation point (no variant binding in the stand-in).</summary>
-        public static uint? CalculatedValue(this IPositiveIntegerValueVariationPoint variationPoint) => variationPoint.Value;
     }
 }
 
@@ -75,26 +72,24 @@ namespace torneTec.SystemDesk.DomainModel.AUTOSAR.GenericStructure.GeneralTempla
         IValue<string> Category { get; }
     }
 
-    public partial interface IApplicationRecordDataType : IApplicationDataType
+    public partial interface IApplicationRecordDataType : IApplicationCompositeDataType
     {
-        IList<IApplicationRecordElement> Elements { get; }
+        IList<IApplicationCompositeElementDataPrototype> Elements { get; }
     }
 }
 
 namespace torneTec.SystemDesk.DomainModel.AUTOSAR.GenericStructure.VariantHandling
 {
-    /// <summary>A positive integer that may vary with the variant; the stand-in keeps its value.</summary>
-    public partial interface IPositiveIntegerValueVariationPoint : IBaseElement
+    /// <summary>A positive integer that may be given by a formula (AUTOSAR PositiveIntegerValueVariationPoint).</summary>
+    public interface IPositiveIntegerValueVariationPoint : IAbstractNumericalVariationPoint
     {
-        uint? Value { get; }
     }
 }
 
 namespace torneTec.SystemDesk.DomainModel.AUTOSAR.SWComponentTemplate.Datatype
 {
-    public partial interface IAutosarDataType : IIdentifiable
+    public partial interface IAutosarDataType : IIdentifiable, IHasSwDataDefProps
     {
-        IValue<ISwDataDefProps> SwDataDefProps { get; }
     }
 
     public partial interface IApplicationDataType : IAutosarDataType
@@ -105,18 +100,31 @@ namespace torneTec.SystemDesk.DomainModel.AUTOSAR.SWComponentTemplate.Datatype
     {
     }
 
-    public partial interface IApplicationArrayDataType : IApplicationDataType
+    public partial interface IApplicationCompositeDataType : IApplicationDataType
     {
-        IPositiveIntegerValueVariationPoint MaxNumberOfElements { get; }
     }
 
-    public partial interface IApplicationRecordElement : IIdentifiable
+    public partial interface IApplicationArrayDataType : IApplicationCompositeDataType
+    {
+        IValue<IApplicationArrayElement> Element { get; }
+    }
+
+    public partial interface IDataPrototype : IIdentifiable, IHasSwDataDefProps
+    {
+    }
+
+    public partial interface IApplicationCompositeElementDataPrototype : IDataPrototype
     {
     }
 }
 
 namespace torneTec.SystemDesk.DomainModel.AUTOSAR.DataDictionary
 {
+    public partial interface IHasSwDataDefProps
+    {
+        IValue<ISwDataDefProps> SwDataDefProps { get; }
+    }
+
     public partial interface ISwDataDefProps
     {
         IList<ISwDataDefPropsConditional> SwDataDefPropsVariants { get; }
@@ -143,7 +151,12 @@ namespace torneTec.SystemDesk.DomainModel.AUTOSAR.CommonStructure.Implementation
 
     public partial interface IImplementationDataTypeElement : IIdentifiable
     {
-        IPositiveIntegerValueVariationPoint ArraySize { get; }
+        IValue<IPositiveIntegerValueVariationPoint> ArraySize { get; }
+    }
+
+    public partial interface IApplicationArrayElement : IApplicationCompositeElementDataPrototype
+    {
+        IValue<IPositiveIntegerValueVariationPoint> MaxNumberOfElements { get; }
     }
 
     /// <summary>The host's view of a positive integer attribute: its value, calculated from the model.</summary>
@@ -162,7 +175,7 @@ namespace torneTec.SystemDesk.DomainModel.AUTOSAR.CommonStructure.Implementation
         extension(IImplementationDataTypeElement element)
         {
             /// <summary>The element's array size as the host calculates it (null where none is set).</summary>
-            public PositiveIntegerValueProxy ArraySizeProxy => new PositiveIntegerValueProxy(element.ArraySize);
+            public PositiveIntegerValueProxy ArraySizeProxy => new PositiveIntegerValueProxy(element.ArraySize.Value);
         }
 
         /// <summary>
@@ -325,6 +338,19 @@ namespace torneTec.SystemDesk.DomainModel.EntityFoundation.Core
 
             /// <summary>The physical-to-internal direction as the conversion of the method's category; null for an unknown category.</summary>
             public IConversion CompuPhysToInternalProxy => ConversionExtensions.Of(method, false);
+        }
+    }
+
+    // As area 03 declares them (the array size of an application array is its element's).
+    public static class DataTypeExtensions
+    {
+        public static uint? CalculatedValue(this IPositiveIntegerValueVariationPoint value) =>
+            value?.Value.Value is double number && number >= 0 ? (uint)number : null;
+
+        extension(IApplicationArrayDataType array)
+        {
+            /// <summary>The maximum number of elements of the array's element.</summary>
+            public IPositiveIntegerValueVariationPoint MaxNumberOfElements => array.Element.Value?.MaxNumberOfElements.Value;
         }
     }
 
