@@ -1,3 +1,4 @@
+using torneTec.SystemDesk.DomainModel.EntityFoundation.Core;
 using System.Linq;
 using Xunit;
 
@@ -19,7 +20,7 @@ namespace torneTec.SystemDesk.DomainRules.SoftwareSystems.Tests
                     { ""Type"": ""IPPortPrototype"", ""Name"": ""Unset"" } ] } ]", nameof(ValidationRuleParamSwcOnlyProvidedParamInterfaces));
 
             Assert.Equal(new[] { 1506, 1506 }, findings.Codes());
-            Assert.All(findings, f => Assert.Equal("ParamSwc", f.Info.Element.ShortName));
+            Assert.All(findings, f => Assert.Equal("ParamSwc", Element.NameOf(f.Info.Element)));
             Assert.Equal(new[] { "ParamSwc/In", "ParamSwc/OutData" }, findings.Select(f => f.Message.Parameters[3].Text));
         }
 
@@ -44,7 +45,7 @@ namespace torneTec.SystemDesk.DomainRules.SoftwareSystems.Tests
                 Separation("Disjoint", Iref("A"), Iref("B", "C")),
                 Separation("Three", Iref("A"), Iref("A"), Iref("A"))) + "]", nameof(ValidationRuleComponentSeparationHierarchieNotDisjoint));
 
-            Assert.Equal(new[] { "Same", "Nested", "NestedOther" }, findings.Select(f => f.Info.Element.ShortName));
+            Assert.Equal(new[] { "Same", "Nested", "NestedOther" }, findings.Select(f => Element.NameOf(f.Info.Element)));
             Assert.All(findings, f => Assert.Equal(1510, f.Message.MessageCode));
         }
 
@@ -60,7 +61,7 @@ namespace torneTec.SystemDesk.DomainRules.SoftwareSystems.Tests
                 {{ ""Type"": ""ISystemMapping"", ""Name"": ""Outside"", ""MappingConstraints"": [ {Separation("Loose", Iref("A"), Iref("B"))}, {clustering("Loose2", Iref("A"), Iref("B"))} ] }} ]",
                 nameof(ValidationRuleComponentSeparationAndClusteringNotExclusive));
 
-            Assert.Equal(new[] { "Sep", "SepAC" }, findings.Select(f => f.Info.Element.ShortName));
+            Assert.Equal(new[] { "Sep", "SepAC" }, findings.Select(f => Element.NameOf(f.Info.Element)));
             Assert.All(findings, f => Assert.Equal(1511, f.Message.MessageCode));
             Assert.All(findings, f => Assert.Equal("Sys/M2/Both", f.Message.Parameters[3].Text));
         }
@@ -73,7 +74,7 @@ namespace torneTec.SystemDesk.DomainRules.SoftwareSystems.Tests
                 { ""Type"": ""IImplementationDataType"", ""Name"": ""Value"", ""Category"": ""VALUE"" },
                 { ""Type"": ""IPortPrototype"", ""Name"": ""Port"" } ]", nameof(ValidationRuleCategoryNotSet));
 
-            Assert.Equal(new[] { "NoCategory", "Port" }, findings.Select(f => f.Info.Element.ShortName));
+            Assert.Equal(new[] { "NoCategory", "Port" }, findings.Select(f => Element.NameOf(f.Info.Element)));
             Assert.Equal(new[] { 1026, 1002 }, findings.Codes());
             Assert.Contains("VALUE, ARRAY, STRUCTURE", findings[0].Message.Parameters.Last().Text);
             Assert.Equal(3, findings[1].Message.Parameters.Count);

@@ -1,3 +1,4 @@
+using torneTec.SystemDesk.DomainModel.EntityFoundation.Core;
 using System.Linq;
 using torneTec.SystemDesk.Core;
 using Xunit;
@@ -18,7 +19,7 @@ namespace torneTec.SystemDesk.DomainRules.SoftwareSystems.Tests
             var finding = Assert.Single(findings);
             Assert.Equal(1005, finding.Message.MessageCode);
             Assert.Equal(Severity.Warning, finding.Message.Severity);
-            Assert.Equal("Bcd", finding.Info.Element.ShortName);
+            Assert.Equal("Bcd", Element.NameOf(finding.Info.Element));
             Assert.Same(finding.Rule, finding.Info.Rule);
             Assert.StartsWith("Warning SoftwareSystems-1005: Bcd | ValidationRuleEncodingNotSupported | Bcd | BCD-P | ", finding.Message.ToString());
         }
@@ -36,7 +37,7 @@ namespace torneTec.SystemDesk.DomainRules.SoftwareSystems.Tests
                 { ""Type"": ""IImplementationDataTypeElement"", ""Name"": ""Element"", ""ArraySize"": { ""Type"": ""IPositiveIntegerValueVariationPoint"", ""Value"": 2 } },
                 { ""Type"": ""IImplementationDataTypeElement"", ""Name"": ""PlainElement"" } ]", nameof(ValidationRuleArrayWidthZero));
 
-            Assert.Equal(new[] { "ZeroArray", "EmptyRecord", "ZeroElement" }, findings.Select(f => f.Info.Element.ShortName));
+            Assert.Equal(new[] { "ZeroArray", "EmptyRecord", "ZeroElement" }, findings.Select(f => Element.NameOf(f.Info.Element)));
             Assert.Equal(new[] { 1000, 2009, 1000 }, findings.Codes());
         }
 
@@ -56,7 +57,7 @@ namespace torneTec.SystemDesk.DomainRules.SoftwareSystems.Tests
                 { ""Type"": ""IImplementationDataType"", ""Name"": ""NoConstr"", ""SwDataDefProps"": { ""Type"": ""ISwDataDefProps"", ""SwDataDefPropsVariants"": [ { ""Type"": ""ISwDataDefPropsConditional"" } ] } },
                 { ""Type"": ""IImplementationDataType"", ""Name"": ""NoProps"" } ]", nameof(ValidationRuleDataTypeMinMaxLimits));
 
-            Assert.Equal(new[] { "AppBad", "ImplBad" }, findings.Select(f => f.Info.Element.ShortName));
+            Assert.Equal(new[] { "AppBad", "ImplBad" }, findings.Select(f => Element.NameOf(f.Info.Element)));
             Assert.All(findings, f => Assert.Equal(1500, f.Message.MessageCode));
             Assert.Equal("BadInternal", findings[1].Message.Parameters[3].Text);
         }
@@ -76,7 +77,7 @@ namespace torneTec.SystemDesk.DomainRules.SoftwareSystems.Tests
                 { ""Type"": ""IPortDefinedArgumentValue"", ""Name"": ""RefPlain"", ""ValueTypeTref"": ""MyUInt8"" },
                 { ""Type"": ""IPortDefinedArgumentValue"", ""Name"": ""RefStruct"", ""ValueTypeTref"": ""MyRec"" } ]", nameof(ValidationRulePortDefinedArgumentSimpleType));
 
-            Assert.Equal(new[] { "Struct", "RefStruct" }, findings.Select(f => f.Info.Element.ShortName));
+            Assert.Equal(new[] { "Struct", "RefStruct" }, findings.Select(f => Element.NameOf(f.Info.Element)));
             Assert.All(findings, f => Assert.Equal(1508, f.Message.MessageCode));
         }
     }

@@ -431,10 +431,6 @@ namespace torneTec.SystemDesk.DomainModel.AUTOSAR.SWComponentTemplate.SwcInterna
 
 namespace torneTec.SystemDesk.DomainModel.AUTOSAR.SWComponentTemplate.Components
 {
-    public partial interface ISwComponentType : IIdentifiable
-    {
-        IList<IPortPrototype> Ports { get; }
-    }
 
     public partial interface IParameterSwComponentType : ISwComponentType
     {
@@ -448,10 +444,6 @@ namespace torneTec.SystemDesk.DomainModel.AUTOSAR.SWComponentTemplate.Components
     {
     }
 
-    public partial interface IPPortPrototype : IPortPrototype
-    {
-        IValue<IPortInterface> ProvidedInterfaceTref { get; }
-    }
 }
 
 namespace torneTec.SystemDesk.DomainModel.AUTOSAR.SWComponentTemplate.PortInterface
@@ -463,10 +455,6 @@ namespace torneTec.SystemDesk.DomainModel.AUTOSAR.SWComponentTemplate.PortInterf
 
 namespace torneTec.SystemDesk.DomainModel.AUTOSAR.SystemTemplate
 {
-    public partial interface ISystem
-    {
-        IList<ISystemMapping> Mappings { get; }
-    }
 
     /// <summary>A software component prototype in the system, with the composition prototypes that lead to it.</summary>
     public partial interface IComponentInSystemInstanceRef : IBaseElement
