@@ -76,7 +76,7 @@ namespace torneTec.SystemDesk.DomainRules.SoftwareSystems.Tests
 
             Assert.Equal(new[] { "NoCategory", "Port" }, findings.Select(f => Element.NameOf(f.Info.Element)));
             Assert.Equal(new[] { 1026, 1002 }, findings.Codes());
-            Assert.Contains("VALUE, ARRAY, STRUCTURE", findings[0].Message.Parameters.Last().Text);
+            Assert.Contains("VALUE, TYPE_REFERENCE", findings[0].Message.Parameters.Last().Text);
             Assert.Equal(3, findings[1].Message.Parameters.Count);
         }
     }

@@ -1,3 +1,4 @@
+using torneTec.SystemDesk.DomainModel.EntityFoundation.Core;
 using System.Linq;
 using torneTec.SystemDesk.Core;
 using Xunit;
@@ -26,7 +27,7 @@ namespace torneTec.SystemDesk.DomainRules.SoftwareSystems.Tests
                 Method("UnknownCategory", "NO_SUCH", "CompuInternalToPhys", Scale(0, 10), Scale(5, 20))) + "]",
                 nameof(ValidationRuleOverlappingScales));
 
-            Assert.Equal(new[] { "Overlap", "SameValue", "Inverted", "Touching" }, findings.Select(f => f.Info.Element.ShortName));
+            Assert.Equal(new[] { "Overlap", "SameValue", "Inverted", "Touching" }, findings.Select(f => Element.NameOf(f.Info.Element)));
             Assert.Equal(new[] { 3003, 3003, 3003, 3004 }, findings.Codes());
             var check = Assert.Single(findings[0].Message.ChildMessages);
             Assert.Equal(Severity.Error, check.ChildMessages.Single().Severity);

@@ -39,29 +39,63 @@ namespace torneTec.SystemDesk.DomainModel.EntityFoundation.Core
             public string ElementType => element == null ? string.Empty : Element.InterfaceOf(element).Name.Substring(1);
         }
 
-        /// <summary>The categories AUTOSAR defines for elements of this kind (none for a kind without categories).</summary>
-        public static string[] GetValidCategories(this IBaseElement element)
-        {
-            return ValidCategories.FirstOrDefault(entry => entry.Key.IsInstanceOfType(element)).Value?.ToArray() ?? new string[0];
-        }
-
-        // Most specific kinds first.
-        private static readonly KeyValuePair<Type, string[]>[] ValidCategories =
-        {
-            new KeyValuePair<Type, string[]>(typeof(IImplementationDataType), new[] { "VALUE", "ARRAY", "STRUCTURE", "UNION", "DATA_REFERENCE", "FUNCTION_REFERENCE", "TYPE_REFERENCE" }),
-            new KeyValuePair<Type, string[]>(typeof(IImplementationDataTypeElement), new[] { "VALUE", "ARRAY", "STRUCTURE", "UNION", "DATA_REFERENCE", "TYPE_REFERENCE" }),
-            new KeyValuePair<Type, string[]>(typeof(IApplicationPrimitiveDataType), new[] { "VALUE", "BOOLEAN", "STRING", "VAL_BLK", "COM_AXIS", "RES_AXIS", "CURVE", "MAP", "CUBOID", "CUBE_4", "CUBE_5" }),
-            new KeyValuePair<Type, string[]>(typeof(IApplicationArrayDataType), new[] { "ARRAY" }),
-            new KeyValuePair<Type, string[]>(typeof(IApplicationRecordDataType), new[] { "STRUCTURE" }),
-            new KeyValuePair<Type, string[]>(typeof(ISwBaseType), new[] { "FIXED_LENGTH", "VARIABLE_LENGTH" }),
-            new KeyValuePair<Type, string[]>(typeof(ICompuMethod), new[] { "IDENTICAL", "LINEAR", "SCALE_LINEAR", "TEXTTABLE", "SCALE_LINEAR_AND_TEXTTABLE", "RAT_FUNC", "SCALE_RAT_FUNC", "SCALE_RATIONAL_AND_TEXTTABLE", "BITFIELD_TEXTTABLE", "TAB_NOINTP" }),
-        };
-
         /// <summary>
         /// What an <see cref="IValue{T}"/> holds, as <typeparamref name="T"/> (default when it holds none or another
         /// kind). On object because C# cannot infer the holder's type argument beside an explicit <typeparamref name="T"/>.
         /// </summary>
         public static T ValueAs<T>(this object holder) => holder is Element.IHolder h && h.Held is T value ? value : default;
+    }
+}
+
+namespace torneTec.SystemDesk.DomainModel.EntityFoundation.Core
+{
+    /// <summary>
+    /// The categories AUTOSAR defines per kind of element. Area 01 declares the same helper (returning
+    /// IEnumerable&lt;string&gt;); ValidationRuleCategoryNotSet assigns the answer to a string[], so it is one here.
+    /// </summary>
+    public static class CategoryHelper
+    {
+        private static readonly string[] ImplementationCategories =
+        {
+            "VALUE", "TYPE_REFERENCE", "DATA_REFERENCE", "FUNCTION_REFERENCE", "STRUCTURE", "UNION", "ARRAY"
+        };
+
+        private static readonly string[] CppOnlyCategories = { "VECTOR", "ASSOCIATIVE_MAP", "STRING", "VARIANT" };
+
+        private static readonly string[] ApplicationPrimitiveCategories =
+        {
+            "VALUE", "BOOLEAN", "STRING", "VAL_BLK", "CURVE", "MAP", "CUBOID", "CUBE_4", "CUBE_5", "COM_AXIS", "RES_AXIS"
+        };
+
+        private static readonly string[] CompuMethodCategories =
+        {
+            "IDENTICAL", "LINEAR", "SCALE_LINEAR", "TEXTTABLE", "SCALE_LINEAR_AND_TEXTTABLE", "RAT_FUNC", "SCALE_RAT_FUNC",
+            "SCALE_RATIONAL_AND_TEXTTABLE", "BITFIELD_TEXTTABLE", "TAB_NOINTP"
+        };
+
+        /// <summary>The categories that AUTOSAR defines for the kind of the element (empty where it defines none).</summary>
+        public static string[] GetValidCategories(this IIdentifiable element)
+        {
+            switch (element)
+            {
+                case IImplementationDataType _:
+                    return ImplementationCategories.Concat(CppOnlyCategories).ToArray();
+                case IImplementationDataTypeElement _:
+                    return ImplementationCategories.ToArray();
+                case IApplicationPrimitiveDataType _:
+                    return ApplicationPrimitiveCategories.ToArray();
+                case IApplicationArrayDataType _:
+                    return new[] { "ARRAY" };
+                case IApplicationRecordDataType _:
+                    return new[] { "STRUCTURE" };
+                case ISwBaseType _:
+                    return new[] { "FIXED_LENGTH", "VARIABLE_LENGTH" };
+                case ICompuMethod _:
+                    return CompuMethodCategories.ToArray();
+                default:
+                    return new string[0];
+            }
+        }
     }
 }
 
