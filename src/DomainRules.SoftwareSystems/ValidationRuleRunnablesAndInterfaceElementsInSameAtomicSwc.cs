@@ -8,9 +8,6 @@ namespace torneTec.SystemDesk.DomainRules.SoftwareSystems {
   using torneTec.SystemDesk.DomainModel.AUTOSAR.SWComponentTemplate.Datatype;
   using torneTec.SystemDesk.DomainModel.AUTOSAR.SWComponentTemplate.PortInterface;
   using torneTec.SystemDesk.DomainModel.AUTOSAR.SWComponentTemplate.SwcInternalBehavior;
-  using torneTec.SystemDesk.DomainModel.AUTOSAR.SWComponentTemplate.SwcInternalBehavior.AutosarParameterRefSubtypes;
-  using torneTec.SystemDesk.DomainModel.AUTOSAR.SWComponentTemplate.SwcInternalBehavior.ParameterInAtomicSWCTypeInstanceRefSubtypes;
-  using torneTec.SystemDesk.DomainModel.AUTOSAR.SWComponentTemplate.SwcInternalBehavior.WaitPointSubtypes;
   using torneTec.SystemDesk.DomainModel.EntityFoundation.Core;
   using torneTec.SystemDesk.ValidationRulesBase;
   using torneTec.SystemDesk.ValidationRulesBase.Exceptions;

@@ -1,12 +1,7 @@
 using torneTec.SystemDesk.Core;
 using torneTec.SystemDesk.DomainModel.AUTOSAR.AsamHdo.ComputationMethod;
-using torneTec.SystemDesk.DomainModel.AUTOSAR.CommonStructure.Constraint;
 using torneTec.SystemDesk.DomainModel.AUTOSAR.CommonStructure.InternalBehavior;
-using torneTec.SystemDesk.DomainModel.AUTOSAR.CommonStructure.Mcd;
-using torneTec.SystemDesk.DomainModel.AUTOSAR.CommonStructure.SwComponentConstants;
-using torneTec.SystemDesk.DomainModel.AUTOSAR.CommonStructure.Units;
 using torneTec.SystemDesk.DomainModel.AUTOSAR.SWComponentTemplate.SwcInternalBehavior;
-using torneTec.SystemDesk.DomainModel.AUTOSAR.SwMappingTemplate.OsAndTaskMapping;
 using torneTec.SystemDesk.DomainModel.EntityFoundation.Core;
 using torneTec.SystemDesk.ValidationRulesBase;
 using torneTec.SystemDesk.ValidationRulesBase.Exceptions;

@@ -241,8 +241,10 @@ namespace torneTec.SystemDesk.DomainModel.EntityFoundation.Core
             }
         }
 
-        private class ChildList<T> : System.Collections.ObjectModel.Collection<T>
+        private class ChildList<T> : System.Collections.ObjectModel.Collection<T>, AUTOSAR.CommonStructure.TriggerDeclaration.ICreateableListDescriptor<T>
         {
+            public string GetGuiPropertyName => property;
+
             private readonly Element owner;
             private readonly string property;
 

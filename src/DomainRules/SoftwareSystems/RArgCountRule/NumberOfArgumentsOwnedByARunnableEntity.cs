@@ -1,6 +1,5 @@
 using System.Linq;
 
-using torneTec.SystemDesk.DomainModel.AUTOSAR.SWComponentTemplate.Components.POperationInAtomicSwcInstanceRefSubtypes;
 using torneTec.SystemDesk.DomainModel.AUTOSAR.SWComponentTemplate.PortInterface;
 using torneTec.SystemDesk.DomainModel.AUTOSAR.SWComponentTemplate.SwcInternalBehavior;
 using torneTec.SystemDesk.DomainModel.EntityFoundation.Core;

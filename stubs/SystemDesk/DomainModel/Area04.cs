@@ -1,0 +1,617 @@
+// Stand-in for SystemDesk's API: the members of the domain-model interfaces, the enums and the host
+// helpers that the rules of area 04 call (runnable entities, port API options and port-defined
+// arguments). Helpers compute their answers from the model, following AUTOSAR's meaning of their names.
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using System.Runtime.CompilerServices;
+using torneTec.SystemDesk.DomainModel.AUTOSAR.CommonStructure.ImplementationDataTypes;
+using torneTec.SystemDesk.DomainModel.AUTOSAR.CommonStructure.InternalBehavior;
+using torneTec.SystemDesk.DomainModel.AUTOSAR.CommonStructure.ModeDeclaration;
+using torneTec.SystemDesk.DomainModel.AUTOSAR.CommonStructure.TriggerDeclaration;
+using torneTec.SystemDesk.DomainModel.AUTOSAR.BswModuleTemplate.BswBehavior;
+using torneTec.SystemDesk.DomainModel.AUTOSAR.DataDictionary;
+using torneTec.SystemDesk.DomainModel.AUTOSAR.GenericStructure.GeneralTemplateClasses;
+using torneTec.SystemDesk.DomainModel.AUTOSAR.SWComponentTemplate.Communication;
+using torneTec.SystemDesk.DomainModel.AUTOSAR.SWComponentTemplate.Components;
+using torneTec.SystemDesk.DomainModel.AUTOSAR.SWComponentTemplate.Datatype;
+using torneTec.SystemDesk.DomainModel.AUTOSAR.SWComponentTemplate.NvBlockComponent;
+using torneTec.SystemDesk.DomainModel.AUTOSAR.SWComponentTemplate.PortInterface;
+using torneTec.SystemDesk.DomainModel.AUTOSAR.SWComponentTemplate.SwcInternalBehavior;
+using torneTec.SystemDesk.DomainModel.EntityFoundation.Core;
+using torneTec.SystemDesk.DomainModel.SoftwareSystemHelper.CommonStructure.ImplementationDataType;
+
+namespace torneTec.SystemDesk.ValidationRulesBase
+{
+    /// <summary>Categories of a rule, as its declaring attribute names them.</summary>
+    [Flags]
+    public enum ValidationRuleCategory
+    {
+        Software = 1,
+        ConsistencyError = 2,
+        ConsistencyWarning = 4,
+    }
+
+    /// <summary>Tags of a rule: the AUTOSAR requirement it checks.</summary>
+    public static class RuleTags
+    {
+        public const string Consistency13_3_2 = "Consistency13_3_2";
+    }
+
+    /// <summary>The attribute a rule class may declare its categories, entity type and tag with.</summary>
+    [AttributeUsage(AttributeTargets.Class)]
+    public class ValidationRuleAttribute : Attribute
+    {
+        public ValidationRuleAttribute(ValidationRuleCategory category)
+        {
+            Category = category;
+        }
+
+        public ValidationRuleCategory Category { get; }
+        public Type EntityType { get; set; }
+        public string ValidationRuleTag { get; set; }
+    }
+}
+
+namespace torneTec.SystemDesk.DomainModel.EntityFoundation.Core
+{
+    /// <summary>The host's identity of an element: a GUID, the same for the element's lifetime.</summary>
+    public static class SdIdExtensions
+    {
+        private static readonly ConditionalWeakTable<IBaseElement, object> Ids = new ConditionalWeakTable<IBaseElement, object>();
+
+        extension(IBaseElement element)
+        {
+            public Guid SdId => (Guid)Ids.GetValue(element, e => Guid.NewGuid());
+        }
+    }
+
+    public static class ElementListExtensions
+    {
+        /// <summary>Creates a new element of the list's element type and adds it as a child; with
+        /// <paramref name="withName"/> it gets a short name unique among the list's elements.</summary>
+        public static T AddNew<T>(this IList<T> list, bool withName = true) where T : IBaseElement
+        {
+            var element = (T)Element.Create(typeof(T));
+            if (withName)
+            {
+                string stem = typeof(T).Name.Substring(1);
+                string name = stem;
+                for (int i = 1; list.Any(e => e.ShortName == name); i++)
+                {
+                    name = stem + "_" + i;
+                }
+                element.ShortName = name;
+            }
+            list.Add(element);
+            return element;
+        }
+    }
+
+    /// <summary>A short name read as the attribute it is in the host (<c>ShortName.Value</c>).</summary>
+    public static class ShortNameValueExtensions
+    {
+        extension(string shortName)
+        {
+            public string Value => shortName;
+        }
+    }
+}
+
+namespace torneTec.SystemDesk.DomainModel.AUTOSAR.CommonStructure.TriggerDeclaration
+{
+    /// <summary>A list property of an element that creates its elements; knows the name the GUI shows for it.</summary>
+    public interface ICreateableListDescriptor<T> : IList<T>
+    {
+        string GetGuiPropertyName { get; }
+    }
+}
+
+namespace torneTec.SystemDesk.DomainModel.AUTOSAR.CommonStructure.InternalBehavior
+{
+    /// <summary>Whether an executable entity may be entered again while it runs.</summary>
+    public enum ReentrancyLevelEnum
+    {
+        __UNDEFINED__,
+    }
+
+    /// <summary>A reference to an exclusive area, as a runnable's "runs inside" or "can enter" entry.</summary>
+    public partial interface IExclusiveAreaRefConditional : IBaseElement
+    {
+        IValue<IExclusiveArea> ExclusiveAreaRef { get; }
+    }
+
+    public partial interface IExecutableEntityActivationReason
+    {
+        IValue<uint?> BitPosition { get; }
+    }
+}
+
+namespace torneTec.SystemDesk.DomainModel.AUTOSAR.DataDictionary
+{
+    /// <summary>How the memory allocation keyword of a SwAddrMethod is built.</summary>
+    public enum MemoryAllocationKeywordPolicyTypeEnum
+    {
+        ADDR_METHOD_SHORT_NAME_AND_ALIGNMENT = 1,
+    }
+
+    public partial interface ISwAddrMethod
+    {
+        IValue<MemoryAllocationKeywordPolicyTypeEnum> MemoryAllocationKeywordPolicy { get; }
+    }
+
+    public partial interface ISwDataDefProps
+    {
+        IList<ISwDataDefPropsConditional> SwDataDefPropsVariants { get; }
+    }
+
+    public partial interface ISwDataDefPropsConditional
+    {
+        IValue<IImplementationDataType> ImplementationDataTypeRef { get; }
+    }
+}
+
+namespace torneTec.SystemDesk.DomainModel.AUTOSAR.CommonStructure.ImplementationDataTypes
+{
+    public partial interface IImplementationDataType : IAutosarDataType
+    {
+        IValue<string> Category { get; }
+        IValue<ISwDataDefProps> SwDataDefProps { get; }
+    }
+
+    public partial interface ISymbolProps
+    {
+        IValue<string> Symbol { get; }
+    }
+}
+
+namespace torneTec.SystemDesk.DomainModel.SoftwareSystemHelper.CommonStructure.ImplementationDataType
+{
+    public static class ImplementationDataTypeReferenceExtensions
+    {
+        /// <summary>The data type that a TYPE_REFERENCE data type finally refers to (the type itself for any
+        /// other category); null where a reference is missing or the references run in a circle.</summary>
+        public static IImplementationDataType ResolveReference(this IImplementationDataType dataType)
+        {
+            var visited = new HashSet<IImplementationDataType>();
+            while (dataType != null && dataType.Category.Value == "TYPE_REFERENCE")
+            {
+                if (!visited.Add(dataType))
+                {
+                    return null;
+                }
+                dataType = dataType.SwDataDefProps.Value?.SwDataDefPropsVariants.FirstOrDefault()?.ImplementationDataTypeRef.Value;
+            }
+            return dataType;
+        }
+    }
+}
+
+namespace torneTec.SystemDesk.DomainModel.AUTOSAR.SWComponentTemplate.Datatype
+{
+    public partial interface IDataPrototype : IReferrable
+    {
+    }
+
+    public partial interface IAutosarDataPrototype : IDataPrototype
+    {
+        IValue<IAutosarDataType> TypeTref { get; }
+    }
+
+    public partial interface IVariableDataPrototype : IAutosarDataPrototype
+    {
+    }
+
+    public partial interface IParameterDataPrototype : IAutosarDataPrototype
+    {
+    }
+
+    public partial interface IApplicationPrimitiveDataType : IAutosarDataType
+    {
+    }
+
+    public static class DataPrototypeTypeExtensions
+    {
+        /// <summary>The data type of a data prototype (its type reference); null where it has none.</summary>
+        public static IAutosarDataType GetPrototypeType(this IDataPrototype prototype) => (prototype as IAutosarDataPrototype)?.TypeTref.Value;
+
+        /// <summary>True for a primitive data type: an application primitive data type, or an implementation
+        /// data type that is (or refers to) a VALUE or DATA_REFERENCE.</summary>
+        public static bool IsPrimitive(this IAutosarDataType dataType)
+        {
+            if (dataType is IApplicationPrimitiveDataType)
+            {
+                return true;
+            }
+            string category = (dataType as IImplementationDataType)?.ResolveReference()?.Category.Value;
+            return category == "VALUE" || category == "DATA_REFERENCE";
+        }
+    }
+}
+
+namespace torneTec.SystemDesk.DomainModel.AUTOSAR.SWComponentTemplate.Communication
+{
+    public partial interface IServerComSpec : IPPortComSpec
+    {
+        IValue<IClientServerOperation> OperationRef { get; }
+        IValue<uint?> QueueLength { get; }
+    }
+}
+
+namespace torneTec.SystemDesk.DomainModel.AUTOSAR.SWComponentTemplate.Components
+{
+    public partial interface ISwComponentType
+    {
+        IList<IPortPrototype> Ports { get; }
+        IValue<ISymbolProps> SymbolProps { get; }
+    }
+
+    public partial interface IAtomicSwComponentType : ISwComponentType
+    {
+        IList<ISwcInternalBehavior> InternalBehaviors { get; }
+    }
+
+    public partial interface INvBlockSwComponentType : IAtomicSwComponentType
+    {
+    }
+
+    public partial interface IServiceSwComponentType : IAtomicSwComponentType
+    {
+    }
+
+    public partial interface IPortPrototype : IPortPrototypeRef
+    {
+    }
+
+    public partial interface IAbstractProvidedPortPrototype : IPortPrototype, IContextPPortRef
+    {
+        IList<IPPortComSpec> ProvidedComSpecs { get; }
+    }
+
+    public partial interface IPPortPrototype : IAbstractProvidedPortPrototype, IPortRef
+    {
+        IValue<IPortInterface> ProvidedInterfaceTref { get; }
+    }
+
+    public partial interface IRPortPrototype : IAbstractRequiredPortPrototype, IPortRef
+    {
+        IValue<IPortInterface> RequiredInterfaceTref { get; }
+    }
+
+    public partial interface IPRPortPrototype : IAbstractProvidedPortPrototype, IAbstractRequiredPortPrototype, IPortRef
+    {
+        IValue<IPortInterface> ProvidedRequiredInterfaceTref { get; }
+    }
+
+    public static class PortPrototypeInterfaceExtensions
+    {
+        /// <summary>The port interface that a port provides or requires; null where it has none.</summary>
+        public static IPortInterface GetInterface(this IPortPrototype port) => port switch
+        {
+            IPPortPrototype p => p.ProvidedInterfaceTref.Value,
+            IRPortPrototype r => r.RequiredInterfaceTref.Value,
+            IPRPortPrototype pr => pr.ProvidedRequiredInterfaceTref.Value,
+            _ => null,
+        };
+
+        /// <summary>The symbol of a component type: its symbol props' symbol, else its short name.</summary>
+        public static string Symbol(this ISwComponentType componentType) =>
+            componentType.SymbolProps.Value?.Symbol.Value ?? componentType.ShortName;
+    }
+}
+
+namespace torneTec.SystemDesk.DomainModel.AUTOSAR.SWComponentTemplate.PortInterface
+{
+    public partial interface IAbstractRequiredPortPrototype : IPortPrototype
+    {
+    }
+
+    /// <summary>A port that can be the context P port of an instance reference: a provided port.</summary>
+    public partial interface IContextPPortRef : IPortPrototype
+    {
+    }
+
+    /// <summary>A port that a port API option can refer to.</summary>
+    public partial interface IPortRef : IPortPrototype
+    {
+    }
+
+    public partial interface IClientServerInterface : IPortInterface
+    {
+    }
+
+    public partial interface ISenderReceiverInterface : IPortInterface
+    {
+        IList<IVariableDataPrototype> DataElements { get; }
+    }
+
+    public partial interface INvDataInterface : IPortInterface
+    {
+    }
+
+    public partial interface IParameterInterface : IPortInterface
+    {
+    }
+
+    public partial interface IClientServerOperation
+    {
+        IList<IArgumentDataPrototype> Arguments { get; }
+    }
+
+    public partial interface IArgumentDataPrototype : IAutosarDataPrototype
+    {
+    }
+
+    public partial interface IRunnableEntityArgument
+    {
+        IValue<string> Symbol { get; }
+    }
+
+    public partial interface IROperationInAtomicSwcInstanceRef
+    {
+        IValue<IContextRPortRef> ContextRPortRef { get; }
+        IValue<IClientServerOperation> TargetRequiredOperationRef { get; }
+    }
+
+    public partial interface ISynchronousServerCallPoint : IServerCallPoint
+    {
+    }
+}
+
+namespace torneTec.SystemDesk.DomainModel.AUTOSAR.CommonStructure.ModeDeclaration
+{
+    public partial interface IPOperationInAtomicSwcInstanceRef
+    {
+        IValue<IContextPPortRef> ContextPPortRef { get; }
+        IValue<IClientServerOperation> TargetProvidedOperationRef { get; }
+    }
+
+    public partial interface IPModeGroupInAtomicSwcInstanceRef : IModeGroupInAtomicSwcInstanceRef
+    {
+        IValue<IContextPPortRef> ContextPPortRef { get; }
+        IValue<IModeDeclarationGroupPrototype> TargetModeGroupRef { get; }
+    }
+}
+
+namespace torneTec.SystemDesk.DomainModel.AUTOSAR.CommonStructure.TriggerDeclaration
+{
+    public partial interface IPTriggerInAtomicSwcTypeInstanceRef
+    {
+        IValue<IContextPPortRef> ContextPPortRef { get; }
+        IValue<ITrigger> TargetTriggerRef { get; }
+    }
+
+    public partial interface IRModeGroupInAtomicSWCInstanceRef : IModeGroupInAtomicSwcInstanceRef
+    {
+        IValue<IContextRPortRef> ContextRPortRef { get; }
+        IValue<IModeDeclarationGroupPrototype> TargetModeGroupRef { get; }
+    }
+}
+
+namespace torneTec.SystemDesk.DomainModel.AUTOSAR.SWComponentTemplate.SwcInternalBehavior
+{
+    public partial interface ISwcInternalBehavior
+    {
+        IList<IRTEEvent> Events { get; }
+        IList<IRunnableEntity> Runnables { get; }
+        IList<IPortAPIOption> PortApiOptions { get; }
+        IValue<bool?> SupportsMultipleInstantiation { get; }
+        IList<IVariableDataPrototype> ExplicitInterRunnableVariables { get; }
+        IList<IVariableDataPrototype> ImplicitInterRunnableVariables { get; }
+        IList<IParameterDataPrototype> PerInstanceParameters { get; }
+        IList<IParameterDataPrototype> SharedParameters { get; }
+        IList<IParameterDataPrototype> ConstantMemorys { get; }
+    }
+
+    public partial interface IRTEEvent
+    {
+        IValue<IRunnableEntity> StartOnEventRef { get; }
+    }
+
+    public partial interface IOperationInvokedEvent : IRTEEvent
+    {
+        IValue<IPOperationInAtomicSwcInstanceRef> OperationIref { get; }
+    }
+
+    public partial interface IAsynchronousServerCallReturnsEvent : IRTEEvent
+    {
+    }
+
+    public partial interface IRunnableEntity
+    {
+        new ISwcInternalBehavior Owner { get; }
+        IValue<string> Symbol { get; }
+        IValue<bool?> CanBeInvokedConcurrently { get; }
+        IValue<double?> MinimumStartInterval { get; }
+        IValue<ReentrancyLevelEnum> ReentrancyLevel { get; }
+        IValue<ISwAddrMethod> SwAddrMethodRef { get; }
+        IList<IRunnableEntityArgument> Arguments { get; }
+        IList<IExecutableEntityActivationReason> ActivationReasons { get; }
+        ICreateableListDescriptor<IExclusiveAreaRefConditional> RunsInsides { get; }
+        ICreateableListDescriptor<IExclusiveAreaRefConditional> CanEnters { get; }
+        ICreateableListDescriptor<IVariableAccess> DataReadAccesss { get; }
+        ICreateableListDescriptor<IVariableAccess> DataWriteAccesss { get; }
+        ICreateableListDescriptor<IVariableAccess> DataReceivePointByArguments { get; }
+        ICreateableListDescriptor<IVariableAccess> DataReceivePointByValues { get; }
+        ICreateableListDescriptor<IVariableAccess> DataSendPoints { get; }
+        ICreateableListDescriptor<IVariableAccess> ReadLocalVariables { get; }
+        ICreateableListDescriptor<IVariableAccess> WrittenLocalVariables { get; }
+        IList<IParameterAccess> ParameterAccesss { get; }
+        IList<IWaitPoint> WaitPoints { get; }
+        IList<IExternalTriggeringPoint> ExternalTriggeringPoints { get; }
+        IList<IModeAccessPoint> ModeAccessPoints { get; }
+        IList<IModeSwitchPoint> ModeSwitchPoints { get; }
+        IList<IServerCallPoint> ServerCallPoints { get; }
+    }
+
+    public partial interface IVariableAccess
+    {
+        IValue<IAutosarVariableRef> AccessedVariable { get; }
+    }
+
+    public partial interface IAutosarVariableRef
+    {
+        IValue<IVariableInAtomicSWCTypeInstanceRef> AutosarVariableIref { get; }
+        IValue<IVariableDataPrototype> LocalVariableRef { get; }
+        IValue<IArVariableInImplementationDataInstanceRef> AutosarVariableInImplDatatype { get; }
+    }
+
+    public partial interface IVariableInAtomicSWCTypeInstanceRef
+    {
+        IValue<IPortPrototype> PortPrototypeRef { get; }
+        IValue<IDataPrototype> TargetDataPrototypeRef { get; }
+    }
+
+    public partial interface IParameterAccess
+    {
+        IValue<IAutosarParameterRef> AccessedParameter { get; }
+    }
+
+    public partial interface IAutosarParameterRef
+    {
+        IValue<IParameterInAtomicSWCTypeInstanceRef> AutosarParameterIref { get; }
+        IValue<IParameterDataPrototype> LocalParameterRef { get; }
+    }
+
+    public partial interface IParameterInAtomicSWCTypeInstanceRef
+    {
+        IValue<IPortPrototype> PortPrototypeRef { get; }
+        IValue<IDataPrototype> TargetDataPrototypeRef { get; }
+    }
+
+    public partial interface IWaitPoint
+    {
+        IValue<IRTEEvent> TriggerRef { get; }
+    }
+
+    public partial interface IExternalTriggeringPoint
+    {
+        IValue<IPTriggerInAtomicSwcTypeInstanceRef> TriggerIref { get; }
+    }
+
+    public partial interface IModeAccessPoint
+    {
+        IValue<IModeGroupInAtomicSwcInstanceRef> ModeGroupIref { get; }
+    }
+
+    public partial interface IModeSwitchPoint
+    {
+        IValue<IPModeGroupInAtomicSwcInstanceRef> ModeGroupIref { get; }
+    }
+
+    public partial interface IServerCallPoint
+    {
+        IValue<IROperationInAtomicSwcInstanceRef> OperationIref { get; }
+    }
+
+    public partial interface IPortAPIOption
+    {
+        IValue<IPortRef> PortRef { get; }
+        IValue<bool?> EnableTakeAddress { get; }
+        IValue<bool?> IndirectApi { get; }
+        IList<IPortDefinedArgumentValue> PortArgValues { get; }
+    }
+
+    public partial interface IPortDefinedArgumentValue
+    {
+        IValue<IImplementationDataType> ValueTypeTref { get; }
+    }
+
+    /// <summary>The host's views of a runnable entity, computed from the model.</summary>
+    public static class RunnableEntityExtensions
+    {
+        /// <summary>The exclusive areas the runnable runs inside, in the order of its entries.</summary>
+        public static IEnumerable<IExclusiveArea> GetRunsInsideExclusiveAreas(this IRunnableEntity runnable) =>
+            runnable.RunsInsides.Select(r => r.ExclusiveAreaRef.Value).Where(a => a != null);
+
+        /// <summary>The exclusive areas the runnable can enter, in the order of its entries.</summary>
+        public static IEnumerable<IExclusiveArea> GetCanEnterExclusiveAreas(this IRunnableEntity runnable) =>
+            runnable.CanEnters.Select(r => r.ExclusiveAreaRef.Value).Where(a => a != null);
+
+        /// <summary>Deletes each entry of <paramref name="entries"/> that refers to an exclusive area already
+        /// in <paramref name="seen"/> or referred to by an earlier entry.</summary>
+        public static void RemoveDuplicateExclusiveAreaReferences(this IRunnableEntity runnable, IList<IExclusiveAreaRefConditional> entries, HashSet<IExclusiveArea> seen)
+        {
+            foreach (IExclusiveAreaRefConditional entry in entries.ToList())
+            {
+                IExclusiveArea area = entry.ExclusiveAreaRef.Value;
+                if (area != null && !seen.Add(area))
+                {
+                    entry.Delete();
+                }
+            }
+        }
+
+        /// <summary>The RTE events of the runnable's behavior that start it.</summary>
+        public static IEnumerable<IRTEEvent> GetTriggeringRteEvents(this IRunnableEntity runnable) =>
+            (runnable.Owner?.Events ?? Enumerable.Empty<IRTEEvent>()).Where(e => e.StartOnEventRef.Value == runnable);
+
+        /// <summary>The operations of the operation invoked events that start the runnable.</summary>
+        public static List<IClientServerOperation> GetOperationsFromTriggeredOperationInvokedEvents(this IRunnableEntity runnable) =>
+            runnable.GetTriggeringRteEvents().OfType<IOperationInvokedEvent>()
+                .Select(e => e.OperationIref.Value?.TargetProvidedOperationRef.Value).Where(o => o != null).ToList();
+
+        /// <summary>The arguments the RTE passes to a server runnable started by <paramref name="invokedEvent"/>,
+        /// in order: the port-defined argument values of the port API options of the event's port, then the
+        /// arguments of the event's operation; each with its name.</summary>
+        public static IEnumerable<KeyValuePair<string, IBaseElement>> GetArgumentInformation(this IRunnableEntity runnable, IOperationInvokedEvent invokedEvent)
+        {
+            IPOperationInAtomicSwcInstanceRef operationIref = invokedEvent.OperationIref.Value;
+            IContextPPortRef port = operationIref?.ContextPPortRef.Value;
+            var arguments = new List<KeyValuePair<string, IBaseElement>>();
+            if (port != null && runnable.Owner != null)
+            {
+                foreach (IPortAPIOption option in runnable.Owner.PortApiOptions.Where(o => o.PortRef.Value == port))
+                {
+                    arguments.AddRange(option.PortArgValues.Select(v => new KeyValuePair<string, IBaseElement>(v.ShortName, v)));
+                }
+            }
+            IClientServerOperation operation = operationIref?.TargetProvidedOperationRef.Value;
+            if (operation != null)
+            {
+                arguments.AddRange(operation.Arguments.Select(a => new KeyValuePair<string, IBaseElement>(a.ShortName, a)));
+            }
+            return arguments;
+        }
+
+        extension(IRunnableEntity runnable)
+        {
+            /// <summary>The runnable's category in the RTE's terms: CAT_2 with a wait point (a synchronous server
+            /// call waits too), CAT_1B with explicit communication points, CAT_1A otherwise.</summary>
+            public string ReadableRunnableCategory =>
+                runnable.WaitPoints.Count > 0 || runnable.ServerCallPoints.OfType<ISynchronousServerCallPoint>().Any() ? "CAT_2"
+                : runnable.DataSendPoints.Count > 0 || runnable.DataReceivePointByArguments.Count > 0
+                  || runnable.DataReceivePointByValues.Count > 0 || runnable.ServerCallPoints.Count > 0 ? "CAT_1B"
+                : "CAT_1A";
+        }
+    }
+
+    public static class PortApiOptionExtensions
+    {
+        /// <summary>The short name of the port the option refers to; false where it refers to none.</summary>
+        public static bool TryGetReferredElement(this IPortAPIOption option, out string name)
+        {
+            name = option.PortRef.Value?.ShortName;
+            return option.PortRef.Value != null;
+        }
+    }
+
+    public static class ModeGroupInstanceRefExtensions
+    {
+        /// <summary>The context port of a mode group instance reference (P or R side).</summary>
+        public static IPortPrototype GetContextPort(this IModeGroupInAtomicSwcInstanceRef iref) => iref switch
+        {
+            IPModeGroupInAtomicSwcInstanceRef p => p.ContextPPortRef.Value as IPortPrototype,
+            IRModeGroupInAtomicSWCInstanceRef r => r.ContextRPortRef.Value as IPortPrototype,
+            _ => null,
+        };
+
+        /// <summary>The mode group a mode group instance reference targets (P or R side).</summary>
+        public static IModeDeclarationGroupPrototype GetTargetModeGroup(this IModeGroupInAtomicSwcInstanceRef iref) => iref switch
+        {
+            IPModeGroupInAtomicSwcInstanceRef p => p.TargetModeGroupRef.Value,
+            IRModeGroupInAtomicSWCInstanceRef r => r.TargetModeGroupRef.Value,
+            _ => null,
+        };
+    }
+}
