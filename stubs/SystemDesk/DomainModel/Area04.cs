@@ -302,7 +302,7 @@ namespace torneTec.SystemDesk.DomainModel.AUTOSAR.SWComponentTemplate.Components
 
 namespace torneTec.SystemDesk.DomainModel.AUTOSAR.SWComponentTemplate.PortInterface
 {
-    public partial interface IAbstractRequiredPortPrototype : IPortPrototype
+    public partial interface IAbstractRequiredPortPrototype : IPortPrototype, IContextRPortRef
     {
     }
 
