@@ -39,6 +39,9 @@ namespace torneTec.SystemDesk.DomainRules.SoftwareSystems.Tests.Area04
             "{ 'Type': 'IClientServerInterface', 'Name': 'CsIf' }," +
             "{ 'Type': 'IClientServerOperation', 'Name': 'Op', 'Arguments': [ { 'Type': 'IArgumentDataPrototype', 'Name': 'x' } ] }";
 
-        public static List<string> Names(this List<Finding> findings) => findings.Select(f => f.Info.Element.ShortName).ToList();
+        public static List<string> Names(this List<Finding> findings) => findings.Select(f => f.Name()).ToList();
+
+        /// <summary>The short name of the element a finding is about.</summary>
+        public static string Name(this Finding finding) => Element.NameOf(finding.Info.Element);
     }
 }

@@ -22,7 +22,7 @@ namespace torneTec.SystemDesk.DomainRules.SoftwareSystems.Tests.Area04
 
                 var finding = Assert.Single(Model.Run(model, nameof(PortAPIOptionEnableTakeAddressIsRestrictedToSingleInstantiation)));
                 Assert.Equal(3058, finding.Message.MessageCode);
-                Assert.Equal("Take", finding.Info.Element.ShortName);
+                Assert.Equal("Take", finding.Name());
                 finding.Info.Solutions[i].Action();
                 Assert.Empty(Model.Run(model, nameof(PortAPIOptionEnableTakeAddressIsRestrictedToSingleInstantiation)));
             }
@@ -73,7 +73,7 @@ namespace torneTec.SystemDesk.DomainRules.SoftwareSystems.Tests.Area04
 
             var finding = Assert.Single(Model.Run(model, nameof(PortAPIOptionsHaveNoEffect)));
             Assert.Equal(3294, finding.Message.MessageCode);
-            Assert.Equal("Unused", finding.Info.Element.ShortName);
+            Assert.Equal("Unused", finding.Name());
             Assert.Single(finding.Info.Solutions).Action();
             Assert.Empty(Model.Run(model, nameof(PortAPIOptionsHaveNoEffect)));
         }

@@ -27,7 +27,7 @@ namespace torneTec.SystemDesk.DomainRules.SoftwareSystems.Tests.Area04
 
             var finding = Assert.Single(Model.Run(model, nameof(NumberOfArgumentsOwnedByARunnableEntity)));
             Assert.Equal(3096, finding.Message.MessageCode);
-            Assert.Equal("Server", finding.Info.Element.ShortName);
+            Assert.Equal("Server", finding.Name());
             Assert.EndsWith("| 1 | 3", finding.Message.ToString());
             Assert.Single(finding.Info.Solutions).Action();
             Assert.Equal("x", Assert.Single(ServerOf(model).Arguments).Symbol.Value);
@@ -71,7 +71,7 @@ namespace torneTec.SystemDesk.DomainRules.SoftwareSystems.Tests.Area04
 
             var finding = Assert.Single(Model.Run(model, nameof(ApplicabilityOfRunnableEntityArgument)));
             Assert.Equal(3064, finding.Message.MessageCode);
-            Assert.Equal("Other", finding.Info.Element.ShortName);
+            Assert.Equal("Other", finding.Name());
             Assert.Single(finding.Info.Solutions).Action();
             Assert.Empty(Model.Run(model, nameof(ApplicabilityOfRunnableEntityArgument)));
         }
@@ -83,7 +83,7 @@ namespace torneTec.SystemDesk.DomainRules.SoftwareSystems.Tests.Area04
 
             var finding = Assert.Single(Model.Run(model, nameof(RunnableArgumentSymbolUniqueness)));
             Assert.Equal(3131, finding.Message.MessageCode);
-            Assert.Equal("Bad", finding.Info.Element.ShortName);
+            Assert.Equal("Bad", finding.Name());
             Assert.Equal(new[] { 3132, 3132, 3132 }, finding.Message.ChildMessages.Select(m => m.MessageCode));
         }
 

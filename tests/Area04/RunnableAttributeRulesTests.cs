@@ -18,7 +18,7 @@ namespace torneTec.SystemDesk.DomainRules.SoftwareSystems.Tests.Area04
 
             var finding = Assert.Single(findings);
             Assert.Equal(3305, finding.Message.MessageCode);
-            Assert.Equal("Idle", finding.Info.Element.ShortName);
+            Assert.Equal("Idle", finding.Name());
         }
 
         [Fact]
@@ -39,7 +39,7 @@ namespace torneTec.SystemDesk.DomainRules.SoftwareSystems.Tests.Area04
 
             var finding = Assert.Single(Model.Run(model, nameof(RunnableEntityReferencedSwAddrMethodHasInvalidMemoryAllocationKeywordPolicy)));
             Assert.Equal(1044, finding.Message.MessageCode);
-            Assert.Equal("Aligned", finding.Info.Element.ShortName);
+            Assert.Equal("Aligned", finding.Name());
         }
 
         [Fact]
@@ -49,7 +49,7 @@ namespace torneTec.SystemDesk.DomainRules.SoftwareSystems.Tests.Area04
 
             var finding = Assert.Single(Model.Run(model, nameof(RunnableEntityReentrancyLevelShallNotBeSet)));
             Assert.Equal(1038, finding.Message.MessageCode);
-            Assert.Equal("Set", finding.Info.Element.ShortName);
+            Assert.Equal("Set", finding.Name());
             Assert.Single(finding.Info.Solutions).Action();
             Assert.Empty(Model.Run(model, nameof(RunnableEntityReentrancyLevelShallNotBeSet)));
         }
@@ -62,7 +62,7 @@ namespace torneTec.SystemDesk.DomainRules.SoftwareSystems.Tests.Area04
 
             var finding = Assert.Single(Model.Run(model, nameof(TlAcceptsNoReceivePointByValue)));
             Assert.Equal(3311, finding.Message.MessageCode);
-            Assert.Equal("ByValue", finding.Info.Element.ShortName);
+            Assert.Equal("ByValue", finding.Name());
         }
 
         [Fact]
@@ -76,7 +76,7 @@ namespace torneTec.SystemDesk.DomainRules.SoftwareSystems.Tests.Area04
 
                 var finding = Assert.Single(Model.Run(model, nameof(ConcurrentlyInvokedRunnableEntityMustHaveZeroMinimumStartInterval)));
                 Assert.Equal(3071, finding.Message.MessageCode);
-                Assert.Equal("Bad", finding.Info.Element.ShortName);
+                Assert.Equal("Bad", finding.Name());
                 Assert.Equal(2, finding.Info.Solutions.Count);
                 finding.Info.Solutions[i].Action();
                 Assert.Empty(Model.Run(model, nameof(ConcurrentlyInvokedRunnableEntityMustHaveZeroMinimumStartInterval)));
@@ -93,7 +93,7 @@ namespace torneTec.SystemDesk.DomainRules.SoftwareSystems.Tests.Area04
 
             var finding = Assert.Single(Model.Run(model, nameof(RunnableEntityWithWaitPointsCannotRunInsideExclusiveAreas)));
             Assert.Equal(1046, finding.Message.MessageCode);
-            Assert.Equal("Both", finding.Info.Element.ShortName);
+            Assert.Equal("Both", finding.Name());
         }
 
         [Fact]
@@ -105,7 +105,7 @@ namespace torneTec.SystemDesk.DomainRules.SoftwareSystems.Tests.Area04
 
             var finding = Assert.Single(Model.Run(model, nameof(ExecutableEntityActivationReasonBitPositionUnique)));
             Assert.Equal(1040, finding.Message.MessageCode);
-            Assert.Equal("Twice", finding.Info.Element.ShortName);
+            Assert.Equal("Twice", finding.Name());
             Assert.Equal(new[] { "Swc/Ib/Twice/A | 1", "Swc/Ib/Twice/C | 1" }, finding.Message.ChildMessages.Select(m => m.ToString().Split(": ")[1]));
         }
 
@@ -118,7 +118,7 @@ namespace torneTec.SystemDesk.DomainRules.SoftwareSystems.Tests.Area04
 
             var finding = Assert.Single(Model.Run(model, nameof(AsynchronousServerCallReturnsEventsAndRunnable)));
             Assert.Equal(3458, finding.Message.MessageCode);
-            Assert.Equal("Started", finding.Info.Element.ShortName);
+            Assert.Equal("Started", finding.Name());
             Assert.Contains("W1", finding.Message.ToString());
             Assert.Equal(3459, Assert.Single(finding.Message.ChildMessages).MessageCode);
         }
@@ -136,7 +136,7 @@ namespace torneTec.SystemDesk.DomainRules.SoftwareSystems.Tests.Area04
 
             var finding = Assert.Single(Model.Run(model, nameof(DataReceivePointByValueOnlyForPrimitiveDataType)));
             Assert.Equal(3538, finding.Message.MessageCode);
-            Assert.Equal("R", finding.Info.Element.ShortName);
+            Assert.Equal("R", finding.Name());
             Assert.Contains("Rec | Record", finding.Message.ToString());
         }
 
@@ -166,7 +166,7 @@ namespace torneTec.SystemDesk.DomainRules.SoftwareSystems.Tests.Area04
 
             var finding = Assert.Single(Model.Run(model, nameof(NvBlockSwcRunnableEntitiesMustUseNvmApiNames)));
             Assert.Equal(3249, finding.Message.MessageCode);
-            Assert.Equal("Fetch", finding.Info.Element.ShortName);
+            Assert.Equal("Fetch", finding.Name());
             Assert.Contains("NvM_FetchBlock", finding.Message.ToString());
         }
     }

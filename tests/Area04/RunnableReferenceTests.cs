@@ -33,7 +33,7 @@ namespace torneTec.SystemDesk.DomainRules.SoftwareSystems.Tests.Area04
 
             var finding = Assert.Single(Model.Run(model, nameof(ValidationRuleRunnablesAndInterfaceElementsInSameAtomicSwc)));
             Assert.Equal(1016, finding.Message.MessageCode);
-            Assert.Equal("Foreign", finding.Info.Element.ShortName);
+            Assert.Equal("Foreign", finding.Name());
             Assert.Equal("Swc/Ib/Foreign | PortPrototype | Other/OtherPort | Swc | Other | VariableAccess | Swc/Ib/Foreign/ForeignSend", finding.Message.ToString().Split(": ")[1]);
         }
 
@@ -83,7 +83,7 @@ namespace torneTec.SystemDesk.DomainRules.SoftwareSystems.Tests.Area04
             {
                 finding.Info.Solutions[0].Action();
             }
-            Assert.Equal("Wait", Assert.Single(Model.Run(model, nameof(RunnableEntityDuplicatePointsAndAccesses))).Info.Element.ShortName);
+            Assert.Equal("Wait", Assert.Single(Model.Run(model, nameof(RunnableEntityDuplicatePointsAndAccesses))).Name());
         }
 
         [Fact]

@@ -4,7 +4,6 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using System.Runtime.CompilerServices;
 using torneTec.SystemDesk.DomainModel.AUTOSAR.CommonStructure.ImplementationDataTypes;
 using torneTec.SystemDesk.DomainModel.AUTOSAR.CommonStructure.InternalBehavior;
 using torneTec.SystemDesk.DomainModel.AUTOSAR.CommonStructure.ModeDeclaration;
@@ -19,6 +18,7 @@ using torneTec.SystemDesk.DomainModel.AUTOSAR.SWComponentTemplate.NvBlockCompone
 using torneTec.SystemDesk.DomainModel.AUTOSAR.SWComponentTemplate.PortInterface;
 using torneTec.SystemDesk.DomainModel.AUTOSAR.SWComponentTemplate.SwcInternalBehavior;
 using torneTec.SystemDesk.DomainModel.EntityFoundation.Core;
+using torneTec.SystemDesk.DomainModel.EntityFoundation.EntityDescriptors;
 using torneTec.SystemDesk.DomainModel.SoftwareSystemHelper.CommonStructure.ImplementationDataType;
 
 namespace torneTec.SystemDesk.ValidationRulesBase
@@ -55,56 +55,6 @@ namespace torneTec.SystemDesk.ValidationRulesBase
 
 namespace torneTec.SystemDesk.DomainModel.EntityFoundation.Core
 {
-    /// <summary>The host's identity of an element: a GUID, the same for the element's lifetime.</summary>
-    public static class SdIdExtensions
-    {
-        private static readonly ConditionalWeakTable<IBaseElement, object> Ids = new ConditionalWeakTable<IBaseElement, object>();
-
-        extension(IBaseElement element)
-        {
-            public Guid SdId => (Guid)Ids.GetValue(element, e => Guid.NewGuid());
-        }
-    }
-
-    public static class ElementListExtensions
-    {
-        /// <summary>Creates a new element of the list's element type and adds it as a child; with
-        /// <paramref name="withName"/> it gets a short name unique among the list's elements.</summary>
-        public static T AddNew<T>(this IList<T> list, bool withName = true) where T : IBaseElement
-        {
-            var element = (T)Element.Create(typeof(T));
-            if (withName)
-            {
-                string stem = typeof(T).Name.Substring(1);
-                string name = stem;
-                for (int i = 1; list.Any(e => e.ShortName == name); i++)
-                {
-                    name = stem + "_" + i;
-                }
-                element.ShortName = name;
-            }
-            list.Add(element);
-            return element;
-        }
-    }
-
-    /// <summary>A short name read as the attribute it is in the host (<c>ShortName.Value</c>).</summary>
-    public static class ShortNameValueExtensions
-    {
-        extension(string shortName)
-        {
-            public string Value => shortName;
-        }
-    }
-}
-
-namespace torneTec.SystemDesk.DomainModel.AUTOSAR.CommonStructure.TriggerDeclaration
-{
-    /// <summary>A list property of an element that creates its elements; knows the name the GUI shows for it.</summary>
-    public interface ICreateableListDescriptor<T> : IList<T>
-    {
-        string GetGuiPropertyName { get; }
-    }
 }
 
 namespace torneTec.SystemDesk.DomainModel.AUTOSAR.CommonStructure.InternalBehavior
@@ -242,13 +192,11 @@ namespace torneTec.SystemDesk.DomainModel.AUTOSAR.SWComponentTemplate.Components
 {
     public partial interface ISwComponentType
     {
-        IList<IPortPrototype> Ports { get; }
         IValue<ISymbolProps> SymbolProps { get; }
     }
 
     public partial interface IAtomicSwComponentType : ISwComponentType
     {
-        IList<ISwcInternalBehavior> InternalBehaviors { get; }
     }
 
     public partial interface INvBlockSwComponentType : IAtomicSwComponentType
@@ -270,33 +218,21 @@ namespace torneTec.SystemDesk.DomainModel.AUTOSAR.SWComponentTemplate.Components
 
     public partial interface IPPortPrototype : IAbstractProvidedPortPrototype, IPortRef
     {
-        IValue<IPortInterface> ProvidedInterfaceTref { get; }
     }
 
     public partial interface IRPortPrototype : IAbstractRequiredPortPrototype, IPortRef
     {
-        IValue<IPortInterface> RequiredInterfaceTref { get; }
     }
 
     public partial interface IPRPortPrototype : IAbstractProvidedPortPrototype, IAbstractRequiredPortPrototype, IPortRef
     {
-        IValue<IPortInterface> ProvidedRequiredInterfaceTref { get; }
     }
 
     public static class PortPrototypeInterfaceExtensions
     {
-        /// <summary>The port interface that a port provides or requires; null where it has none.</summary>
-        public static IPortInterface GetInterface(this IPortPrototype port) => port switch
-        {
-            IPPortPrototype p => p.ProvidedInterfaceTref.Value,
-            IRPortPrototype r => r.RequiredInterfaceTref.Value,
-            IPRPortPrototype pr => pr.ProvidedRequiredInterfaceTref.Value,
-            _ => null,
-        };
-
         /// <summary>The symbol of a component type: its symbol props' symbol, else its short name.</summary>
         public static string Symbol(this ISwComponentType componentType) =>
-            componentType.SymbolProps.Value?.Symbol.Value ?? componentType.ShortName;
+            componentType.SymbolProps.Value?.Symbol.Value ?? componentType.ShortName.Value;
     }
 }
 
@@ -322,7 +258,6 @@ namespace torneTec.SystemDesk.DomainModel.AUTOSAR.SWComponentTemplate.PortInterf
 
     public partial interface ISenderReceiverInterface : IPortInterface
     {
-        IList<IVariableDataPrototype> DataElements { get; }
     }
 
     public partial interface INvDataInterface : IPortInterface
@@ -331,11 +266,6 @@ namespace torneTec.SystemDesk.DomainModel.AUTOSAR.SWComponentTemplate.PortInterf
 
     public partial interface IParameterInterface : IPortInterface
     {
-    }
-
-    public partial interface IClientServerOperation
-    {
-        IList<IArgumentDataPrototype> Arguments { get; }
     }
 
     public partial interface IArgumentDataPrototype : IAutosarDataPrototype
@@ -563,13 +493,13 @@ namespace torneTec.SystemDesk.DomainModel.AUTOSAR.SWComponentTemplate.SwcInterna
             {
                 foreach (IPortAPIOption option in runnable.Owner.PortApiOptions.Where(o => o.PortRef.Value == port))
                 {
-                    arguments.AddRange(option.PortArgValues.Select(v => new KeyValuePair<string, IBaseElement>(v.ShortName, v)));
+                    arguments.AddRange(option.PortArgValues.Select(v => new KeyValuePair<string, IBaseElement>(Element.NameOf(v), v)));
                 }
             }
             IClientServerOperation operation = operationIref?.TargetProvidedOperationRef.Value;
             if (operation != null)
             {
-                arguments.AddRange(operation.Arguments.Select(a => new KeyValuePair<string, IBaseElement>(a.ShortName, a)));
+                arguments.AddRange(operation.Arguments.Select(a => new KeyValuePair<string, IBaseElement>(Element.NameOf(a), a)));
             }
             return arguments;
         }
@@ -591,7 +521,7 @@ namespace torneTec.SystemDesk.DomainModel.AUTOSAR.SWComponentTemplate.SwcInterna
         /// <summary>The short name of the port the option refers to; false where it refers to none.</summary>
         public static bool TryGetReferredElement(this IPortAPIOption option, out string name)
         {
-            name = option.PortRef.Value?.ShortName;
+            name = option.PortRef.Value?.ShortName.Value;
             return option.PortRef.Value != null;
         }
     }
