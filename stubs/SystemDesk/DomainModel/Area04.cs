@@ -90,23 +90,75 @@ namespace torneTec.SystemDesk.DomainModel.AUTOSAR.DataDictionary
         IValue<MemoryAllocationKeywordPolicyTypeEnum> MemoryAllocationKeywordPolicy { get; }
     }
 
+    /// <summary>An element that owns SwDataDefProps.</summary>
+    public partial interface IHasSwDataDefProps
+    {
+        IValue<ISwDataDefProps> SwDataDefProps { get; }
+    }
+
     public partial interface ISwDataDefProps
     {
         IList<ISwDataDefPropsConditional> SwDataDefPropsVariants { get; }
     }
 
-    public partial interface ISwDataDefPropsConditional
+    public partial interface ISwDataDefPropsConditional : ISwDataDefPropsContent
+    {
+    }
+
+    public partial interface ISwDataDefPropsContent
     {
         IValue<IImplementationDataType> ImplementationDataTypeRef { get; }
+        IValue<SwImplPolicyEnum> SwImplPolicy { get; }
+    }
+
+    public static class SwDataDefPropsHelper
+    {
+        /// <summary>The element's SwDataDefProps in effect: the first of its variants, or null.</summary>
+        public static ISwDataDefPropsConditional GetSwDataDefProps<T>(this T element) where T : IHasSwDataDefProps
+        {
+            return element?.SwDataDefProps.Value?.SwDataDefPropsVariants.FirstOrDefault();
+        }
+    }
+
+    public static class SwImplPolicyHelper
+    {
+        /// <summary>The implementation policy of a data prototype: the one its SwDataDefProps set, else
+        /// AUTOSAR's default, STANDARD.</summary>
+        public static SwImplPolicyEnum GetSwImplPolicy(this IAutosarDataPrototype prototype)
+        {
+            SwImplPolicyEnum policy = prototype.GetSwDataDefProps()?.SwImplPolicy.Value ?? SwImplPolicyEnum.NOTSET;
+            return policy == SwImplPolicyEnum.NOTSET ? SwImplPolicyEnum.STANDARD : policy;
+        }
+
+        /// <summary>Sets the implementation policy in the prototype's SwDataDefProps, creating them where missing.</summary>
+        public static bool TrySetSwImplPolicy(this IAutosarDataPrototype prototype, SwImplPolicyEnum policy)
+        {
+            if (prototype.SwDataDefProps.Value == null)
+            {
+                prototype.SwDataDefProps.Value = Element.Create<ISwDataDefProps>();
+            }
+            if (prototype.GetSwDataDefProps() == null)
+            {
+                prototype.SwDataDefProps.Value.SwDataDefPropsVariants.Add(Element.Create<ISwDataDefPropsConditional>());
+            }
+            prototype.GetSwDataDefProps().SwImplPolicy.Value = policy;
+            return true;
+        }
+    }
+}
+
+namespace torneTec.SystemDesk.DomainModel.AUTOSAR.GenericStructure.GeneralTemplateClasses
+{
+    public partial interface IIdentifiable
+    {
+        IValue<string> Category { get; }
     }
 }
 
 namespace torneTec.SystemDesk.DomainModel.AUTOSAR.CommonStructure.ImplementationDataTypes
 {
-    public partial interface IImplementationDataType : IAutosarDataType
+    public partial interface IImplementationDataType : IAutosarDataType, IHasSwDataDefProps
     {
-        IValue<string> Category { get; }
-        IValue<ISwDataDefProps> SwDataDefProps { get; }
     }
 
     public partial interface ISymbolProps
@@ -130,7 +182,7 @@ namespace torneTec.SystemDesk.DomainModel.SoftwareSystemHelper.CommonStructure.I
                 {
                     return null;
                 }
-                dataType = dataType.SwDataDefProps.Value?.SwDataDefPropsVariants.FirstOrDefault()?.ImplementationDataTypeRef.Value;
+                dataType = dataType.GetSwDataDefProps()?.ImplementationDataTypeRef.Value;
             }
             return dataType;
         }
@@ -139,7 +191,11 @@ namespace torneTec.SystemDesk.DomainModel.SoftwareSystemHelper.CommonStructure.I
 
 namespace torneTec.SystemDesk.DomainModel.AUTOSAR.SWComponentTemplate.Datatype
 {
-    public partial interface IDataPrototype : IReferrable
+    public partial interface IDataPrototype : IIdentifiable, IHasSwDataDefProps
+    {
+    }
+
+    public partial interface IAutosarDataType : IIdentifiable
     {
     }
 
