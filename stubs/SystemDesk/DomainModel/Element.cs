@@ -6,6 +6,7 @@ using System.Collections;
 using System.Collections.Generic;
 using System.Linq;
 using System.Reflection;
+using torneTec.SystemDesk.DomainModel.AUTOSAR.CommonStructure.ModeDeclaration;
 
 namespace torneTec.SystemDesk.DomainModel.EntityFoundation.Core
 {
@@ -17,8 +18,8 @@ namespace torneTec.SystemDesk.DomainModel.EntityFoundation.Core
         void Delete();
     }
 
-    /// <summary>Holder of an attribute, a reference or a single child.</summary>
-    public interface IValue<T>
+    /// <summary>Holder of an attribute, a reference or a single child; also the descriptor of its property.</summary>
+    public interface IValue<T> : IBaseDescriptor
     {
         T Value { get; set; }
     }
@@ -200,6 +201,17 @@ namespace torneTec.SystemDesk.DomainModel.EntityFoundation.Core
 
         private class Holder<T> : IValue<T>, IHolder
         {
+            /// <summary>The element whose property this is.</summary>
+            public IBaseElement Owner => (IBaseElement)(object)owner;
+
+            public string ShortName { get => property; set { } }
+
+            /// <summary>The name the GUI shows for the property: its name without a reference suffix.</summary>
+            public string GetGuiPropertyName => ReferenceSuffixes.OrderByDescending(x => x.Length).Where(property.EndsWith)
+                .Select(x => property.Substring(0, property.Length - x.Length)).DefaultIfEmpty(property).First();
+
+            public void Delete() => Value = default;
+
             private readonly Element owner;
             private readonly string property;
             private T value;
@@ -267,5 +279,14 @@ namespace torneTec.SystemDesk.DomainModel.EntityFoundation.Core
                 base.ClearItems();
             }
         }
+    }
+}
+
+namespace torneTec.SystemDesk.DomainModel.AUTOSAR.CommonStructure.ModeDeclaration
+{
+    /// <summary>The descriptor of a property of an element (every value holder is one).</summary>
+    public partial interface IBaseDescriptor
+    {
+        string GetGuiPropertyName { get; }
     }
 }

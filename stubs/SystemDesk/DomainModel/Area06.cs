@@ -1,0 +1,331 @@
+// Stand-in for SystemDesk's API: the members of the domain-model interfaces, the enums and the host
+// helpers that the rules on RTE events (area 06) call. Not the real domain model.
+using System.Collections.Generic;
+using System.Linq;
+using torneTec.SystemDesk.DomainModel.AUTOSAR.CommonStructure.InternalBehavior;
+using torneTec.SystemDesk.DomainModel.AUTOSAR.CommonStructure.ModeDeclaration;
+using torneTec.SystemDesk.DomainModel.AUTOSAR.CommonStructure.TriggerDeclaration;
+using torneTec.SystemDesk.DomainModel.AUTOSAR.DataDictionary;
+using torneTec.SystemDesk.DomainModel.AUTOSAR.SWComponentTemplate.Communication;
+using torneTec.SystemDesk.DomainModel.AUTOSAR.SWComponentTemplate.Components;
+using torneTec.SystemDesk.DomainModel.AUTOSAR.SWComponentTemplate.Datatype;
+using torneTec.SystemDesk.DomainModel.AUTOSAR.SWComponentTemplate.PortInterface;
+using torneTec.SystemDesk.DomainModel.AUTOSAR.SWComponentTemplate.SwcInternalBehavior;
+using torneTec.SystemDesk.DomainModel.EntityFoundation.Core;
+
+namespace torneTec.SystemDesk.DomainModel.EntityFoundation.Core
+{
+    /// <summary>The host's setters and clearers on a value holder.</summary>
+    public static class ValueHolderExtensions
+    {
+        /// <summary>Sets the held attribute, reference or child.</summary>
+        public static void Set<T>(this IValue<T> holder, T value) => holder.Value = value;
+
+        /// <summary>Clears the held attribute, reference or child.</summary>
+        public static void Clear<T>(this IValue<T> holder) => holder.Value = default;
+    }
+}
+
+namespace torneTec.SystemDesk.DomainModel.AUTOSAR.CommonStructure.ModeDeclaration
+{
+    /// <summary>When a mode switch event fires: on entering a mode, on exiting it, or on a transition.</summary>
+    public enum ModeActivationKindEnum
+    {
+        UNDEFINED = 0,
+        NONE = UNDEFINED,
+        ENTRY = 1,
+        onEntry = ENTRY,
+        EXIT = 2,
+        onExit = EXIT,
+        ON_TRANSITION = 3,
+        onTransition = ON_TRANSITION,
+        Transit = ON_TRANSITION,
+    }
+
+    public partial interface IModeDeclarationGroupPrototype
+    {
+        IValue<IModeDeclarationGroup> TypeTref { get; }
+    }
+
+    public partial interface IModeDeclarationGroup
+    {
+        IList<IModeTransition> ModeTransitions { get; }
+    }
+
+    public partial interface IPOperationInAtomicSwcInstanceRef
+    {
+        IValue<IAbstractProvidedPortPrototype> ContextPPortRef { get; }
+        IValue<IClientServerOperation> TargetProvidedOperationRef { get; }
+    }
+
+    public partial interface IRTriggerInAtomicSwcInstanceRef
+    {
+        IValue<IAbstractRequiredPortPrototype> ContextRPortRef { get; }
+        IValue<ITrigger> TargetTriggerRef { get; }
+    }
+
+    /// <summary>A transition of a mode declaration group, from the exited to the entered mode.</summary>
+    public partial interface IModeTransition : IBaseElement
+    {
+        IValue<IModeDeclaration> ExitedModeRef { get; }
+        IValue<IModeDeclaration> EnteredModeRef { get; }
+    }
+}
+
+namespace torneTec.SystemDesk.DomainModel.AUTOSAR.CommonStructure.TriggerDeclaration
+{
+    public partial interface IRModeInAtomicSwcInstanceRef
+    {
+        IValue<IAbstractRequiredPortPrototype> ContextPortRef { get; }
+        IValue<IModeDeclarationGroupPrototype> ContextModeDeclarationGroupPrototypeRef { get; }
+        IValue<IModeDeclaration> TargetModeDeclarationRef { get; }
+    }
+
+    public partial interface IRVariableInAtomicSwcInstanceRef
+    {
+        IValue<IContextRPortRef> ContextRPortRef { get; }
+        IValue<IVariableDataPrototype> TargetDataElementRef { get; }
+    }
+}
+
+namespace torneTec.SystemDesk.DomainModel.AUTOSAR.CommonStructure.Types
+{
+    public partial interface ITransformerHardErrorEvent : IRTEEvent
+    {
+        IValue<IPOperationInAtomicSwcInstanceRef> OperationIref { get; }
+        IValue<IRTriggerInAtomicSwcInstanceRef> RequiredTriggerIref { get; }
+    }
+}
+
+namespace torneTec.SystemDesk.DomainModel.AUTOSAR.BswModuleTemplate.BswBehavior
+{
+    public partial interface IBswModeSwitchEvent
+    {
+        IValue<ModeActivationKindEnum> Activation { get; }
+        IList<IModeInBswModuleDescriptionInstanceRef> ModeIrefs { get; }
+    }
+
+    public partial interface IModeInBswModuleDescriptionInstanceRef
+    {
+        IValue<IModeDeclarationGroupPrototype> ContextModeDeclarationGroupRef { get; }
+        IValue<IModeDeclaration> TargetModeRef { get; }
+    }
+}
+
+namespace torneTec.SystemDesk.DomainModel.AUTOSAR.SWComponentTemplate.SwcInternalBehavior
+{
+    public partial interface IRTEEvent
+    {
+        IValue<IRunnableEntity> StartOnEventRef { get; }
+        IValue<IExecutableEntityActivationReason> ActivationReasonRepresentationRef { get; }
+    }
+
+    public partial interface IInitEvent : IRTEEvent
+    {
+    }
+
+    public partial interface ITimingEvent : IRTEEvent
+    {
+        IValue<double?> Period { get; }
+    }
+
+    public partial interface ISwcModeSwitchEvent : IRTEEvent
+    {
+        IValue<ModeActivationKindEnum> Activation { get; }
+        IList<IRModeInAtomicSwcInstanceRef> ModeIrefs { get; }
+    }
+
+    public partial interface ISwcModeManagerErrorEvent : IRTEEvent
+    {
+    }
+
+    public partial interface IDataReceivedEvent : IRTEEvent
+    {
+        IValue<IRVariableInAtomicSwcInstanceRef> DataIref { get; }
+    }
+
+    public partial interface IDataSendCompletedEvent : IRTEEvent
+    {
+        new ISwcInternalBehavior Owner { get; }
+        IValue<IVariableAccess> EventSourceRef { get; }
+    }
+
+    public partial interface IDataWriteCompletedEvent : IRTEEvent
+    {
+        new ISwcInternalBehavior Owner { get; }
+        IValue<IVariableAccess> EventSourceRef { get; }
+    }
+
+    public partial interface IAsynchronousServerCallReturnsEvent : IRTEEvent
+    {
+        IValue<IAsynchronousServerCallResultPoint> EventSourceRef { get; }
+    }
+
+    public partial interface IInternalTriggerOccurredEvent : IRTEEvent
+    {
+        IValue<IInternalTriggeringPoint> EventSourceRef { get; }
+    }
+
+    public partial interface IModeSwitchedAckEvent : IRTEEvent
+    {
+        IValue<IModeSwitchPoint> EventSourceRef { get; }
+    }
+
+    public partial interface IWaitPoint
+    {
+        IValue<IRTEEvent> TriggerRef { get; }
+        IValue<double?> Timeout { get; }
+    }
+
+    public partial interface ISwcInternalBehavior
+    {
+        IList<IRTEEvent> Events { get; }
+        IList<IRunnableEntity> Runnables { get; }
+    }
+
+    public partial interface IRunnableEntity
+    {
+        IValue<double?> MinimumStartInterval { get; }
+        IList<IWaitPoint> WaitPoints { get; }
+        IList<IAsynchronousServerCallResultPoint> AsynchronousServerCallResultPoints { get; }
+        IList<IVariableAccess> DataSendPoints { get; }
+        IList<IVariableAccess> DataWriteAccesss { get; }
+    }
+
+    public partial interface IVariableAccess
+    {
+        IValue<IAutosarVariableRef> AccessedVariable { get; }
+    }
+
+    public partial interface IAutosarVariableRef
+    {
+        IValue<IVariableInAtomicSWCTypeInstanceRef> AutosarVariableIref { get; }
+    }
+
+    public partial interface IVariableInAtomicSWCTypeInstanceRef
+    {
+        IValue<IPortPrototype> PortPrototypeRef { get; }
+        IValue<IDataPrototype> TargetDataPrototypeRef { get; }
+    }
+}
+
+namespace torneTec.SystemDesk.DomainModel.AUTOSAR.SWComponentTemplate.PortInterface
+{
+    /// <summary>What the RTE does with an invalidated data element.</summary>
+    public enum HandleInvalidEnum
+    {
+        UNDEFINED = 0,
+        KEEP = 1,
+        Keep = KEEP,
+        REPLACE = 2,
+        UNINIT_OF_DATA_RECEVIED = 3,
+    }
+
+    public partial interface IDataReceiveErrorEvent : IRTEEvent
+    {
+        IValue<IRVariableInAtomicSwcInstanceRef> DataIref { get; }
+    }
+
+    /// <summary>A port that can be the context R port of an instance reference: a required port.</summary>
+    public partial interface IContextRPortRef
+    {
+        IList<IRPortComSpec> RequiredComSpecs { get; }
+    }
+
+    public partial interface IAbstractRequiredPortPrototype : IPortPrototype, IContextRPortRef
+    {
+    }
+
+    public partial interface ISenderReceiverInterface : IPortInterface
+    {
+        IList<IInvalidationPolicy> InvalidationPolicys { get; }
+    }
+
+    public partial interface IInvalidationPolicy
+    {
+        IValue<IVariableDataPrototype> DataElementRef { get; }
+        IValue<HandleInvalidEnum> HandleInvalid { get; }
+    }
+}
+
+namespace torneTec.SystemDesk.DomainModel.AUTOSAR.SWComponentTemplate.Components
+{
+    public partial interface IAbstractProvidedPortPrototype : IPortPrototype
+    {
+        IList<IPPortComSpec> ProvidedComSpecs { get; }
+    }
+
+    public partial interface IPPortPrototype : IAbstractProvidedPortPrototype
+    {
+    }
+
+    public partial interface IRPortPrototype : IAbstractRequiredPortPrototype
+    {
+        IValue<IPortInterface> RequiredInterfaceTref { get; }
+    }
+}
+
+namespace torneTec.SystemDesk.DomainModel.AUTOSAR.SWComponentTemplate.Communication
+{
+    public partial interface ISenderComSpec : IPPortComSpec
+    {
+        IValue<IAutosarDataPrototype> DataElementRef { get; }
+        IValue<ITransmissionAcknowledgementRequest> TransmissionAcknowledge { get; }
+    }
+
+    /// <summary>The request of a sender com spec for an acknowledgement of the transmission, with its timeout.</summary>
+    public partial interface ITransmissionAcknowledgementRequest : IBaseElement
+    {
+        IValue<double?> Timeout { get; }
+    }
+
+    public partial interface INonqueuedReceiverComSpec : IRPortComSpec
+    {
+        IValue<IAutosarDataPrototype> DataElementRef { get; }
+        IValue<double?> AliveTimeout { get; }
+    }
+}
+
+namespace torneTec.SystemDesk.DomainModel.AUTOSAR.SWComponentTemplate.Datatype
+{
+    public partial interface IAutosarDataPrototype : IDataPrototype
+    {
+    }
+
+    public partial interface IVariableDataPrototype : IAutosarDataPrototype
+    {
+        IValue<ISwDataDefProps> SwDataDefProps { get; }
+    }
+}
+
+namespace torneTec.SystemDesk.DomainModel.AUTOSAR.DataDictionary
+{
+    /// <summary>How the RTE implements a data element.</summary>
+    public enum SwImplPolicyEnum
+    {
+        NOTSET = 0,
+        STANDARD,
+        CONST,
+        FIXED,
+        MEASUREMENT_POINT,
+        QUEUED,
+    }
+
+    public partial interface ISwDataDefProps
+    {
+        IList<ISwDataDefPropsConditional> SwDataDefPropsVariants { get; }
+    }
+
+    public partial interface ISwDataDefPropsConditional
+    {
+        IValue<SwImplPolicyEnum> SwImplPolicy { get; }
+    }
+
+    /// <summary>The host's access to the data definition properties of an element.</summary>
+    public static class SwDataDefPropsExtensions
+    {
+        /// <summary>The (first) conditional of the element's data definition properties, null where it has none.</summary>
+        public static ISwDataDefPropsConditional GetSwDataDefProps(this IVariableDataPrototype prototype) =>
+            prototype.SwDataDefProps.Value?.SwDataDefPropsVariants.FirstOrDefault();
+    }
+}
