@@ -18,8 +18,9 @@ namespace torneTec.SystemDesk.Validate
     public static class ModelFile
     {
         private static readonly Dictionary<string, Type> Interfaces = typeof(IBaseElement).Assembly.GetTypes()
-            .Where(t => t.IsInterface && typeof(IBaseElement).IsAssignableFrom(t))
-            .ToDictionary(t => t.Name);
+            .Where(t => t.IsInterface && typeof(IBaseElement).IsAssignableFrom(t) && !t.Namespace.EndsWith("Subtypes"))
+            .GroupBy(t => t.Name)
+            .ToDictionary(g => g.Key, g => g.First());
 
         public static List<IBaseElement> Load(string path) => Parse(File.ReadAllText(path));
 
@@ -66,14 +67,15 @@ namespace torneTec.SystemDesk.Validate
                 }
                 if (property.Name == "Name")
                 {
-                    element.ShortName = property.Value.GetString();
-                    named[element.ShortName] = element;
+                    proxy.ShortName.Value = property.Value.GetString();
+                    named[proxy.ShortName.Value] = element;
                     continue;
                 }
                 PropertyInfo info = FindProperty(type, property.Name)
                     ?? throw new InvalidDataException($"{typeName} has no property '{property.Name}'.");
                 Type propertyType = info.PropertyType;
-                bool isHolder = propertyType.IsGenericType && propertyType.GetGenericTypeDefinition() == typeof(IValue<>);
+                bool isHolder = propertyType.IsGenericType && (propertyType.GetGenericTypeDefinition() == typeof(IValue<>)
+                    || propertyType.GetGenericTypeDefinition() == typeof(torneTec.SystemDesk.DomainModel.EntityFoundation.EntityDescriptors.IPropertyDescriptor<>));
                 bool isList = !isHolder && propertyType != typeof(string) && propertyType.IsGenericType && typeof(IEnumerable).IsAssignableFrom(propertyType);
                 Type valueType = isHolder || isList ? propertyType.GetGenericArguments()[0] : propertyType;
                 var values = (property.Value.ValueKind == JsonValueKind.Array ? property.Value.EnumerateArray() : Enumerable.Repeat(property.Value, 1)).ToList();

@@ -1,4 +1,5 @@
 using System.Linq;
+using torneTec.SystemDesk.DomainModel.EntityFoundation.Core;
 using torneTec.SystemDesk.DomainRules.SoftwareSystems.SwComponentTemplate.SwcInternalBehavior;
 using Xunit;
 
@@ -32,7 +33,7 @@ namespace torneTec.SystemDesk.DomainRules.SoftwareSystems.Tests.Area06
             """;
 
         private static string[] Found(string rule) =>
-            Model.Run(Behaviors, rule).Select(f => f.Info.Element.ShortName + ":" + f.Message.MessageCode).ToArray();
+            Model.Run(Behaviors, rule).Select(f => Element.NameOf(f.Info.Element) + ":" + f.Message.MessageCode).ToArray();
 
         [Fact]
         public void ValidationRuleDataWriteAccessImplicitInSameInternalBehavior_ReportsASourceThatIsNoWriteAccessOrOfAnotherBehavior()

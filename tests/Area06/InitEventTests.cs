@@ -1,4 +1,5 @@
 using System.Linq;
+using torneTec.SystemDesk.DomainModel.EntityFoundation.Core;
 using torneTec.SystemDesk.DomainModel.AUTOSAR.SWComponentTemplate.SwcInternalBehavior;
 using Xunit;
 
@@ -28,7 +29,7 @@ namespace torneTec.SystemDesk.DomainRules.SoftwareSystems.Tests.Area06
 
             var finding = Assert.Single(Model.Run(model, nameof(NoModeDisablingForInitEvents)));
             Assert.Equal(1031, finding.Message.MessageCode);
-            Assert.Equal("InitPlain", finding.Info.Element.ShortName);
+            Assert.Equal("InitPlain", Element.NameOf(finding.Info.Element));
             Assert.Single(finding.Info.Solutions).Action();
             Assert.Empty(model.Named<IInitEvent>("InitPlain").DisabledModeIrefs);
             Assert.Empty(Model.Run(model, nameof(NoModeDisablingForInitEvents)));
@@ -42,8 +43,8 @@ namespace torneTec.SystemDesk.DomainRules.SoftwareSystems.Tests.Area06
             var waiting = Assert.Single(Model.Run(model, nameof(RunnableEntityTriggeredByInitEventShallNotHaveWaitPoints)));
             var async = Assert.Single(Model.Run(model, nameof(RunnableEntityTriggeredByInitEventShallNotHaveAsynchronousServerCallResultPoints)));
 
-            Assert.Equal((1041, "InitWaiting"), (waiting.Message.MessageCode, waiting.Info.Element.ShortName));
-            Assert.Equal((1043, "InitAsync"), (async.Message.MessageCode, async.Info.Element.ShortName));
+            Assert.Equal((1041, "InitWaiting"), (waiting.Message.MessageCode, Element.NameOf(waiting.Info.Element)));
+            Assert.Equal((1043, "InitAsync"), (async.Message.MessageCode, Element.NameOf(async.Info.Element)));
         }
 
         [Fact]
@@ -52,7 +53,7 @@ namespace torneTec.SystemDesk.DomainRules.SoftwareSystems.Tests.Area06
             var model = Model.Load(Behavior);
 
             var finding = Assert.Single(Model.Run(model, nameof(ValueOfMinimumStartIntervalForRunnableEntityTriggeredByInitEvent)));
-            Assert.Equal((1042, "InitSlow"), (finding.Message.MessageCode, finding.Info.Element.ShortName));
+            Assert.Equal((1042, "InitSlow"), (finding.Message.MessageCode, Element.NameOf(finding.Info.Element)));
             Assert.Single(finding.Info.Solutions).Action();
             Assert.Equal(0, model.Named<IRunnableEntity>("Slow").MinimumStartInterval.Value);
             Assert.Empty(Model.Run(model, nameof(ValueOfMinimumStartIntervalForRunnableEntityTriggeredByInitEvent)));

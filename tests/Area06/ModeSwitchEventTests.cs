@@ -1,4 +1,5 @@
 using System.Linq;
+using torneTec.SystemDesk.DomainModel.EntityFoundation.Core;
 using torneTec.SystemDesk.DomainRules.SoftwareSystems.SwComponentTemplate.SwcInternalBehavior;
 using Xunit;
 
@@ -32,7 +33,7 @@ namespace torneTec.SystemDesk.DomainRules.SoftwareSystems.Tests.Area06
 
             var finding = Assert.Single(findings);
             Assert.Equal(3244, finding.Message.MessageCode);
-            Assert.Equal("Bad", finding.Info.Element.ShortName);
+            Assert.Equal("Bad", Element.NameOf(finding.Info.Element));
             Assert.Empty(finding.Info.Solutions);
         }
 
@@ -49,7 +50,7 @@ namespace torneTec.SystemDesk.DomainRules.SoftwareSystems.Tests.Area06
                 nameof(ModeSwitchEventModeIrefCount));
 
             Assert.Equal(new[] { "EntryTwo:3047", "TransitionOne:3048", "TransitionSameMode:3049", "TransitionTwoPorts:3049", "TransitionTwoGroups:3049" },
-                findings.Select(f => f.Info.Element.ShortName + ":" + f.Message.MessageCode));
+                findings.Select(f => Element.NameOf(f.Info.Element) + ":" + f.Message.MessageCode));
         }
 
         [Fact]
@@ -68,7 +69,7 @@ namespace torneTec.SystemDesk.DomainRules.SoftwareSystems.Tests.Area06
                 nameof(BswModeSwitchEventModeIrefCount));
 
             Assert.Equal(new[] { "EntryTwo:3633", "TransitionOne:3634", "TransitionSameMode:3635", "TransitionTwoGroups:3635" },
-                findings.Select(f => f.Info.Element.ShortName + ":" + f.Message.MessageCode));
+                findings.Select(f => Element.NameOf(f.Info.Element) + ":" + f.Message.MessageCode));
         }
 
         [Fact]
@@ -88,7 +89,7 @@ namespace torneTec.SystemDesk.DomainRules.SoftwareSystems.Tests.Area06
 
             var finding = Assert.Single(findings);
             Assert.Equal(3050, finding.Message.MessageCode);
-            Assert.Equal("OnToOff", finding.Info.Element.ShortName);
+            Assert.Equal("OnToOff", Element.NameOf(finding.Info.Element));
         }
 
         [Fact]
@@ -104,7 +105,7 @@ namespace torneTec.SystemDesk.DomainRules.SoftwareSystems.Tests.Area06
 
             var finding = Assert.Single(findings);
             Assert.Equal(3066, finding.Message.MessageCode);
-            Assert.Equal("Bad", finding.Info.Element.ShortName);
+            Assert.Equal("Bad", Element.NameOf(finding.Info.Element));
         }
     }
 }

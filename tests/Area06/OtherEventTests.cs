@@ -27,8 +27,8 @@ namespace torneTec.SystemDesk.DomainRules.SoftwareSystems.Tests.Area06
 
             Assert.Equal(new[] { "Neither:3489", "Both:3489", "POperationInAtomicSwcInstanceRef:3236", "POperationInAtomicSwcInstanceRef:3236",
                 "RTriggerInAtomicSwcInstanceRef:3236", "RTriggerInAtomicSwcInstanceRef:3236" },
-                findings.Select(f => (f.Info.Element.ShortName ?? Element.InterfaceOf(f.Info.Element).Name.Substring(1)) + ":" + f.Message.MessageCode));
-            Assert.Equal(new[] { "ContextPPort", "TargetProvidedOperation", "ContextRPort", "TargetTrigger" },
+                findings.Select(f => (Element.NameOf(f.Info.Element) ?? Element.InterfaceOf(f.Info.Element).Name.Substring(1)) + ":" + f.Message.MessageCode));
+            Assert.Equal(new[] { "ContextPPortRef", "TargetProvidedOperationRef", "ContextRPortRef", "TargetTriggerRef" },
                 findings.Skip(2).Select(f => f.Message.ToString().Split(" | ")[1]));
         }
 
@@ -52,7 +52,7 @@ namespace torneTec.SystemDesk.DomainRules.SoftwareSystems.Tests.Area06
                     { "Type": "IDataReceiveErrorEvent", "Name": "Unbound" } ] } ]
                 """, nameof(ExistenceOfDataReceiveErrorEvent));
 
-            Assert.Equal(new[] { "OnBare", "OnNotAlive", "OnKeep" }, findings.Select(f => f.Info.Element.ShortName));
+            Assert.Equal(new[] { "OnBare", "OnNotAlive", "OnKeep" }, findings.Select(f => Element.NameOf(f.Info.Element)));
             Assert.All(findings, f => Assert.Equal(3628, f.Message.MessageCode));
         }
 
@@ -65,7 +65,7 @@ namespace torneTec.SystemDesk.DomainRules.SoftwareSystems.Tests.Area06
                 """);
 
             var findings = Model.Run(model, nameof(PeriodOfTimingEventShallBeGreaterThanZero));
-            Assert.Equal(new[] { "Zero", "Negative" }, findings.Select(f => f.Info.Element.ShortName));
+            Assert.Equal(new[] { "Zero", "Negative" }, findings.Select(f => Element.NameOf(f.Info.Element)));
             Assert.All(findings, f => Assert.Equal(1032, f.Message.MessageCode));
             findings.ForEach(f => Assert.Single(f.Info.Solutions).Action());
             Assert.Equal(0.01, model.Named<ITimingEvent>("Zero").Period.Value);

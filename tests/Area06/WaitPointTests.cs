@@ -1,4 +1,5 @@
 using System.Linq;
+using torneTec.SystemDesk.DomainModel.EntityFoundation.Core;
 using torneTec.SystemDesk.DomainModel.AUTOSAR.SWComponentTemplate.SwcInternalBehavior;
 using torneTec.SystemDesk.DomainRules.SoftwareSystems.SwComponentTemplate.SwcInternalBehavior;
 using Xunit;
@@ -24,7 +25,7 @@ namespace torneTec.SystemDesk.DomainRules.SoftwareSystems.Tests.Area06
                 """, nameof(AsynchronousServerCallResultPointAndWaitPointInSameRunnableEntity));
 
             var finding = Assert.Single(findings);
-            Assert.Equal((3248, "Elsewhere"), (finding.Message.MessageCode, finding.Info.Element.ShortName));
+            Assert.Equal((3248, "Elsewhere"), (finding.Message.MessageCode, Element.NameOf(finding.Info.Element)));
         }
 
         [Fact]
@@ -52,7 +53,7 @@ namespace torneTec.SystemDesk.DomainRules.SoftwareSystems.Tests.Area06
             const string rule = nameof(DataSendCompletedEventWaitPointTimeoutShallBeIdenticalToTransmissionAcknowledgeTimeout);
 
             var finding = Assert.Single(Model.Run(model, rule));
-            Assert.Equal((1051, "Short"), (finding.Message.MessageCode, finding.Info.Element.ShortName));
+            Assert.Equal((1051, "Short"), (finding.Message.MessageCode, Element.NameOf(finding.Info.Element)));
             Assert.Single(finding.Info.Solutions).Action();
             Assert.Equal(0.5, model.Named<IWaitPoint>("Short").Timeout.Value);
             Assert.Empty(Model.Run(model, rule));
@@ -70,7 +71,7 @@ namespace torneTec.SystemDesk.DomainRules.SoftwareSystems.Tests.Area06
                 """);
 
             var finding = Assert.Single(Model.Run(model, nameof(RTEEventReferencedByWaitPointShallNotHaveActivationReason)));
-            Assert.Equal((1030, "Bad"), (finding.Message.MessageCode, finding.Info.Element.ShortName));
+            Assert.Equal((1030, "Bad"), (finding.Message.MessageCode, Element.NameOf(finding.Info.Element)));
             Assert.Single(finding.Info.Solutions).Action();
             Assert.Null(model.Named<ITimingEvent>("WithReason").ActivationReasonRepresentationRef.Value);
             Assert.Empty(Model.Run(model, nameof(RTEEventReferencedByWaitPointShallNotHaveActivationReason)));
@@ -79,13 +80,13 @@ namespace torneTec.SystemDesk.DomainRules.SoftwareSystems.Tests.Area06
         [Fact]
         public void WaitPointReferencingDataReceivedEvent_ReportsAnElementThatIsNotQueued()
         {
-            static string Element(string name, string policy) => policy == null ? $$"""{ "Type": "IVariableDataPrototype", "Name": "{{name}}" }""" :
+            static string Prototype(string name, string policy) => policy == null ? $$"""{ "Type": "IVariableDataPrototype", "Name": "{{name}}" }""" :
                 $$"""{ "Type": "IVariableDataPrototype", "Name": "{{name}}", "SwDataDefProps": { "Type": "ISwDataDefProps", "SwDataDefPropsVariants": [ { "Type": "ISwDataDefPropsConditional", "SwImplPolicy": "{{policy}}" } ] } }""";
             static string Received(string name, string element) =>
                 $$"""{ "Type": "IDataReceivedEvent", "Name": "{{name}}", "DataIref": { "Type": "IRVariableInAtomicSwcInstanceRef", "TargetDataElementRef": "{{element}}" } }""";
 
             var findings = Model.Run($$"""
-                [ {{Element("Queued", "QUEUED")}}, {{Element("Standard", "STANDARD")}}, {{Element("NoProps", null)}},
+                [ {{Prototype("Queued", "QUEUED")}}, {{Prototype("Standard", "STANDARD")}}, {{Prototype("NoProps", null)}},
                   { "Type": "ISwcInternalBehavior", "Name": "Ib",
                     "Runnables": [ { "Type": "IRunnableEntity", "Name": "Run", "WaitPoints": [ {{Wait("OnQueued", "GotQueued")}},
                       {{Wait("OnStandard", "GotStandard")}}, {{Wait("OnNoProps", "GotNoProps")}}, {{Wait("OnUnbound", "GotNothing")}} ] } ],
@@ -93,7 +94,7 @@ namespace torneTec.SystemDesk.DomainRules.SoftwareSystems.Tests.Area06
                                 { "Type": "IDataReceivedEvent", "Name": "GotNothing", "DataIref": { "Type": "IRVariableInAtomicSwcInstanceRef" } } ] } ]
                 """, nameof(WaitPointReferencingDataReceivedEventCannotBeUsedForNonQueuedCommunication));
 
-            Assert.Equal(new[] { "OnStandard", "OnNoProps" }, findings.Select(f => f.Info.Element.ShortName));
+            Assert.Equal(new[] { "OnStandard", "OnNoProps" }, findings.Select(f => Element.NameOf(f.Info.Element)));
             Assert.All(findings, f => Assert.Equal(1047, f.Message.MessageCode));
         }
 
@@ -108,7 +109,7 @@ namespace torneTec.SystemDesk.DomainRules.SoftwareSystems.Tests.Area06
                 """, nameof(RTEEventCanEitherActivateOrWakeupRunnable));
 
             var finding = Assert.Single(findings);
-            Assert.Equal((3196, "Both"), (finding.Message.MessageCode, finding.Info.Element.ShortName));
+            Assert.Equal((3196, "Both"), (finding.Message.MessageCode, Element.NameOf(finding.Info.Element)));
         }
 
         [Fact]
@@ -123,7 +124,7 @@ namespace torneTec.SystemDesk.DomainRules.SoftwareSystems.Tests.Area06
                 """, nameof(EventThatIsTriggeringRunnableEntityWithWaitPointShallNotHaveModeDisablingDependencies));
 
             var finding = Assert.Single(findings);
-            Assert.Equal((3067, "Bad"), (finding.Message.MessageCode, finding.Info.Element.ShortName));
+            Assert.Equal((3067, "Bad"), (finding.Message.MessageCode, Element.NameOf(finding.Info.Element)));
         }
     }
 }

@@ -12,15 +12,13 @@ using torneTec.SystemDesk.DomainModel.AUTOSAR.SWComponentTemplate.Datatype;
 using torneTec.SystemDesk.DomainModel.AUTOSAR.SWComponentTemplate.PortInterface;
 using torneTec.SystemDesk.DomainModel.AUTOSAR.SWComponentTemplate.SwcInternalBehavior;
 using torneTec.SystemDesk.DomainModel.EntityFoundation.Core;
+using torneTec.SystemDesk.DomainModel.EntityFoundation.EntityDescriptors;
 
 namespace torneTec.SystemDesk.DomainModel.EntityFoundation.Core
 {
-    /// <summary>The host's setters and clearers on a value holder.</summary>
+    /// <summary>The host's clearing of a value holder.</summary>
     public static class ValueHolderExtensions
     {
-        /// <summary>Sets the held attribute, reference or child.</summary>
-        public static void Set<T>(this IValue<T> holder, T value) => holder.Value = value;
-
         /// <summary>Clears the held attribute, reference or child.</summary>
         public static void Clear<T>(this IValue<T> holder) => holder.Value = default;
     }
@@ -47,28 +45,22 @@ namespace torneTec.SystemDesk.DomainModel.AUTOSAR.CommonStructure.ModeDeclaratio
         IValue<IModeDeclarationGroup> TypeTref { get; }
     }
 
-    public partial interface IModeDeclarationGroup
-    {
-        IList<IModeTransition> ModeTransitions { get; }
-    }
-
     public partial interface IPOperationInAtomicSwcInstanceRef
     {
-        IValue<IAbstractProvidedPortPrototype> ContextPPortRef { get; }
-        IValue<IClientServerOperation> TargetProvidedOperationRef { get; }
+        IPropertyDescriptor<IAbstractProvidedPortPrototype> ContextPPortRef { get; }
+        IPropertyDescriptor<IClientServerOperation> TargetProvidedOperationRef { get; }
     }
 
     public partial interface IRTriggerInAtomicSwcInstanceRef
     {
-        IValue<IAbstractRequiredPortPrototype> ContextRPortRef { get; }
-        IValue<ITrigger> TargetTriggerRef { get; }
+        IPropertyDescriptor<IAbstractRequiredPortPrototype> ContextRPortRef { get; }
+        IPropertyDescriptor<ITrigger> TargetTriggerRef { get; }
     }
 
     /// <summary>A transition of a mode declaration group, from the exited to the entered mode.</summary>
     public partial interface IModeTransition : IBaseElement
     {
         IValue<IModeDeclaration> ExitedModeRef { get; }
-        IValue<IModeDeclaration> EnteredModeRef { get; }
     }
 }
 
@@ -238,12 +230,10 @@ namespace torneTec.SystemDesk.DomainModel.AUTOSAR.SWComponentTemplate.PortInterf
 
     public partial interface ISenderReceiverInterface : IPortInterface
     {
-        IList<IInvalidationPolicy> InvalidationPolicys { get; }
     }
 
     public partial interface IInvalidationPolicy
     {
-        IValue<IVariableDataPrototype> DataElementRef { get; }
         IValue<HandleInvalidEnum> HandleInvalid { get; }
     }
 }
@@ -253,15 +243,6 @@ namespace torneTec.SystemDesk.DomainModel.AUTOSAR.SWComponentTemplate.Components
     public partial interface IAbstractProvidedPortPrototype : IPortPrototype
     {
         IList<IPPortComSpec> ProvidedComSpecs { get; }
-    }
-
-    public partial interface IPPortPrototype : IAbstractProvidedPortPrototype
-    {
-    }
-
-    public partial interface IRPortPrototype : IAbstractRequiredPortPrototype
-    {
-        IValue<IPortInterface> RequiredInterfaceTref { get; }
     }
 }
 
@@ -300,17 +281,6 @@ namespace torneTec.SystemDesk.DomainModel.AUTOSAR.SWComponentTemplate.Datatype
 
 namespace torneTec.SystemDesk.DomainModel.AUTOSAR.DataDictionary
 {
-    /// <summary>How the RTE implements a data element.</summary>
-    public enum SwImplPolicyEnum
-    {
-        NOTSET = 0,
-        STANDARD,
-        CONST,
-        FIXED,
-        MEASUREMENT_POINT,
-        QUEUED,
-    }
-
     public partial interface ISwDataDefProps
     {
         IList<ISwDataDefPropsConditional> SwDataDefPropsVariants { get; }

@@ -4,6 +4,7 @@ namespace torneTec.SystemDesk.DomainRules.SoftwareSystems
 
     using torneTec.SystemDesk.DomainModel.AUTOSAR.SWComponentTemplate.SwcInternalBehavior;
     using torneTec.SystemDesk.DomainModel.EntityFoundation.Core;
+    using torneTec.SystemDesk.DomainModel.EntityFoundation.EntityDescriptors;
     using torneTec.SystemDesk.ValidationRulesBase;
     using torneTec.SystemDesk.ValidationRulesBase.Exceptions;
 
