@@ -281,11 +281,6 @@ namespace torneTec.SystemDesk.DomainModel.AUTOSAR.SWComponentTemplate.Datatype
 
 namespace torneTec.SystemDesk.DomainModel.AUTOSAR.DataDictionary
 {
-    public partial interface ISwDataDefProps
-    {
-        IList<ISwDataDefPropsConditional> SwDataDefPropsVariants { get; }
-    }
-
     public partial interface ISwDataDefPropsConditional
     {
         IValue<SwImplPolicyEnum> SwImplPolicy { get; }

@@ -184,17 +184,11 @@ namespace torneTec.SystemDesk.DomainModel.EntityFoundation.Core
 {
     public partial interface IEcuConfiguration : IIdentifiable
     {
-        /// <summary>The ECU extract: the system whose root composition is the ECU flat view.</summary>
-        IValue<ISystem> EcuExtractSystemRef { get; }
     }
 
     /// <summary>The ECU flat view of an ECU configuration.</summary>
     public static class EcuConfigurationExtensions
     {
-        /// <summary>The root composition prototype of the ECU extract.</summary>
-        public static IRootSwCompositionPrototype GetEcuFlatViewPrototype(this IEcuConfiguration ecuConfiguration) =>
-            ecuConfiguration.EcuExtractSystemRef.Value?.RootSoftwareCompositions.FirstOrDefault();
-
         /// <summary>The composition that the ECU flat view prototype is typed by.</summary>
         public static ICompositionSwComponentType GetEcuFlatViewType(this IEcuConfiguration ecuConfiguration) =>
             ecuConfiguration.GetEcuFlatViewPrototype()?.SoftwareCompositionTref.Value;
