@@ -1,14 +1,7 @@
 using torneTec.SystemDesk.DomainModel.AUTOSAR.AsamHdo.ComputationMethod;
-using torneTec.SystemDesk.DomainModel.AUTOSAR.CommonStructure.Constraint;
 using torneTec.SystemDesk.DomainModel.AUTOSAR.CommonStructure.InternalBehavior;
-using torneTec.SystemDesk.DomainModel.AUTOSAR.CommonStructure.Mcd;
-using torneTec.SystemDesk.DomainModel.AUTOSAR.CommonStructure.SwComponentConstants;
-using torneTec.SystemDesk.DomainModel.AUTOSAR.CommonStructure.Units;
 using torneTec.SystemDesk.DomainModel.AUTOSAR.SWComponentTemplate;
 using torneTec.SystemDesk.DomainModel.AUTOSAR.SWComponentTemplate.Datatype;
-using torneTec.SystemDesk.DomainModel.AUTOSAR.SWComponentTemplate.Datatype.DataPrototypes;
-using torneTec.SystemDesk.DomainModel.AUTOSAR.SWComponentTemplate.PortPrototype.Client_ServerComStructure;
-using torneTec.SystemDesk.DomainModel.AUTOSAR.SwMappingTemplate.OsAndTaskMapping;
 using torneTec.SystemDesk.DomainModel.EntityFoundation.Core;
 using torneTec.SystemDesk.ValidationRulesBase;
 using torneTec.SystemDesk.ValidationRulesBase.Exceptions;

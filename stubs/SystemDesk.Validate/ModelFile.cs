@@ -11,7 +11,7 @@ using torneTec.SystemDesk.DomainModel.EntityFoundation.Core;
 namespace torneTec.SystemDesk.Validate
 {
     /// <summary>
-    /// Reads a model file: an array of root elements; "Type" names the interface, "Name" the short name,
+    /// Reads a model file: an array of root elements; "Type" names the interface, "Name" the short name ("@Type" a property named Type),
     /// every other key a property (object: child, string where an element is held: reference by name,
     /// anything else: the value).
     /// </summary>
@@ -71,7 +71,7 @@ namespace torneTec.SystemDesk.Validate
                     named[proxy.ShortName.Value] = element;
                     continue;
                 }
-                PropertyInfo info = FindProperty(type, property.Name)
+                PropertyInfo info = FindProperty(type, property.Name.TrimStart('@')) // "@Type": a property named Type
                     ?? throw new InvalidDataException($"{typeName} has no property '{property.Name}'.");
                 Type propertyType = info.PropertyType;
                 bool isHolder = propertyType.IsGenericType && (propertyType.GetGenericTypeDefinition() == typeof(IValue<>)
@@ -87,7 +87,9 @@ namespace torneTec.SystemDesk.Validate
                         : v => proxy.Set(info.Name, v);
                     if (value.ValueKind == JsonValueKind.Object)
                     {
-                        store(Read(value, named, references));
+                        IBaseElement child = Read(value, named, references);
+                        store(child);
+                        proxy.AdoptInline(child, info.Name);
                     }
                     else if (value.ValueKind == JsonValueKind.String && typeof(IBaseElement).IsAssignableFrom(valueType))
                     {

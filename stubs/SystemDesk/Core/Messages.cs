@@ -70,9 +70,11 @@ namespace torneTec.SystemDesk.Core
             AddParameter(linkType, element, name);
         }
 
-        public void AddChild(RawMessage child)
+        /// <summary>Adds a child message; returns it.</summary>
+        public RawMessage AddChild(RawMessage child)
         {
             childMessages.Add(child);
+            return child;
         }
 
         public void AddChilds(IEnumerable<RawMessage> children)

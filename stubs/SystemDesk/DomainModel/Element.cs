@@ -120,6 +120,19 @@ namespace torneTec.SystemDesk.DomainModel.EntityFoundation.Core
             }
         }
 
+        /// <summary>
+        /// Makes an element written inline in the model file a child of this one, whatever the property's name:
+        /// an instance ref (an ...Iref property) is owned by the element that holds it.
+        /// </summary>
+        public void AdoptInline(IBaseElement child, string property)
+        {
+            if (child is Element element && element.OwnerElement == null)
+            {
+                element.OwnerElement = this;
+                element.OwnerProperty = property;
+            }
+        }
+
         internal void Release(object value, string property)
         {
             if (value is Element child && child.OwnerElement == this && IsContainment(property))

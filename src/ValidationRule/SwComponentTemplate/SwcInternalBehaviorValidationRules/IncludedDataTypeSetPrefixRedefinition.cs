@@ -7,8 +7,9 @@ namespace torneTec.SystemDesk.DomainRules.SoftwareSystems.SwComponentTemplate.Sw
     using System.Reflection.Metadata;
     using torneTec.SystemDesk.DomainModel.AUTOSAR.SWComponentTemplate.Datatype;
     using torneTec.SystemDesk.Core;
+    using Properties = torneTec.SystemDesk.DomainRules.SoftwareSystems.Properties;
+    using torneTec.SystemDesk.DomainModel.EntityFoundation.Core;
     using System.Linq;
-    using torneTec.SystemDesk.DomainModel.AUTOSAR.SWComponentTemplate.SwcInternalBehavior.IncludedDataTypeSetSubtypes;
     using torneTec.SystemDesk.DomainRules.SoftwareSystems.Messages;
 
     public class IncludedDataTypeSetPrefixRedefinition : ValidationRuleNormalBase

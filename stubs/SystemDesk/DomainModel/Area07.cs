@@ -1,0 +1,275 @@
+// Stand-in for SystemDesk's API: the members of the domain-model interfaces, the types and the host
+// helpers that the rules on internal behaviors, service dependencies and variation points (area 07)
+// call. Helpers compute their answers from the model. Not the real domain model.
+using System.Collections.Generic;
+using System.Linq;
+using torneTec.SystemDesk.DomainModel.AUTOSAR.AsamHdo.AdminData;
+using torneTec.SystemDesk.DomainModel.AUTOSAR.CommonStructure.ImplementationDataTypes;
+using torneTec.SystemDesk.DomainModel.AUTOSAR.CommonStructure.InternalBehavior;
+using torneTec.SystemDesk.DomainModel.AUTOSAR.CommonStructure.ServiceNeeds;
+using torneTec.SystemDesk.DomainModel.AUTOSAR.GenericStructure.GeneralTemplateClasses;
+using torneTec.SystemDesk.DomainModel.AUTOSAR.SWComponentTemplate.Components;
+using torneTec.SystemDesk.DomainModel.AUTOSAR.SWComponentTemplate.Datatype;
+using torneTec.SystemDesk.DomainModel.AUTOSAR.SWComponentTemplate.PortInterface;
+using torneTec.SystemDesk.DomainModel.AUTOSAR.SWComponentTemplate.SwcInternalBehavior;
+using torneTec.SystemDesk.DomainModel.EntityFoundation.Core;
+
+namespace torneTec.SystemDesk.DomainModel.AUTOSAR.AsamHdo.AdminData
+{
+    /// <summary>A string attribute of an element's special data (an SD of its admin data), by name.</summary>
+    public class CustomStringAttribute
+    {
+        public CustomStringAttribute(string name, string stringAttributeValue)
+        {
+            Name = name;
+            StringAttributeValue = stringAttributeValue;
+        }
+
+        public string Name { get; }
+
+        public string StringAttributeValue { get; }
+    }
+
+    /// <summary>The admin data of an element: its special data groups.</summary>
+    public interface IAdminData : IBaseElement
+    {
+        IList<ISdg> Sdgs { get; }
+    }
+
+    /// <summary>A special data group: named special data.</summary>
+    public interface ISdg : IBaseElement
+    {
+        IList<ISd> Sds { get; }
+    }
+
+    /// <summary>A special data: a value under a name (its GID).</summary>
+    public interface ISd : IBaseElement
+    {
+        IValue<string> Gid { get; }
+        IValue<string> Value { get; }
+    }
+
+    /// <summary>The host's access to the admin data and the custom string attributes of an element.</summary>
+    public static class AdminDataExtensions
+    {
+        public static IAdminData GetAdminData(this IIdentifiable element) => element.AdminData.Value;
+
+        extension(IIdentifiable element)
+        {
+            /// <summary>The special data of the element's admin data, as named string attributes.</summary>
+            public IEnumerable<CustomStringAttribute> CustomStringAttributes =>
+                (element.AdminData.Value?.Sdgs ?? Enumerable.Empty<ISdg>()).SelectMany(sdg => sdg.Sds)
+                    .Select(sd => new CustomStringAttribute(sd.Gid.Value, sd.Value.Value));
+        }
+    }
+}
+
+namespace torneTec.SystemDesk.DomainModel.AUTOSAR.GenericStructure.GeneralTemplateClasses
+{
+    public partial interface IIdentifiable
+    {
+        IValue<IAdminData> AdminData { get; }
+    }
+}
+
+namespace torneTec.SystemDesk.DomainModel.AUTOSAR.CommonStructure.FlatMap
+{
+    public partial interface IAliasNameSet : IIdentifiable
+    {
+        IList<IAliasNameAssignment> AliasNames { get; }
+    }
+
+    /// <summary>An alias name (short label) of an identifiable element.</summary>
+    public interface IAliasNameAssignment : IBaseElement
+    {
+        IValue<IIdentifiable> IdentifiableRef { get; }
+        IValue<string> ShortLabel { get; }
+    }
+}
+
+namespace torneTec.SystemDesk.DomainModel.AUTOSAR.CommonStructure.InternalBehavior
+{
+    public partial interface IExecutableEntityActivationReason
+    {
+        IValue<uint?> BitPosition { get; }
+    }
+
+    public partial interface IInternalBehavior : IIdentifiable
+    {
+        IList<IAutosarDataPrototype> StaticMemorys { get; }
+        IList<IParameterDataPrototype> ConstantMemorys { get; }
+    }
+}
+
+namespace torneTec.SystemDesk.DomainModel.AUTOSAR.CommonStructure.ServiceNeeds
+{
+    /// <summary>What a service dependency needs from a service (the kinds of needs derive from it).</summary>
+    public interface IServiceNeeds : IIdentifiable
+    {
+    }
+
+    public partial interface INvBlockNeeds : IServiceNeeds
+    {
+        IValue<bool?> StoreCyclic { get; }
+        IValue<bool?> StoreEmergency { get; }
+        IValue<bool?> StoreImmediate { get; }
+        IValue<bool?> StoreOnChange { get; }
+        IValue<double?> CyclicWritingPeriod { get; }
+    }
+
+    public partial interface IRoleBasedDataAssignment
+    {
+        IValue<string> Role { get; }
+        IValue<IPerInstanceMemory> UsedPimRef { get; }
+        IValue<IAutosarParameterRef> UsedParameterElement { get; }
+        IValue<IAutosarVariableRef> UsedDataElement { get; }
+    }
+
+    public partial interface IPortGroup : IIdentifiable
+    {
+    }
+}
+
+namespace torneTec.SystemDesk.DomainModel.AUTOSAR.SWComponentTemplate.PortInterface
+{
+    public partial interface ISynchronousServerCallPoint : IServerCallPoint
+    {
+    }
+
+    public partial interface IROperationInAtomicSwcInstanceRef
+    {
+        IValue<IContextRPortRef> ContextRPortRef { get; }
+        IValue<IClientServerOperation> TargetRequiredOperationRef { get; }
+    }
+}
+
+namespace torneTec.SystemDesk.DomainModel.AUTOSAR.SWComponentTemplate.Composition
+{
+    public partial interface IInstantiationTimingEventProps
+    {
+        IValue<IRTEEventInAtomicSwcInstanceRef> RefinedEventIref { get; }
+    }
+
+    /// <summary>The RTE event that instantiation properties refine, in the context of a component prototype.</summary>
+    public interface IRTEEventInAtomicSwcInstanceRef : IBaseElement
+    {
+        IValue<IRTEEvent> TargetEventRef { get; }
+    }
+}
+
+namespace torneTec.SystemDesk.DomainModel.AUTOSAR.SWComponentTemplate.Datatype
+{
+    public partial interface IDataPrototype : IIdentifiable
+    {
+    }
+
+    public partial interface IParameterDataPrototype : IAutosarDataPrototype
+    {
+    }
+
+    public partial interface IAutosarDataType : IIdentifiable
+    {
+    }
+
+    /// <summary>A data type that an included data type set may name: an application or implementation data type.</summary>
+    public partial interface IDataTypeRefs : IAutosarDataType
+    {
+    }
+
+    public partial interface IApplicationDataType : IDataTypeRefs
+    {
+    }
+
+    public partial interface IIncludedDataTypeSet
+    {
+        IList<IDataTypeRefs> DataTypeRefs { get; }
+        IValue<string> LiteralPrefix { get; }
+    }
+}
+
+namespace torneTec.SystemDesk.DomainModel.AUTOSAR.CommonStructure.ImplementationDataTypes
+{
+    public partial interface IImplementationDataType : IDataTypeRefs
+    {
+    }
+}
+
+namespace torneTec.SystemDesk.DomainModel.AUTOSAR.SWComponentTemplate.SwcInternalBehavior
+{
+    public partial interface ISwcInternalBehavior : IInternalBehavior
+    {
+        IValue<bool?> SupportsMultipleInstantiation { get; }
+        IList<IPerInstanceMemory> PerInstanceMemorys { get; }
+        IList<IPortAPIOption> PortApiOptions { get; }
+        IList<IIncludedDataTypeSet> IncludedDataTypeSets { get; }
+    }
+
+    public partial interface IRunnableEntity
+    {
+        IValue<string> Symbol { get; }
+        IList<IServerCallPoint> ServerCallPoints { get; }
+    }
+
+    public partial interface IServerCallPoint : IIdentifiable
+    {
+        IValue<IROperationInAtomicSwcInstanceRef> OperationIref { get; }
+        IValue<double?> Timeout { get; }
+    }
+
+    public partial interface IAsynchronousServerCallPoint : IServerCallPoint
+    {
+    }
+
+    public partial interface IPortAPIOption
+    {
+        IValue<IPortPrototype> PortRef { get; }
+    }
+
+    public partial interface IPerInstanceMemory : IIdentifiable
+    {
+        IValue<string> Type { get; }
+        IValue<string> TypeDefinition { get; }
+    }
+
+    public partial interface ISwcServiceDependency : IIdentifiable
+    {
+        IValue<IServiceNeeds> ServiceNeeds { get; }
+        IList<IRoleBasedDataAssignment> AssignedDatas { get; }
+        IList<IRoleBasedDataTypeAssignment> AssignedDataTypes { get; }
+        IValue<IPortGroup> RepresentedPortGroupRef { get; }
+    }
+
+    public partial interface IRoleBasedPortAssignment
+    {
+        IValue<IPortPrototype> PortPrototypeRef { get; }
+    }
+
+    /// <summary>A data type that a service dependency assigns to a role of the service.</summary>
+    public interface IRoleBasedDataTypeAssignment : IBaseElement
+    {
+        IValue<string> Role { get; }
+    }
+
+    public partial interface IAutosarVariableRef
+    {
+        IValue<IVariableDataPrototype> LocalVariableRef { get; }
+    }
+
+    public partial interface IAutosarParameterRef
+    {
+        IValue<IParameterDataPrototype> LocalParameterRef { get; }
+        IValue<IParameterInAtomicSWCTypeInstanceRef> AutosarParameterIref { get; }
+    }
+
+    public partial interface IParameterInAtomicSWCTypeInstanceRef
+    {
+        IValue<IPortPrototype> PortPrototypeRef { get; }
+        IValue<IDataPrototype> RootParameterDataPrototypeRef { get; }
+        IValue<IDataPrototype> TargetDataPrototypeRef { get; }
+    }
+
+    public partial interface IVariableInAtomicSWCTypeInstanceRef
+    {
+        IValue<IDataPrototype> RootVariableDataPrototypeRef { get; }
+    }
+}
