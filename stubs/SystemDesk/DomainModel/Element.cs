@@ -21,7 +21,7 @@ namespace torneTec.SystemDesk.DomainModel.EntityFoundation.Core
     }
 
     /// <summary>Holder of an attribute, a reference or a single child.</summary>
-    public interface IValue<T>
+    public interface IValue<T> : IBaseDescriptor
     {
         T Value { get; set; }
 
