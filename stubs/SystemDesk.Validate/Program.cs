@@ -24,7 +24,7 @@ namespace torneTec.SystemDesk.Validate
 
             List<IBaseElement> model = ModelFile.Load(path);
             List<ValidationRuleBase> rules = Validation.Rules(ruleName);
-            List<Finding> findings = Validation.Run(model, rules);
+            List<Finding> findings = Validation.Run(model, rules, Failed);
             Print(findings);
             if (fix)
             {
@@ -34,9 +34,15 @@ namespace torneTec.SystemDesk.Validate
                     finding.Info.Solutions[0].Action();
                 }
                 Console.WriteLine("after the fixes:");
-                Print(Validation.Run(model, rules));
+                Print(Validation.Run(model, rules, Failed));
             }
             return 0;
+        }
+
+        private static void Failed(ValidationRuleBase rule, IBaseElement element, Exception exception)
+        {
+            ElementNameHelper.GetMessageInfos(element, out string name, out string type);
+            Console.WriteLine($"{rule.RuleName}: failed on {type} {name}: {exception.GetType().Name}: {exception.Message}");
         }
 
         private static void Print(List<Finding> findings)

@@ -43,8 +43,13 @@ namespace torneTec.SystemDesk.Validate
             return rules;
         }
 
-        /// <summary>Runs the rules on every element of the model that implements their entity interface.</summary>
-        public static List<Finding> Run(IReadOnlyList<IBaseElement> model, IEnumerable<ValidationRuleBase> rules)
+        /// <summary>
+        /// Runs the rules on every element of the model that implements their entity interface. A rule that
+        /// fails on an element is handed to <paramref name="failed"/> where one is given (the run goes on), else
+        /// its exception stops the run.
+        /// </summary>
+        public static List<Finding> Run(IReadOnlyList<IBaseElement> model, IEnumerable<ValidationRuleBase> rules,
+            Action<ValidationRuleBase, IBaseElement, Exception> failed = null)
         {
             List<IBaseElement> elements = ModelFile.All(model).ToList();
             var context = new ValidationManager
@@ -58,7 +63,14 @@ namespace torneTec.SystemDesk.Validate
                 rule.ValidationManager = context;
                 foreach (IBaseElement element in elements.Where(rule.EntityType.IsInstanceOfType))
                 {
-                    findings.AddRange(rule.Execute(element).GivenBy(rule).Messages.Select(m => new Finding(rule, m.Key, m.Value)));
+                    try
+                    {
+                        findings.AddRange(rule.Execute(element).GivenBy(rule).Messages.Select(m => new Finding(rule, m.Key, m.Value)));
+                    }
+                    catch (Exception exception) when (failed != null)
+                    {
+                        failed(rule, element, exception);
+                    }
                 }
             }
             return findings;
