@@ -177,6 +177,10 @@ namespace torneTec.SystemDesk.DomainModel.EntityFoundation.Core
             {
                 return OwnerElement;
             }
+            if (name == "get_" + nameof(IBaseElement.ShortName) && targetMethod.ReturnType == typeof(IValue<string>))
+            {
+                return new NameHolder(this);
+            }
             if (name.StartsWith("get_") && args.Length == 0)
             {
                 return Get(name.Substring(4), targetMethod.ReturnType);
@@ -238,6 +242,31 @@ namespace torneTec.SystemDesk.DomainModel.EntityFoundation.Core
             {
                 get => value;
                 set => Value = (T)value;
+            }
+        }
+
+        /// <summary>The short name seen as a holder, for the interfaces that declare it so.</summary>
+        private class NameHolder : IValue<string>
+        {
+            private readonly Element owner;
+
+            public NameHolder(Element owner)
+            {
+                this.owner = owner;
+            }
+
+            public string Value
+            {
+                get => owner.values.TryGetValue(nameof(IBaseElement.ShortName), out object value) ? (string)value : null;
+                set => owner.values[nameof(IBaseElement.ShortName)] = value;
+            }
+
+            public void Set(string value) => Value = value;
+
+            public bool TrySet(string value)
+            {
+                Value = value;
+                return true;
             }
         }
 

@@ -3,6 +3,7 @@ namespace torneTec.SystemDesk.DomainRules.SoftwareSystems
     using System;
 
     using torneTec.SystemDesk.DomainModel.AUTOSAR.CommonStructure.ImplementationDataTypes;
+    using torneTec.SystemDesk.DomainModel.AUTOSAR.DataDictionary;
     using torneTec.SystemDesk.DomainModel.EntityFoundation.Core;
     using torneTec.SystemDesk.DomainModel.SoftwareSystemHelper.CommonStructure.ImplementationDataType;
     using torneTec.SystemDesk.ValidationRulesBase;

@@ -35,20 +35,20 @@ namespace torneTec.SystemDesk.DomainRules.SoftwareSystems.SwComponentTemplate.Co
         case "VALUE":
           if (swDataDefProps == null || swDataDefProps.BaseTypeRef.Value == null || swDataDefProps.BaseTypeRef.Value.GetBaseType() != BaseTypeEnum.Void)
           {
-            validationRuleResult.AddMessage(SoftwareSystemsMessages.SwPointerTargetPropsCategoryMessage3((object) entity), (ResultInfo) new ResultInfo(entity, this));
+            validationRuleResult.AddMessage(SoftwareSystemsMessages.SwPointerTargetPropsCategoryMessage3(entity), (ResultInfo) new ResultInfo(entity, this));
             break;
           }
           break;
                 case "TYPE_REFERENCE":
                     if (swDataDefProps == null || swDataDefProps.ImplementationDataTypeRef.Value == null)
                     {
-                        validationRuleResult.AddMessage(SoftwareSystemsMessages.SwPointerTargetPropsCategoryMessage2((object)entity), (ResultInfo)new ResultInfo(entity, this));
+                        validationRuleResult.AddMessage(SoftwareSystemsMessages.SwPointerTargetPropsCategoryMessage2(entity), (ResultInfo)new ResultInfo(entity, this));
                     }
                     break;
                 case "FUNCTION_REFERENCE":
                     break;
                 default:
-          validationRuleResult.AddMessage(SoftwareSystemsMessages.SwPointerTargetPropsCategoryMessage1((object) entity), (ResultInfo) new ResultInfo(entity, this));
+          validationRuleResult.AddMessage(SoftwareSystemsMessages.SwPointerTargetPropsCategoryMessage1(entity), (ResultInfo) new ResultInfo(entity, this));
           break;
       }
       return validationRuleResult;

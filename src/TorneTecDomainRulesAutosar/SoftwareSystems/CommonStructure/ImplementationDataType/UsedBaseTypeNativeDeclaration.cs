@@ -38,13 +38,13 @@ namespace torneTec.SystemDesk.DomainRules.SoftwareSystems.SwComponentTemplate.Co
         return;
       if (casted.GetBaseType() == null)
       {
-        ruleResult.AddMessage(SoftwareSystemsMessages.UsedBaseTypeNativeDeclarationMessage((object) casted), new ResultInfo((IBaseElement) casted, this));
+        ruleResult.AddMessage(SoftwareSystemsMessages.UsedBaseTypeNativeDeclarationMessage(casted), new ResultInfo((IBaseElement) casted, this));
       }
       else
       {
         if (!string.IsNullOrEmpty(casted.GetBaseType().NativeDeclaration.Value))
           return;
-        ruleResult.AddMessage(SoftwareSystemsMessages.UsedBaseTypeNativeDeclarationMessage1((object) casted, (object) casted.GetBaseType()), new ResultInfo((IBaseElement) casted, this));
+        ruleResult.AddMessage(SoftwareSystemsMessages.UsedBaseTypeNativeDeclarationMessage1(casted, casted.GetBaseType()), new ResultInfo((IBaseElement) casted, this));
       }
     }
   }
