@@ -49,6 +49,19 @@ namespace torneTec.SystemDesk.DomainModel.AUTOSAR.SWComponentTemplate.Datatype
     {
     }
 
+    public partial interface IApplicationDataType : IAutosarDataType
+    {
+    }
+
+    public partial interface IApplicationPrimitiveDataType : IApplicationDataType
+    {
+    }
+
+    public partial interface IApplicationArrayDataType : IApplicationDataType
+    {
+        IValue<IApplicationArrayElement> Element { get; }
+    }
+
     /// <summary>The semantics of an array's size (ArraySizeSemanticsEnum); EMPTY where not set.</summary>
     public enum ArraySizeSemanticsEnum
     {
@@ -233,6 +246,11 @@ namespace torneTec.SystemDesk.DomainModel.AUTOSAR.CommonStructure.Implementation
         IValue<bool?> IsOptional { get; }
     }
 
+    public partial interface IApplicationArrayElement
+    {
+        IValue<ArraySizeSemanticsEnum> ArraySizeSemantics { get; }
+    }
+
     public static class ImplementationDataTypeHelper
     {
         /// <summary>The categories that only C++ (adaptive) implementation data types have.</summary>
@@ -253,6 +271,12 @@ namespace torneTec.SystemDesk.DomainModel.AUTOSAR.CommonStructure.Implementation
                 owner = owner.Owner;
             }
             return (IImplementationDataType)owner;
+        }
+
+        /// <summary>The array size semantics in effect for an ARRAY: that of its array element (EMPTY for other categories).</summary>
+        public static ArraySizeSemanticsEnum GetEffectiveArraySizeSemantics(this IImplementationDataTypeContent content)
+        {
+            return content.GetArrayElement()?.ArraySizeSemantics.Value ?? ArraySizeSemanticsEnum.EMPTY;
         }
 
         /// <summary>True where the data type reaches itself again through the types it is made of (type references of it and its elements).</summary>
@@ -341,6 +365,12 @@ namespace torneTec.SystemDesk.DomainModel.SoftwareSystemHelper
 
     public static class ImplementationDataTypeInfo
     {
+        /// <summary>The categories of implementation data types that SystemDesk supports (the classic ones).</summary>
+        public static readonly string[] SupportedCategories =
+        {
+            "VALUE", "TYPE_REFERENCE", "DATA_REFERENCE", "FUNCTION_REFERENCE", "STRUCTURE", "UNION", "ARRAY"
+        };
+
         /// <summary>The AUTOSAR platform types (AUTOSAR_Platform/ImplementationDataTypes).</summary>
         private static readonly string[] PlatformTypeNames =
         {
@@ -353,8 +383,57 @@ namespace torneTec.SystemDesk.DomainModel.SoftwareSystemHelper
     }
 }
 
+namespace torneTec.SystemDesk.DomainModel.SoftwareSystemHelper
+{
+    public static class ApplicationDataTypeInfo
+    {
+        /// <summary>The categories of application primitive data types that SystemDesk supports.</summary>
+        public static readonly string[] SupportedCategories =
+        {
+            "VALUE", "BOOLEAN", "STRING", "VAL_BLK", "CURVE", "MAP", "CUBOID", "COM_AXIS", "RES_AXIS"
+        };
+    }
+}
+
 namespace torneTec.SystemDesk.DomainModel.EntityFoundation.Core
 {
+    public static class CategoryHelper
+    {
+        private static readonly string[] ImplementationCategories =
+        {
+            "VALUE", "TYPE_REFERENCE", "DATA_REFERENCE", "FUNCTION_REFERENCE", "STRUCTURE", "UNION", "ARRAY"
+        };
+
+        private static readonly string[] CppOnlyCategories = { "VECTOR", "ASSOCIATIVE_MAP", "STRING", "VARIANT" };
+
+        private static readonly string[] ApplicationPrimitiveCategories =
+        {
+            "VALUE", "BOOLEAN", "STRING", "VAL_BLK", "CURVE", "MAP", "CUBOID", "CUBE_4", "CUBE_5", "COM_AXIS", "RES_AXIS"
+        };
+
+        /// <summary>The categories that AUTOSAR defines for the kind of the element (empty where it defines none).</summary>
+        public static IEnumerable<string> GetValidCategories(this IIdentifiable element)
+        {
+            switch (element)
+            {
+                case IImplementationDataType _:
+                    return ImplementationCategories.Concat(CppOnlyCategories);
+                case IImplementationDataTypeElement _:
+                    return ImplementationCategories;
+                case IApplicationPrimitiveDataType _:
+                    return ApplicationPrimitiveCategories;
+                default:
+                    return Enumerable.Empty<string>();
+            }
+        }
+
+        /// <summary>True where the element's category is one that AUTOSAR defines for its kind.</summary>
+        public static bool IsCategoryValid(this IIdentifiable element)
+        {
+            return element.GetValidCategories().Contains(element.Category.Value);
+        }
+    }
+
     public static class ElementListHelper
     {
         /// <summary>Creates a new element of the list's element type, adds it and returns it.</summary>
