@@ -17,7 +17,7 @@ namespace torneTec.SystemDesk.DomainRules.SoftwareSystems.Tests.Area01
                 BaseType("VoidWithSize", """ "Category": "VOID", "BaseTypeSize": 8 """),
                 BaseType("Void", """ "Category": "VOID" """)), "BaseTypeSizeSemantics");
 
-            Assert.Equal(new[] { "NoSize", "VoidWithSize" }, findings.Select(f => f.Info.Element.ShortName));
+            Assert.Equal(new[] { "NoSize", "VoidWithSize" }, findings.Select(f => Name(f.Info.Element)));
             Assert.Equal(new[] { 3137, 3138 }, findings.Codes());
             Assert.All(findings, f => Assert.Empty(f.Info.Solutions));
         }
@@ -29,7 +29,7 @@ namespace torneTec.SystemDesk.DomainRules.SoftwareSystems.Tests.Area01
                 BaseType("Ascii", """ "BaseTypeEncoding": "ASCII" """),
                 BaseType("Unset", """ "Category": "FIXED_LENGTH" """)), "ValidationRuleUnknownBaseTypeEncoding");
 
-            Assert.Equal(new[] { "Ascii", "Unset" }, findings.Select(f => f.Info.Element.ShortName));
+            Assert.Equal(new[] { "Ascii", "Unset" }, findings.Select(f => Name(f.Info.Element)));
             Assert.All(findings, f => Assert.Equal(1003, f.Message.MessageCode));
             Assert.Contains("IEEE754", findings[0].Message.ToString());
         }
@@ -46,7 +46,7 @@ namespace torneTec.SystemDesk.DomainRules.SoftwareSystems.Tests.Area01
                 Idt("uint8", "VALUE", $$""" "SwDataDefProps": {{Props(""" "BaseTypeRef": "uint8Base" """)}} """),
                 Idt("NoBaseType", "VALUE")), "ValidationRuleUnknownBaseType");
 
-            Assert.Equal(new[] { "Odd", "OddRef" }, findings.Select(f => f.Info.Element.ShortName));
+            Assert.Equal(new[] { "Odd", "OddRef" }, findings.Select(f => Name(f.Info.Element)));
             Assert.All(findings, f => Assert.Equal(2013, f.Message.MessageCode));
         }
 
@@ -61,7 +61,7 @@ namespace torneTec.SystemDesk.DomainRules.SoftwareSystems.Tests.Area01
                 Idt("uint16", "VALUE"),
                 Idt("Struct", "STRUCTURE")), "UsedBaseTypeNativeDeclaration");
 
-            Assert.Equal(new[] { "NoBaseType", "NoDeclaration" }, findings.Select(f => f.Info.Element.ShortName));
+            Assert.Equal(new[] { "NoBaseType", "NoDeclaration" }, findings.Select(f => Name(f.Info.Element)));
             Assert.Equal(new[] { 3135, 3184 }, findings.Codes());
         }
     }

@@ -19,7 +19,7 @@ namespace torneTec.SystemDesk.DomainRules.SoftwareSystems.Tests.Area01
                 """{ "Type": "IApplicationPrimitiveDataType", "Name": "Curve", "Category": "CURVE" }""",
                 """{ "Type": "IApplicationPrimitiveDataType", "Name": "Unknown", "Category": "ARRAY" }"""), "ValidationRuleCategoryNotSupported");
 
-            Assert.Equal(new[] { "Vector", "Cube" }, findings.Select(f => f.Info.Element.ShortName));
+            Assert.Equal(new[] { "Vector", "Cube" }, findings.Select(f => Name(f.Info.Element)));
             Assert.All(findings, f => Assert.Equal(1004, f.Message.MessageCode));
             Assert.Contains("VECTOR | VALUE, TYPE_REFERENCE", findings[0].Message.ToString());
         }
@@ -36,7 +36,7 @@ namespace torneTec.SystemDesk.DomainRules.SoftwareSystems.Tests.Area01
                 Idt("NotAPointer", "VALUE", Pointer("DATA_REFERENCE", Pointer("TYPE_REFERENCE", typed)))), "InvalidDefinitionPointerToPointer");
 
             var finding = Assert.Single(findings);
-            Assert.Equal("PointerToPointer", finding.Info.Element.ShortName);
+            Assert.Equal("PointerToPointer", Name(finding.Info.Element));
             Assert.Equal(3484, finding.Message.MessageCode);
             Assert.Contains("Target", Assert.Single(finding.Message.ChildMessages).ToString());
         }
@@ -47,15 +47,16 @@ namespace torneTec.SystemDesk.DomainRules.SoftwareSystems.Tests.Area01
         public void ArraySizeSemanticsUndefined_ReportsArraysWithoutSemanticsOfBothKindsAndSetsFixedSize()
         {
             var model = Model.Load(Model(
-                Idt("Undefined", "ARRAY", Subs(Element("E", "VALUE"))),
+                Idt("Undefined", "ARRAY", Subs(Element("E", "VALUE", """ "ArraySizeSemantics": "EMPTY" """))),
+                Idt("NotSet", "ARRAY", Subs(Element("E", "VALUE"))),
                 Idt("Fixed", "ARRAY", Subs(Element("E", "VALUE", """ "ArraySizeSemantics": "FIXED_SIZE" """))),
                 Idt("NoElement", "ARRAY"),
                 Idt("Struct", "STRUCTURE", Subs(Element("E", "VALUE"))),
-                """{ "Type": "IApplicationArrayDataType", "Name": "AppArray", "Element": { "Type": "IApplicationArrayElement", "Name": "AppElement" } }"""));
+                """{ "Type": "IApplicationArrayDataType", "Name": "AppArray", "Element": { "Type": "IApplicationArrayElement", "Name": "AppElement", "ArraySizeSemantics": "EMPTY" } }"""));
 
             var findings = Model.Run(model, "ArraySizeSemanticsUndefined");
 
-            Assert.Equal(new[] { "Undefined", "AppArray" }, findings.Select(f => f.Info.Element.ShortName));
+            Assert.Equal(new[] { "Undefined", "AppArray" }, findings.Select(f => Name(f.Info.Element)));
             Assert.All(findings, f => Assert.Equal(3321, f.Message.MessageCode));
             findings.ForEach(f => Assert.Single(f.Info.Solutions).Action());
             Assert.Equal(ArraySizeSemanticsEnum.FIXED_SIZE, model.Named<IApplicationArrayElement>("AppElement").ArraySizeSemantics.Value);
@@ -75,7 +76,7 @@ namespace torneTec.SystemDesk.DomainRules.SoftwareSystems.Tests.Area01
             var findings = Model.Run(model, "OldWorldVariableSizeArray");
 
             var finding = Assert.Single(findings);
-            Assert.Equal("OldWorld", finding.Info.Element.ShortName);
+            Assert.Equal("OldWorld", Name(finding.Info.Element));
             Assert.Equal(3601, finding.Message.MessageCode);
             Assert.EndsWith("ALL_INDICES_SEMANTICS", findings[0].Message.ToString());
             Assert.Single(findings[0].Info.Solutions).Action();

@@ -23,7 +23,7 @@ namespace torneTec.SystemDesk.DomainRules.SoftwareSystems.Tests.Area01
 
             var findings = Model.Run(model, Rule);
 
-            Assert.Equal(new[] { "EmptyStruct", "EmptyUnion", "TwoElementArray", "ValueWithElement" }, findings.Select(f => f.Info.Element.ShortName));
+            Assert.Equal(new[] { "EmptyStruct", "EmptyUnion", "TwoElementArray", "ValueWithElement" }, findings.Select(f => Name(f.Info.Element)));
             Assert.Equal(new[] { 3000, 3000, 3151, 3152 }, findings.Codes());
             Assert.Contains("VALUE", findings[3].Message.ToString());
             Assert.Empty(findings[0].Info.Solutions);
@@ -44,7 +44,7 @@ namespace torneTec.SystemDesk.DomainRules.SoftwareSystems.Tests.Area01
 
             var finding = Assert.Single(findings);
             Assert.Equal(3589, finding.Message.MessageCode);
-            Assert.Equal("OptionalStruct", finding.Info.Element.ShortName);
+            Assert.Equal("OptionalStruct", Name(finding.Info.Element));
         }
 
         [Fact]
@@ -79,7 +79,7 @@ namespace torneTec.SystemDesk.DomainRules.SoftwareSystems.Tests.Area01
                 Idt("Diamond", "STRUCTURE", Subs(Element("A", "TYPE_REFERENCE", Ref("Leaf")), Element("B", "TYPE_REFERENCE", Ref("Leaf")))),
                 Idt("ToCycle", "TYPE_REFERENCE", Ref("Self"))), "ValidationRuleImplementationDataTypeCircularDefined");
 
-            Assert.Equal(new[] { "Self", "Ping", "Pong", "ToCycle" }, findings.Select(f => f.Info.Element.ShortName));
+            Assert.Equal(new[] { "Self", "Ping", "Pong", "ToCycle" }, findings.Select(f => Name(f.Info.Element)));
             Assert.All(findings, f => Assert.Equal(1505, f.Message.MessageCode));
         }
     }

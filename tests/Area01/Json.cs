@@ -25,6 +25,9 @@ namespace torneTec.SystemDesk.DomainRules.SoftwareSystems.Tests.Area01
         /// <summary>The "SwDataDefProps" member with one variant whose implementation data type reference is the target.</summary>
         public static string Ref(string target) => "\"SwDataDefProps\": " + Props($"\"ImplementationDataTypeRef\": \"{target}\"");
 
+        /// <summary>The short name of the element.</summary>
+        public static string Name(DomainModel.EntityFoundation.Core.IBaseElement element) => DomainModel.EntityFoundation.Core.Element.NameOf(element);
+
         /// <summary>A model of the given root elements.</summary>
         public static string Model(params string[] roots) => "[" + string.Join(",\n", roots) + "]";
     }

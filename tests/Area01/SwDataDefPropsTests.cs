@@ -27,8 +27,8 @@ namespace torneTec.SystemDesk.DomainRules.SoftwareSystems.Tests.Area01
             var forTypes = Model.Run(model, "ExclusiveUsageOfBaseTypeSwPointerTargetPropsImplementationDataTypeWithinImplementationDataType");
             var forElements = Model.Run(model, "ExclusiveUsageOfBaseTypeSwPointerTargetPropsImplementationDataTypeWithinImplementationDataTypeElement");
 
-            Assert.Equal(new[] { "Both", "PointerAndBase" }, forTypes.Select(f => f.Info.Element.ShortName));
-            Assert.Equal("BothElement", Assert.Single(forElements).Info.Element.ShortName);
+            Assert.Equal(new[] { "Both", "PointerAndBase" }, forTypes.Select(f => Name(f.Info.Element)));
+            Assert.Equal("BothElement", Name(Assert.Single(forElements).Info.Element));
             Assert.All(forTypes.Concat(forElements), f => Assert.Equal(3209, f.Message.MessageCode));
         }
 
@@ -45,7 +45,7 @@ namespace torneTec.SystemDesk.DomainRules.SoftwareSystems.Tests.Area01
                 Idt("Record", "STRUCTURE", Subs(Element("ScaledElement", "VALUE", WithProps(""" "CompuMethodRef": "Linear" """)))),
                 Idt("Plain", "VALUE")), "TextTableCompuMethodOnlyForImplementationDataType");
 
-            Assert.Equal(new[] { "Scaled", "ScaledElement" }, findings.Select(f => f.Info.Element.ShortName));
+            Assert.Equal(new[] { "Scaled", "ScaledElement" }, findings.Select(f => Name(f.Info.Element)));
             Assert.All(findings, f => Assert.Equal(3302, f.Message.MessageCode));
             Assert.EndsWith("Linear | LINEAR", findings[0].Message.ToString());
         }
@@ -54,12 +54,12 @@ namespace torneTec.SystemDesk.DomainRules.SoftwareSystems.Tests.Area01
         public void ImplementationDataTypeRefCppImplementationDataType_ReportsAReferenceToACppType()
         {
             var findings = Model.Run(Model(Target,
-                Idt("CppVector", "VECTOR"),
+                """{ "Type": "ICppImplementationDataType", "Name": "CppVector", "Category": "VECTOR" }""",
                 Idt("RefersToCpp", "TYPE_REFERENCE", Ref("CppVector")),
                 Idt("RefersToClassic", "TYPE_REFERENCE", Ref("Target")),
                 Idt("Record", "STRUCTURE", Subs(Element("CppElement", "TYPE_REFERENCE", Ref("CppVector"))))), "ImplementationDataTypeRefCppImplementationDataType");
 
-            Assert.Equal(new[] { "RefersToCpp", "CppElement" }, findings.Select(f => f.Info.Element.ShortName));
+            Assert.Equal(new[] { "RefersToCpp", "CppElement" }, findings.Select(f => Name(f.Info.Element)));
             Assert.All(findings, f => Assert.Equal(3581, f.Message.MessageCode));
         }
 
@@ -77,7 +77,7 @@ namespace torneTec.SystemDesk.DomainRules.SoftwareSystems.Tests.Area01
                 Pointer("ToType", "TYPE_REFERENCE", """ "ImplementationDataTypeRef": "Target" """),
                 Pointer("NotAReference", "POINTER", null, "VALUE")), "SwPointerTargetPropsCategory");
 
-            Assert.Equal(new[] { "ToNonVoidValue", "ToNoType", "ToUnknown" }, findings.Select(f => f.Info.Element.Owner.Owner.Owner.ShortName));
+            Assert.Equal(new[] { "ToNonVoidValue", "ToNoType", "ToUnknown" }, findings.Select(f => Name(f.Info.Element.Owner.Owner.Owner)));
             Assert.Equal(new[] { 3329, 3328, 3327 }, findings.Codes());
         }
 
@@ -92,13 +92,13 @@ namespace torneTec.SystemDesk.DomainRules.SoftwareSystems.Tests.Area01
 
             var findings = Model.Run(model, "SwServiceArgSwImplPolicy");
 
-            Assert.Equal(new[] { "Queued", "Fixed" }, findings.Select(f => f.Info.Element.ShortName));
+            Assert.Equal(new[] { "Queued", "Fixed" }, findings.Select(f => Name(f.Info.Element)));
             Assert.All(findings, f => Assert.Equal(3166, f.Message.MessageCode));
             Assert.Equal(2, findings[0].Info.Solutions.Count);
             findings[0].Info.Solutions[0].Action();
             findings[1].Info.Solutions[1].Action();
-            Assert.Equal(SwImplPolicyEnum.STANDARD, model.Named<ISwServiceArg>("Queued").GetSwDataDefProps().SwImplPolicy.Value);
-            Assert.Equal(SwImplPolicyEnum.CONST, model.Named<ISwServiceArg>("Fixed").GetSwDataDefProps().SwImplPolicy.Value);
+            Assert.Equal(SwImplPolicyEnum.STANDARD, model.Named<ISwServiceArg>("Queued").SwDataDefProps.Value.SwDataDefPropsVariants[0].SwImplPolicy.Value);
+            Assert.Equal(SwImplPolicyEnum.CONST, model.Named<ISwServiceArg>("Fixed").SwDataDefProps.Value.SwDataDefPropsVariants[0].SwImplPolicy.Value);
             Assert.Empty(Model.Run(model, "SwServiceArgSwImplPolicy"));
         }
     }

@@ -14,102 +14,18 @@ using torneTec.SystemDesk.DomainModel.EntityFoundation.Core;
 using torneTec.SystemDesk.DomainModel.SoftwareSystemHelper;
 using torneTec.SystemDesk.DomainModel.SoftwareSystemHelper.CommonStructure.ImplementationDataType;
 
-namespace torneTec.SystemDesk.DomainModel.AUTOSAR.GenericStructure.GeneralTemplateClasses
-{
-    public partial interface IIdentifiable
-    {
-        IValue<string> Category { get; }
-    }
-}
-
 namespace torneTec.SystemDesk.DomainModel.AUTOSAR.AsamHdo.BaseTypes
 {
-    public partial interface IBaseType : IIdentifiable
+    public partial interface IBaseType
     {
-        IValue<string> BaseTypeEncoding { get; }
-        IValue<uint?> BaseTypeSize { get; }
         IValue<string> NativeDeclaration { get; }
-    }
-
-    public partial interface ISwBaseType : IBaseType
-    {
-    }
-}
-
-namespace torneTec.SystemDesk.DomainModel.AUTOSAR.AsamHdo.ComputationMethod
-{
-    public partial interface ICompuMethod : IIdentifiable
-    {
-    }
-}
-
-namespace torneTec.SystemDesk.DomainModel.AUTOSAR.SWComponentTemplate.Datatype
-{
-    public partial interface IAutosarDataType : IIdentifiable
-    {
-    }
-
-    public partial interface IApplicationDataType : IAutosarDataType
-    {
-    }
-
-    public partial interface IApplicationPrimitiveDataType : IApplicationDataType
-    {
-    }
-
-    public partial interface IApplicationArrayDataType : IApplicationDataType
-    {
-        IValue<IApplicationArrayElement> Element { get; }
-    }
-
-    /// <summary>The semantics of an array's size (ArraySizeSemanticsEnum); EMPTY where not set.</summary>
-    public enum ArraySizeSemanticsEnum
-    {
-        EMPTY,
-        NOTSET = EMPTY,
-        FIXED_SIZE,
-        FIX_SIZE = FIXED_SIZE,
-        VARIABLE_SIZE,
-        ARRAYSIZESEMANTICS_VARIABLEARRAY = VARIABLE_SIZE,
-        ARRAY_SIZE_IS_MAX_SIZE,
-        LINEAR
-    }
-
-    /// <summary>How the sizes of a variable-size array's dimensions are handled; NONE where not set.</summary>
-    public enum ArraySizeHandlingEnum
-    {
-        NONE,
-        ALL_INDICES_SEMANTICS,
-        AUTOSAR_FIXED_SIZE,
-        INHERITED_FROM_ARRAY_ELEMENT_TYPE,
-        LAST_INDEX_ONLY,
-        MAXSIZE,
-        REFERENCE
     }
 }
 
 namespace torneTec.SystemDesk.DomainModel.AUTOSAR.DataDictionary
 {
-    /// <summary>An element that owns SwDataDefProps.</summary>
-    public partial interface IHasSwDataDefProps
-    {
-        IValue<ISwDataDefProps> SwDataDefProps { get; }
-    }
-
-    public partial interface ISwDataDefProps
-    {
-        IList<ISwDataDefPropsConditional> SwDataDefPropsVariants { get; }
-    }
-
-    public partial interface ISwDataDefPropsConditional : ISwDataDefPropsContent
-    {
-    }
-
     public partial interface ISwDataDefPropsContent
     {
-        IValue<ISwBaseType> BaseTypeRef { get; }
-        IValue<ICompuMethod> CompuMethodRef { get; }
-        IValue<IImplementationDataType> ImplementationDataTypeRef { get; }
         IValue<ISwPointerTargetProps> SwPointerTargetProps { get; }
         IValue<SwImplPolicyEnum> SwImplPolicy { get; }
     }
@@ -117,37 +33,6 @@ namespace torneTec.SystemDesk.DomainModel.AUTOSAR.DataDictionary
     public partial interface ISwPointerTargetProps : IHasSwDataDefProps
     {
         IValue<string> TargetCategory { get; }
-    }
-
-    /// <summary>The implementation policy of a data element (SwImplPolicyEnum); NOTSET where not set.</summary>
-    public enum SwImplPolicyEnum
-    {
-        NOTSET,
-        STANDARD,
-        CONST,
-        FIXED,
-        MEASUREMENT_POINT,
-        QUEUED,
-        Standard,
-        Const,
-        Fixed,
-        Queued,
-        queued,
-        SwImplPolicy_Queued,
-        None,
-        NULL,
-        UNDEFINED,
-        EVENT,
-        FIFO
-    }
-
-    public static class SwDataDefPropsHelper
-    {
-        /// <summary>The element's SwDataDefProps in effect: the first of its variants, or null.</summary>
-        public static ISwDataDefPropsConditional GetSwDataDefProps<T>(this T element) where T : IHasSwDataDefProps
-        {
-            return element?.SwDataDefProps.Value?.SwDataDefPropsVariants.FirstOrDefault();
-        }
     }
 }
 
@@ -161,12 +46,6 @@ namespace torneTec.SystemDesk.DomainModel.AUTOSAR.AUTOSARExplorer
 namespace torneTec.SystemDesk.DomainModel.SoftwareSystemHelper.CommonStructure.ImplementationDataType
 {
     /// <summary>What implementation data types and their elements have in common.</summary>
-    public partial interface IImplementationDataTypeContent : IIdentifiable, IHasSwDataDefProps
-    {
-        new IValue<string> ShortName { get; }
-        IList<IImplementationDataTypeElement> SubElements { get; }
-    }
-
     public static class ImplementationDataTypeContentHelper
     {
         /// <summary>The computation method of the data type's own SwDataDefProps.</summary>
@@ -199,13 +78,7 @@ namespace torneTec.SystemDesk.DomainModel.SoftwareSystemHelper.CommonStructure.I
         /// <summary>The implementation data type that the content's SwDataDefProps reference (type reference).</summary>
         public static IImplementationDataTypeContent ResolveReference(this IImplementationDataTypeContent content)
         {
-            return content.GetSwDataDefProps()?.ImplementationDataTypeRef.Value;
-        }
-
-        /// <summary>The array element (the one sub-element) of an ARRAY data type, else null.</summary>
-        public static IImplementationDataTypeElement GetArrayElement(this IImplementationDataTypeContent content)
-        {
-            return content.Category.Value == "ARRAY" ? content.SubElements.FirstOrDefault() : null;
+            return content.GetSwDataDefProps()?.ImplementationDataTypeRef.Value as IImplementationDataTypeContent;
         }
 
         /// <summary>Sets the category and shapes the sub-elements as it demands: an ARRAY has exactly one (its array element).</summary>
@@ -230,36 +103,28 @@ namespace torneTec.SystemDesk.DomainModel.SoftwareSystemHelper.CommonStructure.I
 
 namespace torneTec.SystemDesk.DomainModel.AUTOSAR.CommonStructure.ImplementationDataTypes
 {
-    public partial interface IAbstractImplementationDataType : IAutosarDataType
-    {
-    }
-
-    public partial interface IImplementationDataType : IImplementationDataTypeContent, IAbstractImplementationDataType
+    public partial interface IImplementationDataType
     {
         IValue<string> DynamicArraySizeProfile { get; }
     }
 
-    public partial interface IImplementationDataTypeElement : IImplementationDataTypeContent
+    public partial interface IImplementationDataTypeElement
     {
         IValue<ArraySizeHandlingEnum> ArraySizeHandling { get; }
-        IValue<ArraySizeSemanticsEnum> ArraySizeSemantics { get; }
         IValue<bool?> IsOptional { get; }
     }
 
-    public partial interface IApplicationArrayElement
+    /// <summary>A C++ implementation data type of the adaptive platform (AUTOSAR CppImplementationDataType).</summary>
+    public interface ICppImplementationDataType : IAbstractImplementationDataType
     {
-        IValue<ArraySizeSemanticsEnum> ArraySizeSemantics { get; }
     }
 
     public static class ImplementationDataTypeHelper
     {
-        /// <summary>The categories that only C++ (adaptive) implementation data types have.</summary>
-        private static readonly string[] CppOnlyCategories = { "VECTOR", "ASSOCIATIVE_MAP", "STRING", "VARIANT" };
-
-        extension(IImplementationDataType type)
+        extension(IAbstractImplementationDataType type)
         {
-            /// <summary>False for a C++ (adaptive) implementation data type: one with a C++-only category.</summary>
-            public bool IsClassicDataType => !CppOnlyCategories.Contains(type.Category.Value);
+            /// <summary>False for a C++ implementation data type of the adaptive platform.</summary>
+            public bool IsClassicDataType => !(type is ICppImplementationDataType);
         }
 
         /// <summary>The implementation data type that (directly or through other elements) owns the element.</summary>
@@ -293,7 +158,7 @@ namespace torneTec.SystemDesk.DomainModel.AUTOSAR.CommonStructure.Implementation
 
         private static IEnumerable<IImplementationDataType> UsedTypes(IImplementationDataTypeContent content)
         {
-            IImplementationDataType referenced = content.GetSwDataDefProps()?.ImplementationDataTypeRef.Value;
+            var referenced = content.GetSwDataDefProps()?.ImplementationDataTypeRef.Value as IImplementationDataType;
             if (referenced != null)
             {
                 yield return referenced;
@@ -385,7 +250,7 @@ namespace torneTec.SystemDesk.DomainModel.SoftwareSystemHelper
 
 namespace torneTec.SystemDesk.DomainModel.SoftwareSystemHelper
 {
-    public static class ApplicationDataTypeInfo
+    public static partial class ApplicationDataTypeInfo
     {
         /// <summary>The categories of application primitive data types that SystemDesk supports.</summary>
         public static readonly string[] SupportedCategories =
@@ -397,51 +262,12 @@ namespace torneTec.SystemDesk.DomainModel.SoftwareSystemHelper
 
 namespace torneTec.SystemDesk.DomainModel.EntityFoundation.Core
 {
-    public static class CategoryHelper
+    public static class CategoryValidity
     {
-        private static readonly string[] ImplementationCategories =
-        {
-            "VALUE", "TYPE_REFERENCE", "DATA_REFERENCE", "FUNCTION_REFERENCE", "STRUCTURE", "UNION", "ARRAY"
-        };
-
-        private static readonly string[] CppOnlyCategories = { "VECTOR", "ASSOCIATIVE_MAP", "STRING", "VARIANT" };
-
-        private static readonly string[] ApplicationPrimitiveCategories =
-        {
-            "VALUE", "BOOLEAN", "STRING", "VAL_BLK", "CURVE", "MAP", "CUBOID", "CUBE_4", "CUBE_5", "COM_AXIS", "RES_AXIS"
-        };
-
-        /// <summary>The categories that AUTOSAR defines for the kind of the element (empty where it defines none).</summary>
-        public static IEnumerable<string> GetValidCategories(this IIdentifiable element)
-        {
-            switch (element)
-            {
-                case IImplementationDataType _:
-                    return ImplementationCategories.Concat(CppOnlyCategories);
-                case IImplementationDataTypeElement _:
-                    return ImplementationCategories;
-                case IApplicationPrimitiveDataType _:
-                    return ApplicationPrimitiveCategories;
-                default:
-                    return Enumerable.Empty<string>();
-            }
-        }
-
         /// <summary>True where the element's category is one that AUTOSAR defines for its kind.</summary>
         public static bool IsCategoryValid(this IIdentifiable element)
         {
             return element.GetValidCategories().Contains(element.Category.Value);
-        }
-    }
-
-    public static class ElementListHelper
-    {
-        /// <summary>Creates a new element of the list's element type, adds it and returns it.</summary>
-        public static T AddNew<T>(this IList<T> list, bool useDefaults) where T : IBaseElement
-        {
-            var element = (T)Element.Create(typeof(T));
-            list.Add(element);
-            return element;
         }
     }
 }

@@ -6,14 +6,17 @@ using System.Collections;
 using System.Collections.Generic;
 using System.Linq;
 using System.Reflection;
+using torneTec.SystemDesk.DomainModel.EntityFoundation.EntityDescriptors;
 
 namespace torneTec.SystemDesk.DomainModel.EntityFoundation.Core
 {
     /// <summary>Base of every model element.</summary>
     public interface IBaseElement
     {
+        /// <summary>The element's identity in the model.</summary>
+        Guid SdId { get; }
+
         IBaseElement Owner { get; }
-        string ShortName { get; set; }
         void Delete();
     }
 
@@ -37,7 +40,8 @@ namespace torneTec.SystemDesk.DomainModel.EntityFoundation.Core
             var names = new List<string>();
             for (IBaseElement current = element; current != null; current = current.Owner)
             {
-                names.Insert(0, string.IsNullOrEmpty(current.ShortName) ? Element.InterfaceOf(current).Name.Substring(1) : current.ShortName);
+                string shortName = Element.NameOf(current);
+                names.Insert(0, string.IsNullOrEmpty(shortName) ? Element.InterfaceOf(current).Name.Substring(1) : shortName);
             }
             name = string.Join("/", names);
         }
@@ -58,12 +62,18 @@ namespace torneTec.SystemDesk.DomainModel.EntityFoundation.Core
         {
             var element = (Element)DispatchProxy.Create(type, typeof(Element));
             element.Interface = type;
+            element.values[nameof(IBaseElement.SdId)] = Guid.NewGuid();
             return (IBaseElement)(object)element;
         }
 
         public static T Create<T>() where T : IBaseElement => (T)Create(typeof(T));
 
         public static Type InterfaceOf(IBaseElement element) => element is Element e ? e.Interface : element.GetType();
+
+        /// <summary>The short name of an element (the value of its ShortName holder), whether or not its interface shows it.</summary>
+        public static string NameOf(IBaseElement element) => element is Element e ? e.ShortName.Value : null;
+
+        public IValue<string> ShortName => (IValue<string>)Get(nameof(ShortName), typeof(IValue<string>));
 
         /// <summary>True for a property that holds children rather than references.</summary>
         public static bool IsContainment(string property) => !ReferenceSuffixes.Any(property.EndsWith);
@@ -177,10 +187,6 @@ namespace torneTec.SystemDesk.DomainModel.EntityFoundation.Core
             {
                 return OwnerElement;
             }
-            if (name == "get_" + nameof(IBaseElement.ShortName) && targetMethod.ReturnType == typeof(IValue<string>))
-            {
-                return new NameHolder(this);
-            }
             if (name.StartsWith("get_") && args.Length == 0)
             {
                 return Get(name.Substring(4), targetMethod.ReturnType);
@@ -193,7 +199,7 @@ namespace torneTec.SystemDesk.DomainModel.EntityFoundation.Core
             switch (name)
             {
                 case nameof(ToString):
-                    return Interface.Name.Substring(1) + " " + ((IBaseElement)(object)this).ShortName;
+                    return Interface.Name.Substring(1) + " " + ShortName.Value;
                 case nameof(GetHashCode):
                     return base.GetHashCode();
                 case nameof(Equals):
@@ -207,7 +213,7 @@ namespace torneTec.SystemDesk.DomainModel.EntityFoundation.Core
             object Held { get; set; }
         }
 
-        private class Holder<T> : IValue<T>, IHolder
+        private class Holder<T> : IPropertyDescriptor<T>, IHolder
         {
             private readonly Element owner;
             private readonly string property;
@@ -230,6 +236,8 @@ namespace torneTec.SystemDesk.DomainModel.EntityFoundation.Core
                 }
             }
 
+            public string GetGuiPropertyName => property;
+
             public void Set(T value) => Value = value;
 
             public bool TrySet(T value)
@@ -245,33 +253,10 @@ namespace torneTec.SystemDesk.DomainModel.EntityFoundation.Core
             }
         }
 
-        /// <summary>The short name seen as a holder, for the interfaces that declare it so.</summary>
-        private class NameHolder : IValue<string>
+        private class ChildList<T> : System.Collections.ObjectModel.Collection<T>, ICreateableListDescriptor<T>
         {
-            private readonly Element owner;
+            public string GetGuiPropertyName => property;
 
-            public NameHolder(Element owner)
-            {
-                this.owner = owner;
-            }
-
-            public string Value
-            {
-                get => owner.values.TryGetValue(nameof(IBaseElement.ShortName), out object value) ? (string)value : null;
-                set => owner.values[nameof(IBaseElement.ShortName)] = value;
-            }
-
-            public void Set(string value) => Value = value;
-
-            public bool TrySet(string value)
-            {
-                Value = value;
-                return true;
-            }
-        }
-
-        private class ChildList<T> : System.Collections.ObjectModel.Collection<T>
-        {
             private readonly Element owner;
             private readonly string property;
 
@@ -309,5 +294,32 @@ namespace torneTec.SystemDesk.DomainModel.EntityFoundation.Core
                 base.ClearItems();
             }
         }
+    }
+}
+
+namespace torneTec.SystemDesk.DomainModel.EntityFoundation.EntityDescriptors
+{
+    using System.Collections.Generic;
+    using torneTec.SystemDesk.DomainModel.EntityFoundation.Core;
+
+    /// <summary>What the host knows of a property of an element: its name as the GUI shows it.</summary>
+    public interface IBaseDescriptor
+    {
+        string GetGuiPropertyName { get; }
+    }
+
+    /// <summary>A single-valued property: attribute, reference or child.</summary>
+    public interface IPropertyDescriptor<T> : IValue<T>, IBaseDescriptor
+    {
+    }
+
+    /// <summary>A many-valued property.</summary>
+    public interface IARListDescriptor<T> : IList<T>, IBaseDescriptor
+    {
+    }
+
+    /// <summary>A many-valued property whose items can be created in place.</summary>
+    public interface ICreateableListDescriptor<T> : IARListDescriptor<T>
+    {
     }
 }
