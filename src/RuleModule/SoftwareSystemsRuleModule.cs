@@ -40,6 +40,17 @@ namespace torneTec.SystemDesk.DomainRules.SoftwareSystems
                 Rule<global::torneTec.SystemDesk.DomainRules.SoftwareSystems.SwComponentTemplate.CommonStructure.ImplementationDataTypes.ArraySizeSemanticsUndefined, global::torneTec.SystemDesk.DomainModel.AUTOSAR.CommonStructure.ImplementationDataTypes.IApplicationArrayElement>(),
                 Rule<global::torneTec.SystemDesk.DomainRules.SoftwareSystems.SwComponentTemplate.CommonStructure.ImplementationDataTypes.OldWorldVariableSizeArray, global::torneTec.SystemDesk.DomainModel.AUTOSAR.CommonStructure.ImplementationDataTypes.IImplementationDataType>(),
                 Rule<global::torneTec.SystemDesk.DomainRules.SoftwareSystems.ValidationRuleEncodingNotSupported, global::torneTec.SystemDesk.DomainModel.AUTOSAR.AsamHdo.BaseTypes.ISwBaseType>(),
+                Rule<global::torneTec.SystemDesk.DomainRules.SoftwareSystems.ValidationRuleUnknownCategory, global::torneTec.SystemDesk.DomainModel.AUTOSAR.SWComponentTemplate.Datatype.IAutosarDataType>(),
+                Rule<global::torneTec.SystemDesk.DomainRules.SoftwareSystems.ValidationRuleUnknownCategory, global::torneTec.SystemDesk.DomainModel.AUTOSAR.CommonStructure.ImplementationDataTypes.IImplementationDataTypeElement>(),
+                Rule<global::torneTec.SystemDesk.DomainRules.SoftwareSystems.ValidationRuleUnknownCategory, global::torneTec.SystemDesk.DomainModel.AUTOSAR.SWComponentTemplate.Datatype.IApplicationCompositeElementDataPrototype>(),
+                Rule<global::torneTec.SystemDesk.DomainRules.SoftwareSystems.ValidationRuleUnknownCategory, global::torneTec.SystemDesk.DomainModel.AUTOSAR.AsamHdo.ComputationMethod.ICompuMethod>(),
+                Rule<global::torneTec.SystemDesk.DomainRules.SoftwareSystems.ValidationRuleUnknownCategory, global::torneTec.SystemDesk.DomainModel.AUTOSAR.AsamHdo.BaseTypes.ISwBaseType>(),
+                Rule<global::torneTec.SystemDesk.DomainRules.SoftwareSystems.ValidationRuleUnknownCategory, global::torneTec.SystemDesk.DomainModel.AUTOSAR.CommonStructure.ModeDeclaration.IModeDeclarationGroup>(),
+                Rule<global::torneTec.SystemDesk.DomainRules.SoftwareSystems.ValidationRuleUnknownCategory, global::torneTec.SystemDesk.DomainModel.AUTOSAR.CommonStructure.MeasurementCalibrationSupport.IMcDataInstance>(),
+                Rule<global::torneTec.SystemDesk.DomainRules.SoftwareSystems.ValidationRuleUnknownCategory, global::torneTec.SystemDesk.DomainModel.AUTOSAR.DataDictionary.ISwSystemconst>(),
+                Rule<global::torneTec.SystemDesk.DomainRules.SoftwareSystems.ValidationRuleUnknownCategory, global::torneTec.SystemDesk.DomainModel.AUTOSAR.AUTOSARExplorer.ISwServiceArg>(),
+                Rule<global::torneTec.SystemDesk.DomainRules.SoftwareSystems.ValidationRuleUnknownCategory, global::torneTec.SystemDesk.DomainModel.AUTOSAR.DataDictionary.ISwPointerTargetProps>(),
+                Rule<global::torneTec.SystemDesk.DomainRules.SoftwareSystems.ValidationRuleUnknownCategory, global::torneTec.SystemDesk.DomainModel.AUTOSAR.CommonStructure.Constants.IApplicationValueSpecification>(),
                 // Area 02, computation methods, data constraints, units and record layouts
                 Rule<global::torneTec.SystemDesk.DomainRules.SoftwareSystems.ValidationRuleOverlappingScales, global::torneTec.SystemDesk.DomainModel.AUTOSAR.AsamHdo.ComputationMethod.ICompuMethod>(),
                 // Area 03, application data types, data type mappings and constants

@@ -54,7 +54,7 @@ namespace torneTec.SystemDesk.DomainRules.SoftwareSystems.Tests.Area01
         public void ImplementationDataTypeRefCppImplementationDataType_ReportsAReferenceToACppType()
         {
             var findings = Model.Run(Model(Target,
-                """{ "Type": "ICppImplementationDataType", "Name": "CppVector", "Category": "VECTOR" }""",
+                """{ "Type": "IImplementationDataType", "Name": "CppVector", "Category": "VECTOR" }""",
                 Idt("RefersToCpp", "TYPE_REFERENCE", Ref("CppVector")),
                 Idt("RefersToClassic", "TYPE_REFERENCE", Ref("Target")),
                 Idt("Record", "STRUCTURE", Subs(Element("CppElement", "TYPE_REFERENCE", Ref("CppVector"))))), "ImplementationDataTypeRefCppImplementationDataType");

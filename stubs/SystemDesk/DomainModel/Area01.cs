@@ -6,6 +6,7 @@ using System.Collections.Generic;
 using System.Linq;
 using torneTec.SystemDesk.DomainModel.AUTOSAR.AsamHdo.BaseTypes;
 using torneTec.SystemDesk.DomainModel.AUTOSAR.AsamHdo.ComputationMethod;
+using torneTec.SystemDesk.DomainModel.AUTOSAR.CommonStructure.Constants;
 using torneTec.SystemDesk.DomainModel.AUTOSAR.CommonStructure.ImplementationDataTypes;
 using torneTec.SystemDesk.DomainModel.AUTOSAR.DataDictionary;
 using torneTec.SystemDesk.DomainModel.AUTOSAR.GenericStructure.GeneralTemplateClasses;
@@ -34,11 +35,47 @@ namespace torneTec.SystemDesk.DomainModel.AUTOSAR.DataDictionary
     {
         IValue<string> TargetCategory { get; }
     }
+
+    /// <summary>A system constant (AUTOSAR SwSystemconst).</summary>
+    public interface ISwSystemconst : IIdentifiable
+    {
+    }
+
+    public static class SwPointerTargetPropsHelper
+    {
+        /// <summary>The categories a pointer's target may have: those of a (classic) implementation data type.</summary>
+        public static string[] GetValidTargetCategories(this ISwPointerTargetProps props)
+        {
+            return new[] { "VALUE", "TYPE_REFERENCE", "DATA_REFERENCE", "FUNCTION_REFERENCE", "STRUCTURE", "UNION", "ARRAY" };
+        }
+
+        /// <summary>True where the target category is one of <see cref="GetValidTargetCategories"/>.</summary>
+        public static bool IsTargetCategoryValid(this ISwPointerTargetProps props)
+        {
+            return props.GetValidTargetCategories().Contains(props.TargetCategory.Value);
+        }
+    }
+}
+
+namespace torneTec.SystemDesk.DomainModel.AUTOSAR.CommonStructure.MeasurementCalibrationSupport
+{
+    /// <summary>A data instance of the measurement and calibration support data (AUTOSAR McDataInstance).</summary>
+    public interface IMcDataInstance : IIdentifiable
+    {
+    }
+}
+
+namespace torneTec.SystemDesk.DomainModel.AUTOSAR.CommonStructure.Constants
+{
+    public partial interface IApplicationValueSpecification
+    {
+        IValue<string> Category { get; }
+    }
 }
 
 namespace torneTec.SystemDesk.DomainModel.AUTOSAR.AUTOSARExplorer
 {
-    public partial interface ISwServiceArg : IHasSwDataDefProps
+    public partial interface ISwServiceArg : IIdentifiable, IHasSwDataDefProps
     {
     }
 }
@@ -114,17 +151,16 @@ namespace torneTec.SystemDesk.DomainModel.AUTOSAR.CommonStructure.Implementation
         IValue<bool?> IsOptional { get; }
     }
 
-    /// <summary>A C++ implementation data type of the adaptive platform (AUTOSAR CppImplementationDataType).</summary>
-    public interface ICppImplementationDataType : IAbstractImplementationDataType
-    {
-    }
 
     public static class ImplementationDataTypeHelper
     {
+        /// <summary>The categories that only C++ implementation data types of the adaptive platform have.</summary>
+        private static readonly string[] CppOnlyCategories = { "VECTOR", "ASSOCIATIVE_MAP", "STRING", "VARIANT" };
+
         extension(IAbstractImplementationDataType type)
         {
-            /// <summary>False for a C++ implementation data type of the adaptive platform.</summary>
-            public bool IsClassicDataType => !(type is ICppImplementationDataType);
+            /// <summary>False for a C++ implementation data type of the adaptive platform: one of a C++-only category.</summary>
+            public bool IsClassicDataType => !CppOnlyCategories.Contains(type.Category.Value);
         }
 
         /// <summary>The implementation data type that (directly or through other elements) owns the element.</summary>
@@ -268,6 +304,18 @@ namespace torneTec.SystemDesk.DomainModel.EntityFoundation.Core
         public static bool IsCategoryValid(this IIdentifiable element)
         {
             return element.GetValidCategories().Contains(element.Category.Value);
+        }
+
+        /// <summary>The categories of an application value: those of the application data types.</summary>
+        public static string[] GetValidCategories(this IApplicationValueSpecification value)
+        {
+            return new[] { "VALUE", "BOOLEAN", "STRING", "VAL_BLK", "CURVE", "MAP", "CUBOID", "CUBE_4", "CUBE_5", "COM_AXIS", "RES_AXIS", "ARRAY", "STRUCTURE" };
+        }
+
+        /// <summary>True where the value's category is one of <see cref="GetValidCategories(IApplicationValueSpecification)"/>.</summary>
+        public static bool IsCategoryValid(this IApplicationValueSpecification value)
+        {
+            return value.GetValidCategories().Contains(value.Category.Value);
         }
     }
 }

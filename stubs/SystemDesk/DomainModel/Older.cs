@@ -92,6 +92,8 @@ namespace torneTec.SystemDesk.DomainModel.EntityFoundation.Core
                     return new[] { "FIXED_LENGTH", "VARIABLE_LENGTH" };
                 case ICompuMethod _:
                     return CompuMethodCategories.ToArray();
+                case AUTOSAR.CommonStructure.ModeDeclaration.IModeDeclarationGroup _:
+                    return new[] { "ALPHABETIC_ORDER", "EXPLICIT_ORDER" };
                 default:
                     return new string[0];
             }

@@ -93,7 +93,7 @@ namespace torneTec.SystemDesk.DomainRules.SoftwareSystems
 				return true;
 			}
 
-			if (identifiable is CommonStructure.ImplementationDataTypes.IImplementationDataTypeElement 
+			if (identifiable is CommonStructure::ImplementationDataTypes.IImplementationDataTypeElement 
 				|| identifiable is SWComponentTemplate.Datatype.IApplicationCompositeElementDataPrototype)
 			{
 				if (!string.IsNullOrEmpty(identifiable.Category.Value) && !identifiable.IsCategoryValid())
@@ -130,7 +130,7 @@ namespace torneTec.SystemDesk.DomainRules.SoftwareSystems
 				return true;
 			}
 			
-			if (identifiable is CommonStructure.ModeDeclaration.IModeDeclarationGroup modeDeclaration)
+			if (identifiable is CommonStructure::ModeDeclaration.IModeDeclarationGroup modeDeclaration)
 			{
 				if (!identifiable.IsCategoryValid())
 				{
@@ -142,7 +142,7 @@ namespace torneTec.SystemDesk.DomainRules.SoftwareSystems
 				return true;
 			}
 			
-			if (identifiable is CommonStructure.MeasurementCalibrationSupport.IMcDataInstance mcDataInstance
+			if (identifiable is CommonStructure::MeasurementCalibrationSupport.IMcDataInstance mcDataInstance
 				 || identifiable is DataDictionary.ISwSystemconst)
 			{
 				if (!string.IsNullOrEmpty(identifiable.Category.Value) && !identifiable.IsCategoryValid())
@@ -155,7 +155,7 @@ namespace torneTec.SystemDesk.DomainRules.SoftwareSystems
 				return true;
 			}
 			
-			if (identifiable is DataDictionary.ISwServiceArg swServiceArg)
+			if (identifiable is torneTec.SystemDesk.DomainModel.AUTOSAR.AUTOSARExplorer.ISwServiceArg swServiceArg)
 			{
 				if (!string.IsNullOrEmpty(identifiable.Category.Value) && !identifiable.IsCategoryValid())
 				{
