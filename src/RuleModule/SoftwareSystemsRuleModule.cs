@@ -51,6 +51,17 @@ namespace torneTec.SystemDesk.DomainRules.SoftwareSystems
                 Rule<global::torneTec.SystemDesk.DomainRules.SoftwareSystems.ValidationRuleUnknownCategory, global::torneTec.SystemDesk.DomainModel.AUTOSAR.AUTOSARExplorer.ISwServiceArg>(),
                 Rule<global::torneTec.SystemDesk.DomainRules.SoftwareSystems.ValidationRuleUnknownCategory, global::torneTec.SystemDesk.DomainModel.AUTOSAR.DataDictionary.ISwPointerTargetProps>(),
                 Rule<global::torneTec.SystemDesk.DomainRules.SoftwareSystems.ValidationRuleUnknownCategory, global::torneTec.SystemDesk.DomainModel.AUTOSAR.CommonStructure.Constants.IApplicationValueSpecification>(),
+                Rule<global::torneTec.SystemDesk.DomainRules.SoftwareSystems.ValidationRuleSwDataDefPropsMultiplicity, global::torneTec.SystemDesk.DomainModel.AUTOSAR.DataDictionary.IHasSwDataDefProps>(
+                    global::torneTec.SystemDesk.ValidationRulesBase.ValidationRulesIdentifier.ValidationRuleSwDataDefPropsMultiplicityAdditionalNativeTypeQualifier,
+                    global::torneTec.SystemDesk.ValidationRulesBase.ValidationRulesIdentifier.ValidationRuleSwDataDefPropsMultiplicityBaseType,
+                    global::torneTec.SystemDesk.ValidationRulesBase.ValidationRulesIdentifier.ValidationRuleSwDataDefPropsMultiplColocateEqArayElemTypes,
+                    global::torneTec.SystemDesk.ValidationRulesBase.ValidationRulesIdentifier.ValidationRuleSwDataDefPropsMultiplicityCompuMethod,
+                    global::torneTec.SystemDesk.ValidationRulesBase.ValidationRulesIdentifier.ValidationRuleSwDataDefPropsMultiplicitySwPointerTargtPr_FPSignat,
+                    global::torneTec.SystemDesk.ValidationRulesBase.ValidationRulesIdentifier.ValidationRuleSwDataDefPropsMultiplicityDataConstr,
+                    global::torneTec.SystemDesk.ValidationRulesBase.ValidationRulesIdentifier.ValidationRuleSwDataDefPropsMultiplicitySwRecordLayout,
+                    global::torneTec.SystemDesk.ValidationRulesBase.ValidationRulesIdentifier.ValidationRuleSwDataDefPropsMultiplicityDisplayFormat,
+                    global::torneTec.SystemDesk.ValidationRulesBase.ValidationRulesIdentifier.ValidationRuleSwDataDefPropsMultiplicityImplementationDataType,
+                    global::torneTec.SystemDesk.ValidationRulesBase.ValidationRulesIdentifier.ValidationRuleSwDataDefPropsMultiplicityInvalidValue),
                 // Area 02, computation methods, data constraints, units and record layouts
                 Rule<global::torneTec.SystemDesk.DomainRules.SoftwareSystems.ValidationRuleOverlappingScales, global::torneTec.SystemDesk.DomainModel.AUTOSAR.AsamHdo.ComputationMethod.ICompuMethod>(),
                 // Area 03, application data types, data type mappings and constants

@@ -7,6 +7,7 @@ namespace torneTec.SystemDesk.DomainRules.SoftwareSystems
     using global::System.Threading.Tasks;
     using torneTec.SystemDesk.DomainModel.AUTOSAR;
     using torneTec.SystemDesk.DomainModel.AUTOSAR.SWComponentTemplate.Datatype;
+    using torneTec.SystemDesk.DomainModel.EntityFoundation.Core;
     using torneTec.SystemDesk.DomainRules.SoftwareSystems.Messages;
     using torneTec.SystemDesk.DomainRules.SoftwareSystems.Properties;
     using torneTec.SystemDesk.ValidationRulesBase;
@@ -27,7 +28,7 @@ namespace torneTec.SystemDesk.DomainRules.SoftwareSystems
             {
                 torneTec.SystemDesk.Core.RawMessage message;
 
-                String additionalNativeTypeQualifierMultiplicityText = castEntity.GetSwDataDefProps();
+                var additionalNativeTypeQualifierMultiplicityText = castEntity.GetSwDataDefProps();
                 castEntity.CheckAdditionalNativeTypeQualifierMultiplicity(out message);
                 if (message != null)
                 {
@@ -46,7 +47,7 @@ namespace torneTec.SystemDesk.DomainRules.SoftwareSystems
                     }
                 }
 
-                String baseTypeMultiplicityText = castEntity.GetSwDataDefProps();
+                var baseTypeMultiplicityText = castEntity.GetSwDataDefProps();
                 castEntity.CheckBaseTypeMultiplicity(out message);
                 if (message != null)
                 {
@@ -65,7 +66,7 @@ namespace torneTec.SystemDesk.DomainRules.SoftwareSystems
                     }
                 }
 
-                String compuMethodMultiplicityText = castEntity.GetSwDataDefProps();
+                var compuMethodMultiplicityText = castEntity.GetSwDataDefProps();
                 castEntity.CheckCompuMethodMultiplicity(out message);
                 if (message != null)
                 {
@@ -84,7 +85,7 @@ namespace torneTec.SystemDesk.DomainRules.SoftwareSystems
                     }
                 }
 
-                String dataConstrMultiplicityText = castEntity.GetSwDataDefProps();
+                var dataConstrMultiplicityText = castEntity.GetSwDataDefProps();
                 castEntity.CheckDataConstrMultiplicity(out message);
                 if (message != null)
                 {
@@ -103,7 +104,7 @@ namespace torneTec.SystemDesk.DomainRules.SoftwareSystems
                     }
                 }
 
-                String displayFormatMultiplicityText = castEntity.GetSwDataDefProps();
+                var displayFormatMultiplicityText = castEntity.GetSwDataDefProps();
                 castEntity.CheckDisplayFormatMultiplicity(out message);
                 if (message != null)
                 {
@@ -122,7 +123,7 @@ namespace torneTec.SystemDesk.DomainRules.SoftwareSystems
                     }
                 }
 
-                String implementationDataTypeMultiplicityText = castEntity.GetSwDataDefProps();
+                var implementationDataTypeMultiplicityText = castEntity.GetSwDataDefProps();
                 castEntity.CheckImplementationDataTypeMultiplicity(out message);
                 if (message != null)
                 {
@@ -141,7 +142,7 @@ namespace torneTec.SystemDesk.DomainRules.SoftwareSystems
                     }
                 }
 
-                String invalidValueMultiplicityText = castEntity.GetSwDataDefProps();
+                var invalidValueMultiplicityText = castEntity.GetSwDataDefProps();
                 castEntity.CheckInvalidValueMultiplicity(out message);
                 if (message != null)
                 {
@@ -160,7 +161,7 @@ namespace torneTec.SystemDesk.DomainRules.SoftwareSystems
                     }
                 }
 
-                String swAddrMethodMultiplicityText = castEntity.GetSwDataDefProps();
+                var swAddrMethodMultiplicityText = castEntity.GetSwDataDefProps();
                 castEntity.CheckSwAddrMethodMultiplicity(out message);
                 if (message != null)
                 {
@@ -179,7 +180,7 @@ namespace torneTec.SystemDesk.DomainRules.SoftwareSystems
                     }
                 }
 
-                String swAlignmentMultiplicityText = castEntity.GetSwDataDefProps();
+                var swAlignmentMultiplicityText = castEntity.GetSwDataDefProps();
                 castEntity.CheckSwAlignmentMultiplicity(out message);
                 if (message != null)
                 {
@@ -198,7 +199,7 @@ namespace torneTec.SystemDesk.DomainRules.SoftwareSystems
                     }
                 }
 
-                String swBitRepresentationMultiplicityText = castEntity.GetSwDataDefProps();
+                var swBitRepresentationMultiplicityText = castEntity.GetSwDataDefProps();
                 castEntity.CheckSwBitRepresentationMultiplicity(out message);
                 if (message != null)
                 {
@@ -217,7 +218,7 @@ namespace torneTec.SystemDesk.DomainRules.SoftwareSystems
                     }
                 }
 
-                String swCalibrationAccessMultiplicityText = castEntity.GetSwDataDefProps();
+                var swCalibrationAccessMultiplicityText = castEntity.GetSwDataDefProps();
                 castEntity.CheckSwCalibrationAccessMultiplicity(out message);
                 if (message != null)
                 {
@@ -236,7 +237,7 @@ namespace torneTec.SystemDesk.DomainRules.SoftwareSystems
                     }
                 }
 
-                String swCalprmAxisSetMultiplicityText = castEntity.GetSwDataDefProps();
+                var swCalprmAxisSetMultiplicityText = castEntity.GetSwDataDefProps();
                 castEntity.CheckSwCalprmAxisSetMultiplicity(out message);
                 if (message != null)
                 {
@@ -255,7 +256,7 @@ namespace torneTec.SystemDesk.DomainRules.SoftwareSystems
                     }
                 }
 
-                String swComparisonVariableMultiplicityText = castEntity.GetSwDataDefProps();
+                var swComparisonVariableMultiplicityText = castEntity.GetSwDataDefProps();
                 castEntity.CheckSwComparisonVariableMultiplicity(out message);
                 if (message != null)
                 {
@@ -274,7 +275,7 @@ namespace torneTec.SystemDesk.DomainRules.SoftwareSystems
                     }
                 }
 
-                String swDataDependencyMultiplicityText = castEntity.GetSwDataDefProps();
+                var swDataDependencyMultiplicityText = castEntity.GetSwDataDefProps();
                 castEntity.CheckSwDataDependencyMultiplicity(out message);
                 if (message != null)
                 {
@@ -293,7 +294,7 @@ namespace torneTec.SystemDesk.DomainRules.SoftwareSystems
                     }
                 }
 
-                String swHostVariableMultiplicityText = castEntity.GetSwDataDefProps();
+                var swHostVariableMultiplicityText = castEntity.GetSwDataDefProps();
                 castEntity.CheckSwHostVariableMultiplicity(out message);
                 if (message != null)
                 {
@@ -312,7 +313,7 @@ namespace torneTec.SystemDesk.DomainRules.SoftwareSystems
                     }
                 }
 
-                String swImplPolicyMultiplicityText = castEntity.GetSwDataDefProps();
+                var swImplPolicyMultiplicityText = castEntity.GetSwDataDefProps();
                 castEntity.CheckSwImplPolicyMultiplicity(out message);
                 if (message != null)
                 {
@@ -331,7 +332,7 @@ namespace torneTec.SystemDesk.DomainRules.SoftwareSystems
                     }
                 }
 
-                String swIntendedResolutionMultiplicityText = castEntity.GetSwDataDefProps();
+                var swIntendedResolutionMultiplicityText = castEntity.GetSwDataDefProps();
                 castEntity.CheckSwIntendedResolutionMultiplicity(out message);
                 if (message != null)
                 {
@@ -350,7 +351,7 @@ namespace torneTec.SystemDesk.DomainRules.SoftwareSystems
                     }
                 }
 
-                String swInterpolationMethodMultiplicityText = castEntity.GetSwDataDefProps();
+                var swInterpolationMethodMultiplicityText = castEntity.GetSwDataDefProps();
                 castEntity.CheckSwInterpolationMethodMultiplicity(out message);
                 if (message != null)
                 {
@@ -369,7 +370,7 @@ namespace torneTec.SystemDesk.DomainRules.SoftwareSystems
                     }
                 }
 
-                String swIsVirtualMultiplicityText = castEntity.GetSwDataDefProps();
+                var swIsVirtualMultiplicityText = castEntity.GetSwDataDefProps();
                 castEntity.CheckSwIsVirtualMultiplicity(out message);
                 if (message != null)
                 {
@@ -388,7 +389,7 @@ namespace torneTec.SystemDesk.DomainRules.SoftwareSystems
                     }
                 }
 
-                String swPointerTargetPropsMultiplicityText = castEntity.GetSwDataDefProps();
+                var swPointerTargetPropsMultiplicityText = castEntity.GetSwDataDefProps();
                 castEntity.CheckSwPointerTargetPropsMultiplicity(out message);
                 if (message != null)
                 {
@@ -407,7 +408,7 @@ namespace torneTec.SystemDesk.DomainRules.SoftwareSystems
                     }
                 }
 
-                String swPointerTargetPropsSwDataDefPropsMultiplicityText = castEntity.GetSwDataDefProps();
+                var swPointerTargetPropsSwDataDefPropsMultiplicityText = castEntity.GetSwDataDefProps();
                 castEntity.CheckSwPointerTargetProps_SwDataDefPropsMultiplicity(out message);
                 if (message != null)
                 {
@@ -426,7 +427,7 @@ namespace torneTec.SystemDesk.DomainRules.SoftwareSystems
                     }
                 }
 
-                String swPointerTargetPropsFunctionPointerSignatureMultiplicityText = castEntity.GetSwDataDefProps();
+                var swPointerTargetPropsFunctionPointerSignatureMultiplicityText = castEntity.GetSwDataDefProps();
                 castEntity.CheckSwPointerTargetProps_FunctionPointerSignatureMultiplicity(out message);
                 if (message != null)
                 {
@@ -446,7 +447,7 @@ namespace torneTec.SystemDesk.DomainRules.SoftwareSystems
                 }
 
 
-                String swRecordLayoutMultiplicityText = castEntity.GetSwDataDefProps();
+                var swRecordLayoutMultiplicityText = castEntity.GetSwDataDefProps();
                 castEntity.CheckSwRecordLayoutMultiplicity(out message);
                 if (message != null)
                 {
@@ -467,7 +468,7 @@ namespace torneTec.SystemDesk.DomainRules.SoftwareSystems
 
 
 
-                String swRefreshTimingMultiplicityText = castEntity.GetSwDataDefProps();
+                var swRefreshTimingMultiplicityText = castEntity.GetSwDataDefProps();
                 castEntity.CheckSwRefreshTimingMultiplicity(out message);
                 if (message != null)
                 {
@@ -486,7 +487,7 @@ namespace torneTec.SystemDesk.DomainRules.SoftwareSystems
                     }
                 }
 
-                String swTextPropsMultiplicityText = castEntity.GetSwDataDefProps();
+                var swTextPropsMultiplicityText = castEntity.GetSwDataDefProps();
                 castEntity.CheckSwTextPropsMultiplicity(out message);
                 if (message != null)
                 {
@@ -509,7 +510,7 @@ namespace torneTec.SystemDesk.DomainRules.SoftwareSystems
                     }
                 }
 
-                String swValueBlockSizeMultiplicityText = castEntity.GetSwDataDefProps();
+                var swValueBlockSizeMultiplicityText = castEntity.GetSwDataDefProps();
                 castEntity.CheckSwValueBlockSizeMultiplicity(out message);
                 if (message != null)
                 {
@@ -528,7 +529,7 @@ namespace torneTec.SystemDesk.DomainRules.SoftwareSystems
                     }
                 }
 
-                String unitMultiplicityText = castEntity.GetSwDataDefProps();
+                var unitMultiplicityText = castEntity.GetSwDataDefProps();
                 castEntity.CheckUnitMultiplicity(out message);
                 if (message != null)
                 {
@@ -546,7 +547,7 @@ namespace torneTec.SystemDesk.DomainRules.SoftwareSystems
                             new ResultInfo(entity, this));
                     }
                 }
-                String valueAxisDataTypeMultiplicityText = castEntity.GetSwDataDefProps();
+                var valueAxisDataTypeMultiplicityText = castEntity.GetSwDataDefProps();
                 castEntity.CheckValueAxisDataTypeMultiplicity(out message);
                 if (message != null)
                 {

@@ -4,6 +4,7 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
+using torneTec.SystemDesk.Core;
 using torneTec.SystemDesk.DomainModel.AUTOSAR.AsamHdo.BaseTypes;
 using torneTec.SystemDesk.DomainModel.AUTOSAR.AsamHdo.ComputationMethod;
 using torneTec.SystemDesk.DomainModel.AUTOSAR.CommonStructure.Constants;
@@ -317,5 +318,226 @@ namespace torneTec.SystemDesk.DomainModel.EntityFoundation.Core
         {
             return value.GetValidCategories().Contains(value.Category.Value);
         }
+    }
+}
+
+namespace torneTec.SystemDesk.DomainModel.AUTOSAR
+{
+    /// <summary>How often an attribute of SwDataDefProps may occur (lower and upper bound).</summary>
+    public readonly record struct Multiplicity(int Min, int Max);
+
+    /// <summary>
+    /// The multiplicities that AUTOSAR allows for the attributes of an element's SwDataDefProps (its first variant),
+    /// by the kind and category of the element, and the checks against them. A check gives a host message
+    /// (domain DomainModel, 10: attribute set more often than allowed, 11: required attribute missing; parameters:
+    /// the element, its SwDataDefProps, the attribute, the allowed multiplicity).
+    /// </summary>
+    public static class SwDataDefPropsMultiplicities
+    {
+        private static readonly Multiplicity Optional = new Multiplicity(0, 1);
+        private static readonly Multiplicity Forbidden = new Multiplicity(0, 0);
+        private static readonly Multiplicity Required = new Multiplicity(1, 1);
+        private static readonly string[] AxisCategories = { "COM_AXIS", "RES_AXIS", "CURVE", "MAP", "CUBOID", "CUBE_4", "CUBE_5" };
+
+        /// <summary>The allowed multiplicity of the attribute for the element.</summary>
+        private static Multiplicity Of(IHasSwDataDefProps element, string attribute)
+        {
+            string category = (element as GenericStructure.GeneralTemplateClasses.IIdentifiable)?.Category.Value;
+            switch (element)
+            {
+                case SoftwareSystemHelper.CommonStructure.ImplementationDataType.IImplementationDataTypeContent _:
+                    return OfImplementationType(category, attribute);
+                case SWComponentTemplate.Datatype.IApplicationPrimitiveDataType _:
+                    return attribute switch
+                    {
+                        "BaseType" or "ImplementationDataType" or "SwPointerTargetProps" or "AdditionalNativeTypeQualifier" => Forbidden,
+                        "SwCalprmAxisSet" or "ValueAxisDataType" => AxisCategories.Contains(category) ? Optional : Forbidden,
+                        "SwTextProps" => category == "STRING" ? Required : Forbidden,
+                        _ => Optional
+                    };
+                case SWComponentTemplate.Datatype.IApplicationCompositeDataType _:
+                    return attribute switch
+                    {
+                        "BaseType" or "ImplementationDataType" or "SwPointerTargetProps" or "AdditionalNativeTypeQualifier"
+                            or "CompuMethod" or "DataConstr" or "InvalidValue" or "Unit" => Forbidden,
+                        _ => Optional
+                    };
+                default:
+                    return Optional;
+            }
+        }
+
+        private static Multiplicity OfImplementationType(string category, string attribute)
+        {
+            bool composite = category == "STRUCTURE" || category == "UNION" || category == "ARRAY";
+            switch (attribute)
+            {
+                case "BaseType":
+                    return category == "VALUE" ? Required : Forbidden;
+                case "ImplementationDataType":
+                    return category == "TYPE_REFERENCE" ? Required : Forbidden;
+                case "SwPointerTargetProps":
+                    return category == "DATA_REFERENCE" || category == "FUNCTION_REFERENCE" ? Required : Forbidden;
+                case "SwPointerTargetProps_SwDataDefProps":
+                    return category == "DATA_REFERENCE" ? Required : Forbidden;
+                case "SwPointerTargetProps_FunctionPointerSignature":
+                    return category == "FUNCTION_REFERENCE" ? Required : Forbidden;
+                case "CompuMethod":
+                case "DataConstr":
+                case "InvalidValue":
+                    return composite || category == "DATA_REFERENCE" || category == "FUNCTION_REFERENCE" ? Forbidden : Optional;
+                case "SwCalprmAxisSet":
+                case "SwRecordLayout":
+                case "ValueAxisDataType":
+                case "SwValueBlockSize":
+                case "Unit":
+                case "SwTextProps":
+                    return Forbidden;
+                default:
+                    return Optional;
+            }
+        }
+
+        /// <summary>How often the attribute is set in the element's SwDataDefProps (0 or 1).</summary>
+        private static int Count(IHasSwDataDefProps element, string attribute)
+        {
+            ISwDataDefPropsConditional props = element.GetSwDataDefProps();
+            object value = attribute switch
+            {
+                "SwPointerTargetProps_SwDataDefProps" => props?.SwPointerTargetProps.Value?.SwDataDefProps.Value,
+                "SwPointerTargetProps_FunctionPointerSignature" => Held(props?.SwPointerTargetProps.Value, "FunctionPointerSignatureRef"),
+                _ => Held(props, PropertyNames.TryGetValue(attribute, out string name) ? name : attribute)
+            };
+            return value == null || value as string == string.Empty || (value is Enum && Convert.ToInt32(value) == 0) ? 0 : 1;
+        }
+
+        private static readonly Dictionary<string, string> PropertyNames = new Dictionary<string, string>
+        {
+            ["BaseType"] = "BaseTypeRef", ["CompuMethod"] = "CompuMethodRef", ["DataConstr"] = "DataConstrRef",
+            ["ImplementationDataType"] = "ImplementationDataTypeRef", ["SwAddrMethod"] = "SwAddrMethodRef",
+            ["SwRecordLayout"] = "SwRecordLayoutRef", ["Unit"] = "UnitRef", ["ValueAxisDataType"] = "ValueAxisDataTypeRef",
+            ["SwComparisonVariable"] = "SwComparisonVariables"
+        };
+
+        /// <summary>What the element holds in the named property (null where its interface has no such property).</summary>
+        private static object Held(IBaseElement element, string property)
+        {
+            if (element == null)
+            {
+                return null;
+            }
+            Type type = Element.InterfaceOf(element);
+            System.Reflection.PropertyInfo info = new[] { type }.Concat(type.GetInterfaces()).Select(t => t.GetProperty(property)).FirstOrDefault(p => p != null);
+            object value = info?.GetValue(element);
+            return value != null && info.PropertyType.IsGenericType && info.PropertyType.GetGenericTypeDefinition() == typeof(IValue<>)
+                ? info.PropertyType.GetProperty(nameof(IValue<object>.Value)).GetValue(value)
+                : value is System.Collections.ICollection list && list.Count == 0 ? null : value;
+        }
+
+        private static void Check(IHasSwDataDefProps element, string attribute, out RawMessage message)
+        {
+            Multiplicity allowed = Of(element, attribute);
+            int count = Count(element, attribute);
+            message = count > allowed.Max || count < allowed.Min
+                ? HostMessages.Create(count > allowed.Max ? 10 : 11, Severity.Error, element, element.GetSwDataDefProps(), attribute, allowed.Min + ".." + allowed.Max)
+                : null;
+        }
+
+        /// <summary>Removes every attribute of the element's SwDataDefProps that may not occur there.</summary>
+        public static void FixActiveMultiplicities(this IHasSwDataDefProps element)
+        {
+            ISwDataDefPropsConditional props = element.GetSwDataDefProps();
+            foreach (string attribute in PropertyNames.Keys.Concat(new[] { "AdditionalNativeTypeQualifier", "InvalidValue", "SwPointerTargetProps", "SwCalprmAxisSet", "SwTextProps", "SwImplPolicy", "SwCalibrationAccess", "SwValueBlockSize", "DisplayFormat" }))
+            {
+                if (props != null && Of(element, attribute).Max == 0 && Count(element, attribute) > 0)
+                {
+                    Type type = Element.InterfaceOf(props);
+                    string name = PropertyNames.TryGetValue(attribute, out string mapped) ? mapped : attribute;
+                    System.Reflection.PropertyInfo info = new[] { type }.Concat(type.GetInterfaces()).Select(t => t.GetProperty(name)).First(p => p != null);
+                    System.Reflection.PropertyInfo valueProperty = info.PropertyType.GetProperty(nameof(IValue<object>.Value));
+                    Type held = valueProperty.PropertyType;
+                    valueProperty.SetValue(info.GetValue(props), held.IsValueType ? Activator.CreateInstance(held) : null);
+                }
+            }
+        }
+
+        public static void CheckAdditionalNativeTypeQualifierMultiplicity(this IHasSwDataDefProps e, out RawMessage m) => Check(e, "AdditionalNativeTypeQualifier", out m);
+        public static void CheckBaseTypeMultiplicity(this IHasSwDataDefProps e, out RawMessage m) => Check(e, "BaseType", out m);
+        public static void CheckCompuMethodMultiplicity(this IHasSwDataDefProps e, out RawMessage m) => Check(e, "CompuMethod", out m);
+        public static void CheckDataConstrMultiplicity(this IHasSwDataDefProps e, out RawMessage m) => Check(e, "DataConstr", out m);
+        public static void CheckDisplayFormatMultiplicity(this IHasSwDataDefProps e, out RawMessage m) => Check(e, "DisplayFormat", out m);
+        public static void CheckImplementationDataTypeMultiplicity(this IHasSwDataDefProps e, out RawMessage m) => Check(e, "ImplementationDataType", out m);
+        public static void CheckInvalidValueMultiplicity(this IHasSwDataDefProps e, out RawMessage m) => Check(e, "InvalidValue", out m);
+        public static void CheckSwAddrMethodMultiplicity(this IHasSwDataDefProps e, out RawMessage m) => Check(e, "SwAddrMethod", out m);
+        public static void CheckSwAlignmentMultiplicity(this IHasSwDataDefProps e, out RawMessage m) => Check(e, "SwAlignment", out m);
+        public static void CheckSwBitRepresentationMultiplicity(this IHasSwDataDefProps e, out RawMessage m) => Check(e, "SwBitRepresentation", out m);
+        public static void CheckSwCalibrationAccessMultiplicity(this IHasSwDataDefProps e, out RawMessage m) => Check(e, "SwCalibrationAccess", out m);
+        public static void CheckSwCalprmAxisSetMultiplicity(this IHasSwDataDefProps e, out RawMessage m) => Check(e, "SwCalprmAxisSet", out m);
+        public static void CheckSwComparisonVariableMultiplicity(this IHasSwDataDefProps e, out RawMessage m) => Check(e, "SwComparisonVariable", out m);
+        public static void CheckSwDataDependencyMultiplicity(this IHasSwDataDefProps e, out RawMessage m) => Check(e, "SwDataDependency", out m);
+        public static void CheckSwHostVariableMultiplicity(this IHasSwDataDefProps e, out RawMessage m) => Check(e, "SwHostVariable", out m);
+        public static void CheckSwImplPolicyMultiplicity(this IHasSwDataDefProps e, out RawMessage m) => Check(e, "SwImplPolicy", out m);
+        public static void CheckSwIntendedResolutionMultiplicity(this IHasSwDataDefProps e, out RawMessage m) => Check(e, "SwIntendedResolution", out m);
+        public static void CheckSwInterpolationMethodMultiplicity(this IHasSwDataDefProps e, out RawMessage m) => Check(e, "SwInterpolationMethod", out m);
+        public static void CheckSwIsVirtualMultiplicity(this IHasSwDataDefProps e, out RawMessage m) => Check(e, "SwIsVirtual", out m);
+        public static void CheckSwPointerTargetPropsMultiplicity(this IHasSwDataDefProps e, out RawMessage m) => Check(e, "SwPointerTargetProps", out m);
+        public static void CheckSwPointerTargetProps_SwDataDefPropsMultiplicity(this IHasSwDataDefProps e, out RawMessage m) => Check(e, "SwPointerTargetProps_SwDataDefProps", out m);
+        public static void CheckSwPointerTargetProps_FunctionPointerSignatureMultiplicity(this IHasSwDataDefProps e, out RawMessage m) => Check(e, "SwPointerTargetProps_FunctionPointerSignature", out m);
+        public static void CheckSwRecordLayoutMultiplicity(this IHasSwDataDefProps e, out RawMessage m) => Check(e, "SwRecordLayout", out m);
+        public static void CheckSwRefreshTimingMultiplicity(this IHasSwDataDefProps e, out RawMessage m) => Check(e, "SwRefreshTiming", out m);
+        public static void CheckSwTextPropsMultiplicity(this IHasSwDataDefProps e, out RawMessage m) => Check(e, "SwTextProps", out m);
+        public static void CheckSwValueBlockSizeMultiplicity(this IHasSwDataDefProps e, out RawMessage m) => Check(e, "SwValueBlockSize", out m);
+        public static void CheckUnitMultiplicity(this IHasSwDataDefProps e, out RawMessage m) => Check(e, "Unit", out m);
+        public static void CheckValueAxisDataTypeMultiplicity(this IHasSwDataDefProps e, out RawMessage m) => Check(e, "ValueAxisDataType", out m);
+
+        extension(IHasSwDataDefProps e)
+        {
+            public Multiplicity AdditionalNativeTypeQualifierMultiplicity => Of(e, "AdditionalNativeTypeQualifier");
+            public Multiplicity BaseTypeMultiplicity => Of(e, "BaseType");
+            public Multiplicity CompuMethodMultiplicity => Of(e, "CompuMethod");
+            public Multiplicity DataConstrMultiplicity => Of(e, "DataConstr");
+            public Multiplicity DisplayFormatMultiplicity => Of(e, "DisplayFormat");
+            public Multiplicity ImplementationDataTypeMultiplicity => Of(e, "ImplementationDataType");
+            public Multiplicity InvalidValueMultiplicity => Of(e, "InvalidValue");
+            public Multiplicity SwAddrMethodMultiplicity => Of(e, "SwAddrMethod");
+            public Multiplicity SwAlignmentMultiplicity => Of(e, "SwAlignment");
+            public Multiplicity SwBitRepresentationMultiplicity => Of(e, "SwBitRepresentation");
+            public Multiplicity SwCalibrationAccessMultiplicity => Of(e, "SwCalibrationAccess");
+            public Multiplicity SwCalprmAxisSetMultiplicity => Of(e, "SwCalprmAxisSet");
+            public Multiplicity SwComparisonVariableMultiplicity => Of(e, "SwComparisonVariable");
+            public Multiplicity SwDataDependencyMultiplicity => Of(e, "SwDataDependency");
+            public Multiplicity SwHostVariableMultiplicity => Of(e, "SwHostVariable");
+            public Multiplicity SwImplPolicyMultiplicity => Of(e, "SwImplPolicy");
+            public Multiplicity SwIntendedResolutionMultiplicity => Of(e, "SwIntendedResolution");
+            public Multiplicity SwInterpolationMethodMultiplicity => Of(e, "SwInterpolationMethod");
+            public Multiplicity SwIsVirtualMultiplicity => Of(e, "SwIsVirtual");
+            public Multiplicity SwPointerTargetPropsMultiplicity => Of(e, "SwPointerTargetProps");
+            public Multiplicity SwPointerTargetProps_SwDataDefPropsMultiplicity => Of(e, "SwPointerTargetProps_SwDataDefProps");
+            public Multiplicity SwPointerTargetProps_FunctionPointerSignatureMultiplicity => Of(e, "SwPointerTargetProps_FunctionPointerSignature");
+            public Multiplicity SwRecordLayoutMultiplicity => Of(e, "SwRecordLayout");
+            public Multiplicity SwRefreshTimingMultiplicity => Of(e, "SwRefreshTiming");
+            public Multiplicity SwTextPropsMultiplicity => Of(e, "SwTextProps");
+            public Multiplicity SwValueBlockSizeMultiplicity => Of(e, "SwValueBlockSize");
+            public Multiplicity UnitMultiplicity => Of(e, "Unit");
+            public Multiplicity ValueAxisDataTypeMultiplicity => Of(e, "ValueAxisDataType");
+        }
+    }
+}
+
+namespace torneTec.SystemDesk.ValidationRulesBase
+{
+    /// <summary>The ids under which SystemDesk registers rules that serve several rule ids.</summary>
+    public static class ValidationRulesIdentifier
+    {
+        public const int ValidationRuleSwDataDefPropsMultiplicityAdditionalNativeTypeQualifier = 1340;
+        public const int ValidationRuleSwDataDefPropsMultiplicityBaseType = 1341;
+        public const int ValidationRuleSwDataDefPropsMultiplColocateEqArayElemTypes = 1342;
+        public const int ValidationRuleSwDataDefPropsMultiplicityCompuMethod = 1343;
+        public const int ValidationRuleSwDataDefPropsMultiplicitySwPointerTargtPr_FPSignat = 1344;
+        public const int ValidationRuleSwDataDefPropsMultiplicityDataConstr = 1345;
+        public const int ValidationRuleSwDataDefPropsMultiplicitySwRecordLayout = 1346;
+        public const int ValidationRuleSwDataDefPropsMultiplicityDisplayFormat = 1347;
+        public const int ValidationRuleSwDataDefPropsMultiplicityImplementationDataType = 1348;
+        public const int ValidationRuleSwDataDefPropsMultiplicityInvalidValue = 1349;
     }
 }
