@@ -86,6 +86,8 @@ namespace torneTec.SystemDesk.DomainModel.EntityFoundation.Core
                     return new[] { "FIXED_LENGTH", "VARIABLE_LENGTH" };
                 case ICompuMethod _:
                     return CompuMethodCategories.ToArray();
+                case AUTOSAR.CommonStructure.ModeDeclaration.IModeDeclarationGroup _:
+                    return new[] { "ALPHABETIC_ORDER", "EXPLICIT_ORDER" };
                 default:
                     return new string[0];
             }
@@ -149,7 +151,6 @@ namespace torneTec.SystemDesk.DomainModel.AUTOSAR.DataDictionary
     public partial interface ISwDataDefPropsConditional
     {
         IValue<IDataConstr> DataConstrRef { get; }
-        IValue<IImplementationDataType> ImplementationDataTypeRef { get; }
     }
 
     public static class SwDataDefPropsConditionalHelper
@@ -206,7 +207,7 @@ namespace torneTec.SystemDesk.DomainModel.AUTOSAR.CommonStructure.Implementation
                     case "VALUE":
                         return true;
                     case "TYPE_REFERENCE":
-                        type = type.SwDataDefProps.Value?.GetConditional()?.ImplementationDataTypeRef.Value;
+                        type = type.SwDataDefProps.Value?.GetConditional()?.ImplementationDataTypeRef.Value as IImplementationDataType;
                         break;
                     default:
                         return false;
