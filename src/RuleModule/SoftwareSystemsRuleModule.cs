@@ -20,6 +20,23 @@ namespace torneTec.SystemDesk.DomainRules.SoftwareSystems
                 Rule<PhysicalDimValidation, IPhysicalDimension>(),
                 // Area 01, implementation data types, base types and SwDataDefProps
                 // Area 02, computation methods, data constraints, units and record layouts
+                Rule<global::torneTec.SystemDesk.DomainRules.SoftwareSystems.SwComponentTemplate.AdamHdo.ComputationMethod.BitfieldTexttableConstantContainsSeparator, global::torneTec.SystemDesk.DomainModel.AUTOSAR.AsamHdo.ComputationMethod.ICompuMethod>(),
+                Rule<global::torneTec.SystemDesk.DomainRules.SoftwareSystems.SwComponentTemplate.AdamHdo.ComputationMethod.BitfieldTexttableEqualLabelPerMask, global::torneTec.SystemDesk.DomainModel.AUTOSAR.AsamHdo.ComputationMethod.ICompuMethod>(),
+                Rule<global::torneTec.SystemDesk.DomainRules.SoftwareSystems.SwComponentTemplate.AdamHdo.ComputationMethod.BitfieldTexttableHasNegativeLimits, global::torneTec.SystemDesk.DomainModel.AUTOSAR.AsamHdo.ComputationMethod.ICompuMethod>(),
+                Rule<global::torneTec.SystemDesk.DomainRules.SoftwareSystems.SwComponentTemplate.AdamHdo.Constraints.LimitConsistency, global::torneTec.SystemDesk.DomainModel.AUTOSAR.AsamHdo.Constraints.IDataConstrRule>(),
+                Rule<global::torneTec.SystemDesk.DomainRules.SoftwareSystems.SwComponentTemplate.AdamHdo.ComputationMethod.UniqueTexttableSymbols, global::torneTec.SystemDesk.DomainModel.AUTOSAR.AsamHdo.ComputationMethod.ICompuMethod>(),
+                Rule<global::torneTec.SystemDesk.DomainRules.SoftwareSystems.ForTargetLink.TlAcceptsConstantValueTexttableOnly, global::torneTec.SystemDesk.DomainModel.AUTOSAR.AsamHdo.ComputationMethod.ICompuMethod>(),
+                Rule<global::torneTec.SystemDesk.DomainRules.SoftwareSystems.ForTargetLink.TlUnsupportedCompuMethods, global::torneTec.SystemDesk.DomainModel.AUTOSAR.AsamHdo.ComputationMethod.ICompuMethod>(),
+                Rule<global::torneTec.SystemDesk.DomainRules.SoftwareSystems.ApplicationOfDataConstrLevelIsLimitedTo0And1, global::torneTec.SystemDesk.DomainModel.AUTOSAR.AsamHdo.Constraints.IDataConstrRule>(),
+                Rule<global::torneTec.SystemDesk.DomainRules.SoftwareSystems.ValidationRuleUniqueDataConstrLevels, global::torneTec.SystemDesk.DomainModel.AUTOSAR.AsamHdo.Constraints.IDataConstr>(),
+                Rule<global::torneTec.SystemDesk.DomainRules.SoftwareSystems.ValidationRuleFormulaExpressionNotRecognized, global::torneTec.SystemDesk.DomainModel.AUTOSAR.GenericStructure.FormulaLanguage.IFormulaExpression>(),
+                Rule<global::torneTec.SystemDesk.DomainRules.SoftwareSystems.SwComponentTemplate.AdamHdo.ComputationMethod.CompuConstAttributeExclusivity, global::torneTec.SystemDesk.DomainModel.AUTOSAR.GenericStructure.VariantHandling.ICompuConst>(),
+                Rule<global::torneTec.SystemDesk.DomainRules.SoftwareSystems.SwComponentTemplate.AdamHdo.ComputationMethod.CompuMethodHasUnit, global::torneTec.SystemDesk.DomainModel.AUTOSAR.AsamHdo.ComputationMethod.ICompuMethod>(),
+                Rule<global::torneTec.SystemDesk.DomainRules.SoftwareSystems.SwComponentTemplate.AdamHdo.ComputationMethod.CompuScaleAttributeExclusivity, global::torneTec.SystemDesk.DomainModel.AUTOSAR.AsamHdo.ComputationMethod.ICompuScale>(),
+                Rule<global::torneTec.SystemDesk.DomainRules.SoftwareSystems.SwComponentTemplate.AdamHdo.ComputationMethod.TextTableScaleSymbolMissing, global::torneTec.SystemDesk.DomainModel.AUTOSAR.AsamHdo.ComputationMethod.ICompuMethod>(),
+                Rule<global::torneTec.SystemDesk.DomainRules.SoftwareSystems.SwComponentTemplate.DataType.NumericalOrTextDefinition, global::torneTec.SystemDesk.DomainModel.AUTOSAR.CommonStructure.Constants.INumericalOrText>(),
+                Rule<global::torneTec.SystemDesk.DomainRules.SoftwareSystems.ValidationRuleCompuMethodStructureMatchCategory, global::torneTec.SystemDesk.DomainModel.AUTOSAR.AsamHdo.ComputationMethod.ICompuMethod>(),
+                Rule<global::torneTec.SystemDesk.DomainRules.SoftwareSystems.SwRecordLayoutVPropValidation, global::torneTec.SystemDesk.DomainModel.AUTOSAR.AsamHdo.BaseTypes.ISwRecordLayoutV>(),
                 // Area 03, application data types, data type mappings and constants
                 // Area 04, runnable entities, port API options and port-defined arguments
                 // Area 05, variable accesses, parameter references, server call points and wait points

@@ -26,6 +26,12 @@ namespace torneTec.SystemDesk.DomainModel.EntityFoundation.Core
 
         /// <summary>Sets the value; false where the holder does not take it.</summary>
         bool TrySet(T value);
+
+        /// <summary>Empties the holder (a held child leaves the model).</summary>
+        void Clear();
+
+        /// <summary>The name of the property the holder serves.</summary>
+        string PropertyName { get; }
     }
 
     public static class ElementNameHelper
@@ -241,6 +247,10 @@ namespace torneTec.SystemDesk.DomainModel.EntityFoundation.Core
                 Value = value;
                 return true;
             }
+
+            public void Clear() => Value = default;
+
+            public string PropertyName => property;
 
             public object Held
             {

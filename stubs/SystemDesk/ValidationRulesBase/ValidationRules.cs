@@ -2,6 +2,7 @@
 // results, quick fixes and the rule-module contract that the plug-in calls. Not the real host.
 using System;
 using System.Collections.Generic;
+using System.Linq;
 using torneTec.SystemDesk.Core;
 using torneTec.SystemDesk.DomainModel.EntityFoundation.Core;
 
@@ -61,7 +62,7 @@ namespace torneTec.SystemDesk.ValidationRulesBase
         {
             Element = element;
             Rule = rule;
-            Solutions = solutions ?? new Solution[0];
+            Solutions = solutions?.Where(s => s != null).ToArray() ?? new Solution[0]; // a rule may pass a null solution: none
         }
 
         public IBaseElement Element { get; }
