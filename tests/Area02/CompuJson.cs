@@ -36,6 +36,6 @@ namespace torneTec.SystemDesk.DomainRules.SoftwareSystems.Tests.Area02
         public static string Model(params string[] elements) => "[" + string.Join(",\n", elements) + "]";
 
         /// <summary>The names of the elements the findings are about.</summary>
-        public static List<string> Names(this List<Finding> findings) => findings.Select(f => Element.NameOf(f.Info.Element)).ToList();
+        public static List<string> Names(this IEnumerable<Finding> findings) => findings.Select(f => Element.NameOf(f.Info.Element)).ToList();
     }
 }
