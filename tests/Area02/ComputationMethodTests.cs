@@ -124,7 +124,7 @@ namespace torneTec.SystemDesk.DomainRules.SoftwareSystems.Tests.Area02
         [Fact]
         public void CompuConstAttributeExclusivity_ReportsEachPairAndAllThreeWithSolutionsThatClear()
         {
-            string vf = @"""Vf"": { ""Type"": ""IAbstractNumericalVariationPoint"", ""Value"": 1 }";
+            string vf = @"""Vf"": { ""Type"": ""IAbstractNumericalVariationPoint"", ""MixedContent"": [ 1 ] }";
             var model = Model.Load(Model(new[] { ("VfV", vf + @", ""V"": 1"), ("VfVt", vf + @", ""Vt"": ""A"""), ("VVt", @"""V"": 1, ""Vt"": ""A"""),
                 ("All", vf + @", ""V"": 1, ""Vt"": ""A"""), ("VtOnly", @"""Vt"": ""A"""), ("VfOnly", vf) }
                 .Select(c => $@"{{ ""Type"": ""ICompuConst"", ""Name"": ""{c.Item1}"", {c.Item2} }}").ToArray()));

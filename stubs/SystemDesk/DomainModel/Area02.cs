@@ -21,7 +21,6 @@ namespace torneTec.SystemDesk.DomainModel.AUTOSAR.GenericStructure.GeneralTempla
 {
     public partial interface IIdentifiable : IReferrable
     {
-        IValue<string> Category { get; }
     }
 }
 
@@ -244,43 +243,11 @@ namespace torneTec.SystemDesk.DomainModel.AUTOSAR.AsamHdo.Constraints
 {
     public partial interface IAbstractNumericalVariationPoint : IAttributeValueVariationPoint
     {
-        IValue<double?> Value { get; }
-    }
-
-    public partial interface IDataConstr : IIdentifiable
-    {
-        IList<IDataConstrRule> DataConstrRules { get; }
     }
 
     public partial interface IDataConstrRule
     {
-        IValue<IPhysConstrs> PhysConstrs { get; }
-        IValue<IInternalConstrs> InternalConstrs { get; }
         IValue<int?> ConstrLevel { get; }
-    }
-
-    public partial interface IPhysConstrs
-    {
-        IValue<ILimitValueVariationPoint> LowerLimit { get; }
-        IValue<ILimitValueVariationPoint> UpperLimit { get; }
-    }
-
-    public partial interface IInternalConstrs
-    {
-        IValue<ILimitValueVariationPoint> LowerLimit { get; }
-        IValue<ILimitValueVariationPoint> UpperLimit { get; }
-    }
-
-    public static class ConstrsExtensions
-    {
-        /// <summary>True unless both limits are calculated and the lower one lies above the upper one.</summary>
-        public static bool HasValidLimits(this IPhysConstrs constrs) => ValidLimits(constrs.LowerLimit.Value, constrs.UpperLimit.Value);
-
-        /// <summary>True unless both limits are calculated and the lower one lies above the upper one.</summary>
-        public static bool HasValidLimits(this IInternalConstrs constrs) => ValidLimits(constrs.LowerLimit.Value, constrs.UpperLimit.Value);
-
-        private static bool ValidLimits(ILimitValueVariationPoint lower, ILimitValueVariationPoint upper) =>
-            !(lower.CalculatedValue() is double low && upper.CalculatedValue() is double high && low > high);
     }
 }
 
@@ -562,7 +529,8 @@ namespace torneTec.SystemDesk.DomainModel.EntityFoundation.Core
 
     public static class Area02Extensions
     {
-        public static double? CalculatedValue(this IAbstractNumericalVariationPoint value) => value?.Value.Value;
+        /// <summary>The value of the limit (no variant binding in the stand-in).</summary>
+        public static double? CalculatedValue(this ILimitValueVariationPoint limit) => limit?.Value;
 
         extension(ICompuMethod method)
         {
