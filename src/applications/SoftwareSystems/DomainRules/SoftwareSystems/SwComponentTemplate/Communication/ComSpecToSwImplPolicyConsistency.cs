@@ -1,4 +1,3 @@
-using torneTec.SystemDesk.DomainModel.AUTOSAR.ComponentPropertyTemplate;
 using torneTec.SystemDesk.DomainModel.AUTOSAR.DataDictionary;
 using torneTec.SystemDesk.DomainModel.AUTOSAR.SWComponentTemplate.Communication;
 using torneTec.SystemDesk.DomainModel.AUTOSAR.SWComponentTemplate.Components;

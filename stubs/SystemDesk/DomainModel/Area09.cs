@@ -1,0 +1,333 @@
+// Stand-in for SystemDesk's API: the members of the domain-model interfaces, the enums and the host
+// helpers that the rules of area 09 (communication specifications) call. Helpers compute their answer
+// from the model, with the AUTOSAR meaning of their names. Not the real domain model.
+using System.Collections.Generic;
+using System.Linq;
+using torneTec.SystemDesk.DomainModel.AUTOSAR.AdaptivePlatform.ApplicationDesign.PortInterface;
+using torneTec.SystemDesk.DomainModel.AUTOSAR.BswModuleTemplate.BswBehavior;
+using torneTec.SystemDesk.DomainModel.AUTOSAR.CommonStructure.Constants;
+using torneTec.SystemDesk.DomainModel.AUTOSAR.CommonStructure.ModeDeclaration;
+using torneTec.SystemDesk.DomainModel.AUTOSAR.DataDictionary;
+using torneTec.SystemDesk.DomainModel.AUTOSAR.GenericStructure.GeneralTemplateClasses;
+using torneTec.SystemDesk.DomainModel.AUTOSAR.SWComponentTemplate.Communication;
+using torneTec.SystemDesk.DomainModel.AUTOSAR.SWComponentTemplate.Components;
+using torneTec.SystemDesk.DomainModel.AUTOSAR.SWComponentTemplate.Datatype;
+using torneTec.SystemDesk.DomainModel.AUTOSAR.SWComponentTemplate.PortInterface;
+using torneTec.SystemDesk.DomainModel.AUTOSAR.SWComponentTemplate.SwcInternalBehavior;
+using torneTec.SystemDesk.DomainModel.EntityFoundation.Core;
+using torneTec.SystemDesk.DomainModel.EntityFoundation.EntityDescriptors;
+
+namespace torneTec.SystemDesk.DomainModel.AUTOSAR.SWComponentTemplate.Communication
+{
+    /// <summary>What the RTE does with a value out of the data element's range.</summary>
+    public enum HandleOutOfRangeEnum
+    {
+        NOTSET, DEFAULT, ESCAPE, INVALID, NONE, NOT_AVAILABLE, UNINIT_OF_DATA_RECEIVED, ZERO
+    }
+
+    /// <summary>Whether the RTE reports that a received value was out of range.</summary>
+    public enum HandleOutOfRangeStatusEnum
+    {
+        NOTSET, INDICATE
+    }
+
+    public partial interface IPPortComSpec : IPortComSpec
+    {
+    }
+
+    public partial interface IRPortComSpec : IPortComSpec
+    {
+    }
+
+    public partial interface ISenderComSpec : IPPortComSpec
+    {
+        IValue<IAutosarDataPrototype> DataElementRef { get; }
+        IValue<ITransmissionAcknowledgementRequest> TransmissionAcknowledge { get; }
+        IValue<HandleOutOfRangeEnum> HandleOutOfRange { get; }
+    }
+
+    public partial interface IQueuedSenderComSpec : ISenderComSpec
+    {
+    }
+
+    public partial interface INonqueuedSenderComSpec : ISenderComSpec
+    {
+    }
+
+    /// <summary>The request of a sender com spec for an acknowledgement of the transmission, with its timeout.</summary>
+    public partial interface ITransmissionAcknowledgementRequest : IBaseElement
+    {
+        IValue<double?> Timeout { get; }
+    }
+
+    public partial interface IReceiverComSpec : IRPortComSpec
+    {
+        IValue<IAutosarDataPrototype> DataElementRef { get; }
+        IValue<HandleOutOfRangeEnum> HandleOutOfRange { get; }
+        IValue<IVariableAccess> ReplaceWith { get; }
+    }
+
+    public partial interface INonqueuedReceiverComSpec : IReceiverComSpec
+    {
+        IValue<double?> AliveTimeout { get; }
+        IValue<bool?> EnableUpdate { get; }
+    }
+
+    public partial interface IQueuedReceiverComSpec : IReceiverComSpec
+    {
+        IValue<uint?> QueueLength { get; }
+        IValue<HandleOutOfRangeStatusEnum> HandleOutOfRangeStatus { get; }
+    }
+
+    public partial interface IServerComSpec : IPPortComSpec
+    {
+        IValue<IClientServerOperation> OperationRef { get; }
+        IValue<uint?> QueueLength { get; }
+    }
+
+    public partial interface IModeSwitchSenderComSpec : IPPortComSpec
+    {
+        IValue<IModeDeclarationGroupPrototype> ModeGroupRef { get; }
+        IValue<uint?> QueueLength { get; }
+        IValue<IModeSwitchedAckRequest> ModeSwitchedAck { get; }
+    }
+
+    /// <summary>The request of a mode switch sender com spec for an acknowledgement of the mode switch, with its timeout.</summary>
+    public interface IModeSwitchedAckRequest : IBaseElement
+    {
+        IValue<double?> Timeout { get; }
+    }
+
+    public static class PortComSpecExtensions
+    {
+        /// <summary>
+        /// The element of the port's interface that the com spec is for (data element, operation or mode group);
+        /// null where it refers to none or to an element of another interface.
+        /// </summary>
+        public static IBaseElement RelatedInterfaceElement(this IPortComSpec comSpec)
+        {
+            IBaseElement element = comSpec switch
+            {
+                ISenderComSpec sender => sender.DataElementRef.Value,
+                IReceiverComSpec receiver => receiver.DataElementRef.Value,
+                IServerComSpec server => server.OperationRef.Value,
+                IModeSwitchSenderComSpec modeSwitch => modeSwitch.ModeGroupRef.Value,
+                _ => null
+            };
+            IPortInterface portInterface = (comSpec.Owner as IPortPrototype)?.GetInterface();
+            return element != null && portInterface != null && element.Owner == portInterface ? element : null;
+        }
+    }
+}
+
+namespace torneTec.SystemDesk.DomainModel.AUTOSAR.SWComponentTemplate.Components
+{
+    public partial interface IAbstractProvidedPortPrototype : IPortPrototype
+    {
+        IList<IPPortComSpec> ProvidedComSpecs { get; }
+    }
+
+    /// <summary>The host's access to the com specs of a port and their conversions.</summary>
+    public static class PortComSpecsExtensions
+    {
+        /// <summary>The provided com specs of the port; null for a port that provides nothing.</summary>
+        public static IEnumerable<IPPortComSpec> GetProvidedComSpecs(this IPortPrototype port) => (port as IAbstractProvidedPortPrototype)?.ProvidedComSpecs;
+
+        /// <summary>The required com specs of the port; null for a port that requires nothing.</summary>
+        public static IEnumerable<IRPortComSpec> GetRequiredComSpecs(this IPortPrototype port) => (port as IContextRPortRef)?.RequiredComSpecs;
+
+        public static void QueuedToNonQueuedSenderComSpec(this IPortPrototype port, IQueuedSenderComSpec source) =>
+            Replace(((IAbstractProvidedPortPrototype)port).ProvidedComSpecs, source, CopySender<INonqueuedSenderComSpec>(source));
+
+        public static void NonqueuedToQueuedSenderComSpec(this IPortPrototype port, INonqueuedSenderComSpec source) =>
+            Replace(((IAbstractProvidedPortPrototype)port).ProvidedComSpecs, source, CopySender<IQueuedSenderComSpec>(source));
+
+        public static void QueuedToNonQueuedReceiverComSpec(this IPortPrototype port, IQueuedReceiverComSpec source) =>
+            Replace(((IContextRPortRef)port).RequiredComSpecs, source, CopyReceiver<INonqueuedReceiverComSpec>(source));
+
+        public static void NonqueuedToQueuedReceiverComSpec(this IPortPrototype port, INonqueuedReceiverComSpec source) =>
+            Replace(((IContextRPortRef)port).RequiredComSpecs, source, CopyReceiver<IQueuedReceiverComSpec>(source));
+
+        // The new com spec takes the data element and the settings that both kinds have.
+        private static T CopySender<T>(ISenderComSpec source) where T : ISenderComSpec
+        {
+            T target = Element.Create<T>();
+            target.DataElementRef.Value = source.DataElementRef.Value;
+            target.HandleOutOfRange.Value = source.HandleOutOfRange.Value;
+            target.TransmissionAcknowledge.Value = source.TransmissionAcknowledge.Value;
+            return target;
+        }
+
+        private static T CopyReceiver<T>(IReceiverComSpec source) where T : IReceiverComSpec
+        {
+            T target = Element.Create<T>();
+            target.DataElementRef.Value = source.DataElementRef.Value;
+            target.HandleOutOfRange.Value = source.HandleOutOfRange.Value;
+            target.ReplaceWith.Value = source.ReplaceWith.Value;
+            return target;
+        }
+
+        private static void Replace<T>(IList<T> comSpecs, T source, T target)
+        {
+            comSpecs.Insert(comSpecs.IndexOf(source) + 1, target);
+            comSpecs.Remove(source);
+        }
+    }
+}
+
+namespace torneTec.SystemDesk.DomainModel.AUTOSAR.SWComponentTemplate.PortInterface
+{
+    /// <summary>What the RTE does with an invalidated data element.</summary>
+    public enum HandleInvalidEnum
+    {
+        UNDEFINED = 0,
+        KEEP = 1,
+        Keep = KEEP,
+        REPLACE = 2,
+        UNINIT_OF_DATA_RECEVIED = 3,
+    }
+
+    /// <summary>A port that can be the context R port of an instance reference: a required port.</summary>
+    public partial interface IContextRPortRef
+    {
+        IList<IRPortComSpec> RequiredComSpecs { get; }
+    }
+
+    /// <summary>A port that can be the context P port of an instance reference: a provided port.</summary>
+    public partial interface IContextPPortRef : IPortPrototype
+    {
+    }
+
+    public partial interface IAbstractRequiredPortPrototype : IPortPrototype, IContextRPortRef
+    {
+    }
+
+    public partial interface ISenderReceiverInterface : IPortInterface
+    {
+    }
+
+    public partial interface IInvalidationPolicy
+    {
+        IValue<HandleInvalidEnum> HandleInvalid { get; }
+    }
+
+    public static class PortInterfaceExtensions
+    {
+        /// <summary>The invalidation policy that the interface sets for the data element; UNDEFINED where it sets none.</summary>
+        public static HandleInvalidEnum GetInvalidationPolicy(this ISenderReceiverInterface portInterface, IVariableDataPrototype dataElement) =>
+            portInterface.InvalidationPolicys.FirstOrDefault(p => p.DataElementRef.Value == dataElement)?.HandleInvalid.Value ?? HandleInvalidEnum.UNDEFINED;
+
+        /// <summary>True for an interface of the classic platform, false for an adaptive one.</summary>
+        public static bool IsClassic(this IPortInterface portInterface) => !(portInterface is IServiceInterface || portInterface is IPersistencyInterface);
+    }
+}
+
+namespace torneTec.SystemDesk.DomainModel.AUTOSAR.CommonStructure.ModeDeclaration
+{
+    public partial interface IPModeGroupInAtomicSwcInstanceRef : IModeGroupInAtomicSwcInstanceRef
+    {
+        IValue<IContextPPortRef> ContextPPortRef { get; }
+        IValue<IModeDeclarationGroupPrototype> TargetModeGroupRef { get; }
+    }
+}
+
+namespace torneTec.SystemDesk.DomainModel.AUTOSAR.SWComponentTemplate.Datatype
+{
+    public partial interface IDataPrototype : IIdentifiable, IHasSwDataDefProps
+    {
+    }
+
+    public partial interface IAutosarDataPrototype : IDataPrototype
+    {
+    }
+
+    public partial interface IVariableDataPrototype : IAutosarDataPrototype
+    {
+    }
+
+    public partial interface IApplicationCompositeElementDataPrototype : IDataPrototype
+    {
+    }
+}
+
+namespace torneTec.SystemDesk.DomainModel.AUTOSAR.DataDictionary
+{
+    public partial interface IHasSwDataDefProps
+    {
+        IValue<ISwDataDefProps> SwDataDefProps { get; }
+    }
+
+    public partial interface ISwDataDefPropsConditional
+    {
+        IValue<SwImplPolicyEnum> SwImplPolicy { get; }
+    }
+
+    public static class SwImplPolicyExtensions
+    {
+        /// <summary>The implementation policy of the data prototype: that of its data definition properties.</summary>
+        public static SwImplPolicyEnum GetSwImplPolicy(this IAutosarDataPrototype prototype) =>
+            prototype.SwDataDefProps.Value?.GetConditional()?.SwImplPolicy.Value ?? SwImplPolicyEnum.NOTSET;
+    }
+}
+
+namespace torneTec.SystemDesk.DomainModel.AUTOSAR.SWComponentTemplate.SwcInternalBehavior
+{
+    public partial interface ISwcInternalBehavior
+    {
+        IList<IRTEEvent> Events { get; }
+        IList<IRunnableEntity> Runnables { get; }
+        IList<IVariableDataPrototype> ArTypedPerInstanceMemorys { get; }
+        IList<IVariableDataPrototype> StaticMemorys { get; }
+    }
+
+    public partial interface IDataSendCompletedEvent : IRTEEvent
+    {
+        IValue<IVariableAccess> EventSourceRef { get; }
+    }
+
+    public partial interface IDataWriteCompletedEvent : IRTEEvent
+    {
+        IValue<IVariableAccess> EventSourceRef { get; }
+    }
+
+    public partial interface IModeSwitchedAckEvent : IRTEEvent
+    {
+        IValue<IModeSwitchPoint> EventSourceRef { get; }
+    }
+
+    public partial interface IModeSwitchPoint
+    {
+        IValue<IPModeGroupInAtomicSwcInstanceRef> ModeGroupIref { get; }
+    }
+
+    public partial interface IRunnableEntity
+    {
+        ICreateableListDescriptor<IVariableAccess> DataReadAccesss { get; }
+    }
+
+    public partial interface IVariableAccess
+    {
+        IValue<IAutosarVariableRef> AccessedVariable { get; }
+    }
+
+    public partial interface IAutosarVariableRef
+    {
+        IValue<IVariableInAtomicSWCTypeInstanceRef> AutosarVariableIref { get; }
+        IValue<IVariableDataPrototype> LocalVariableRef { get; }
+    }
+
+    public partial interface IVariableInAtomicSWCTypeInstanceRef
+    {
+        IValue<IPortPrototype> PortPrototypeRef { get; }
+        IValue<IDataPrototype> TargetDataPrototypeRef { get; }
+        IValue<IVariableDataPrototype> RootVariableDataPrototypeRef { get; }
+        IList<IApplicationCompositeElementDataPrototype> ContextDataPrototypeRef { get; }
+    }
+
+    public static class RunnableDataAccessExtensions
+    {
+        /// <summary>The runnable's explicit read access (dataReadAccess) to the data prototype; null where it has none.</summary>
+        public static IVariableAccess GetDataReadAccessTargetDataPrototypeRef(this IRunnableEntity runnable, IDataPrototype dataPrototype) =>
+            runnable.DataReadAccesss.FirstOrDefault(a => a.AccessedVariable.Value?.AutosarVariableIref.Value?.TargetDataPrototypeRef.Value == dataPrototype);
+    }
+}
