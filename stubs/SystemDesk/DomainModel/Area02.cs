@@ -28,14 +28,7 @@ namespace torneTec.SystemDesk.DomainModel.AUTOSAR.AsamHdo.ComputationMethod
 {
     public partial interface ICompuMethod : IIdentifiable
     {
-        IValue<ICompu> CompuInternalToPhys { get; }
-        IValue<ICompu> CompuPhysToInternal { get; }
         IValue<IUnit> UnitRef { get; }
-    }
-
-    public partial interface ICompu
-    {
-        IList<ICompuScale> CompuScales { get; }
     }
 
     public partial interface ICompuScale
@@ -43,8 +36,6 @@ namespace torneTec.SystemDesk.DomainModel.AUTOSAR.AsamHdo.ComputationMethod
         IValue<string> ShortLabel { get; }
         IValue<string> Symbol { get; }
         IValue<ulong?> Mask { get; }
-        IValue<ILimitValueVariationPoint> LowerLimit { get; }
-        IValue<ILimitValueVariationPoint> UpperLimit { get; }
         IValue<ICompuConst> CompuConst { get; }
         IValue<ICompuRationalCoeffs> CompuRationalCoeffs { get; }
     }
@@ -59,26 +50,6 @@ namespace torneTec.SystemDesk.DomainModel.AUTOSAR.AsamHdo.ComputationMethod
     public interface ICompuNominatorDenominator : IBaseElement
     {
         IList<double> V { get; }
-    }
-
-    /// <summary>
-    /// The view of one direction of a compu method as the conversion its category defines (SystemDesk's
-    /// conversion proxy): read through <c>CompuInternalToPhysProxy</c> and <c>CompuPhysToInternalProxy</c>.
-    /// </summary>
-    public interface IConversion : IBaseElement
-    {
-    }
-
-    public partial interface IBitfieldTexttableConversion : IConversion
-    {
-    }
-
-    public partial interface ILinearAndTexttableConversion : IConversion
-    {
-    }
-
-    public partial interface IRationalAndTexttableConversion : IConversion
-    {
     }
 
     public static class CompuScaleExtensions
@@ -96,43 +67,9 @@ namespace torneTec.SystemDesk.DomainModel.AUTOSAR.AsamHdo.ComputationMethod
 
 namespace torneTec.SystemDesk.DomainModel.SoftwareSystemHelper.CompuMethods
 {
-    /// <summary>The conversions of compu methods: which compu a conversion views, and its checks.</summary>
-    public static class ConversionExtensions
+    /// <summary>The conversions of compu methods: their scales and checks.</summary>
+    public static partial class ConversionExtensions
     {
-        private sealed class Source
-        {
-            public ICompuMethod Method;
-            public bool InternalToPhys;
-
-            public IValue<ICompu> Compu => InternalToPhys ? Method.CompuInternalToPhys : Method.CompuPhysToInternal;
-        }
-
-        private static readonly ConditionalWeakTable<IConversion, Source> Sources = new ConditionalWeakTable<IConversion, Source>();
-
-        /// <summary>The conversion that the category of the compu method defines for one direction; null for an unknown category.</summary>
-        internal static IConversion Of(ICompuMethod method, bool internalToPhys)
-        {
-            Type type = method.Category.Value switch
-            {
-                "BITFIELD_TEXTTABLE" => typeof(IBitfieldTexttableConversion),
-                "SCALE_LINEAR_AND_TEXTTABLE" => typeof(ILinearAndTexttableConversion),
-                "SCALE_RATIONAL_AND_TEXTTABLE" => typeof(IRationalAndTexttableConversion),
-                "IDENTICAL" or "LINEAR" or "SCALE_LINEAR" or "RAT_FUNC" or "SCALE_RAT_FUNC" or "TEXTTABLE" or "TAB_NOINTP" => typeof(IConversion),
-                _ => null
-            };
-            if (type == null)
-            {
-                return null;
-            }
-            var conversion = (IConversion)Element.Create(type);
-            Sources.Add(conversion, new Source { Method = method, InternalToPhys = internalToPhys });
-            return conversion;
-        }
-
-        private static Source SourceOf(IConversion conversion) => Sources.TryGetValue(conversion, out Source source) ? source : null;
-
-        private static IList<ICompuScale> ScalesOf(IConversion conversion) => SourceOf(conversion)?.Compu.Value?.CompuScales ?? new List<ICompuScale>();
-
         private static bool HasCoeffs(ICompuScale scale, int maxNumerator) =>
             scale.CompuRationalCoeffs.Value is ICompuRationalCoeffs coeffs
             && coeffs.CompuNumerator.Value?.V.Count is int n && n > 0 && n <= maxNumerator
@@ -476,15 +413,6 @@ namespace torneTec.SystemDesk.DomainModel.AUTOSAR.GenericStructure.FormulaLangua
 
 namespace torneTec.SystemDesk.DomainModel.AUTOSAR.AsamHdo.BaseTypes
 {
-    public partial interface IBaseType
-    {
-        IValue<uint?> BaseTypeSize { get; }
-    }
-
-    public partial interface ISwBaseType : IBaseType
-    {
-    }
-
     public partial interface ISwRecordLayoutV
     {
         IValue<string> SwRecordLayoutVProp { get; }
@@ -506,39 +434,5 @@ namespace torneTec.SystemDesk.DomainModel.SoftwareSystemHelper
     {
         /// <summary>The values of swRecordLayoutVProp that AUTOSAR defines.</summary>
         public static readonly string[] ValidProps = { "VALUE", "COUNT", "OFFSET", "DISTANCE", "SHIFT", "RESERVED" };
-    }
-}
-
-namespace torneTec.SystemDesk.DomainModel.EntityFoundation.Core
-{
-    /// <summary>The outcome of a host check of an element: success, or the message (and exception) of the fault.</summary>
-    public readonly struct ElementCheckResult
-    {
-        public ElementCheckResult(RawMessage message, Exception exception = null)
-        {
-            Message = message;
-            Exception = exception;
-        }
-
-        public RawMessage Message { get; }
-        public Exception Exception { get; }
-        public string MessageText => Message?.GetMessageText() ?? Exception?.Message;
-
-        public static implicit operator bool(ElementCheckResult result) => result.Message == null && result.Exception == null;
-    }
-
-    public static class Area02Extensions
-    {
-        /// <summary>The value of the limit (no variant binding in the stand-in).</summary>
-        public static double? CalculatedValue(this ILimitValueVariationPoint limit) => limit?.Value;
-
-        extension(ICompuMethod method)
-        {
-            /// <summary>The internal-to-physical direction as the conversion of the method's category; null for an unknown category.</summary>
-            public IConversion CompuInternalToPhysProxy => ConversionExtensions.Of(method, true);
-
-            /// <summary>The physical-to-internal direction as the conversion of the method's category; null for an unknown category.</summary>
-            public IConversion CompuPhysToInternalProxy => ConversionExtensions.Of(method, false);
-        }
     }
 }

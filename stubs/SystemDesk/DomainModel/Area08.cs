@@ -38,7 +38,6 @@ namespace torneTec.SystemDesk.DomainModel.AUTOSAR.CommonStructure.ModeDeclaratio
     public partial interface IModeDeclarationGroup
     {
         IValue<IModeDeclaration> InitialModeRef { get; }
-        IList<IModeDeclaration> ModeDeclarations { get; }
         IList<IModeTransition> ModeTransitions { get; }
     }
 

@@ -233,10 +233,6 @@ namespace torneTec.SystemDesk.DomainModel.AUTOSAR.CommonStructure.ModeDeclaratio
 
 namespace torneTec.SystemDesk.DomainModel.AUTOSAR.SWComponentTemplate.Datatype
 {
-    public partial interface IDataPrototype : IIdentifiable, IHasSwDataDefProps
-    {
-    }
-
     public partial interface IAutosarDataPrototype : IDataPrototype
     {
     }
@@ -252,11 +248,6 @@ namespace torneTec.SystemDesk.DomainModel.AUTOSAR.SWComponentTemplate.Datatype
 
 namespace torneTec.SystemDesk.DomainModel.AUTOSAR.DataDictionary
 {
-    public partial interface IHasSwDataDefProps
-    {
-        IValue<ISwDataDefProps> SwDataDefProps { get; }
-    }
-
     public partial interface ISwDataDefPropsConditional
     {
         IValue<SwImplPolicyEnum> SwImplPolicy { get; }
