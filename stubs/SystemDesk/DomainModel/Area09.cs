@@ -167,8 +167,9 @@ namespace torneTec.SystemDesk.DomainModel.AUTOSAR.SWComponentTemplate.Components
             return target;
         }
 
-        private static void Replace<T>(IList<T> comSpecs, T source, T target)
+        private static void Replace<T>(IList<T> comSpecs, T source, T target) where T : IBaseElement
         {
+            ((Element)(object)target).ShortName.Value = Element.NameOf(source);
             comSpecs.Insert(comSpecs.IndexOf(source) + 1, target);
             comSpecs.Remove(source);
         }
@@ -204,6 +205,11 @@ namespace torneTec.SystemDesk.DomainModel.AUTOSAR.SWComponentTemplate.PortInterf
 
     public partial interface ISenderReceiverInterface : IPortInterface
     {
+    }
+
+    public partial interface IModeSwitchInterface : IPortInterface
+    {
+        IValue<IModeDeclarationGroupPrototype> ModeGroup { get; }
     }
 
     public partial interface IInvalidationPolicy
