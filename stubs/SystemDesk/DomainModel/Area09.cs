@@ -122,7 +122,7 @@ namespace torneTec.SystemDesk.DomainModel.AUTOSAR.SWComponentTemplate.Communicat
 
 namespace torneTec.SystemDesk.DomainModel.AUTOSAR.SWComponentTemplate.Components
 {
-    public partial interface IAbstractProvidedPortPrototype : IPortPrototype
+    public partial interface IAbstractProvidedPortPrototype : IPortPrototype, IContextPPortRef
     {
         IList<IPPortComSpec> ProvidedComSpecs { get; }
     }
