@@ -49,6 +49,7 @@ namespace torneTec.SystemDesk.DomainRules.SoftwareSystems
                 Rule<global::torneTec.SystemDesk.DomainRules.SoftwareSystems.SwComponentTemplate.DataType.OnlyInternalConstraintsForTexttableCompuMethod, global::torneTec.SystemDesk.DomainModel.AUTOSAR.SWComponentTemplate.Datatype.IApplicationPrimitiveDataType>(),
                 Rule<global::torneTec.SystemDesk.DomainRules.SoftwareSystems.SwComponentTemplate.DataType.ApplicationInvalidValueInsideDataConstr, global::torneTec.SystemDesk.DomainModel.AUTOSAR.SWComponentTemplate.Datatype.IApplicationPrimitiveDataType>(),
                 Rule<global::torneTec.SystemDesk.DomainRules.SoftwareSystems.SwComponentTemplate.DataType.MappedDataTypeCompatibility, global::torneTec.SystemDesk.DomainModel.AUTOSAR.CommonStructure.ModeDeclaration.IDataTypeMappingSet>(),
+                Rule<global::torneTec.SystemDesk.DomainRules.SoftwareSystems.ApplicationDataTypeSwRecordLayout, global::torneTec.SystemDesk.DomainModel.AUTOSAR.SWComponentTemplate.Datatype.IApplicationPrimitiveDataType>(),
                 // Area 04, runnable entities, port API options and port-defined arguments
                 // Area 05, variable accesses, parameter references, server call points and wait points
                 // Area 06, RTE events

@@ -84,6 +84,14 @@ namespace torneTec.SystemDesk.DomainModel.AUTOSAR.AsamHdo.BaseTypes
     public partial interface IBaseType : IIdentifiable
     {
         IValue<uint?> BaseTypeSize { get; }
+        IValue<string> BaseTypeEncoding { get; }
+    }
+
+    public partial interface ISwRecordLayoutV
+    {
+        IValue<uint?> SwRecordLayoutVAxis { get; }
+        IValue<string> SwRecordLayoutVProp { get; }
+        IValue<ISwBaseType> BaseTypeRef { get; }
     }
 
     public partial interface ISwBaseType : IBaseType
@@ -128,6 +136,21 @@ namespace torneTec.SystemDesk.DomainModel.AUTOSAR.DataDictionary
         IValue<IValueSpecification> InvalidValue { get; }
         IValue<ISwBaseType> BaseTypeRef { get; }
         IValue<IAbstractImplementationDataType> ImplementationDataTypeRef { get; }
+        IValue<ISwRecordLayout> SwRecordLayoutRef { get; }
+        IValue<IApplicationPrimitiveDataType> ValueAxisDataTypeRef { get; }
+    }
+
+    public partial interface ISwRecordLayout : IIdentifiable
+    {
+        IValue<ISwRecordLayoutGroup> SwRecordLayoutGroup { get; }
+    }
+
+    /// <summary>A group of a record layout: its values and subgroups, iterating over an axis where it names one.</summary>
+    public interface ISwRecordLayoutGroup : IBaseElement
+    {
+        IValue<uint?> SwRecordLayoutGroupAxis { get; }
+        IList<ISwRecordLayoutGroup> SwRecordLayoutGroups { get; }
+        IList<ISwRecordLayoutV> SwRecordLayoutVs { get; }
     }
 
     public partial interface ISwDataDefPropsConditional : ISwDataDefPropsContent
@@ -142,6 +165,7 @@ namespace torneTec.SystemDesk.DomainModel.AUTOSAR.DataDictionary
     public partial interface ISwAxisIndividual : ISwCalprmAxisTypeProps
     {
         IValue<IDataConstr> DataConstrRef { get; }
+        IValue<IApplicationPrimitiveDataType> InputVariableTypeRef { get; }
     }
 
     public partial interface ISwAxisGrouped : ISwCalprmAxisTypeProps
@@ -382,6 +406,11 @@ namespace torneTec.SystemDesk.DomainModel.SoftwareSystemHelper
     {
         /// <summary>The dynamic array size profiles that AUTOSAR defines for variable size arrays.</summary>
         public static readonly string[] VsaProfiles = { "VSA_LINEAR", "VSA_SQUARE", "VSA_RECTANGULAR", "VSA_FULLY_FLEXIBLE" };
+
+        private static readonly string[] AxisNames = { "VALUE", "X", "Y", "Z", "Z4", "Z5" };
+
+        /// <summary>The name of a record layout axis index: 0 the value axis, then X, Y, Z, Z4, Z5.</summary>
+        public static string GetAxisName(uint index) => index < AxisNames.Length ? AxisNames[index] : "AXIS" + index;
     }
 }
 
@@ -390,7 +419,8 @@ namespace torneTec.SystemDesk.DomainModel.EntityFoundation.Core
     /// <summary>
     /// The messages that the host's own checks give (domain DomainModel; the text lives in SystemDesk's catalog):
     /// 1 wrong category (found, expected), 2 array size differs (found, expected), 3 number of elements differs
-    /// (found, expected), 4 element name differs (found, expected), 5 base type too small (size in bits, greatest value).
+    /// (found, expected), 4 element name differs (found, expected), 5 base type too small (size in bits, greatest value),
+    /// 6 data constraint outside the base type (internal limits, base type range).
     /// </summary>
     public static class HostMessages
     {
@@ -687,6 +717,62 @@ namespace torneTec.SystemDesk.DomainModel.EntityFoundation.Core
             }
         }
 
+        /// <summary>Every value (SwRecordLayoutV) of the record layout, in all its groups.</summary>
+        public static IEnumerable<ISwRecordLayoutV> GetAllVs(this ISwRecordLayout layout)
+        {
+            IEnumerable<ISwRecordLayoutV> Vs(ISwRecordLayoutGroup group) => group == null ? Enumerable.Empty<ISwRecordLayoutV>()
+                : group.SwRecordLayoutVs.Concat(group.SwRecordLayoutGroups.SelectMany(Vs));
+            return Vs(layout.SwRecordLayoutGroup.Value);
+        }
+
+        /// <summary>The record layout groups that hold the value, innermost first.</summary>
+        public static IEnumerable<ISwRecordLayoutGroup> GetAncestorGroups(this ISwRecordLayoutV value)
+        {
+            for (IBaseElement owner = value.Owner; owner is ISwRecordLayoutGroup group; owner = owner.Owner)
+            {
+                yield return group;
+            }
+        }
+
+        /// <summary>True for a group that iterates over an axis.</summary>
+        public static bool IsIterator(this ISwRecordLayoutGroup group) => group.SwRecordLayoutGroupAxis.Value.HasValue;
+
+        /// <summary>The number of input axes that the category of the data type has; -1 for a category without axes.</summary>
+        public static int? GetNumberOfInputAxes(this IApplicationPrimitiveDataType dataType) => dataType.Category.Value switch
+        {
+            "COM_AXIS" or "CURVE" => 1,
+            "MAP" => 2,
+            "CUBOID" => 3,
+            "CUBE_4" => 4,
+            "CUBE_5" => 5,
+            _ => -1
+        };
+
+        /// <summary>
+        /// Checks that the internal limits of the data type's constraint lie within the range of the base type
+        /// (BaseTypeEncoding 2C: signed, IEEE754: floating point, other: unsigned; where its size is known).
+        /// </summary>
+        public static void CheckDataConstrFitsBaseType(this IApplicationPrimitiveDataType dataType, ISwBaseType baseType, IList<RawMessage> messages)
+        {
+            IDataConstr constr = dataType.GetDataConstr();
+            uint? size = baseType.BaseTypeSize.Value;
+            if (constr == null || !size.HasValue || size.Value == 0 || size.Value > 64 || baseType.BaseTypeEncoding.Value == "IEEE754")
+            {
+                return;
+            }
+            bool signed = baseType.BaseTypeEncoding.Value == "2C";
+            double min = signed ? -System.Math.Pow(2, size.Value - 1) : 0;
+            double max = signed ? System.Math.Pow(2, size.Value - 1) - 1 : System.Math.Pow(2, size.Value) - 1;
+            double? lower = constr.ResultingStrongestInternalMin(dataType.GetCompuMethod());
+            double? upper = constr.ResultingStrongestInternalMax(dataType.GetCompuMethod());
+            if (lower < min || upper > max)
+            {
+                var culture = System.Globalization.CultureInfo.InvariantCulture;
+                messages.Add(HostMessages.Create(6, Severity.Error, dataType, baseType, (lower?.ToString(culture) ?? "-INF") + ".." + (upper?.ToString(culture) ?? "INF"),
+                    min.ToString(culture) + ".." + max.ToString(culture)));
+            }
+        }
+
         extension(IDataConstr constr)
         {
             /// <summary>The strongest (greatest) physical lower limit of the constraint's rules.</summary>
@@ -703,6 +789,12 @@ namespace torneTec.SystemDesk.DomainModel.EntityFoundation.Core
 
             /// <summary>The data constraint of the data type's SwDataDefProps.</summary>
             public IDataConstr DataConstr => dataType.GetDataConstr();
+
+            /// <summary>The record layout of the data type's SwDataDefProps.</summary>
+            public ISwRecordLayout RecordLayout => dataType.GetSwDataDefProps()?.SwRecordLayoutRef.Value;
+
+            /// <summary>The data type of the values of the data type's value axis (SwDataDefProps valueAxisDataType).</summary>
+            public IApplicationPrimitiveDataType ValueAxisDataType => dataType.GetSwDataDefProps()?.ValueAxisDataTypeRef.Value;
         }
 
         extension(IApplicationArrayDataType array)
