@@ -19,8 +19,13 @@ namespace torneTec.SystemDesk.DomainRules.SoftwareSystems
                 Rule<NoModeDisablingForOperationInvokedEvents, IOperationInvokedEvent>(),
                 Rule<PhysicalDimValidation, IPhysicalDimension>(),
                 // Area 01, implementation data types, base types and SwDataDefProps
+                Rule<global::torneTec.SystemDesk.DomainRules.SoftwareSystems.ValidationRuleEncodingNotSupported, global::torneTec.SystemDesk.DomainModel.AUTOSAR.AsamHdo.BaseTypes.ISwBaseType>(),
                 // Area 02, computation methods, data constraints, units and record layouts
                 // Area 03, application data types, data type mappings and constants
+                Rule<global::torneTec.SystemDesk.DomainRules.SoftwareSystems.ValidationRuleDataTypeMinMaxLimits, global::torneTec.SystemDesk.DomainModel.AUTOSAR.SWComponentTemplate.Datatype.IAutosarDataType>(),
+                Rule<global::torneTec.SystemDesk.DomainRules.SoftwareSystems.ValidationRuleArrayWidthZero, global::torneTec.SystemDesk.DomainModel.AUTOSAR.SWComponentTemplate.Datatype.IApplicationArrayDataType>(),
+                Rule<global::torneTec.SystemDesk.DomainRules.SoftwareSystems.ValidationRuleArrayWidthZero, global::torneTec.SystemDesk.DomainModel.AUTOSAR.GenericStructure.GeneralTemplateClasses.IApplicationRecordDataType>(),
+                Rule<global::torneTec.SystemDesk.DomainRules.SoftwareSystems.ValidationRuleArrayWidthZero, global::torneTec.SystemDesk.DomainModel.AUTOSAR.CommonStructure.ImplementationDataTypes.IImplementationDataTypeElement>(),
                 Rule<global::torneTec.SystemDesk.DomainRules.SoftwareSystems.ForTargetLink.TlNoCompuMethodsAllowedOnCompositeDataTypeElement, global::torneTec.SystemDesk.DomainModel.AUTOSAR.SWComponentTemplate.Datatype.IApplicationCompositeElementDataPrototype>(),
                 Rule<global::torneTec.SystemDesk.DomainRules.SoftwareSystems.ForTargetLink.TlNoVariableSizeArraySupport, global::torneTec.SystemDesk.DomainModel.AUTOSAR.SWComponentTemplate.Datatype.IAutosarDataType>(),
                 Rule<global::torneTec.SystemDesk.DomainRules.SoftwareSystems.ForTargetLink.TlUnsupportedDataTypeCategory, global::torneTec.SystemDesk.DomainModel.AUTOSAR.SWComponentTemplate.Datatype.IApplicationPrimitiveDataType>(),
@@ -51,13 +56,35 @@ namespace torneTec.SystemDesk.DomainRules.SoftwareSystems
                 Rule<global::torneTec.SystemDesk.DomainRules.SoftwareSystems.SwComponentTemplate.DataType.MappedDataTypeCompatibility, global::torneTec.SystemDesk.DomainModel.AUTOSAR.CommonStructure.ModeDeclaration.IDataTypeMappingSet>(),
                 Rule<global::torneTec.SystemDesk.DomainRules.SoftwareSystems.ApplicationDataTypeSwRecordLayout, global::torneTec.SystemDesk.DomainModel.AUTOSAR.SWComponentTemplate.Datatype.IApplicationPrimitiveDataType>(),
                 // Area 04, runnable entities, port API options and port-defined arguments
+                Rule<global::torneTec.SystemDesk.DomainRules.SoftwareSystems.ValidationRulePortDefinedArgumentSimpleType, global::torneTec.SystemDesk.DomainModel.AUTOSAR.SWComponentTemplate.SwcInternalBehavior.IPortDefinedArgumentValue>(),
                 // Area 05, variable accesses, parameter references, server call points and wait points
                 // Area 06, RTE events
                 // Area 07, internal behaviors, service dependencies and variation points
                 // Area 08, ports, port interfaces, operations, mode groups and interface mappings
+                Rule<global::torneTec.SystemDesk.DomainRules.SoftwareSystems.ForTargetLink.TlNoTriggerInterfaces, global::torneTec.SystemDesk.DomainModel.AUTOSAR.SWComponentTemplate.PortInterface.ITriggerInterface>(),
+                Rule<global::torneTec.SystemDesk.DomainRules.SoftwareSystems.ValidationRuleSenderReceiverInterfaceWithoutDataElements, global::torneTec.SystemDesk.DomainModel.AUTOSAR.SWComponentTemplate.PortInterface.ISenderReceiverInterface>(),
+                Rule<global::torneTec.SystemDesk.DomainRules.SoftwareSystems.ClientServerOperationErrorCodeOutOfRange, global::torneTec.SystemDesk.DomainModel.AUTOSAR.SWComponentTemplate.PortInterface.IApplicationError>(),
+                Rule<global::torneTec.SystemDesk.DomainRules.SoftwareSystems.SwComponentTemplate.CommonStructure.ImplementationDataTypes.InitialModeDeclarationRelationship, global::torneTec.SystemDesk.DomainModel.AUTOSAR.CommonStructure.ModeDeclaration.IModeDeclarationGroup>(),
+                Rule<global::torneTec.SystemDesk.DomainRules.SoftwareSystems.SwComponentTemplate.CommonStructure.ModeDeclaration.ModeDeclarationGroupPrototypeCalibrationAccess, global::torneTec.SystemDesk.DomainModel.AUTOSAR.CommonStructure.ModeDeclaration.IModeDeclarationGroupPrototype>(),
+                Rule<global::torneTec.SystemDesk.DomainRules.SoftwareSystems.SwComponentTemplate.CommonStructure.TriggerDeclaration.TriggerSwImplPolicy, global::torneTec.SystemDesk.DomainModel.AUTOSAR.CommonStructure.TriggerDeclaration.ITrigger>(),
+                Rule<global::torneTec.SystemDesk.DomainRules.SoftwareSystems.SwComponentTemplate.PortInterface.OperationArgumentDirectionDefined, global::torneTec.SystemDesk.DomainModel.AUTOSAR.SWComponentTemplate.PortInterface.IArgumentDataPrototype>(),
+                Rule<global::torneTec.SystemDesk.DomainRules.SoftwareSystems.PossibleErrorRefReferenceVerification, global::torneTec.SystemDesk.DomainModel.AUTOSAR.SWComponentTemplate.PortInterface.IClientServerOperation>(),
+                Rule<global::torneTec.SystemDesk.DomainRules.SoftwareSystems.SwComponentTemplate.PortInterface.InvalidationPolicyReference, global::torneTec.SystemDesk.DomainModel.AUTOSAR.SWComponentTemplate.PortInterface.IInvalidationPolicy>(),
+                Rule<global::torneTec.SystemDesk.DomainRules.SoftwareSystems.ModeTransitionsReferenceValidation, global::torneTec.SystemDesk.DomainModel.AUTOSAR.CommonStructure.ModeDeclaration.IModeDeclarationGroup>(),
                 // Area 09, communication specifications
                 // Area 10, data prototypes
                 // Area 11, component types, compositions and connectors
+                Rule<global::torneTec.SystemDesk.DomainRules.SoftwareSystems.AtomicSwComponentTypeContainsMoreThanOneInternalBehavior, global::torneTec.SystemDesk.DomainModel.AUTOSAR.SWComponentTemplate.Components.IAtomicSwComponentType>(),
+                Rule<global::torneTec.SystemDesk.DomainRules.SoftwareSystems.MissingUuidDetection, global::torneTec.SystemDesk.DomainModel.AUTOSAR.GenericStructure.GeneralTemplateClasses.IIdentifiable>(),
+                Rule<global::torneTec.SystemDesk.DomainRules.SoftwareSystems.AutosarEngineeringObjectNameCollision, global::torneTec.SystemDesk.DomainModel.AUTOSAR.CommonStructure.Implementation.IImplementation>(),
+                Rule<global::torneTec.SystemDesk.DomainRules.SoftwareSystems.ImplementationCompilerOptions, global::torneTec.SystemDesk.DomainModel.AUTOSAR.CommonStructure.Implementation.IImplementation>(),
+                Rule<global::torneTec.SystemDesk.DomainRules.SoftwareSystems.SwComponentTemplate.Composition.EcuFlatViewNoCompositions, global::torneTec.SystemDesk.DomainModel.AUTOSAR.SWComponentTemplate.Composition.ICompositionSwComponentType>(),
+                Rule<global::torneTec.SystemDesk.DomainRules.SoftwareSystems.SwComponentTemplate.NvBlockComponent.MultiInstanceNvServiceNeedsNotAllowed, global::torneTec.SystemDesk.DomainModel.AUTOSAR.SWComponentTemplate.Composition.ICompositionSwComponentType>(),
+                Rule<global::torneTec.SystemDesk.DomainRules.SoftwareSystems.ValidationRuleCircularComposition, global::torneTec.SystemDesk.DomainModel.AUTOSAR.SWComponentTemplate.Composition.ICompositionSwComponentType>(),
+                Rule<global::torneTec.SystemDesk.DomainRules.SoftwareSystems.ValidationRuleParamSwcOnlyProvidedParamInterfaces, global::torneTec.SystemDesk.DomainModel.AUTOSAR.SWComponentTemplate.Components.IParameterSwComponentType>(),
+                Rule<global::torneTec.SystemDesk.DomainRules.SoftwareSystems.ValidationRuleComponentSeparationAndClusteringNotExclusive, global::torneTec.SystemDesk.DomainModel.AUTOSAR.SystemTemplate.SWmapping.IComponentSeparation>(),
+                Rule<global::torneTec.SystemDesk.DomainRules.SoftwareSystems.ValidationRuleComponentSeparationHierarchieNotDisjoint, global::torneTec.SystemDesk.DomainModel.AUTOSAR.SystemTemplate.SWmapping.IComponentSeparation>(),
+                Rule<global::torneTec.SystemDesk.DomainRules.SoftwareSystems.ValidationRuleCategoryNotSet, global::torneTec.SystemDesk.DomainModel.AUTOSAR.GenericStructure.GeneralTemplateClasses.IIdentifiable>(),
                 // Area 12, NV block components, NV block needs, ECU instances and the system
             };
         }

@@ -27,7 +27,7 @@ namespace torneTec.SystemDesk.DomainRules.SoftwareSystems.Tests.Area03
                 + Array("Untyped", "", ", 'Category': 'STRING'") + " ]");
 
             var finding = Assert.Single(Model.Run(model, nameof(ApplicationArrayDataTypeElementCategory)));
-            Assert.Equal("Bad", finding.Info.Element.ShortName);
+            Assert.Equal("Bad", Element.NameOf(finding.Info.Element));
             Assert.Equal("STRING | VALUE", string.Join(" | ", finding.Message.Parameters.Skip(1).Select(p => p.Text)));
             finding.Info.Solutions.Single().Action();
             Assert.Equal("VALUE", model.Named<IApplicationArrayElement>("BadItem").Category.Value);
@@ -43,13 +43,13 @@ namespace torneTec.SystemDesk.DomainRules.SoftwareSystems.Tests.Area03
                 + Array("Fixed", "", ", 'ArraySizeSemantics': 'FIXED_SIZE', 'ArraySizeHandling': 'MAXSIZE'") + " ]");
 
             var integrity = Assert.Single(Model.Run(model, nameof(ApplicationArrayIntegrity)));
-            Assert.Equal("Ref", integrity.Info.Element.ShortName);
+            Assert.Equal("Ref", Element.NameOf(integrity.Info.Element));
             integrity.Info.Solutions.Single().Action();
             Assert.Equal(ArraySizeHandlingEnum.NONE, model.Named<IApplicationArrayElement>("RefItem").ArraySizeHandling.Value);
             Assert.Empty(Model.Run(model, nameof(ApplicationArrayIntegrity)));
 
             var oldWorld = Model.Run(model, nameof(OldWorldVariableSizeApplicationArray));
-            Assert.Equal(new[] { "Ref", "None" }, oldWorld.Select(f => f.Info.Element.ShortName));
+            Assert.Equal(new[] { "Ref", "None" }, oldWorld.Select(f => Element.NameOf(f.Info.Element)));
             Assert.Equal("NONE", oldWorld[0].Message.Parameters[1].Text);
             oldWorld.ForEach(f => f.Info.Solutions.Single().Action());
             Assert.Empty(Model.Run(model, nameof(OldWorldVariableSizeApplicationArray)));
@@ -64,7 +64,7 @@ namespace torneTec.SystemDesk.DomainRules.SoftwareSystems.Tests.Area03
                 + Array("OtherProfile", ", 'DynamicArraySizeProfile': 'VSA_SQUARE'", "") + " ]");
 
             var findings = Model.Run(model, nameof(VariableSizeApplicationArrayLinearProfile));
-            Assert.All(findings, f => Assert.Equal("Bad", f.Info.Element.ShortName));
+            Assert.All(findings, f => Assert.Equal("Bad", Element.NameOf(f.Info.Element)));
             Assert.Equal(3, findings.Select(f => f.Message.MessageCode).Distinct().Count());
             findings.Where(f => f.Info.Solutions.Any()).ToList().ForEach(f => f.Info.Solutions[0].Action());
             var bad = model.Named<IApplicationArrayDataType>("Bad");
@@ -81,7 +81,7 @@ namespace torneTec.SystemDesk.DomainRules.SoftwareSystems.Tests.Area03
                 + Array("Standard", ", 'DynamicArraySizeProfile': 'VSA_SQUARE'", "") + " ]");
 
             var findings = Model.Run(model, nameof(VariableSizeApplicationCustomProfile));
-            Assert.Equal(new[] { "NoElement", "NoElement", "NoElement", "Set" }, findings.Select(f => f.Info.Element.ShortName));
+            Assert.Equal(new[] { "NoElement", "NoElement", "NoElement", "Set" }, findings.Select(f => Element.NameOf(f.Info.Element)));
             findings[1].Info.Solutions.Single().Action();
             Assert.Equal(ArraySizeSemanticsEnum.ARRAY_SIZE_IS_MAX_SIZE, model.Named<IApplicationArrayDataType>("NoElement").Element.Value.ArraySizeSemantics.Value);
             Assert.Equal(3, Model.Run(model, nameof(VariableSizeApplicationCustomProfile)).Count);
@@ -91,17 +91,17 @@ namespace torneTec.SystemDesk.DomainRules.SoftwareSystems.Tests.Area03
         public void ValidationRuleArraySizeZero_ReportsMissingOrZeroSizesOfArraysRecordsAndImplementationArrays()
         {
             var findings = Model.Run(Load("[ " + Array("NoMax", "", "") + ", "
-                + Array("Zero", "", ", 'MaxNumberOfElements': { 'Type': 'IPositiveIntegerValueVariationPoint', 'Value': 0 }") + ", "
-                + Array("Four", "", ", 'MaxNumberOfElements': { 'Type': 'IPositiveIntegerValueVariationPoint', 'Value': 4 }") + ", "
+                + Array("Zero", ", 'MaxNumberOfElements': { 'Type': 'IPositiveIntegerValueVariationPoint', 'Value': 0 }", "") + ", "
+                + Array("Four", ", 'MaxNumberOfElements': { 'Type': 'IPositiveIntegerValueVariationPoint', 'Value': 4 }", "") + ", "
                 + "{ 'Type': 'IApplicationRecordDataType', 'Name': 'EmptyRecord' },"
-                + "{ 'Type': 'IApplicationRecordDataType', 'Name': 'Record', 'Elements': [ { 'Type': 'IApplicationCompositeElementDataPrototype' } ] },"
+                + "{ 'Type': 'IApplicationRecordDataType', 'Name': 'Record', 'Elements': [ { 'Type': 'IApplicationRecordElement' } ] },"
                 + "{ 'Type': 'IImplementationDataType', 'Name': 'IdtNoSize', 'Category': 'ARRAY', 'SubElements': [ { 'Type': 'IImplementationDataTypeElement', 'Name': 'E' } ] },"
                 + "{ 'Type': 'IImplementationDataType', 'Name': 'Idt', 'Category': 'ARRAY', 'SubElements': [ { 'Type': 'IImplementationDataTypeElement', 'Name': 'F',"
                 + "  'Category': 'ARRAY', 'ArraySize': { 'Type': 'IPositiveIntegerValueVariationPoint', 'Value': 2 },"
                 + "  'SubElements': [ { 'Type': 'IImplementationDataTypeElement', 'Name': 'G', 'Category': 'VALUE' } ] } ] },"
                 + "{ 'Type': 'IImplementationDataType', 'Name': 'Value', 'Category': 'VALUE' } ]"), nameof(ValidationRuleArraySizeZero));
 
-            Assert.Equal(new[] { "NoMax", "Zero", "EmptyRecord", "IdtNoSize" }, findings.Select(f => f.Info.Element.ShortName));
+            Assert.Equal(new[] { "NoMax", "Zero", "EmptyRecord", "IdtNoSize" }, findings.Select(f => Element.NameOf(f.Info.Element)));
             Assert.Equal(4, findings.Select(f => f.Message.MessageCode).Distinct().Count());
         }
 
@@ -116,7 +116,7 @@ namespace torneTec.SystemDesk.DomainRules.SoftwareSystems.Tests.Area03
                 + "{ 'Type': 'IImplementationDataType', 'Name': 'Plain', 'Category': 'VALUE'" + Constr + " } ]");
 
             var findings = Model.Run(model, nameof(ArrayDataConstrConsistency));
-            Assert.Equal(new[] { "Both", "Idt" }, findings.Select(f => f.Info.Element.ShortName));
+            Assert.Equal(new[] { "Both", "Idt" }, findings.Select(f => Element.NameOf(f.Info.Element)));
             Assert.Equal("Idt/Outer/Inner", findings[1].Message.Parameters[3].Text);
             findings.ForEach(f => f.Info.Solutions.Single().Action());
             Assert.Null(model.Named<IImplementationDataTypeElement>("Inner").GetSwDataDefProps().DataConstrRef.Value);

@@ -1,4 +1,5 @@
 using System.Linq;
+using torneTec.SystemDesk.DomainModel.EntityFoundation.Core;
 using Xunit;
 using static torneTec.SystemDesk.DomainRules.SoftwareSystems.Tests.Area03.ApplicationArrayTests;
 using static torneTec.SystemDesk.DomainRules.SoftwareSystems.Tests.Area03.PrimitiveDataTypeTests;
@@ -41,7 +42,7 @@ namespace torneTec.SystemDesk.DomainRules.SoftwareSystems.Tests.Area03
                 + Adt("Value", "VALUE", Content("L3", "")) + ", " + Adt("NoLayout", "CURVE", "") + " ]"), nameof(ApplicationDataTypeSwRecordLayout));
 
             Assert.Equal(new[] { "Bad: 3647 3650 6 6 3648", "NoValues: 3646 3649", "ComAxis: 3651 3648" },
-                findings.Select(f => f.Info.Element.ShortName + ": " + string.Join(" ", f.Message.ChildMessages.Select(c => c.MessageCode))));
+                findings.Select(f => Element.NameOf(f.Info.Element) + ": " + string.Join(" ", f.Message.ChildMessages.Select(c => c.MessageCode))));
             Assert.Equal("Bad | L2", string.Join(" | ", findings[0].Message.Parameters.Select(p => p.Text)));
             Assert.Equal(new[] { "Y", "Z" }, findings[0].Message.ChildMessages.Take(2).Select(c => c.Parameters[0].Text));
             Assert.Equal("1 | 2", string.Join(" | ", findings[0].Message.ChildMessages[4].Parameters.Select(p => p.Text)));

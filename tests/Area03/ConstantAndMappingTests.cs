@@ -2,6 +2,7 @@ using System.Linq;
 using torneTec.SystemDesk.DomainModel.AUTOSAR.CommonStructure.Constants;
 using torneTec.SystemDesk.DomainRules.SoftwareSystems.CommonStructure.Constants;
 using torneTec.SystemDesk.DomainRules.SoftwareSystems.SwComponentTemplate.Components;
+using torneTec.SystemDesk.DomainModel.EntityFoundation.Core;
 using Xunit;
 using static torneTec.SystemDesk.DomainRules.SoftwareSystems.Tests.Area03.ApplicationArrayTests;
 
@@ -27,7 +28,7 @@ namespace torneTec.SystemDesk.DomainRules.SoftwareSystems.Tests.Area03
                 + "  'ModeRequestTypeMaps': [ " + ModeMap("M", "I2") + ", { 'Type': 'IModeRequestTypeMap' } ] } ]"), nameof(DataTypeMappingSetConsistency));
 
             Assert.Equal(new[] { "Bad | A", "Bad | M" }, findings.Select(f => string.Join(" | ", f.Message.Parameters.Select(p => p.Text))));
-            Assert.All(findings, f => Assert.Equal("Bad", f.Info.Element.ShortName));
+            Assert.All(findings, f => Assert.Equal("Bad", Element.NameOf(f.Info.Element)));
         }
 
         private static string MappingSet(string name, params string[] constants) => "{ 'Type': 'IConstantSpecificationMappingSet', 'Name': '" + name + "', 'Mappings': [ "
@@ -40,7 +41,7 @@ namespace torneTec.SystemDesk.DomainRules.SoftwareSystems.Tests.Area03
                 + MappingSet("Dup", "C1", "C2", "C1", "C1") + ", " + MappingSet("Unique", "C1", "C2") + " ]");
 
             var finding = Assert.Single(Model.Run(model, nameof(NonUniqueConstantSpecificationMappingSetEntries)));
-            Assert.Equal("Dup", finding.Info.Element.ShortName);
+            Assert.Equal("Dup", Element.NameOf(finding.Info.Element));
             Assert.Equal("C1", Assert.Single(finding.Message.ChildMessages).Parameters[0].Text);
             finding.Info.Solutions.Single().Action();
             Assert.Equal(2, model.Named<IConstantSpecificationMappingSet>("Dup").Mappings.Count);
@@ -58,7 +59,7 @@ namespace torneTec.SystemDesk.DomainRules.SoftwareSystems.Tests.Area03
                 + "{ 'Type': 'IParameterSwComponentType', 'Name': 'Param', 'ConstantMappingRefs': [ 'S1', 'S2', 'S3' ] } ]"),
                 nameof(NonUniqueConstantSpecificationMappingSetEntries));
 
-            Assert.Equal(new[] { "Ib", "Comp", "Param" }, findings.Select(f => f.Info.Element.ShortName));
+            Assert.Equal(new[] { "Ib", "Comp", "Param" }, findings.Select(f => Element.NameOf(f.Info.Element)));
             var param = findings[2].Message;
             Assert.Equal(new[] { "C1", "C2" }, param.ChildMessages.Select(c => c.Parameters[0].Text));
             Assert.All(param.ChildMessages, c => Assert.Equal(2, c.ChildMessages.Count));
@@ -92,7 +93,7 @@ namespace torneTec.SystemDesk.DomainRules.SoftwareSystems.Tests.Area03
                 + Spec("Value", "VALUE", "") + ", { 'Type': 'IApplicationRuleBasedValueSpecification', 'Name': 'NoCont', 'Category': 'ARRAY' } ]"),
                 nameof(SwValueContDefinitionForApplicationRuleBasedValueSpecificationRequired));
 
-            Assert.Equal("Curve", Assert.Single(findings).Info.Element.ShortName);
+            Assert.Equal("Curve", Element.NameOf(Assert.Single(findings).Info.Element));
         }
     }
 }

@@ -1,6 +1,7 @@
 using System.Linq;
 using torneTec.SystemDesk.DomainRules.SoftwareSystems.ForTargetLink;
 using torneTec.SystemDesk.DomainRules.SoftwareSystems.SwComponentTemplate.DataType;
+using torneTec.SystemDesk.DomainModel.EntityFoundation.Core;
 using Xunit;
 using static torneTec.SystemDesk.DomainRules.SoftwareSystems.Tests.Area03.ApplicationArrayTests;
 
@@ -19,7 +20,7 @@ namespace torneTec.SystemDesk.DomainRules.SoftwareSystems.Tests.Area03
                 + "{ 'Type': 'IApplicationPrimitiveDataType', 'Name': 'Value', 'Category': 'VALUE' },"
                 + "{ 'Type': 'IApplicationPrimitiveDataType', 'Name': 'None' } ]"), nameof(TlUnsupportedDataTypeCategory));
 
-            Assert.Equal(new[] { "Text", "Map" }, findings.Select(f => f.Info.Element.ShortName));
+            Assert.Equal(new[] { "Text", "Map" }, findings.Select(f => Element.NameOf(f.Info.Element)));
             Assert.Equal("ASSOCIATIVE_MAP", findings[1].Message.Parameters[1].Text);
         }
 
@@ -32,7 +33,7 @@ namespace torneTec.SystemDesk.DomainRules.SoftwareSystems.Tests.Area03
                 + "{ 'Type': 'IImplementationDataType', 'Name': 'Struct', 'Category': 'STRUCTURE', 'SubElements': [ { 'Type': 'IImplementationDataTypeElement', 'ArraySizeSemantics': 'VARIABLE_SIZE' } ] },"
                 + "{ 'Type': 'IApplicationPrimitiveDataType', 'Name': 'Value' } ]"), nameof(TlNoVariableSizeArraySupport));
 
-            Assert.Equal(new[] { "Variable", "Idt" }, findings.Select(f => f.Info.Element.ShortName));
+            Assert.Equal(new[] { "Variable", "Idt" }, findings.Select(f => Element.NameOf(f.Info.Element)));
         }
 
         [Fact]
@@ -40,12 +41,12 @@ namespace torneTec.SystemDesk.DomainRules.SoftwareSystems.Tests.Area03
         {
             var findings = Model.Run(Load("[ { 'Type': 'ICompuMethod', 'Name': 'Linear' },"
                 + "{ 'Type': 'IApplicationRecordDataType', 'Name': 'Point', 'Elements': ["
-                + "  { 'Type': 'IApplicationCompositeElementDataPrototype', 'Name': 'X'" + Props(", 'CompuMethodRef': 'Linear'") + " },"
-                + "  { 'Type': 'IApplicationCompositeElementDataPrototype', 'Name': 'Y'" + Props("") + " },"
-                + "  { 'Type': 'IApplicationCompositeElementDataPrototype', 'Name': 'Z' } ] } ]"), nameof(TlNoCompuMethodsAllowedOnCompositeDataTypeElement));
+                + "  { 'Type': 'IApplicationRecordElement', 'Name': 'X'" + Props(", 'CompuMethodRef': 'Linear'") + " },"
+                + "  { 'Type': 'IApplicationRecordElement', 'Name': 'Y'" + Props("") + " },"
+                + "  { 'Type': 'IApplicationRecordElement', 'Name': 'Z' } ] } ]"), nameof(TlNoCompuMethodsAllowedOnCompositeDataTypeElement));
 
             var finding = Assert.Single(findings);
-            Assert.Equal("X", finding.Info.Element.ShortName);
+            Assert.Equal("X", Element.NameOf(finding.Info.Element));
             Assert.Equal("Point/X | Linear", string.Join(" | ", finding.Message.Parameters.Select(p => p.Text)));
         }
 
@@ -58,7 +59,7 @@ namespace torneTec.SystemDesk.DomainRules.SoftwareSystems.Tests.Area03
                 + Props(", 'SwTextProps': { 'Type': 'ISwTextProps', 'ArraySizeSemantics': 'VARIABLE_SIZE', 'SwMaxTextSize': 20 }") + " },"
                 + "{ 'Type': 'IApplicationPrimitiveDataType', 'Name': 'Value', 'Category': 'VALUE' } ]"), nameof(StringDataTypeConsistency));
 
-            Assert.Equal(new[] { "NoProps", "Empty", "Empty" }, findings.Select(f => f.Info.Element.ShortName));
+            Assert.Equal(new[] { "NoProps", "Empty", "Empty" }, findings.Select(f => Element.NameOf(f.Info.Element)));
             Assert.Equal(3, findings.Select(f => f.Message.MessageCode).Distinct().Count());
         }
     }

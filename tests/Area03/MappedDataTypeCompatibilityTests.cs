@@ -1,6 +1,7 @@
 using System.Linq;
 using torneTec.SystemDesk.Core;
 using torneTec.SystemDesk.DomainRules.SoftwareSystems.SwComponentTemplate.DataType;
+using torneTec.SystemDesk.DomainModel.EntityFoundation.Core;
 using Xunit;
 using static torneTec.SystemDesk.DomainRules.SoftwareSystems.Tests.Area03.ApplicationArrayTests;
 
@@ -18,8 +19,8 @@ namespace torneTec.SystemDesk.DomainRules.SoftwareSystems.Tests.Area03
 
         private const string Types = "{ 'Type': 'IApplicationPrimitiveDataType', 'Name': 'Speed', 'Category': 'VALUE' },"
             + "{ 'Type': 'IApplicationPrimitiveDataType', 'Name': 'Text', 'Category': 'STRING' },"
-            + "{ 'Type': 'IApplicationRecordDataType', 'Name': 'Point', 'Elements': [ { 'Type': 'IApplicationCompositeElementDataPrototype', 'Name': 'X', 'TypeTref': 'Speed' },"
-            + "  { 'Type': 'IApplicationCompositeElementDataPrototype', 'Name': 'Y', 'TypeTref': 'Speed' } ] },"
+            + "{ 'Type': 'IApplicationRecordDataType', 'Name': 'Point', 'Elements': [ { 'Type': 'IApplicationRecordElement', 'Name': 'X', 'TypeTref': 'Speed' },"
+            + "  { 'Type': 'IApplicationRecordElement', 'Name': 'Y', 'TypeTref': 'Speed' } ] },"
             + "{ 'Type': 'ISwBaseType', 'Name': 'Bits2', 'BaseTypeSize': 2 },"
             + "{ 'Type': 'IModeDeclarationGroup', 'Name': 'Modes', 'ModeDeclarations': [ { 'Type': 'IModeDeclaration', 'Name': 'Off' }, { 'Type': 'IModeDeclaration', 'Name': 'On', 'Value': 4 } ] },";
 
@@ -42,7 +43,7 @@ namespace torneTec.SystemDesk.DomainRules.SoftwareSystems.Tests.Area03
                 + Set("Bad", ("Speed", "Chars"), ("Point", "Renamed"), ("Point", "Nested"), ("Point", "Short"), ("Modes", "Chars"), ("Modes", "Small")) + " ]"),
                 nameof(MappedDataTypeCompatibility));
 
-            Assert.All(findings, f => Assert.Equal("Bad", f.Info.Element.ShortName));
+            Assert.All(findings, f => Assert.Equal("Bad", Element.NameOf(f.Info.Element)));
             Assert.Equal(new[] { "Speed Chars: 1", "Point Renamed: 4", "Point Nested: 1", "Point Short: 3", "Modes Chars: 1", "Modes Small: 5" },
                 findings.Select(f => f.Message.Parameters[1].Text + " " + f.Message.Parameters[2].Text + ": " + string.Join(",", f.Message.ChildMessages.Select(c => c.MessageCode))));
             Assert.Equal(Severity.Warning, findings[1].Message.Severity);

@@ -1,5 +1,6 @@
 using System.Linq;
 using torneTec.SystemDesk.DomainRules.SoftwareSystems.SwComponentTemplate.DataType;
+using torneTec.SystemDesk.DomainModel.EntityFoundation.Core;
 using Xunit;
 using static torneTec.SystemDesk.DomainRules.SoftwareSystems.Tests.Area03.ApplicationArrayTests;
 
@@ -34,7 +35,7 @@ namespace torneTec.SystemDesk.DomainRules.SoftwareSystems.Tests.Area03
                 + Adt("Value", "VALUE", "") + " ]"), nameof(ApplicationDataTypeSwCalprmAxisSet));
 
             Assert.Equal(new[] { "MapOneAxis 2 1", "MapSameIndex", "MapIndex3", "CurveTwoAxes 1 2", "CurveIndex2", "ComAxisNone 1 0", "ComAxisUnconstrained" },
-                findings.Select(f => string.Join(" ", new[] { f.Info.Element.ShortName }.Concat(f.Message.Parameters.Skip(3).Select(p => p.Text)))));
+                findings.Select(f => string.Join(" ", new[] { Element.NameOf(f.Info.Element) }.Concat(f.Message.Parameters.Skip(3).Select(p => p.Text)))));
             Assert.Equal(3, findings.Select(f => f.Message.MessageCode).Distinct().Count());
         }
 

@@ -16,63 +16,22 @@ using torneTec.SystemDesk.DomainModel.AUTOSAR.GenericStructure.GeneralTemplateCl
 using torneTec.SystemDesk.DomainModel.AUTOSAR.GenericStructure.VariantHandling;
 using torneTec.SystemDesk.DomainModel.AUTOSAR.SWComponentTemplate.Datatype;
 using torneTec.SystemDesk.DomainModel.EntityFoundation.Core;
+using torneTec.SystemDesk.DomainModel.EntityFoundation.EntityDescriptors;
 using torneTec.SystemDesk.DomainModel.SoftwareSystemHelper.CommonStructure.ImplementationDataType;
 
 namespace torneTec.SystemDesk.DomainModel.AUTOSAR.GenericStructure.GeneralTemplateClasses
 {
-    public partial interface IIdentifiable
-    {
-        IValue<string> Category { get; }
-    }
-
     public partial interface IApplicationRecordDataType : IApplicationCompositeDataType
     {
-        IList<IApplicationCompositeElementDataPrototype> Elements { get; }
     }
 }
 
 namespace torneTec.SystemDesk.DomainModel.AUTOSAR.GenericStructure.VariantHandling
 {
-    public partial interface ILimitValueVariationPoint : IAbstractNumericalVariationPoint
-    {
-    }
-
-    /// <summary>A positive integer that may be given by a formula (AUTOSAR PositiveIntegerValueVariationPoint).</summary>
-    public interface IPositiveIntegerValueVariationPoint : IAbstractNumericalVariationPoint
-    {
-    }
 }
 
 namespace torneTec.SystemDesk.DomainModel.AUTOSAR.AsamHdo.Constraints
 {
-    public partial interface IAbstractNumericalVariationPoint
-    {
-        IValue<double?> Value { get; }
-    }
-
-    public partial interface IDataConstr : IIdentifiable
-    {
-        IList<IDataConstrRule> DataConstrRules { get; }
-    }
-
-    public partial interface IDataConstrRule
-    {
-        IValue<IPhysConstrs> PhysConstrs { get; }
-        IValue<IInternalConstrs> InternalConstrs { get; }
-    }
-
-    public partial interface IInternalConstrs
-    {
-        IValue<ILimitValueVariationPoint> LowerLimit { get; }
-        IValue<ILimitValueVariationPoint> UpperLimit { get; }
-    }
-
-    public partial interface IPhysConstrs
-    {
-        IValue<ILimitValueVariationPoint> LowerLimit { get; }
-        IValue<ILimitValueVariationPoint> UpperLimit { get; }
-    }
-
     public partial interface ISwCalprmAxisSet
     {
         IList<ISwCalprmAxis> SwCalprmAxis { get; }
@@ -84,7 +43,6 @@ namespace torneTec.SystemDesk.DomainModel.AUTOSAR.AsamHdo.BaseTypes
     public partial interface IBaseType : IIdentifiable
     {
         IValue<uint?> BaseTypeSize { get; }
-        IValue<string> BaseTypeEncoding { get; }
     }
 
     public partial interface ISwRecordLayoutV
@@ -94,9 +52,6 @@ namespace torneTec.SystemDesk.DomainModel.AUTOSAR.AsamHdo.BaseTypes
         IValue<ISwBaseType> BaseTypeRef { get; }
     }
 
-    public partial interface ISwBaseType : IBaseType
-    {
-    }
 }
 
 namespace torneTec.SystemDesk.DomainModel.AUTOSAR.AsamHdo.ComputationMethod
@@ -122,20 +77,13 @@ namespace torneTec.SystemDesk.DomainModel.AUTOSAR.DataDictionary
         IValue<ISwDataDefProps> SwDataDefProps { get; }
     }
 
-    public partial interface ISwDataDefProps
-    {
-        IList<ISwDataDefPropsConditional> SwDataDefPropsVariants { get; }
-    }
-
-    public partial interface ISwDataDefPropsContent
+    public partial interface ISwDataDefPropsConditional : ISwDataDefPropsContent
     {
         IValue<ICompuMethod> CompuMethodRef { get; }
-        IValue<IDataConstr> DataConstrRef { get; }
         IValue<ISwTextProps> SwTextProps { get; }
         IValue<ISwCalprmAxisSet> SwCalprmAxisSet { get; }
         IValue<IValueSpecification> InvalidValue { get; }
         IValue<ISwBaseType> BaseTypeRef { get; }
-        IValue<IAbstractImplementationDataType> ImplementationDataTypeRef { get; }
         IValue<ISwRecordLayout> SwRecordLayoutRef { get; }
         IValue<IApplicationPrimitiveDataType> ValueAxisDataTypeRef { get; }
     }
@@ -151,10 +99,6 @@ namespace torneTec.SystemDesk.DomainModel.AUTOSAR.DataDictionary
         IValue<uint?> SwRecordLayoutGroupAxis { get; }
         IList<ISwRecordLayoutGroup> SwRecordLayoutGroups { get; }
         IList<ISwRecordLayoutV> SwRecordLayoutVs { get; }
-    }
-
-    public partial interface ISwDataDefPropsConditional : ISwDataDefPropsContent
-    {
     }
 
     /// <summary>The properties of an axis, an individual or a grouped (shared) one (AUTOSAR SwCalprmAxisTypeProps).</summary>
@@ -203,14 +147,12 @@ namespace torneTec.SystemDesk.DomainModel.AUTOSAR.CommonStructure.Implementation
     public partial interface IImplementationDataTypeElement : IImplementationDataTypeContent
     {
         IValue<ArraySizeSemanticsEnum> ArraySizeSemantics { get; }
-        IValue<IPositiveIntegerValueVariationPoint> ArraySize { get; }
     }
 
     public partial interface IApplicationArrayElement : IApplicationCompositeElementDataPrototype
     {
         IValue<ArraySizeSemanticsEnum> ArraySizeSemantics { get; }
         IValue<ArraySizeHandlingEnum> ArraySizeHandling { get; }
-        IValue<IPositiveIntegerValueVariationPoint> MaxNumberOfElements { get; }
     }
 }
 
@@ -265,6 +207,10 @@ namespace torneTec.SystemDesk.DomainModel.AUTOSAR.SWComponentTemplate.Datatype
     {
         IValue<IApplicationDataType> TypeTref { get; }
     }
+
+    public partial interface IApplicationRecordElement : IApplicationCompositeElementDataPrototype
+    {
+    }
 }
 
 namespace torneTec.SystemDesk.DomainModel.AUTOSAR.CommonStructure.ModeDeclaration
@@ -289,7 +235,6 @@ namespace torneTec.SystemDesk.DomainModel.AUTOSAR.CommonStructure.ModeDeclaratio
 
     public partial interface IModeDeclarationGroup : IIdentifiable
     {
-        IList<IModeDeclaration> ModeDeclarations { get; }
         IValue<uint?> OnTransitionValue { get; }
     }
 
@@ -301,11 +246,6 @@ namespace torneTec.SystemDesk.DomainModel.AUTOSAR.CommonStructure.ModeDeclaratio
 
 namespace torneTec.SystemDesk.DomainModel.AUTOSAR.CommonStructure.InternalBehavior
 {
-    /// <summary>A list of references or children that the host keeps for a model element.</summary>
-    public interface IARListDescriptor<T> : IList<T>
-    {
-    }
-
     public partial interface IInternalBehavior : IIdentifiable
     {
         IARListDescriptor<IConstantSpecificationMappingSet> ConstantValueMappingRefs { get; }
@@ -485,12 +425,9 @@ namespace torneTec.SystemDesk.DomainModel.EntityFoundation.Core
 
         /// <summary>The array size: an element's own, a data type's from its array element.</summary>
         public static IPositiveIntegerValueVariationPoint GetEffectiveArraySize(this IImplementationDataTypeContent content) =>
-            content is IImplementationDataTypeElement element ? element.ArraySize.Value : content.GetArrayElement()?.ArraySize.Value;
+            content is IImplementationDataTypeElement element ? element.ArraySize : content.GetArrayElement()?.ArraySize;
 
-        public static double? CalculatedValue(this IAbstractNumericalVariationPoint value) => value?.Value.Value;
-
-        public static uint? CalculatedValue(this IPositiveIntegerValueVariationPoint value) =>
-            value?.Value.Value is double number && number >= 0 ? (uint)number : null;
+        public static double? CalculatedValue(this ILimitValueVariationPoint value) => value?.Value;
 
         /// <summary>
         /// The constant reference in the value of the constant specification (at any depth) that leads back
@@ -563,7 +500,7 @@ namespace torneTec.SystemDesk.DomainModel.EntityFoundation.Core
         private static IEnumerable<IApplicationCompositeElementDataPrototype> CompositeElements(IApplicationCompositeDataType dataType) => dataType switch
         {
             IApplicationArrayDataType array when array.Element.Value != null => new[] { array.Element.Value },
-            IApplicationRecordDataType record => record.Elements,
+            IApplicationRecordDataType record => record.Elements.Cast<IApplicationCompositeElementDataPrototype>(),
             _ => Enumerable.Empty<IApplicationCompositeElementDataPrototype>()
         };
 
@@ -667,9 +604,9 @@ namespace torneTec.SystemDesk.DomainModel.EntityFoundation.Core
                 {
                     IApplicationCompositeElementDataPrototype element = record.Elements[index];
                     IImplementationDataTypeElement subElement = resolved.SubElements[index];
-                    if (element.ShortName != subElement.ShortName)
+                    if (element.ShortName.Value != subElement.ShortName.Value)
                     {
-                        messages.Add(HostMessages.Create(4, strictNames ? Severity.Error : Severity.Warning, element, subElement, subElement.ShortName, element.ShortName));
+                        messages.Add(HostMessages.Create(4, strictNames ? Severity.Error : Severity.Warning, element, subElement, subElement.ShortName.Value, element.ShortName.Value));
                     }
                     if (element.TypeTref.Value != null)
                     {
@@ -804,9 +741,6 @@ namespace torneTec.SystemDesk.DomainModel.EntityFoundation.Core
 
             /// <summary>The array size handling of the array's element.</summary>
             public ArraySizeHandlingEnum ArraySizeHandling => array.Element.Value?.ArraySizeHandling.Value ?? ArraySizeHandlingEnum.NONE;
-
-            /// <summary>The maximum number of elements of the array's element.</summary>
-            public IPositiveIntegerValueVariationPoint MaxNumberOfElements => array.Element.Value?.MaxNumberOfElements.Value;
 
             /// <summary>The type of the array's element.</summary>
             public IApplicationDataType ElementTypeTRef => array.Element.Value?.TypeTref.Value;
