@@ -91,10 +91,10 @@ namespace torneTec.SystemDesk.DomainRules.SoftwareSystems.Tests.Area03
         public void ValidationRuleArraySizeZero_ReportsMissingOrZeroSizesOfArraysRecordsAndImplementationArrays()
         {
             var findings = Model.Run(Load("[ " + Array("NoMax", "", "") + ", "
-                + Array("Zero", ", 'MaxNumberOfElements': { 'Type': 'IPositiveIntegerValueVariationPoint', 'Value': 0 }", "") + ", "
-                + Array("Four", ", 'MaxNumberOfElements': { 'Type': 'IPositiveIntegerValueVariationPoint', 'Value': 4 }", "") + ", "
+                + Array("Zero", "", ", 'MaxNumberOfElements': { 'Type': 'IPositiveIntegerValueVariationPoint', 'Value': 0 }") + ", "
+                + Array("Four", "", ", 'MaxNumberOfElements': { 'Type': 'IPositiveIntegerValueVariationPoint', 'Value': 4 }") + ", "
                 + "{ 'Type': 'IApplicationRecordDataType', 'Name': 'EmptyRecord' },"
-                + "{ 'Type': 'IApplicationRecordDataType', 'Name': 'Record', 'Elements': [ { 'Type': 'IApplicationRecordElement' } ] },"
+                + "{ 'Type': 'IApplicationRecordDataType', 'Name': 'Record', 'Elements': [ { 'Type': 'IApplicationCompositeElementDataPrototype' } ] },"
                 + "{ 'Type': 'IImplementationDataType', 'Name': 'IdtNoSize', 'Category': 'ARRAY', 'SubElements': [ { 'Type': 'IImplementationDataTypeElement', 'Name': 'E' } ] },"
                 + "{ 'Type': 'IImplementationDataType', 'Name': 'Idt', 'Category': 'ARRAY', 'SubElements': [ { 'Type': 'IImplementationDataTypeElement', 'Name': 'F',"
                 + "  'Category': 'ARRAY', 'ArraySize': { 'Type': 'IPositiveIntegerValueVariationPoint', 'Value': 2 },"

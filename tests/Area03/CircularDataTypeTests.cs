@@ -1,5 +1,4 @@
 using System.Linq;
-using torneTec.SystemDesk.DomainModel.EntityFoundation.Core;
 using Xunit;
 using static torneTec.SystemDesk.DomainRules.SoftwareSystems.Tests.Area03.ApplicationArrayTests;
 
@@ -8,7 +7,7 @@ namespace torneTec.SystemDesk.DomainRules.SoftwareSystems.Tests.Area03
     public class CircularDataTypeTests
     {
         private static string Record(string name, params string[] types) => "{ 'Type': 'IApplicationRecordDataType', 'Name': '" + name + "', 'Elements': [ "
-            + string.Join(", ", types.Select(t => "{ 'Type': 'IApplicationRecordElement', 'Name': 'To" + t + "', 'TypeTref': '" + t + "' }")) + " ] }";
+            + string.Join(", ", types.Select(t => "{ 'Type': 'IApplicationCompositeElementDataPrototype', 'Name': 'To" + t + "', 'TypeTref': '" + t + "' }")) + " ] }";
 
         private const string Model1 = "[ { 'Type': 'IApplicationPrimitiveDataType', 'Name': 'P' }, ";
 

@@ -1,8 +1,8 @@
+using torneTec.SystemDesk.DomainModel.EntityFoundation.Core;
 using System.Linq;
 using torneTec.SystemDesk.DomainModel.AUTOSAR.CommonStructure.Constants;
 using torneTec.SystemDesk.DomainRules.SoftwareSystems.CommonStructure.Constants;
 using torneTec.SystemDesk.DomainRules.SoftwareSystems.SwComponentTemplate.Components;
-using torneTec.SystemDesk.DomainModel.EntityFoundation.Core;
 using Xunit;
 using static torneTec.SystemDesk.DomainRules.SoftwareSystems.Tests.Area03.ApplicationArrayTests;
 

@@ -1,7 +1,7 @@
+using torneTec.SystemDesk.DomainModel.EntityFoundation.Core;
 using System.Linq;
 using torneTec.SystemDesk.DomainRules.SoftwareSystems.ForTargetLink;
 using torneTec.SystemDesk.DomainRules.SoftwareSystems.SwComponentTemplate.DataType;
-using torneTec.SystemDesk.DomainModel.EntityFoundation.Core;
 using Xunit;
 using static torneTec.SystemDesk.DomainRules.SoftwareSystems.Tests.Area03.ApplicationArrayTests;
 
@@ -41,9 +41,9 @@ namespace torneTec.SystemDesk.DomainRules.SoftwareSystems.Tests.Area03
         {
             var findings = Model.Run(Load("[ { 'Type': 'ICompuMethod', 'Name': 'Linear' },"
                 + "{ 'Type': 'IApplicationRecordDataType', 'Name': 'Point', 'Elements': ["
-                + "  { 'Type': 'IApplicationRecordElement', 'Name': 'X'" + Props(", 'CompuMethodRef': 'Linear'") + " },"
-                + "  { 'Type': 'IApplicationRecordElement', 'Name': 'Y'" + Props("") + " },"
-                + "  { 'Type': 'IApplicationRecordElement', 'Name': 'Z' } ] } ]"), nameof(TlNoCompuMethodsAllowedOnCompositeDataTypeElement));
+                + "  { 'Type': 'IApplicationCompositeElementDataPrototype', 'Name': 'X'" + Props(", 'CompuMethodRef': 'Linear'") + " },"
+                + "  { 'Type': 'IApplicationCompositeElementDataPrototype', 'Name': 'Y'" + Props("") + " },"
+                + "  { 'Type': 'IApplicationCompositeElementDataPrototype', 'Name': 'Z' } ] } ]"), nameof(TlNoCompuMethodsAllowedOnCompositeDataTypeElement));
 
             var finding = Assert.Single(findings);
             Assert.Equal("X", Element.NameOf(finding.Info.Element));

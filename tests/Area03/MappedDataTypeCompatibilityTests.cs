@@ -1,7 +1,7 @@
+using torneTec.SystemDesk.DomainModel.EntityFoundation.Core;
 using System.Linq;
 using torneTec.SystemDesk.Core;
 using torneTec.SystemDesk.DomainRules.SoftwareSystems.SwComponentTemplate.DataType;
-using torneTec.SystemDesk.DomainModel.EntityFoundation.Core;
 using Xunit;
 using static torneTec.SystemDesk.DomainRules.SoftwareSystems.Tests.Area03.ApplicationArrayTests;
 
@@ -19,8 +19,8 @@ namespace torneTec.SystemDesk.DomainRules.SoftwareSystems.Tests.Area03
 
         private const string Types = "{ 'Type': 'IApplicationPrimitiveDataType', 'Name': 'Speed', 'Category': 'VALUE' },"
             + "{ 'Type': 'IApplicationPrimitiveDataType', 'Name': 'Text', 'Category': 'STRING' },"
-            + "{ 'Type': 'IApplicationRecordDataType', 'Name': 'Point', 'Elements': [ { 'Type': 'IApplicationRecordElement', 'Name': 'X', 'TypeTref': 'Speed' },"
-            + "  { 'Type': 'IApplicationRecordElement', 'Name': 'Y', 'TypeTref': 'Speed' } ] },"
+            + "{ 'Type': 'IApplicationRecordDataType', 'Name': 'Point', 'Elements': [ { 'Type': 'IApplicationCompositeElementDataPrototype', 'Name': 'X', 'TypeTref': 'Speed' },"
+            + "  { 'Type': 'IApplicationCompositeElementDataPrototype', 'Name': 'Y', 'TypeTref': 'Speed' } ] },"
             + "{ 'Type': 'ISwBaseType', 'Name': 'Bits2', 'BaseTypeSize': 2 },"
             + "{ 'Type': 'IModeDeclarationGroup', 'Name': 'Modes', 'ModeDeclarations': [ { 'Type': 'IModeDeclaration', 'Name': 'Off' }, { 'Type': 'IModeDeclaration', 'Name': 'On', 'Value': 4 } ] },";
 

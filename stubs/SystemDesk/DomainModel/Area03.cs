@@ -21,17 +21,59 @@ using torneTec.SystemDesk.DomainModel.SoftwareSystemHelper.CommonStructure.Imple
 
 namespace torneTec.SystemDesk.DomainModel.AUTOSAR.GenericStructure.GeneralTemplateClasses
 {
+    public partial interface IIdentifiable
+    {
+        IValue<string> Category { get; }
+    }
+
     public partial interface IApplicationRecordDataType : IApplicationCompositeDataType
     {
+        IList<IApplicationCompositeElementDataPrototype> Elements { get; }
     }
 }
 
 namespace torneTec.SystemDesk.DomainModel.AUTOSAR.GenericStructure.VariantHandling
 {
+    public partial interface ILimitValueVariationPoint : IAbstractNumericalVariationPoint
+    {
+    }
+
+    /// <summary>A positive integer that may be given by a formula (AUTOSAR PositiveIntegerValueVariationPoint).</summary>
+    public interface IPositiveIntegerValueVariationPoint : IAbstractNumericalVariationPoint
+    {
+    }
 }
 
 namespace torneTec.SystemDesk.DomainModel.AUTOSAR.AsamHdo.Constraints
 {
+    public partial interface IAbstractNumericalVariationPoint
+    {
+        IValue<double?> Value { get; }
+    }
+
+    public partial interface IDataConstr : IIdentifiable
+    {
+        IList<IDataConstrRule> DataConstrRules { get; }
+    }
+
+    public partial interface IDataConstrRule
+    {
+        IValue<IPhysConstrs> PhysConstrs { get; }
+        IValue<IInternalConstrs> InternalConstrs { get; }
+    }
+
+    public partial interface IInternalConstrs
+    {
+        IValue<ILimitValueVariationPoint> LowerLimit { get; }
+        IValue<ILimitValueVariationPoint> UpperLimit { get; }
+    }
+
+    public partial interface IPhysConstrs
+    {
+        IValue<ILimitValueVariationPoint> LowerLimit { get; }
+        IValue<ILimitValueVariationPoint> UpperLimit { get; }
+    }
+
     public partial interface ISwCalprmAxisSet
     {
         IList<ISwCalprmAxis> SwCalprmAxis { get; }
@@ -45,13 +87,16 @@ namespace torneTec.SystemDesk.DomainModel.AUTOSAR.AsamHdo.BaseTypes
         IValue<uint?> BaseTypeSize { get; }
     }
 
+    public partial interface ISwBaseType : IBaseType
+    {
+    }
+
     public partial interface ISwRecordLayoutV
     {
         IValue<uint?> SwRecordLayoutVAxis { get; }
         IValue<string> SwRecordLayoutVProp { get; }
         IValue<ISwBaseType> BaseTypeRef { get; }
     }
-
 }
 
 namespace torneTec.SystemDesk.DomainModel.AUTOSAR.AsamHdo.ComputationMethod
@@ -77,15 +122,26 @@ namespace torneTec.SystemDesk.DomainModel.AUTOSAR.DataDictionary
         IValue<ISwDataDefProps> SwDataDefProps { get; }
     }
 
-    public partial interface ISwDataDefPropsConditional : ISwDataDefPropsContent
+    public partial interface ISwDataDefProps
+    {
+        IList<ISwDataDefPropsConditional> SwDataDefPropsVariants { get; }
+    }
+
+    public partial interface ISwDataDefPropsContent
     {
         IValue<ICompuMethod> CompuMethodRef { get; }
+        IValue<IDataConstr> DataConstrRef { get; }
         IValue<ISwTextProps> SwTextProps { get; }
         IValue<ISwCalprmAxisSet> SwCalprmAxisSet { get; }
         IValue<IValueSpecification> InvalidValue { get; }
         IValue<ISwBaseType> BaseTypeRef { get; }
+        IValue<IAbstractImplementationDataType> ImplementationDataTypeRef { get; }
         IValue<ISwRecordLayout> SwRecordLayoutRef { get; }
         IValue<IApplicationPrimitiveDataType> ValueAxisDataTypeRef { get; }
+    }
+
+    public partial interface ISwDataDefPropsConditional : ISwDataDefPropsContent
+    {
     }
 
     public partial interface ISwRecordLayout : IIdentifiable
@@ -147,12 +203,14 @@ namespace torneTec.SystemDesk.DomainModel.AUTOSAR.CommonStructure.Implementation
     public partial interface IImplementationDataTypeElement : IImplementationDataTypeContent
     {
         IValue<ArraySizeSemanticsEnum> ArraySizeSemantics { get; }
+        IValue<IPositiveIntegerValueVariationPoint> ArraySize { get; }
     }
 
     public partial interface IApplicationArrayElement : IApplicationCompositeElementDataPrototype
     {
         IValue<ArraySizeSemanticsEnum> ArraySizeSemantics { get; }
         IValue<ArraySizeHandlingEnum> ArraySizeHandling { get; }
+        IValue<IPositiveIntegerValueVariationPoint> MaxNumberOfElements { get; }
     }
 }
 
@@ -207,10 +265,6 @@ namespace torneTec.SystemDesk.DomainModel.AUTOSAR.SWComponentTemplate.Datatype
     {
         IValue<IApplicationDataType> TypeTref { get; }
     }
-
-    public partial interface IApplicationRecordElement : IApplicationCompositeElementDataPrototype
-    {
-    }
 }
 
 namespace torneTec.SystemDesk.DomainModel.AUTOSAR.CommonStructure.ModeDeclaration
@@ -235,6 +289,7 @@ namespace torneTec.SystemDesk.DomainModel.AUTOSAR.CommonStructure.ModeDeclaratio
 
     public partial interface IModeDeclarationGroup : IIdentifiable
     {
+        IList<IModeDeclaration> ModeDeclarations { get; }
         IValue<uint?> OnTransitionValue { get; }
     }
 
@@ -425,9 +480,12 @@ namespace torneTec.SystemDesk.DomainModel.EntityFoundation.Core
 
         /// <summary>The array size: an element's own, a data type's from its array element.</summary>
         public static IPositiveIntegerValueVariationPoint GetEffectiveArraySize(this IImplementationDataTypeContent content) =>
-            content is IImplementationDataTypeElement element ? element.ArraySize : content.GetArrayElement()?.ArraySize;
+            content is IImplementationDataTypeElement element ? element.ArraySize.Value : content.GetArrayElement()?.ArraySize.Value;
 
-        public static double? CalculatedValue(this ILimitValueVariationPoint value) => value?.Value;
+        public static double? CalculatedValue(this IAbstractNumericalVariationPoint value) => value?.Value.Value;
+
+        public static uint? CalculatedValue(this IPositiveIntegerValueVariationPoint value) =>
+            value?.Value.Value is double number && number >= 0 ? (uint)number : null;
 
         /// <summary>
         /// The constant reference in the value of the constant specification (at any depth) that leads back
@@ -500,7 +558,7 @@ namespace torneTec.SystemDesk.DomainModel.EntityFoundation.Core
         private static IEnumerable<IApplicationCompositeElementDataPrototype> CompositeElements(IApplicationCompositeDataType dataType) => dataType switch
         {
             IApplicationArrayDataType array when array.Element.Value != null => new[] { array.Element.Value },
-            IApplicationRecordDataType record => record.Elements.Cast<IApplicationCompositeElementDataPrototype>(),
+            IApplicationRecordDataType record => record.Elements,
             _ => Enumerable.Empty<IApplicationCompositeElementDataPrototype>()
         };
 
@@ -741,6 +799,9 @@ namespace torneTec.SystemDesk.DomainModel.EntityFoundation.Core
 
             /// <summary>The array size handling of the array's element.</summary>
             public ArraySizeHandlingEnum ArraySizeHandling => array.Element.Value?.ArraySizeHandling.Value ?? ArraySizeHandlingEnum.NONE;
+
+            /// <summary>The maximum number of elements of the array's element.</summary>
+            public IPositiveIntegerValueVariationPoint MaxNumberOfElements => array.Element.Value?.MaxNumberOfElements.Value;
 
             /// <summary>The type of the array's element.</summary>
             public IApplicationDataType ElementTypeTRef => array.Element.Value?.TypeTref.Value;
