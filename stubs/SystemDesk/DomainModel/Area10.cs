@@ -3,6 +3,11 @@
 // AUTOSAR's meaning of their names. Not the real domain model.
 using System.Collections.Generic;
 using System.Linq;
+using torneTec.SystemDesk.Core;
+using torneTec.SystemDesk.DomainModel.AUTOSAR.AsamHdo.BaseTypes;
+using torneTec.SystemDesk.DomainModel.AUTOSAR.AsamHdo.Constraints;
+using torneTec.SystemDesk.DomainModel.AUTOSAR.GenericStructure.VariantHandling;
+using torneTec.SystemDesk.DomainModel.SoftwareSystemHelper;
 using torneTec.SystemDesk.DomainModel.AUTOSAR.CommonStructure.Constants;
 using torneTec.SystemDesk.DomainModel.AUTOSAR.CommonStructure.ImplementationDataTypes;
 using torneTec.SystemDesk.DomainModel.AUTOSAR.CommonStructure.ModeDeclaration;
@@ -208,5 +213,220 @@ namespace torneTec.SystemDesk.DomainModel.AUTOSAR.CommonStructure.ModeDeclaratio
     public partial interface IModeDeclarationGroupPrototype
     {
         IValue<IModeDeclarationGroup> TypeTref { get; }
+    }
+}
+
+namespace torneTec.SystemDesk.DomainModel.AUTOSAR.AsamHdo.Constraints
+{
+    /// <summary>What the type reference of an AUTOSAR data prototype may point to: a data type with SwDataDefProps.</summary>
+    public partial interface ITypeTref : IHasSwDataDefProps
+    {
+    }
+
+    public partial interface IDataConstrRule
+    {
+        IValue<int?> ConstrLevel { get; }
+    }
+
+    public static class DataConstrRuleExtensions
+    {
+        /// <summary>The rule of the lowest constraint level (a rule without a level counts as level 0); null without rules.</summary>
+        public static IDataConstrRule GetLowestLevelRule(this IDataConstr constr) =>
+            constr.DataConstrRules.OrderBy(rule => rule.ConstrLevel.Value ?? 0).FirstOrDefault();
+
+        /// <summary>The limit's value (no variant binding in the stand-in).</summary>
+        public static double? CalculatedValue(this ILimitValueVariationPoint value, IList<RawMessage> messages, object bindingData) => value.CalculatedValue();
+    }
+}
+
+namespace torneTec.SystemDesk.DomainModel.AUTOSAR.SWComponentTemplate.Datatype
+{
+    public partial interface IAutosarDataType : AsamHdo.Constraints.ITypeTref
+    {
+    }
+
+    public partial interface IVariableDataPrototype
+    {
+        IValue<IValueSpecification> InitValue { get; }
+    }
+
+    public partial interface IParameterDataPrototype
+    {
+        IValue<IValueSpecification> InitValue { get; }
+    }
+
+    public static class DataPrototypeInitValueExtensions
+    {
+        /// <summary>The init value of a variable or parameter data prototype (null for other prototypes or where none is set).</summary>
+        public static IValueSpecification GetInitValue(this IAutosarDataPrototype prototype) => prototype switch
+        {
+            IVariableDataPrototype variable => variable.InitValue.Value,
+            IParameterDataPrototype parameter => parameter.InitValue.Value,
+            _ => null
+        };
+    }
+}
+
+namespace torneTec.SystemDesk.DomainModel.AUTOSAR.CommonStructure.Constants
+{
+    public partial interface IApplicationValueSpecification : IValueSpecification
+    {
+        IValue<string> Category { get; }
+    }
+
+    public partial interface INvProvideComSpec : SWComponentTemplate.Communication.IPPortComSpec
+    {
+        IValue<IVariableDataPrototype> VariableRef { get; }
+        IValue<IValueSpecification> RamBlockInitValue { get; }
+        IValue<IValueSpecification> RomBlockInitValue { get; }
+    }
+
+    public partial interface IParameterProvideComSpec : SWComponentTemplate.Communication.IPPortComSpec
+    {
+        IValue<IParameterDataPrototype> ParameterRef { get; }
+        IValue<IValueSpecification> InitValue { get; }
+    }
+
+    public static class ValueSpecificationExtensions
+    {
+        /// <summary>The value that a value specification finally stands for: a constant reference's constant's value (followed); null for a loop.</summary>
+        public static IValueSpecification GetResultingValue(this IValueSpecification value)
+        {
+            var visited = new HashSet<IValueSpecification>();
+            while (value is IConstantReference reference)
+            {
+                if (!visited.Add(value))
+                {
+                    return null;
+                }
+                value = reference.ConstantRef.Value?.ValueSpec.Value;
+            }
+            return value;
+        }
+    }
+}
+
+namespace torneTec.SystemDesk.DomainModel.AUTOSAR.SWComponentTemplate.Communication
+{
+    public partial interface IPPortComSpec : IPortComSpec
+    {
+    }
+
+    public partial interface IRPortComSpec : IPortComSpec
+    {
+    }
+
+    public partial interface ISenderComSpec : IPPortComSpec
+    {
+        IValue<IAutosarDataPrototype> DataElementRef { get; }
+    }
+
+    public partial interface INonqueuedSenderComSpec : ISenderComSpec
+    {
+        IValue<IValueSpecification> InitValue { get; }
+    }
+
+    public partial interface IReceiverComSpec : IRPortComSpec
+    {
+        IValue<IAutosarDataPrototype> DataElementRef { get; }
+    }
+
+    public partial interface INonqueuedReceiverComSpec : IReceiverComSpec
+    {
+        IValue<IValueSpecification> InitValue { get; }
+    }
+
+    public partial interface IParameterRequireComSpec : IRPortComSpec
+    {
+        IValue<IParameterDataPrototype> ParameterRef { get; }
+        IValue<IValueSpecification> InitValue { get; }
+    }
+
+    public partial interface INvRequireComSpec : IRPortComSpec
+    {
+        IValue<IVariableDataPrototype> VariableRef { get; }
+        IValue<IValueSpecification> InitValue { get; }
+    }
+}
+
+namespace torneTec.SystemDesk.DomainModel.SoftwareSystemHelper.CommonStructure.ImplementationDataType
+{
+    /// <summary>What implementation data types and their elements have in common.</summary>
+    public static class ImplementationDataTypeContentHelper
+    {
+        /// <summary>The base type of the data type: its own, or for a TYPE_REFERENCE that of the referenced type.</summary>
+        public static ISwBaseType GetBaseType(this IImplementationDataTypeContent content)
+        {
+            var visited = new HashSet<IImplementationDataTypeContent>();
+            for (IImplementationDataTypeContent current = content; current != null && visited.Add(current); current = current.ResolveReference())
+            {
+                ISwBaseType baseType = current.GetSwDataDefProps()?.BaseTypeRef.Value;
+                if (baseType != null || current.Category.Value != "TYPE_REFERENCE")
+                {
+                    return baseType;
+                }
+            }
+            return null;
+        }
+
+        /// <summary>The kind of the data type's base type (UNKNOWN where it has none).</summary>
+        public static BaseTypeEnum GetBaseTypeEnum(this IImplementationDataTypeContent content)
+        {
+            return content.GetBaseType()?.GetBaseType() ?? BaseTypeEnum.UNKNOWN;
+        }
+
+        /// <summary>The data type (element) that the content's TYPE_REFERENCEs finally lead to (itself for any other category); null for a loop or a missing reference.</summary>
+        public static IImplementationDataTypeContent ResolveReference(this IImplementationDataTypeContent content) => content.ResolveTypeReference();
+    }
+}
+
+namespace torneTec.SystemDesk.DomainModel.SoftwareSystemHelper
+{
+    /// <summary>The kind of a base type, from its encoding and size.</summary>
+    public enum BaseTypeEnum
+    {
+        UNKNOWN,
+        VOID,
+        Void = VOID,
+        BOOLEAN,
+        UINT8,
+        UINT16,
+        UINT32,
+        UINT64,
+        SINT8,
+        SINT16,
+        SINT32,
+        SINT64,
+        FLOAT32,
+        FLOAT64
+    }
+
+    public static class SwBaseTypeInfo
+    {
+        /// <summary>The kind of the base type: VOID, BOOLEAN, an integer of 8 to 64 bits (NONE: unsigned, 2C: signed) or an IEEE754 float; else UNKNOWN.</summary>
+        public static BaseTypeEnum GetBaseType(this ISwBaseType baseType)
+        {
+            string encoding = baseType.BaseTypeEncoding.Value;
+            uint? size = baseType.BaseTypeSize.Value;
+            if (encoding == "VOID" || baseType.Category.Value == "VOID")
+            {
+                return BaseTypeEnum.VOID;
+            }
+            switch (encoding, size)
+            {
+                case ("BOOLEAN", _): return BaseTypeEnum.BOOLEAN;
+                case ("NONE", 8): return BaseTypeEnum.UINT8;
+                case ("NONE", 16): return BaseTypeEnum.UINT16;
+                case ("NONE", 32): return BaseTypeEnum.UINT32;
+                case ("NONE", 64): return BaseTypeEnum.UINT64;
+                case ("2C", 8): return BaseTypeEnum.SINT8;
+                case ("2C", 16): return BaseTypeEnum.SINT16;
+                case ("2C", 32): return BaseTypeEnum.SINT32;
+                case ("2C", 64): return BaseTypeEnum.SINT64;
+                case ("IEEE754", 32): return BaseTypeEnum.FLOAT32;
+                case ("IEEE754", 64): return BaseTypeEnum.FLOAT64;
+                default: return BaseTypeEnum.UNKNOWN;
+            }
+        }
     }
 }
