@@ -38,12 +38,6 @@ namespace torneTec.SystemDesk.DomainModel.EntityFoundation.Core
             /// <summary>The name of the element's type (its interface without the leading I).</summary>
             public string ElementType => element == null ? string.Empty : Element.InterfaceOf(element).Name.Substring(1);
         }
-
-        /// <summary>
-        /// What an <see cref="IValue{T}"/> holds, as <typeparamref name="T"/> (default when it holds none or another
-        /// kind). On object because C# cannot infer the holder's type argument beside an explicit <typeparamref name="T"/>.
-        /// </summary>
-        public static T ValueAs<T>(this object holder) => holder is Element.IHolder h && h.Held is T value ? value : default;
     }
 }
 
@@ -431,7 +425,6 @@ namespace torneTec.SystemDesk.DomainModel.AUTOSAR.SWComponentTemplate.SwcInterna
 {
     public partial interface IPortDefinedArgumentValue
     {
-        IValue<IImplementationDataType> ValueTypeTref { get; }
     }
 }
 
