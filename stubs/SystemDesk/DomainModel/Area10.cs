@@ -22,35 +22,9 @@ namespace torneTec.SystemDesk.DomainModel.AUTOSAR.DataDictionary
 {
     public partial interface ISwDataDefPropsContent
     {
-        IValue<SwImplPolicyEnum> SwImplPolicy { get; }
         IValue<SwCalibrationAccessEnum> SwCalibrationAccess { get; }
     }
 
-    public static class SwImplPolicyHelper
-    {
-        /// <summary>The implementation policy of a data prototype: the one its SwDataDefProps set, else
-        /// AUTOSAR's default, STANDARD.</summary>
-        public static SwImplPolicyEnum GetSwImplPolicy(this IAutosarDataPrototype prototype)
-        {
-            SwImplPolicyEnum policy = prototype.GetSwDataDefProps()?.SwImplPolicy.Value ?? SwImplPolicyEnum.NOTSET;
-            return policy == SwImplPolicyEnum.NOTSET ? SwImplPolicyEnum.STANDARD : policy;
-        }
-
-        /// <summary>Sets the implementation policy in the prototype's SwDataDefProps, creating them where missing.</summary>
-        public static bool TrySetSwImplPolicy(this IAutosarDataPrototype prototype, SwImplPolicyEnum policy)
-        {
-            if (prototype.SwDataDefProps.Value == null)
-            {
-                prototype.SwDataDefProps.Value = Element.Create<ISwDataDefProps>();
-            }
-            if (prototype.GetSwDataDefProps() == null)
-            {
-                prototype.SwDataDefProps.Value.SwDataDefPropsVariants.Add(Element.Create<ISwDataDefPropsConditional>());
-            }
-            prototype.GetSwDataDefProps().SwImplPolicy.Value = policy;
-            return true;
-        }
-    }
 }
 
 namespace torneTec.SystemDesk.DomainModel.SoftwareSystemHelper.SwDataDefProps
@@ -68,7 +42,6 @@ namespace torneTec.SystemDesk.DomainModel.AUTOSAR.SWComponentTemplate.Datatype
 {
     public partial interface IAutosarDataPrototype : IDataPrototype
     {
-        IValue<IAutosarDataType> TypeTref { get; }
     }
 
     public partial interface IVariableDataPrototype : IAutosarDataPrototype
@@ -79,23 +52,6 @@ namespace torneTec.SystemDesk.DomainModel.AUTOSAR.SWComponentTemplate.Datatype
     {
     }
 
-    public static class DataPrototypeTypeExtensions
-    {
-        /// <summary>The data type of a data prototype (its type reference); null where it has none.</summary>
-        public static IAutosarDataType GetPrototypeType(this IDataPrototype prototype) => (prototype as IAutosarDataPrototype)?.TypeTref.Value;
-
-        /// <summary>True for a primitive data type: an application primitive data type, or an implementation
-        /// data type that is (or refers to) a VALUE or DATA_REFERENCE.</summary>
-        public static bool IsPrimitive(this IAutosarDataType dataType)
-        {
-            if (dataType is IApplicationPrimitiveDataType)
-            {
-                return true;
-            }
-            string category = ((dataType as IImplementationDataType) as IImplementationDataTypeContent)?.ResolveTypeReference()?.Category.Value;
-            return category == "VALUE" || category == "DATA_REFERENCE";
-        }
-    }
 
     public static class ResultingSwDataDefPropsExtensions
     {
@@ -149,20 +105,6 @@ namespace torneTec.SystemDesk.DomainModel.AUTOSAR.SWComponentTemplate.Datatype
 
 namespace torneTec.SystemDesk.DomainModel.AUTOSAR.SWComponentTemplate.PortInterface
 {
-    /// <summary>What the RTE does with an invalidated data element.</summary>
-    public enum HandleInvalidEnum
-    {
-        UNDEFINED = 0,
-        KEEP = 1,
-        Keep = KEEP,
-        REPLACE = 2,
-        UNINIT_OF_DATA_RECEVIED = 3,
-    }
-
-    public partial interface IInvalidationPolicy
-    {
-        IValue<HandleInvalidEnum> HandleInvalid { get; }
-    }
 
     public partial interface INvDataInterface : IPortInterface
     {
@@ -198,23 +140,11 @@ namespace torneTec.SystemDesk.DomainModel.AUTOSAR.SWComponentTemplate.SwcInterna
 {
     public partial interface ISwcInternalBehavior
     {
-        IList<IVariableDataPrototype> ExplicitInterRunnableVariables { get; }
-        IList<IVariableDataPrototype> ImplicitInterRunnableVariables { get; }
-        IList<IParameterDataPrototype> PerInstanceParameters { get; }
-        IList<IParameterDataPrototype> SharedParameters { get; }
-        IList<IParameterDataPrototype> ConstantMemorys { get; }
         IList<IAutosarDataPrototype> StaticMemorys { get; }
         IList<IVariableDataPrototype> ArTypedPerInstanceMemorys { get; }
     }
 }
 
-namespace torneTec.SystemDesk.DomainModel.AUTOSAR.CommonStructure.ModeDeclaration
-{
-    public partial interface IModeDeclarationGroupPrototype
-    {
-        IValue<IModeDeclarationGroup> TypeTref { get; }
-    }
-}
 
 namespace torneTec.SystemDesk.DomainModel.AUTOSAR.AsamHdo.Constraints
 {
@@ -318,7 +248,6 @@ namespace torneTec.SystemDesk.DomainModel.AUTOSAR.SWComponentTemplate.Communicat
 
     public partial interface ISenderComSpec : IPPortComSpec
     {
-        IValue<IAutosarDataPrototype> DataElementRef { get; }
     }
 
     public partial interface INonqueuedSenderComSpec : ISenderComSpec
