@@ -44,10 +44,14 @@ namespace torneTec.SystemDesk.DomainRules.SoftwareSystems.Tests.Area10
                 + "{ 'Type': 'IVariableDataPrototype', 'Name': 'Good', 'TypeTref': 'Text', 'InitValue': " + Value("IApplicationValueSpecification", "STRING") + " },"
                 + "{ 'Type': 'IVariableDataPrototype', 'Name': 'Numeric', 'TypeTref': 'Num', 'InitValue': " + Value("IApplicationValueSpecification", "VALUE") + " },"
                 + "{ 'Type': 'IVariableDataPrototype', 'Name': 'TextValue', 'TypeTref': 'Text', 'InitValue': " + Value("ITextValueSpecification", null) + " },"
-                + "{ 'Type': 'IVariableDataPrototype', 'Name': 'Untyped' } ]");
+                + "{ 'Type': 'IRPortPrototype', 'Name': 'RPort', 'RequiredComSpecs': [ { 'Type': 'INonqueuedReceiverComSpec', 'DataElementRef': 'Good', 'InitValue': " + Value("IApplicationValueSpecification", null) + " },"
+                + "  { 'Type': 'INvRequireComSpec', 'VariableRef': 'Numeric', 'InitValue': " + Value("IApplicationValueSpecification", null) + " } ] },"
+                + "{ 'Type': 'IPPortPrototype', 'Name': 'PPort', 'ProvidedComSpecs': [ { 'Type': 'INvProvideComSpec', 'VariableRef': 'Good', 'RamBlockInitValue': "
+                + Value("IApplicationValueSpecification", "VALUE") + ", 'RomBlockInitValue': " + Value("IApplicationValueSpecification", "STRING") + " } ] } ]");
 
             var findings = Model.Run(model, nameof(ApplicationValueCategoryConsistency));
-            Assert.Equal(new[] { "Bad", "ViaConstant" }, Names(findings));
+            Assert.Equal(new[] { "Bad", "ViaConstant", "RPort", "PPort" }, Names(findings));
+            Assert.Equal(2, findings.Select(f => f.Message.MessageCode).Distinct().Count());
             findings.ForEach(f => f.Info.Solutions.Single().Action());
             Assert.Equal("STRING", ((IApplicationValueSpecification)model.Named<IConstantSpecification>("Const").ValueSpec.Value).Category.Value);
             Assert.Empty(Model.Run(model, nameof(ApplicationValueCategoryConsistency)));
