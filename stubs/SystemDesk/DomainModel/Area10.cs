@@ -12,6 +12,7 @@ using torneTec.SystemDesk.DomainModel.AUTOSAR.CommonStructure.Constants;
 using torneTec.SystemDesk.DomainModel.AUTOSAR.CommonStructure.ImplementationDataTypes;
 using torneTec.SystemDesk.DomainModel.AUTOSAR.CommonStructure.ModeDeclaration;
 using torneTec.SystemDesk.DomainModel.AUTOSAR.DataDictionary;
+using torneTec.SystemDesk.DomainModel.AUTOSAR.GenericStructure.GeneralTemplateClasses;
 using torneTec.SystemDesk.DomainModel.AUTOSAR.SWComponentTemplate.Datatype;
 using torneTec.SystemDesk.DomainModel.AUTOSAR.SWComponentTemplate.PortInterface;
 using torneTec.SystemDesk.DomainModel.EntityFoundation.Core;
@@ -77,6 +78,14 @@ namespace torneTec.SystemDesk.DomainModel.AUTOSAR.SWComponentTemplate.Datatype
             {
                 helper.AddValues(levels[index], null);
             }
+            return helper;
+        }
+
+        /// <summary>The SwDataDefProps that result for the data prototype: its own over those that result for its type.</summary>
+        public static ISwDataDefPropsHelper GetResultingSwDataDefProps(this IAutosarDataPrototype prototype)
+        {
+            ISwDataDefPropsHelper helper = prototype.TypeTref.Value?.GetResultingSwDataDefProps() ?? Element.Create<ISwDataDefPropsHelper>();
+            helper.AddValues(prototype.GetSwDataDefProps(), prototype);
             return helper;
         }
 
@@ -357,5 +366,144 @@ namespace torneTec.SystemDesk.DomainModel.SoftwareSystemHelper
                 default: return BaseTypeEnum.UNKNOWN;
             }
         }
+    }
+}
+
+namespace torneTec.SystemDesk.DomainModel.AUTOSAR.SWComponentTemplate.SwcInternalBehavior
+{
+    public partial interface IPortDefinedArgumentValue
+    {
+        IValue<IValueSpecification> Value { get; }
+    }
+}
+
+namespace torneTec.SystemDesk.Core
+{
+    public static class RawMessageExtensions
+    {
+        /// <summary>Adds the messages as children of the message; returns the message.</summary>
+        public static RawMessage AddChildren(this RawMessage message, IEnumerable<RawMessage> children)
+        {
+            message.AddChilds(children);
+            return message;
+        }
+    }
+}
+
+namespace torneTec.SystemDesk.DomainModel.EntityFoundation.Core
+{
+    /// <summary>
+    /// The host's check that a value specification has the structure of a data type (AUTOSAR's rules for
+    /// init values): a primitive type takes a numerical, text or application value, an array (ARRAY) an array
+    /// value of at most its size (fewer elements: a warning), a record (STRUCTURE) a record value with one field
+    /// per element; elements and fields are checked against their types, constant references and TYPE_REFERENCEs
+    /// are followed. Host messages (domain DomainModel): 10 reference to no value, 11 wrong kind of value (found,
+    /// expected), 12 more array elements than the size (found, size), 13 fewer array elements than the size (found,
+    /// size), 14 wrong number of record fields (found, expected), 15 the errors (children), 16 the warnings (children).
+    /// </summary>
+    public static class ValueStructureCheck
+    {
+        /// <summary>Checks the value against the type; the errors in the result, the warnings in <paramref name="warnings"/>.</summary>
+        public static ElementCheckResult CheckConstantValueStructure(this IAutosarDataType dataType, IValueSpecification value, out ElementCheckResult warnings,
+            ISwDataDefPropsHelper resultingProps = null)
+        {
+            var errors = new List<RawMessage>();
+            var warningMessages = new List<RawMessage>();
+            Check(dataType, value, errors, warningMessages);
+            warnings = Collect(16, Severity.Warning, dataType, value, warningMessages);
+            return Collect(15, Severity.Error, dataType, value, errors);
+        }
+
+        private static ElementCheckResult Collect(int code, Severity severity, IBaseElement dataType, IBaseElement value, List<RawMessage> messages)
+        {
+            if (messages.Count == 0)
+            {
+                return default;
+            }
+            return new ElementCheckResult(messages.Count == 1 && severity == Severity.Error ? messages[0]
+                : HostMessages.Create(code, severity, dataType, value).AddChildren(messages));
+        }
+
+        private static void Check(IBaseElement type, IValueSpecification value, List<RawMessage> errors, List<RawMessage> warnings)
+        {
+            IValueSpecification resolved = value.GetResultingValue();
+            if (resolved == null)
+            {
+                errors.Add(HostMessages.Create(10, Severity.Error, type, value));
+                return;
+            }
+            if (type is IImplementationDataTypeContent content)
+            {
+                type = content.ResolveTypeReference();
+            }
+            switch (type)
+            {
+                case IApplicationArrayDataType array:
+                    CheckArray(array, resolved, array.MaxNumberOfElements.CalculatedValue(), array.ElementTypeTRef, errors, warnings);
+                    break;
+                case IApplicationRecordDataType record:
+                    CheckRecord(record, resolved, record.Elements.Select(e => (IBaseElement)e.TypeTref.Value).ToList(), errors, warnings);
+                    break;
+                case IImplementationDataTypeContent idt when idt.Category.Value == IdtCategoryStrings.Array:
+                    IImplementationDataTypeElement element = idt.GetArrayElement();
+                    CheckArray(idt, resolved, idt.GetEffectiveArraySize().CalculatedValue(), element, errors, warnings);
+                    break;
+                case IImplementationDataTypeContent idt when idt.Category.Value == "STRUCTURE":
+                    CheckRecord(idt, resolved, idt.SubElements.Cast<IBaseElement>().ToList(), errors, warnings);
+                    break;
+                case null:
+                    break;
+                default:
+                    if (!(resolved is INumericalValueSpecification || resolved is ITextValueSpecification || resolved is IApplicationValueSpecification))
+                    {
+                        errors.Add(HostMessages.Create(11, Severity.Error, type, resolved, Kind(resolved), "primitive value"));
+                    }
+                    break;
+            }
+        }
+
+        private static void CheckArray(IBaseElement type, IValueSpecification value, uint? size, IBaseElement elementType, List<RawMessage> errors, List<RawMessage> warnings)
+        {
+            if (!(value is IArrayValueSpecification array))
+            {
+                errors.Add(HostMessages.Create(11, Severity.Error, type, value, Kind(value), "ArrayValueSpecification"));
+                return;
+            }
+            if (size.HasValue && array.Elements.Count > size.Value)
+            {
+                errors.Add(HostMessages.Create(12, Severity.Error, type, value, array.Elements.Count.ToString(), size.ToString()));
+            }
+            else if (size.HasValue && array.Elements.Count < size.Value)
+            {
+                warnings.Add(HostMessages.Create(13, Severity.Warning, type, value, array.Elements.Count.ToString(), size.ToString()));
+            }
+            foreach (IValueSpecification element in array.Elements.Where(e => elementType != null))
+            {
+                Check(elementType, element, errors, warnings);
+            }
+        }
+
+        private static void CheckRecord(IBaseElement type, IValueSpecification value, List<IBaseElement> elementTypes, List<RawMessage> errors, List<RawMessage> warnings)
+        {
+            if (!(value is IRecordValueSpecification record))
+            {
+                errors.Add(HostMessages.Create(11, Severity.Error, type, value, Kind(value), "RecordValueSpecification"));
+                return;
+            }
+            if (record.Fields.Count != elementTypes.Count)
+            {
+                errors.Add(HostMessages.Create(14, Severity.Error, type, value, record.Fields.Count.ToString(), elementTypes.Count.ToString()));
+                return;
+            }
+            for (int index = 0; index < elementTypes.Count; index++)
+            {
+                if (elementTypes[index] != null)
+                {
+                    Check(elementTypes[index], record.Fields[index], errors, warnings);
+                }
+            }
+        }
+
+        private static string Kind(IValueSpecification value) => Element.InterfaceOf(value).Name.Substring(1);
     }
 }
