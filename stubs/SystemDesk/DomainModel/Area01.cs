@@ -113,11 +113,8 @@ namespace torneTec.SystemDesk.DomainModel.SoftwareSystemHelper.CommonStructure.I
             return content.GetBaseType()?.GetBaseType() ?? BaseTypeEnum.UNKNOWN;
         }
 
-        /// <summary>The implementation data type that the content's SwDataDefProps reference (type reference).</summary>
-        public static IImplementationDataTypeContent ResolveReference(this IImplementationDataTypeContent content)
-        {
-            return content.GetSwDataDefProps()?.ImplementationDataTypeRef.Value as IImplementationDataTypeContent;
-        }
+        /// <summary>The data type (element) that the content's TYPE_REFERENCEs finally lead to (itself for any other category); null for a loop or a missing reference.</summary>
+        public static IImplementationDataTypeContent ResolveReference(this IImplementationDataTypeContent content) => content.ResolveTypeReference();
 
         /// <summary>Sets the category and shapes the sub-elements as it demands: an ARRAY has exactly one (its array element).</summary>
         public static bool TrySetCategory(this IImplementationDataTypeContent content, string category)
