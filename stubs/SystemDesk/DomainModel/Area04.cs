@@ -90,34 +90,13 @@ namespace torneTec.SystemDesk.DomainModel.AUTOSAR.DataDictionary
         IValue<MemoryAllocationKeywordPolicyTypeEnum> MemoryAllocationKeywordPolicy { get; }
     }
 
-    /// <summary>An element that owns SwDataDefProps.</summary>
-    public partial interface IHasSwDataDefProps
-    {
-        IValue<ISwDataDefProps> SwDataDefProps { get; }
-    }
-
-    public partial interface ISwDataDefProps
-    {
-        IList<ISwDataDefPropsConditional> SwDataDefPropsVariants { get; }
-    }
-
     public partial interface ISwDataDefPropsConditional : ISwDataDefPropsContent
     {
     }
 
     public partial interface ISwDataDefPropsContent
     {
-        IValue<IImplementationDataType> ImplementationDataTypeRef { get; }
         IValue<SwImplPolicyEnum> SwImplPolicy { get; }
-    }
-
-    public static class SwDataDefPropsHelper
-    {
-        /// <summary>The element's SwDataDefProps in effect: the first of its variants, or null.</summary>
-        public static ISwDataDefPropsConditional GetSwDataDefProps<T>(this T element) where T : IHasSwDataDefProps
-        {
-            return element?.SwDataDefProps.Value?.SwDataDefPropsVariants.FirstOrDefault();
-        }
     }
 
     public static class SwImplPolicyHelper
@@ -144,14 +123,6 @@ namespace torneTec.SystemDesk.DomainModel.AUTOSAR.DataDictionary
             prototype.GetSwDataDefProps().SwImplPolicy.Value = policy;
             return true;
         }
-    }
-}
-
-namespace torneTec.SystemDesk.DomainModel.AUTOSAR.GenericStructure.GeneralTemplateClasses
-{
-    public partial interface IIdentifiable
-    {
-        IValue<string> Category { get; }
     }
 }
 
@@ -496,11 +467,6 @@ namespace torneTec.SystemDesk.DomainModel.AUTOSAR.SWComponentTemplate.SwcInterna
         IValue<bool?> EnableTakeAddress { get; }
         IValue<bool?> IndirectApi { get; }
         IList<IPortDefinedArgumentValue> PortArgValues { get; }
-    }
-
-    public partial interface IPortDefinedArgumentValue
-    {
-        IValue<IImplementationDataType> ValueTypeTref { get; }
     }
 
     /// <summary>The host's views of a runnable entity, computed from the model.</summary>
