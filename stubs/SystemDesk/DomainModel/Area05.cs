@@ -202,3 +202,31 @@ namespace torneTec.SystemDesk.DomainModel.AUTOSAR.SWComponentTemplate.SwcInterna
         private static string Name(IBaseElement element) => element == null ? string.Empty : Element.NameOf(element) ?? string.Empty;
     }
 }
+
+namespace torneTec.SystemDesk.DomainModel.AUTOSAR.SWComponentTemplate.SwcInternalBehavior
+{
+    public static class AutosarParameterRefExtensions
+    {
+        /// <summary>The parameter an AUTOSAR parameter reference points to: the target of its instance reference
+        /// or its local parameter; null where it points to none.</summary>
+        public static IBaseElement GetParameter(this IAutosarParameterRef reference) =>
+            (IBaseElement)reference.AutosarParameterIref.Value?.TargetDataPrototypeRef.Value ?? reference.LocalParameterRef.Value;
+    }
+}
+
+namespace torneTec.SystemDesk.DomainModel.AUTOSAR.CommonStructure.MeasurementCalibrationSupport
+{
+    public partial interface IInstantiationDataDefProps
+    {
+        IValue<IAutosarParameterRef> ParameterInstance { get; }
+        IValue<IAutosarVariableRef> VariableInstance { get; }
+    }
+
+    public static class InstantiationDataDefPropsExtensions
+    {
+        /// <summary>The data prototype whose instance the props are for: the parameter or the variable its
+        /// reference points to; null where it points to none.</summary>
+        public static IBaseElement GetTarget(this IInstantiationDataDefProps props) =>
+            props.ParameterInstance.Value?.GetParameter() ?? props.VariableInstance.Value?.GetVariable();
+    }
+}
