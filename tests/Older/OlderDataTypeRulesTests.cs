@@ -28,8 +28,8 @@ namespace torneTec.SystemDesk.DomainRules.SoftwareSystems.Tests
         public void ArrayWidthZero_ReportsZeroSizedArraysAndRecordsWithoutElements()
         {
             var findings = Model.Run(@"[
-                { ""Type"": ""IApplicationArrayDataType"", ""Name"": ""ZeroArray"", ""MaxNumberOfElements"": { ""Type"": ""IPositiveIntegerValueVariationPoint"", ""Value"": 0 } },
-                { ""Type"": ""IApplicationArrayDataType"", ""Name"": ""Array"", ""MaxNumberOfElements"": { ""Type"": ""IPositiveIntegerValueVariationPoint"", ""Value"": 3 } },
+                { ""Type"": ""IApplicationArrayDataType"", ""Name"": ""ZeroArray"", ""Element"": { ""Type"": ""IApplicationArrayElement"", ""MaxNumberOfElements"": { ""Type"": ""IPositiveIntegerValueVariationPoint"", ""Value"": 0 } } },
+                { ""Type"": ""IApplicationArrayDataType"", ""Name"": ""Array"", ""Element"": { ""Type"": ""IApplicationArrayElement"", ""MaxNumberOfElements"": { ""Type"": ""IPositiveIntegerValueVariationPoint"", ""Value"": 3 } } },
                 { ""Type"": ""IApplicationArrayDataType"", ""Name"": ""NoSize"" },
                 { ""Type"": ""IApplicationRecordDataType"", ""Name"": ""EmptyRecord"" },
                 { ""Type"": ""IApplicationRecordDataType"", ""Name"": ""Record"", ""Elements"": [ { ""Type"": ""IApplicationCompositeElementDataPrototype"", ""Name"": ""X"" } ] },

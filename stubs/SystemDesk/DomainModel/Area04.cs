@@ -90,6 +90,15 @@ namespace torneTec.SystemDesk.DomainModel.AUTOSAR.DataDictionary
         IValue<MemoryAllocationKeywordPolicyTypeEnum> MemoryAllocationKeywordPolicy { get; }
     }
 
+    /// <summary>An element that owns SwDataDefProps.</summary>
+    public partial interface IHasSwDataDefProps
+    {
+    }
+
+    public partial interface ISwDataDefProps
+    {
+    }
+
     public partial interface ISwDataDefPropsConditional : ISwDataDefPropsContent
     {
     }
@@ -97,6 +106,15 @@ namespace torneTec.SystemDesk.DomainModel.AUTOSAR.DataDictionary
     public partial interface ISwDataDefPropsContent
     {
         IValue<SwImplPolicyEnum> SwImplPolicy { get; }
+    }
+
+    public static class SwDataDefPropsHelper
+    {
+        /// <summary>The element's SwDataDefProps in effect: the first of its variants, or null.</summary>
+        public static ISwDataDefPropsConditional GetSwDataDefProps<T>(this T element) where T : IHasSwDataDefProps
+        {
+            return element?.SwDataDefProps.Value?.SwDataDefPropsVariants.FirstOrDefault();
+        }
     }
 
     public static class SwImplPolicyHelper
@@ -123,6 +141,13 @@ namespace torneTec.SystemDesk.DomainModel.AUTOSAR.DataDictionary
             prototype.GetSwDataDefProps().SwImplPolicy.Value = policy;
             return true;
         }
+    }
+}
+
+namespace torneTec.SystemDesk.DomainModel.AUTOSAR.GenericStructure.GeneralTemplateClasses
+{
+    public partial interface IIdentifiable
+    {
     }
 }
 
@@ -467,6 +492,11 @@ namespace torneTec.SystemDesk.DomainModel.AUTOSAR.SWComponentTemplate.SwcInterna
         IValue<bool?> EnableTakeAddress { get; }
         IValue<bool?> IndirectApi { get; }
         IList<IPortDefinedArgumentValue> PortArgValues { get; }
+    }
+
+    public partial interface IPortDefinedArgumentValue
+    {
+        IValue<IImplementationDataType> ValueTypeTref { get; }
     }
 
     /// <summary>The host's views of a runnable entity, computed from the model.</summary>

@@ -16,6 +16,18 @@ using torneTec.SystemDesk.DomainModel.AUTOSAR.SWComponentTemplate.PortInterface;
 using torneTec.SystemDesk.DomainModel.AUTOSAR.SWComponentTemplate.SwcInternalBehavior;
 using torneTec.SystemDesk.DomainModel.EntityFoundation.Core;
 
+namespace torneTec.SystemDesk.DomainModel.EntityFoundation.Core
+{
+    public static class HolderValueExtensions
+    {
+        /// <summary>
+        /// What an <see cref="IValue{T}"/> holds, as <typeparamref name="T"/> (default when it holds none or another
+        /// kind). On object because C# cannot infer the holder's type argument beside an explicit <typeparamref name="T"/>.
+        /// </summary>
+        public static T ValueAs<T>(this object holder) => holder is Element.IHolder h && h.Held is T value ? value : default;
+    }
+}
+
 namespace torneTec.SystemDesk.DomainModel.AUTOSAR.DataDictionary
 {
     public partial interface IInternalTriggeringPoint
