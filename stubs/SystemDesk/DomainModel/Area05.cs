@@ -15,6 +15,7 @@ using torneTec.SystemDesk.DomainModel.AUTOSAR.SWComponentTemplate.NvBlockCompone
 using torneTec.SystemDesk.DomainModel.AUTOSAR.SWComponentTemplate.PortInterface;
 using torneTec.SystemDesk.DomainModel.AUTOSAR.SWComponentTemplate.SwcInternalBehavior;
 using torneTec.SystemDesk.DomainModel.EntityFoundation.Core;
+using torneTec.SystemDesk.DomainModel.EntityFoundation.EntityDescriptors;
 
 namespace torneTec.SystemDesk.DomainModel.EntityFoundation.Core
 {
@@ -240,5 +241,53 @@ namespace torneTec.SystemDesk.DomainModel.AUTOSAR.CommonStructure.MeasurementCal
         /// reference points to; null where it points to none.</summary>
         public static IBaseElement GetTarget(this IInstantiationDataDefProps props) =>
             props.ParameterInstance.Value?.GetParameter() ?? props.VariableInstance.Value?.GetVariable();
+    }
+}
+
+namespace torneTec.SystemDesk.DomainModel.EntityFoundation.Core
+{
+    /// <summary>Why the target of a reference cannot be reached; InvalidPath where the reference has no path at all.</summary>
+    public enum ORTargetAccessErrorKind
+    {
+        InvalidPath = 1,
+    }
+
+    /// <summary>A reference as the model stores it: its path, whether or not a target is found there.</summary>
+    public class AUTOSARReferenceInfo
+    {
+        public AUTOSARReferenceInfo(object target)
+        {
+            AccessError = target == null ? ORTargetAccessErrorKind.InvalidPath : default;
+        }
+
+        public ORTargetAccessErrorKind AccessError { get; }
+    }
+
+    public static class AUTOSARReferenceExtensions
+    {
+        extension<T>(IValue<T> reference)
+        {
+            /// <summary>The stored reference of a single reference property.</summary>
+            public AUTOSARReferenceInfo AUTOSARReference => new AUTOSARReferenceInfo(reference.Value);
+        }
+
+        extension<T>(IARListDescriptor<T> references)
+        {
+            /// <summary>The stored references of a many-valued reference property.</summary>
+            public IEnumerable<T> AUTOSARReferences => references;
+        }
+    }
+}
+
+namespace torneTec.SystemDesk.DomainModel.AUTOSAR.SWComponentTemplate.SwcInternalBehavior
+{
+    public partial interface IVariableInAtomicSWCTypeInstanceRef
+    {
+        IARListDescriptor<IDataPrototype> ContextDataPrototypeRef { get; }
+    }
+
+    public partial interface IParameterInAtomicSWCTypeInstanceRef
+    {
+        IARListDescriptor<IDataPrototype> ContextDataPrototypeRef { get; }
     }
 }

@@ -2,6 +2,7 @@ using System;
 using System.Linq;
 
 using torneTec.SystemDesk.DomainModel.AUTOSAR.SWComponentTemplate.SwcInternalBehavior;
+using torneTec.SystemDesk.DomainModel.EntityFoundation.Core;
 using torneTec.SystemDesk.ValidationRulesBase;
 using torneTec.SystemDesk.DomainRules.SoftwareSystems.Messages;
 using Properties = torneTec.SystemDesk.DomainRules.SoftwareSystems.Properties.Resources;
@@ -21,7 +22,7 @@ namespace torneTec.SystemDesk.DomainRules.SoftwareSystems.SwComponentTemplate.Sw
         public override void Initialize(Type type, IValidationRuleAttribute ruleAttribute, int iIndex)
         {
             base.Initialize(type, ruleAttribute, iIndex);
-            RuleDescription = Properties.RunnableVariableAccessIntegrityDescription;
+            RuleDescription = Properties.Resources.RunnableVariableAccessIntegrityDescription;
         }
 
         /// <summary>
@@ -83,7 +84,7 @@ namespace torneTec.SystemDesk.DomainRules.SoftwareSystems.SwComponentTemplate.Sw
                 var joinedValues = String.Join(", ", values);
                 result.AddMessage(SoftwareSystemsMessages.RunnableVariableAccessIntegrityMessage(access.Owner, access, joinedValues),
 
-                       new ResultInfo(access.Owner, this, new[] { new Solution(Properties.ClearUnsopportedValueQuickFix, () =>
+                       new ResultInfo(access.Owner, this, new[] { new Solution(Properties.Resources.ClearUnsopportedValueQuickFix, () =>
                        {
                            ClearValuesQuickFix(access.AccessedVariable.Value);
                        } ) }));
@@ -120,7 +121,7 @@ namespace torneTec.SystemDesk.DomainRules.SoftwareSystems.SwComponentTemplate.Sw
                 var joinedValues = String.Join(", ", values);
                
                 result.AddMessage(SoftwareSystemsMessages.RunnableParameterAccessIntegrityMessage(access.Owner, access, joinedValues),
-                    new ResultInfo(access.Owner, this, new[] { new Solution(Properties.ClearUnsopportedValueQuickFix, () =>
+                    new ResultInfo(access.Owner, this, new[] { new Solution(Properties.Resources.ClearUnsopportedValueQuickFix, () =>
                     {
                         ClearValuesQuickFix(access.AccessedParameter.Value);
                     } ) }));
