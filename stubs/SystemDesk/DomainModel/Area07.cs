@@ -108,6 +108,10 @@ namespace torneTec.SystemDesk.DomainModel.AUTOSAR.CommonStructure.ServiceNeeds
     {
     }
 
+    public partial interface IEcuStateMgrUserNeeds : IServiceNeeds
+    {
+    }
+
     public partial interface INvBlockNeeds : IServiceNeeds
     {
         IValue<bool?> StoreCyclic { get; }
@@ -140,6 +144,15 @@ namespace torneTec.SystemDesk.DomainModel.AUTOSAR.SWComponentTemplate.PortInterf
     {
         IValue<IContextRPortRef> ContextRPortRef { get; }
         IValue<IClientServerOperation> TargetRequiredOperationRef { get; }
+    }
+}
+
+namespace torneTec.SystemDesk.DomainModel.AUTOSAR.SWComponentTemplate.Components
+{
+    public partial interface ISwComponentType
+    {
+        /// <summary>The port groups of the component (where a service dependency's represented port group lives).</summary>
+        IList<IPortGroup> PortGroups { get; }
     }
 }
 
