@@ -72,6 +72,20 @@ namespace torneTec.SystemDesk.DomainModel.AUTOSAR.GenericStructure.GeneralTempla
     }
 }
 
+namespace torneTec.SystemDesk.DomainModel.AUTOSAR.AsamHdo.Units
+{
+    public partial interface IUnit : IIdentifiable
+    {
+    }
+}
+
+namespace torneTec.SystemDesk.DomainModel.AUTOSAR.DataDictionary
+{
+    public partial interface ISwRecordLayout : IIdentifiable
+    {
+    }
+}
+
 namespace torneTec.SystemDesk.DomainModel.AUTOSAR.CommonStructure.FlatMap
 {
     public partial interface IAliasNameSet : IIdentifiable
