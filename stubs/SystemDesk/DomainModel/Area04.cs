@@ -344,8 +344,8 @@ namespace torneTec.SystemDesk.DomainModel.AUTOSAR.CommonStructure.ModeDeclaratio
 {
     public partial interface IPOperationInAtomicSwcInstanceRef
     {
-        IValue<IContextPPortRef> ContextPPortRef { get; }
-        IValue<IClientServerOperation> TargetProvidedOperationRef { get; }
+        IPropertyDescriptor<IContextPPortRef> ContextPPortRef { get; }
+        IPropertyDescriptor<IClientServerOperation> TargetProvidedOperationRef { get; }
     }
 
     public partial interface IPModeGroupInAtomicSwcInstanceRef : IModeGroupInAtomicSwcInstanceRef

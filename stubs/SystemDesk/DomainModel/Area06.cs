@@ -17,7 +17,7 @@ using torneTec.SystemDesk.DomainModel.EntityFoundation.EntityDescriptors;
 namespace torneTec.SystemDesk.DomainModel.EntityFoundation.Core
 {
     /// <summary>The host's clearing of a value holder.</summary>
-    public static class ValueHolderExtensions
+    public static class ValueHolderClearExtensions
     {
         /// <summary>Clears the held attribute, reference or child.</summary>
         public static void Clear<T>(this IValue<T> holder) => holder.Value = default;
@@ -47,8 +47,6 @@ namespace torneTec.SystemDesk.DomainModel.AUTOSAR.CommonStructure.ModeDeclaratio
 
     public partial interface IPOperationInAtomicSwcInstanceRef
     {
-        IPropertyDescriptor<IAbstractProvidedPortPrototype> ContextPPortRef { get; }
-        IPropertyDescriptor<IClientServerOperation> TargetProvidedOperationRef { get; }
     }
 
     public partial interface IRTriggerInAtomicSwcInstanceRef
@@ -75,8 +73,6 @@ namespace torneTec.SystemDesk.DomainModel.AUTOSAR.CommonStructure.TriggerDeclara
 
     public partial interface IRVariableInAtomicSwcInstanceRef
     {
-        IValue<IContextRPortRef> ContextRPortRef { get; }
-        IValue<IVariableDataPrototype> TargetDataElementRef { get; }
     }
 }
 
@@ -108,7 +104,6 @@ namespace torneTec.SystemDesk.DomainModel.AUTOSAR.SWComponentTemplate.SwcInterna
 {
     public partial interface IRTEEvent
     {
-        IValue<IRunnableEntity> StartOnEventRef { get; }
         IValue<IExecutableEntityActivationReason> ActivationReasonRepresentationRef { get; }
     }
 
@@ -133,7 +128,6 @@ namespace torneTec.SystemDesk.DomainModel.AUTOSAR.SWComponentTemplate.SwcInterna
 
     public partial interface IDataReceivedEvent : IRTEEvent
     {
-        IValue<IRVariableInAtomicSwcInstanceRef> DataIref { get; }
     }
 
     public partial interface IDataSendCompletedEvent : IRTEEvent
@@ -150,7 +144,6 @@ namespace torneTec.SystemDesk.DomainModel.AUTOSAR.SWComponentTemplate.SwcInterna
 
     public partial interface IAsynchronousServerCallReturnsEvent : IRTEEvent
     {
-        IValue<IAsynchronousServerCallResultPoint> EventSourceRef { get; }
     }
 
     public partial interface IInternalTriggerOccurredEvent : IRTEEvent
@@ -160,44 +153,30 @@ namespace torneTec.SystemDesk.DomainModel.AUTOSAR.SWComponentTemplate.SwcInterna
 
     public partial interface IModeSwitchedAckEvent : IRTEEvent
     {
-        IValue<IModeSwitchPoint> EventSourceRef { get; }
     }
 
     public partial interface IWaitPoint
     {
-        IValue<IRTEEvent> TriggerRef { get; }
-        IValue<double?> Timeout { get; }
     }
 
     public partial interface ISwcInternalBehavior
     {
-        IList<IRTEEvent> Events { get; }
-        IList<IRunnableEntity> Runnables { get; }
     }
 
     public partial interface IRunnableEntity
     {
-        IValue<double?> MinimumStartInterval { get; }
-        IList<IWaitPoint> WaitPoints { get; }
-        IList<IAsynchronousServerCallResultPoint> AsynchronousServerCallResultPoints { get; }
-        IList<IVariableAccess> DataSendPoints { get; }
-        IList<IVariableAccess> DataWriteAccesss { get; }
     }
 
     public partial interface IVariableAccess
     {
-        IValue<IAutosarVariableRef> AccessedVariable { get; }
     }
 
     public partial interface IAutosarVariableRef
     {
-        IValue<IVariableInAtomicSWCTypeInstanceRef> AutosarVariableIref { get; }
     }
 
     public partial interface IVariableInAtomicSWCTypeInstanceRef
     {
-        IValue<IPortPrototype> PortPrototypeRef { get; }
-        IValue<IDataPrototype> TargetDataPrototypeRef { get; }
     }
 }
 
@@ -242,7 +221,6 @@ namespace torneTec.SystemDesk.DomainModel.AUTOSAR.SWComponentTemplate.Components
 {
     public partial interface IAbstractProvidedPortPrototype : IPortPrototype
     {
-        IList<IPPortComSpec> ProvidedComSpecs { get; }
     }
 }
 

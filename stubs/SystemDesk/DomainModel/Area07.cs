@@ -105,7 +105,6 @@ namespace torneTec.SystemDesk.DomainModel.AUTOSAR.CommonStructure.InternalBehavi
 {
     public partial interface IExecutableEntityActivationReason
     {
-        IValue<uint?> BitPosition { get; }
     }
 
     public partial interface IInternalBehavior : IIdentifiable
@@ -156,8 +155,6 @@ namespace torneTec.SystemDesk.DomainModel.AUTOSAR.SWComponentTemplate.PortInterf
 
     public partial interface IROperationInAtomicSwcInstanceRef
     {
-        IValue<IContextRPortRef> ContextRPortRef { get; }
-        IValue<IClientServerOperation> TargetRequiredOperationRef { get; }
     }
 }
 
@@ -225,21 +222,16 @@ namespace torneTec.SystemDesk.DomainModel.AUTOSAR.SWComponentTemplate.SwcInterna
 {
     public partial interface ISwcInternalBehavior : IInternalBehavior
     {
-        IValue<bool?> SupportsMultipleInstantiation { get; }
         IList<IPerInstanceMemory> PerInstanceMemorys { get; }
-        IList<IPortAPIOption> PortApiOptions { get; }
         IList<IIncludedDataTypeSet> IncludedDataTypeSets { get; }
     }
 
     public partial interface IRunnableEntity
     {
-        IValue<string> Symbol { get; }
-        IList<IServerCallPoint> ServerCallPoints { get; }
     }
 
     public partial interface IServerCallPoint : IIdentifiable
     {
-        IValue<IROperationInAtomicSwcInstanceRef> OperationIref { get; }
         IValue<double?> Timeout { get; }
     }
 
@@ -249,7 +241,6 @@ namespace torneTec.SystemDesk.DomainModel.AUTOSAR.SWComponentTemplate.SwcInterna
 
     public partial interface IPortAPIOption
     {
-        IValue<IPortPrototype> PortRef { get; }
     }
 
     public partial interface IPerInstanceMemory : IIdentifiable
@@ -279,20 +270,15 @@ namespace torneTec.SystemDesk.DomainModel.AUTOSAR.SWComponentTemplate.SwcInterna
 
     public partial interface IAutosarVariableRef
     {
-        IValue<IVariableDataPrototype> LocalVariableRef { get; }
     }
 
     public partial interface IAutosarParameterRef
     {
-        IValue<IParameterDataPrototype> LocalParameterRef { get; }
-        IValue<IParameterInAtomicSWCTypeInstanceRef> AutosarParameterIref { get; }
     }
 
     public partial interface IParameterInAtomicSWCTypeInstanceRef
     {
-        IValue<IPortPrototype> PortPrototypeRef { get; }
         IValue<IDataPrototype> RootParameterDataPrototypeRef { get; }
-        IValue<IDataPrototype> TargetDataPrototypeRef { get; }
     }
 
     public partial interface IVariableInAtomicSWCTypeInstanceRef
