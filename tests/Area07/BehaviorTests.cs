@@ -122,5 +122,31 @@ namespace torneTec.SystemDesk.DomainRules.SoftwareSystems.Tests.Area07
 
             Assert.Equal(new[] { "Mixed:3055/3490/3490", "Timeouts:3056/3490/3490" }, found);
         }
+
+        [Fact]
+        public void LimitationOfNvBlockSwcInternalBehaviors_ReportsForbiddenContentOfAnNvBlockBehaviorAndItsSolutionRemovesIt()
+        {
+            const string content = """
+                "ExclusiveAreas": [ { "Type": "IExclusiveArea" } ], "StaticMemorys": [ { "Type": "IVariableDataPrototype" } ],
+                "Events": [ { "Type": "ITimingEvent", "Name": "Allowed" }, { "Type": "IInitEvent", "Name": "Forbidden" } ],
+                "Runnables": [ { "Type": "IRunnableEntity", "Name": "Waits", "WaitPoints": [ { "Type": "IWaitPoint" } ], "SwAddrMethodRef": "Code" },
+                               { "Type": "IRunnableEntity", "Name": "Plain" } ]
+                """;
+            var model = Model.Load($$"""
+                [ { "Type": "ISwAddrMethod", "Name": "Code" },
+                  { "Type": "INvBlockSwComponentType", "Name": "Nv", "InternalBehaviors": [ {{Ib("NvIb", content)}}, {{Ib("NvEmpty", "\"Events\": [ { \"Type\": \"IOperationInvokedEvent\" } ]")}} ] },
+                  { "Type": "IAtomicSwComponentType", "Name": "Swc", "InternalBehaviors": [ {{Ib("SwcIb", content)}} ] } ]
+                """);
+            const string rule = nameof(LimitationOfNvBlockSwcInternalBehaviors);
+
+            var finding = Assert.Single(Model.Run(model, rule));
+            Assert.Equal("NvIb", Element.NameOf(finding.Info.Element));
+            Assert.Equal(new[] { "Waits" }, finding.Message.ChildMessages.Select(c => c.GetMessageText().Split(": ")[1].Split('/').Last()));
+            Assert.Single(finding.Info.Solutions).Action();
+            Assert.Empty(Model.Run(model, rule));
+            var behavior = model.Named<DomainModel.AUTOSAR.SWComponentTemplate.SwcInternalBehavior.ISwcInternalBehavior>("NvIb");
+            Assert.Equal(new[] { "Allowed" }, behavior.Events.Select(Element.NameOf));
+            Assert.Null(behavior.Runnables[0].SwAddrMethodRef.Value);
+        }
     }
 }

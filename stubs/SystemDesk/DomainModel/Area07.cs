@@ -6,7 +6,10 @@ using System.Linq;
 using torneTec.SystemDesk.DomainModel.AUTOSAR.AsamHdo.AdminData;
 using torneTec.SystemDesk.DomainModel.AUTOSAR.CommonStructure.ImplementationDataTypes;
 using torneTec.SystemDesk.DomainModel.AUTOSAR.CommonStructure.InternalBehavior;
+using torneTec.SystemDesk.DomainModel.AUTOSAR.CommonStructure.MeasurementCalibrationSupport;
+using torneTec.SystemDesk.DomainModel.AUTOSAR.CommonStructure.ModeDeclaration;
 using torneTec.SystemDesk.DomainModel.AUTOSAR.CommonStructure.ServiceNeeds;
+using torneTec.SystemDesk.DomainModel.AUTOSAR.DataDictionary;
 using torneTec.SystemDesk.DomainModel.AUTOSAR.GenericStructure.GeneralTemplateClasses;
 using torneTec.SystemDesk.DomainModel.AUTOSAR.SWComponentTemplate.Components;
 using torneTec.SystemDesk.DomainModel.AUTOSAR.SWComponentTemplate.Datatype;
@@ -104,6 +107,11 @@ namespace torneTec.SystemDesk.DomainModel.AUTOSAR.CommonStructure.FlatMap
 namespace torneTec.SystemDesk.DomainModel.AUTOSAR.CommonStructure.InternalBehavior
 {
     public partial interface IExecutableEntityActivationReason
+    {
+    }
+
+    /// <summary>An order in which exclusive areas of an internal behavior may be nested.</summary>
+    public interface IExclusiveAreaNestingOrder : IIdentifiable
     {
     }
 
@@ -224,10 +232,23 @@ namespace torneTec.SystemDesk.DomainModel.AUTOSAR.SWComponentTemplate.SwcInterna
     {
         IList<IPerInstanceMemory> PerInstanceMemorys { get; }
         IList<IIncludedDataTypeSet> IncludedDataTypeSets { get; }
+        IList<IVariableDataPrototype> ArTypedPerInstanceMemorys { get; }
+        IList<IDataTypeMappingSet> DataTypeMappingRefs { get; }
+        IList<IExclusiveAreaNestingOrder> ExclusiveAreaNestingOrders { get; }
+        IList<IExclusiveArea> ExclusiveAreas { get; }
+        IList<IIncludedModeDeclarationGroupSet> IncludedModeDeclarationGroupSets { get; }
+        IList<IInstantiationDataDefProps> InstantiationDataDefPropss { get; }
+    }
+
+    /// <summary>A set of mode declaration groups whose modes an internal behavior includes, with a prefix.</summary>
+    public interface IIncludedModeDeclarationGroupSet : IBaseElement
+    {
     }
 
     public partial interface IRunnableEntity
     {
+        IList<IExclusiveAreaNestingOrder> ExclusiveAreaNestingOrderRefs { get; }
+        IList<IInternalTriggeringPoint> InternalTriggeringPoints { get; }
     }
 
     public partial interface IServerCallPoint : IIdentifiable
@@ -284,5 +305,15 @@ namespace torneTec.SystemDesk.DomainModel.AUTOSAR.SWComponentTemplate.SwcInterna
     public partial interface IVariableInAtomicSWCTypeInstanceRef
     {
         IValue<IDataPrototype> RootVariableDataPrototypeRef { get; }
+    }
+}
+
+namespace torneTec.SystemDesk.DomainModel.EntityFoundation.Core
+{
+    /// <summary>The host's setting of a reference by its target or by the target's destination type and path.</summary>
+    public static class ReferenceSetExtensions
+    {
+        /// <summary>Sets the reference to <paramref name="target"/> (the stand-in keeps references resolved: the path is not kept).</summary>
+        public static void Set<T>(this IValue<T> reference, T target, string destinationType, string referencePath) => reference.Value = target;
     }
 }
