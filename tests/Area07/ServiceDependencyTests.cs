@@ -85,5 +85,25 @@ namespace torneTec.SystemDesk.DomainRules.SoftwareSystems.Tests.Area07
 
             Assert.Equal("Pim:3576 Local:3576 Local:3576 ForeignPort:1509 ForeignPort:1509 ForeignPort:1509 OtherInterface:3575 OtherInterface:3575 Group:3577", string.Join(" ", found));
         }
+
+        [Fact]
+        public void SwcServiceDependencyCanOnlyUseServicePorts_ReportsNonServicePortsAndServicePortsAsNvDataPorts()
+        {
+            const string nv = """ "ServiceNeeds": { "Type": "INvBlockNeeds" }, """;
+
+            Assert.Equal(new[] { "NvService:3396", "Plain:3243" }, Model.Run($$"""
+                [ { "Type": "ISenderReceiverInterface", "Name": "Service", "IsService": { "Type": "IBooleanValueVariationPoint", "Value": true } },
+                  { "Type": "ISenderReceiverInterface", "Name": "Application", "IsService": { "Type": "IBooleanValueVariationPoint", "Value": false } },
+                  { "Type": "ISenderReceiverInterface", "Name": "Unset" },
+                  { "Type": "IRPortPrototype", "Name": "ToService", "RequiredInterfaceTref": "Service" }, { "Type": "IRPortPrototype", "Name": "ToApplication", "RequiredInterfaceTref": "Application" },
+                  { "Type": "IRPortPrototype", "Name": "ToUnset", "RequiredInterfaceTref": "Unset" }, { "Type": "IRPortPrototype", "Name": "NoInterface" },
+                  {{Dependency("ServicePorts", $$""" "AssignedPorts": [ {{Port("A", "ToService")}}, {{Port("NvDataPort", "ToService")}}, {{Port("B", "NoInterface")}} ] """)}},
+                  {{Dependency("ApplicationNvData", $$""" "AssignedPorts": [ {{Port("NvDataPort", "ToApplication")}} ] """)}},
+                  {{Dependency("Nv", nv + $$""" "AssignedPorts": [ {{Port("A", "ToApplication")}}, {{Port("NvDataPort", "ToUnset")}} ] """)}},
+                  {{Dependency("NvService", nv + $$""" "AssignedPorts": [ {{Port("A", "ToService")}}, {{Port("NvDataPort", "ToService")}} ] """)}},
+                  {{Dependency("Plain", $$""" "AssignedPorts": [ {{Port("A", "ToUnset")}} ] """)}} ]
+                """, nameof(SwcServiceDependencyCanOnlyUseServicePorts))
+                .Select(f => Element.NameOf(f.Info.Element.Owner) + ":" + f.Message.MessageCode));
+        }
     }
 }

@@ -10,6 +10,7 @@ using torneTec.SystemDesk.DomainModel.AUTOSAR.CommonStructure.MeasurementCalibra
 using torneTec.SystemDesk.DomainModel.AUTOSAR.CommonStructure.ModeDeclaration;
 using torneTec.SystemDesk.DomainModel.AUTOSAR.CommonStructure.ServiceNeeds;
 using torneTec.SystemDesk.DomainModel.AUTOSAR.DataDictionary;
+using torneTec.SystemDesk.DomainModel.AUTOSAR.GenericStructure.FormulaLanguage;
 using torneTec.SystemDesk.DomainModel.AUTOSAR.GenericStructure.GeneralTemplateClasses;
 using torneTec.SystemDesk.DomainModel.AUTOSAR.SWComponentTemplate.Components;
 using torneTec.SystemDesk.DomainModel.AUTOSAR.SWComponentTemplate.Datatype;
@@ -315,5 +316,30 @@ namespace torneTec.SystemDesk.DomainModel.EntityFoundation.Core
     {
         /// <summary>Sets the reference to <paramref name="target"/> (the stand-in keeps references resolved: the path is not kept).</summary>
         public static void Set<T>(this IValue<T> reference, T target, string destinationType, string referencePath) => reference.Value = target;
+    }
+}
+
+namespace torneTec.SystemDesk.DomainModel.AUTOSAR.GenericStructure.FormulaLanguage
+{
+    /// <summary>A boolean that may be given by a formula (AUTOSAR BooleanValueVariationPoint).</summary>
+    public interface IBooleanValueVariationPoint : IAttributeValueVariationPoint
+    {
+        IValue<bool?> Value { get; }
+    }
+}
+
+namespace torneTec.SystemDesk.DomainModel.AUTOSAR.SWComponentTemplate.PortInterface
+{
+    public partial interface IPortInterface : IIdentifiable
+    {
+        IValue<IBooleanValueVariationPoint> IsService { get; }
+    }
+}
+
+namespace torneTec.SystemDesk.DomainModel.AUTOSAR.SWComponentTemplate.Composition
+{
+    public static class BooleanValueVariationPointExtensions
+    {
+        public static bool? CalculatedValue(this IBooleanValueVariationPoint value) => value?.Value.Value;
     }
 }
