@@ -6,7 +6,11 @@ using System.Linq;
 using torneTec.SystemDesk.DomainModel.AUTOSAR.AsamHdo.AdminData;
 using torneTec.SystemDesk.DomainModel.AUTOSAR.CommonStructure.ImplementationDataTypes;
 using torneTec.SystemDesk.DomainModel.AUTOSAR.CommonStructure.InternalBehavior;
+using torneTec.SystemDesk.DomainModel.AUTOSAR.CommonStructure.MeasurementCalibrationSupport;
+using torneTec.SystemDesk.DomainModel.AUTOSAR.CommonStructure.ModeDeclaration;
 using torneTec.SystemDesk.DomainModel.AUTOSAR.CommonStructure.ServiceNeeds;
+using torneTec.SystemDesk.DomainModel.AUTOSAR.DataDictionary;
+using torneTec.SystemDesk.DomainModel.AUTOSAR.GenericStructure.FormulaLanguage;
 using torneTec.SystemDesk.DomainModel.AUTOSAR.GenericStructure.GeneralTemplateClasses;
 using torneTec.SystemDesk.DomainModel.AUTOSAR.SWComponentTemplate.Components;
 using torneTec.SystemDesk.DomainModel.AUTOSAR.SWComponentTemplate.Datatype;
@@ -72,6 +76,20 @@ namespace torneTec.SystemDesk.DomainModel.AUTOSAR.GenericStructure.GeneralTempla
     }
 }
 
+namespace torneTec.SystemDesk.DomainModel.AUTOSAR.AsamHdo.Units
+{
+    public partial interface IUnit : IIdentifiable
+    {
+    }
+}
+
+namespace torneTec.SystemDesk.DomainModel.AUTOSAR.DataDictionary
+{
+    public partial interface ISwRecordLayout : IIdentifiable
+    {
+    }
+}
+
 namespace torneTec.SystemDesk.DomainModel.AUTOSAR.CommonStructure.FlatMap
 {
     public partial interface IAliasNameSet : IIdentifiable
@@ -93,6 +111,11 @@ namespace torneTec.SystemDesk.DomainModel.AUTOSAR.CommonStructure.InternalBehavi
     {
     }
 
+    /// <summary>An order in which exclusive areas of an internal behavior may be nested.</summary>
+    public interface IExclusiveAreaNestingOrder : IIdentifiable
+    {
+    }
+
     public partial interface IInternalBehavior : IIdentifiable
     {
         IList<IAutosarDataPrototype> StaticMemorys { get; }
@@ -104,6 +127,10 @@ namespace torneTec.SystemDesk.DomainModel.AUTOSAR.CommonStructure.ServiceNeeds
 {
     /// <summary>What a service dependency needs from a service (the kinds of needs derive from it).</summary>
     public interface IServiceNeeds : IIdentifiable
+    {
+    }
+
+    public partial interface IEcuStateMgrUserNeeds : IServiceNeeds
     {
     }
 
@@ -137,6 +164,15 @@ namespace torneTec.SystemDesk.DomainModel.AUTOSAR.SWComponentTemplate.PortInterf
 
     public partial interface IROperationInAtomicSwcInstanceRef
     {
+    }
+}
+
+namespace torneTec.SystemDesk.DomainModel.AUTOSAR.SWComponentTemplate.Components
+{
+    public partial interface ISwComponentType
+    {
+        /// <summary>The port groups of the component (where a service dependency's represented port group lives).</summary>
+        IList<IPortGroup> PortGroups { get; }
     }
 }
 
@@ -197,10 +233,23 @@ namespace torneTec.SystemDesk.DomainModel.AUTOSAR.SWComponentTemplate.SwcInterna
     {
         IList<IPerInstanceMemory> PerInstanceMemorys { get; }
         IList<IIncludedDataTypeSet> IncludedDataTypeSets { get; }
+        IList<IVariableDataPrototype> ArTypedPerInstanceMemorys { get; }
+        IList<IDataTypeMappingSet> DataTypeMappingRefs { get; }
+        IList<IExclusiveAreaNestingOrder> ExclusiveAreaNestingOrders { get; }
+        IList<IExclusiveArea> ExclusiveAreas { get; }
+        IList<IIncludedModeDeclarationGroupSet> IncludedModeDeclarationGroupSets { get; }
+        IList<IInstantiationDataDefProps> InstantiationDataDefPropss { get; }
+    }
+
+    /// <summary>A set of mode declaration groups whose modes an internal behavior includes, with a prefix.</summary>
+    public interface IIncludedModeDeclarationGroupSet : IBaseElement
+    {
     }
 
     public partial interface IRunnableEntity
     {
+        IList<IExclusiveAreaNestingOrder> ExclusiveAreaNestingOrderRefs { get; }
+        IList<IInternalTriggeringPoint> InternalTriggeringPoints { get; }
     }
 
     public partial interface IServerCallPoint : IIdentifiable
@@ -256,5 +305,40 @@ namespace torneTec.SystemDesk.DomainModel.AUTOSAR.SWComponentTemplate.SwcInterna
 
     public partial interface IVariableInAtomicSWCTypeInstanceRef
     {
+    }
+}
+
+namespace torneTec.SystemDesk.DomainModel.EntityFoundation.Core
+{
+    /// <summary>The host's setting of a reference by its target or by the target's destination type and path.</summary>
+    public static class ReferenceSetExtensions
+    {
+        /// <summary>Sets the reference to <paramref name="target"/> (the stand-in keeps references resolved: the path is not kept).</summary>
+        public static void Set<T>(this IValue<T> reference, T target, string destinationType, string referencePath) => reference.Value = target;
+    }
+}
+
+namespace torneTec.SystemDesk.DomainModel.AUTOSAR.GenericStructure.FormulaLanguage
+{
+    /// <summary>A boolean that may be given by a formula (AUTOSAR BooleanValueVariationPoint).</summary>
+    public interface IBooleanValueVariationPoint : IAttributeValueVariationPoint
+    {
+        IValue<bool?> Value { get; }
+    }
+}
+
+namespace torneTec.SystemDesk.DomainModel.AUTOSAR.SWComponentTemplate.PortInterface
+{
+    public partial interface IPortInterface : IIdentifiable
+    {
+        IValue<IBooleanValueVariationPoint> IsService { get; }
+    }
+}
+
+namespace torneTec.SystemDesk.DomainModel.AUTOSAR.SWComponentTemplate.Composition
+{
+    public static class BooleanValueVariationPointExtensions
+    {
+        public static bool? CalculatedValue(this IBooleanValueVariationPoint value) => value?.Value.Value;
     }
 }
