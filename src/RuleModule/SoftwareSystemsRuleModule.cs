@@ -36,6 +36,15 @@ namespace torneTec.SystemDesk.DomainRules.SoftwareSystems
                 Rule<global::torneTec.SystemDesk.DomainRules.SoftwareSystems.PossibleErrorRefReferenceVerification, global::torneTec.SystemDesk.DomainModel.AUTOSAR.SWComponentTemplate.PortInterface.IClientServerOperation>(),
                 Rule<global::torneTec.SystemDesk.DomainRules.SoftwareSystems.SwComponentTemplate.PortInterface.InvalidationPolicyReference, global::torneTec.SystemDesk.DomainModel.AUTOSAR.SWComponentTemplate.PortInterface.IInvalidationPolicy>(),
                 Rule<global::torneTec.SystemDesk.DomainRules.SoftwareSystems.ModeTransitionsReferenceValidation, global::torneTec.SystemDesk.DomainModel.AUTOSAR.CommonStructure.ModeDeclaration.IModeDeclarationGroup>(),
+                Rule<global::torneTec.SystemDesk.DomainRules.SoftwareSystems.ContextOfClientServerAnnotation, global::torneTec.SystemDesk.DomainModel.AUTOSAR.SWComponentTemplate.Components.IPortPrototype>(),
+                Rule<global::torneTec.SystemDesk.DomainRules.SoftwareSystems.ContextOfDelegatedPortAnnotation, global::torneTec.SystemDesk.DomainModel.AUTOSAR.SWComponentTemplate.Components.IPortPrototype>(),
+                Rule<global::torneTec.SystemDesk.DomainRules.SoftwareSystems.ContextOfModePortAnnotation, global::torneTec.SystemDesk.DomainModel.AUTOSAR.SWComponentTemplate.Components.IPortPrototype>(),
+                Rule<global::torneTec.SystemDesk.DomainRules.SoftwareSystems.ContextOfNvDataPortAnnotation, global::torneTec.SystemDesk.DomainModel.AUTOSAR.SWComponentTemplate.Components.IPortPrototype>(),
+                Rule<global::torneTec.SystemDesk.DomainRules.SoftwareSystems.ContextOfParameterPortAnnotation, global::torneTec.SystemDesk.DomainModel.AUTOSAR.SWComponentTemplate.ApplicationAttributes.IParameterPortAnnotation>(),
+                Rule<global::torneTec.SystemDesk.DomainRules.SoftwareSystems.ContextOfSenderReceiverAnnotation, global::torneTec.SystemDesk.DomainModel.AUTOSAR.SWComponentTemplate.Components.IPortPrototype>(),
+                Rule<global::torneTec.SystemDesk.DomainRules.SoftwareSystems.ContextOfTriggerPortAnnotation, global::torneTec.SystemDesk.DomainModel.AUTOSAR.SWComponentTemplate.Components.IPortPrototype>(),
+                Rule<global::torneTec.SystemDesk.DomainRules.SoftwareSystems.ForTargetLink.TlSupportedPrPorts, global::torneTec.SystemDesk.DomainModel.AUTOSAR.SWComponentTemplate.Components.IPRPortPrototype>(),
+                Rule<global::torneTec.SystemDesk.DomainRules.SoftwareSystems.SwComponentTemplate.PortInterface.NoAdaptiveInterfacesInEcuConfiguration, global::torneTec.SystemDesk.DomainModel.AUTOSAR.SWComponentTemplate.Components.IPortPrototype>(),
                 // Area 09, communication specifications
                 // Area 10, data prototypes
                 // Area 11, component types, compositions and connectors

@@ -1,8 +1,6 @@
 using System;
-using torneTec.SystemDesk.DomainModel.AUTOSAR.AtomicSWTemplate;
 using torneTec.SystemDesk.DomainModel.AUTOSAR.SWComponentTemplate.Components;
 using torneTec.SystemDesk.DomainModel.AUTOSAR.SWComponentTemplate.Composition;
-using torneTec.SystemDesk.DomainModel.SoftwareSystemHelper.Mapping;
 using torneTec.SystemDesk.DomainRules.SoftwareSystems.Messages;
 using torneTec.SystemDesk.DomainRules.SoftwareSystems.Properties;
 using torneTec.SystemDesk.ValidationRulesBase;

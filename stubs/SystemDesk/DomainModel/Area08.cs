@@ -121,3 +121,152 @@ namespace torneTec.SystemDesk.DomainModel.EntityFoundation.Core
         }
     }
 }
+
+namespace torneTec.SystemDesk.DomainModel.EntityFoundation.Core
+{
+    public static class ElementTypeExtensions
+    {
+        extension(IBaseElement element)
+        {
+            /// <summary>The name of the element's meta class, e.g. "ClientServerInterface".</summary>
+            public string ElementType => Element.InterfaceOf(element).Name.Substring(1);
+        }
+    }
+}
+
+namespace torneTec.SystemDesk.DomainModel.AUTOSAR.SWComponentTemplate.ApplicationAttributes
+{
+    public partial interface ISenderReceiverAnnotation : IBaseElement { }
+    public partial interface IClientServerAnnotation : IBaseElement { }
+    public partial interface IModePortAnnotation : IBaseElement { }
+    public partial interface INvDataPortAnnotation : IBaseElement { }
+    public partial interface ITriggerPortAnnotation : IBaseElement { }
+    public partial interface IDelegatedPortAnnotation : IBaseElement { }
+}
+
+namespace torneTec.SystemDesk.DomainModel.AUTOSAR.SWComponentTemplate.Components
+{
+    using torneTec.SystemDesk.DomainModel.AUTOSAR.SWComponentTemplate.ApplicationAttributes;
+    using torneTec.SystemDesk.DomainModel.AUTOSAR.SWComponentTemplate.PortInterface;
+
+    public partial interface ISwComponentType
+    {
+        IList<IPortPrototype> Ports { get; }
+    }
+
+    public partial interface IAtomicSwComponentType : ISwComponentType
+    {
+    }
+
+    public partial interface IParameterSwComponentType : ISwComponentType
+    {
+    }
+
+    public partial interface IPortPrototype
+    {
+        IList<ISenderReceiverAnnotation> SenderReceiverAnnotations { get; }
+        IList<IClientServerAnnotation> ClientServerAnnotations { get; }
+        IList<IModePortAnnotation> ModePortAnnotations { get; }
+        IList<INvDataPortAnnotation> NvDataPortAnnotations { get; }
+        IList<IParameterPortAnnotation> ParameterPortAnnotations { get; }
+        IList<ITriggerPortAnnotation> TriggerPortAnnotations { get; }
+        IValue<IDelegatedPortAnnotation> DelegatedPortAnnotation { get; }
+    }
+
+    public partial interface IAbstractProvidedPortPrototype : IPortPrototype
+    {
+    }
+
+    public partial interface IPPortPrototype : IAbstractProvidedPortPrototype
+    {
+        IValue<IPortInterface> ProvidedInterfaceTref { get; }
+    }
+
+    public partial interface IRPortPrototype : IAbstractRequiredPortPrototype
+    {
+        IValue<IPortInterface> RequiredInterfaceTref { get; }
+    }
+
+    public partial interface IPRPortPrototype : IAbstractProvidedPortPrototype, IAbstractRequiredPortPrototype
+    {
+        IValue<IPortInterface> ProvidedRequiredInterfaceTref { get; }
+    }
+
+    public static class PortPrototypeInterfaceExtensions
+    {
+        /// <summary>The port interface that a port provides or requires; null where it has none.</summary>
+        public static IPortInterface GetInterface(this IPortPrototype port) => port switch
+        {
+            IPPortPrototype p => p.ProvidedInterfaceTref.Value,
+            IRPortPrototype r => r.RequiredInterfaceTref.Value,
+            IPRPortPrototype pr => pr.ProvidedRequiredInterfaceTref.Value,
+            _ => null,
+        };
+    }
+}
+
+namespace torneTec.SystemDesk.DomainModel.AUTOSAR.SWComponentTemplate.Composition
+{
+    using torneTec.SystemDesk.DomainModel.AUTOSAR.SWComponentTemplate.Components;
+    using torneTec.SystemDesk.DomainModel.AUTOSAR.SWComponentTemplate.PortInterface;
+
+    public partial interface ICompositionSwComponentType : ISwComponentType
+    {
+    }
+
+    public partial interface IDataInterface : IPortInterface
+    {
+    }
+}
+
+namespace torneTec.SystemDesk.DomainModel.AUTOSAR.SWComponentTemplate.PortInterface
+{
+    using torneTec.SystemDesk.DomainModel.AUTOSAR.SWComponentTemplate.Components;
+    using torneTec.SystemDesk.DomainModel.AUTOSAR.SWComponentTemplate.Composition;
+
+    public partial interface IAbstractRequiredPortPrototype : IPortPrototype
+    {
+    }
+
+    public partial interface ISenderReceiverInterface : IDataInterface
+    {
+    }
+
+    public partial interface INvDataInterface : IDataInterface
+    {
+    }
+
+    public partial interface IParameterInterface : IDataInterface
+    {
+    }
+
+    public partial interface IModeSwitchInterface : IPortInterface
+    {
+    }
+
+    public partial interface ITriggerInterface : IPortInterface
+    {
+    }
+}
+
+namespace torneTec.SystemDesk.DomainModel.AUTOSAR.AdaptivePlatform.ApplicationDesign.PortInterface
+{
+    using torneTec.SystemDesk.DomainModel.AUTOSAR.SWComponentTemplate.PortInterface;
+
+    public partial interface IPersistencyInterface : IPortInterface
+    {
+    }
+
+    public partial interface IServiceInterface : IPortInterface
+    {
+    }
+}
+
+namespace torneTec.SystemDesk.DomainModel.AUTOSAR.AdaptivePlatform.ApplicationDesign.ApplicationStructure
+{
+    using torneTec.SystemDesk.DomainModel.AUTOSAR.SWComponentTemplate.Components;
+
+    public partial interface IAdaptiveApplicationSwComponentType : ISwComponentType
+    {
+    }
+}

@@ -26,6 +26,9 @@ namespace torneTec.SystemDesk.DomainModel.EntityFoundation.Core
 
         /// <summary>Sets the value; false where the holder does not take it.</summary>
         bool TrySet(T value);
+
+        /// <summary>Clears the held attribute, reference or child.</summary>
+        void Clear();
     }
 
     public static class ElementNameHelper
@@ -235,6 +238,8 @@ namespace torneTec.SystemDesk.DomainModel.EntityFoundation.Core
             public string GetGuiPropertyName => property;
 
             public void Set(T value) => Value = value;
+
+            public void Clear() => Value = default;
 
             public bool TrySet(T value)
             {
