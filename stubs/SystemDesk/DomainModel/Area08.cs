@@ -149,19 +149,6 @@ namespace torneTec.SystemDesk.DomainModel.AUTOSAR.SWComponentTemplate.Components
     using torneTec.SystemDesk.DomainModel.AUTOSAR.SWComponentTemplate.ApplicationAttributes;
     using torneTec.SystemDesk.DomainModel.AUTOSAR.SWComponentTemplate.PortInterface;
 
-    public partial interface ISwComponentType
-    {
-        IList<IPortPrototype> Ports { get; }
-    }
-
-    public partial interface IAtomicSwComponentType : ISwComponentType
-    {
-    }
-
-    public partial interface IParameterSwComponentType : ISwComponentType
-    {
-    }
-
     public partial interface IPortPrototype
     {
         IList<ISenderReceiverAnnotation> SenderReceiverAnnotations { get; }
@@ -172,47 +159,11 @@ namespace torneTec.SystemDesk.DomainModel.AUTOSAR.SWComponentTemplate.Components
         IList<ITriggerPortAnnotation> TriggerPortAnnotations { get; }
         IValue<IDelegatedPortAnnotation> DelegatedPortAnnotation { get; }
     }
-
-    public partial interface IAbstractProvidedPortPrototype : IPortPrototype
-    {
-    }
-
-    public partial interface IPPortPrototype : IAbstractProvidedPortPrototype
-    {
-        IValue<IPortInterface> ProvidedInterfaceTref { get; }
-    }
-
-    public partial interface IRPortPrototype : IAbstractRequiredPortPrototype
-    {
-        IValue<IPortInterface> RequiredInterfaceTref { get; }
-    }
-
-    public partial interface IPRPortPrototype : IAbstractProvidedPortPrototype, IAbstractRequiredPortPrototype
-    {
-        IValue<IPortInterface> ProvidedRequiredInterfaceTref { get; }
-    }
-
-    public static class PortPrototypeInterfaceExtensions
-    {
-        /// <summary>The port interface that a port provides or requires; null where it has none.</summary>
-        public static IPortInterface GetInterface(this IPortPrototype port) => port switch
-        {
-            IPPortPrototype p => p.ProvidedInterfaceTref.Value,
-            IRPortPrototype r => r.RequiredInterfaceTref.Value,
-            IPRPortPrototype pr => pr.ProvidedRequiredInterfaceTref.Value,
-            _ => null,
-        };
-    }
 }
 
 namespace torneTec.SystemDesk.DomainModel.AUTOSAR.SWComponentTemplate.Composition
 {
-    using torneTec.SystemDesk.DomainModel.AUTOSAR.SWComponentTemplate.Components;
     using torneTec.SystemDesk.DomainModel.AUTOSAR.SWComponentTemplate.PortInterface;
-
-    public partial interface ICompositionSwComponentType : ISwComponentType
-    {
-    }
 
     public partial interface IDataInterface : IPortInterface
     {
@@ -221,12 +172,7 @@ namespace torneTec.SystemDesk.DomainModel.AUTOSAR.SWComponentTemplate.Compositio
 
 namespace torneTec.SystemDesk.DomainModel.AUTOSAR.SWComponentTemplate.PortInterface
 {
-    using torneTec.SystemDesk.DomainModel.AUTOSAR.SWComponentTemplate.Components;
     using torneTec.SystemDesk.DomainModel.AUTOSAR.SWComponentTemplate.Composition;
-
-    public partial interface IAbstractRequiredPortPrototype : IPortPrototype
-    {
-    }
 
     public partial interface ISenderReceiverInterface : IDataInterface
     {
