@@ -37,9 +37,16 @@ namespace torneTec.SystemDesk.DomainModel.AUTOSAR.CommonStructure.ModeDeclaratio
 {
     public partial interface IModeDeclarationGroup
     {
+        IValue<string> Category { get; }
+        IValue<uint?> OnTransitionValue { get; }
         IValue<IModeDeclaration> InitialModeRef { get; }
         IList<IModeDeclaration> ModeDeclarations { get; }
         IList<IModeTransition> ModeTransitions { get; }
+    }
+
+    public partial interface IModeDeclaration : IIdentifiable
+    {
+        IValue<uint?> Value { get; }
     }
 
     public partial interface IModeTransition : IBaseElement

@@ -18,6 +18,9 @@ namespace torneTec.SystemDesk.DomainModel.EntityFoundation.Core
 
         IBaseElement Owner { get; }
         void Delete();
+
+        /// <summary>True once the element was deleted.</summary>
+        bool IsDeleted { get; }
     }
 
     /// <summary>Holder of an attribute, a reference or a single child.</summary>
@@ -59,6 +62,7 @@ namespace torneTec.SystemDesk.DomainModel.EntityFoundation.Core
         internal Type Interface { get; private set; }
         internal Element OwnerElement { get; set; }
         internal string OwnerProperty { get; set; }
+        private bool deleted;
 
         /// <summary>Creates a new element of the domain interface <paramref name="type"/>.</summary>
         public static IBaseElement Create(Type type)
@@ -158,6 +162,7 @@ namespace torneTec.SystemDesk.DomainModel.EntityFoundation.Core
 
         private void Delete()
         {
+            deleted = true;
             Element owner = OwnerElement;
             if (owner == null)
             {
@@ -185,6 +190,10 @@ namespace torneTec.SystemDesk.DomainModel.EntityFoundation.Core
             {
                 Delete();
                 return null;
+            }
+            if (name == "get_" + nameof(IBaseElement.IsDeleted))
+            {
+                return deleted;
             }
             if (name == "get_" + nameof(IBaseElement.Owner))
             {
