@@ -46,6 +46,9 @@ namespace torneTec.SystemDesk.DomainRules.SoftwareSystems
                 Rule<global::torneTec.SystemDesk.DomainRules.SoftwareSystems.ForTargetLink.TlSupportedPrPorts, global::torneTec.SystemDesk.DomainModel.AUTOSAR.SWComponentTemplate.Components.IPRPortPrototype>(),
                 Rule<global::torneTec.SystemDesk.DomainRules.SoftwareSystems.SwComponentTemplate.PortInterface.NoAdaptiveInterfacesInEcuConfiguration, global::torneTec.SystemDesk.DomainModel.AUTOSAR.SWComponentTemplate.Components.IPortPrototype>(),
                 Rule<global::torneTec.SystemDesk.DomainRules.SoftwareSystems.SwComponentTemplate.CommonStructure.ModeDeclaration.ModeDeclarationValues, global::torneTec.SystemDesk.DomainModel.AUTOSAR.CommonStructure.ModeDeclaration.IModeDeclarationGroup>(),
+                Rule<global::torneTec.SystemDesk.DomainRules.SoftwareSystems.SwComponentTemplate.DataType.OperationArgumentSwImplPolicy, global::torneTec.SystemDesk.DomainModel.AUTOSAR.SWComponentTemplate.PortInterface.IArgumentDataPrototype>(),
+                Rule<global::torneTec.SystemDesk.DomainRules.SoftwareSystems.SwComponentTemplate.PortInterfaceMapping.RelevanceOfSwImplPolicy, global::torneTec.SystemDesk.DomainModel.AUTOSAR.SWComponentTemplate.PortInterface.IDataPrototypeMapping>(),
+                Rule<global::torneTec.SystemDesk.DomainRules.SoftwareSystems.ValidationRuleQueuedDataElementInvalidation, global::torneTec.SystemDesk.DomainModel.AUTOSAR.SWComponentTemplate.PortInterface.ISenderReceiverInterface>(),
                 // Area 09, communication specifications
                 // Area 10, data prototypes
                 // Area 11, component types, compositions and connectors

@@ -223,3 +223,135 @@ namespace torneTec.SystemDesk.DomainModel.AUTOSAR.AdaptivePlatform.ApplicationDe
     {
     }
 }
+
+namespace torneTec.SystemDesk.DomainModel.AUTOSAR.DataDictionary
+{
+    /// <summary>An element that owns SwDataDefProps.</summary>
+    public partial interface IHasSwDataDefProps
+    {
+        IValue<ISwDataDefProps> SwDataDefProps { get; }
+    }
+
+    public partial interface ISwDataDefProps
+    {
+        IList<ISwDataDefPropsConditional> SwDataDefPropsVariants { get; }
+    }
+
+    public partial interface ISwDataDefPropsConditional : ISwDataDefPropsContent
+    {
+    }
+
+    public partial interface ISwDataDefPropsContent
+    {
+        IValue<SwImplPolicyEnum> SwImplPolicy { get; }
+    }
+
+    public static class SwDataDefPropsHelper
+    {
+        /// <summary>The element's SwDataDefProps in effect: the first of its variants, or null.</summary>
+        public static ISwDataDefPropsConditional GetSwDataDefProps<T>(this T element) where T : IHasSwDataDefProps
+        {
+            return element?.SwDataDefProps.Value?.SwDataDefPropsVariants.FirstOrDefault();
+        }
+    }
+
+    public static class SwImplPolicyHelper
+    {
+        /// <summary>The implementation policy of a data prototype: the one its SwDataDefProps set, else
+        /// AUTOSAR's default, STANDARD.</summary>
+        public static SwImplPolicyEnum GetSwImplPolicy(this IAutosarDataPrototype prototype)
+        {
+            SwImplPolicyEnum policy = prototype.GetSwDataDefProps()?.SwImplPolicy.Value ?? SwImplPolicyEnum.NOTSET;
+            return policy == SwImplPolicyEnum.NOTSET ? SwImplPolicyEnum.STANDARD : policy;
+        }
+
+        /// <summary>Sets the implementation policy in the prototype's SwDataDefProps, creating them where missing.</summary>
+        public static bool TrySetSwImplPolicy(this IAutosarDataPrototype prototype, SwImplPolicyEnum policy)
+        {
+            if (prototype.SwDataDefProps.Value == null)
+            {
+                prototype.SwDataDefProps.Value = Element.Create<ISwDataDefProps>();
+            }
+            if (prototype.GetSwDataDefProps() == null)
+            {
+                prototype.SwDataDefProps.Value.SwDataDefPropsVariants.Add(Element.Create<ISwDataDefPropsConditional>());
+            }
+            prototype.GetSwDataDefProps().SwImplPolicy.Value = policy;
+            return true;
+        }
+    }
+}
+
+namespace torneTec.SystemDesk.DomainModel.AUTOSAR.SWComponentTemplate.Datatype
+{
+    public partial interface IDataPrototype : IIdentifiable, IHasSwDataDefProps
+    {
+    }
+
+    public partial interface IAutosarDataPrototype : IDataPrototype
+    {
+    }
+
+    public partial interface IVariableDataPrototype : IAutosarDataPrototype
+    {
+    }
+
+    public partial interface IParameterDataPrototype : IAutosarDataPrototype
+    {
+    }
+}
+
+namespace torneTec.SystemDesk.DomainModel.AUTOSAR.SWComponentTemplate.PortInterface
+{
+    using torneTec.SystemDesk.DomainModel.AUTOSAR.SWComponentTemplate.Composition;
+
+    /// <summary>What the RTE does with an invalidated data element.</summary>
+    public enum HandleInvalidEnum
+    {
+        UNDEFINED = 0,
+        KEEP = 1,
+        Keep = KEEP,
+        REPLACE = 2,
+        UNINIT_OF_DATA_RECEVIED = 3,
+    }
+
+    public partial interface IInvalidationPolicy
+    {
+        IValue<HandleInvalidEnum> HandleInvalid { get; }
+    }
+
+    public partial interface IArgumentDataPrototype : IAutosarDataPrototype
+    {
+    }
+
+    public partial interface IPortInterfaceMapping : IIdentifiable
+    {
+    }
+
+    public partial interface IDataPrototypeMapping
+    {
+        IValue<IAutosarDataPrototype> FirstDataPrototypeRef { get; }
+        IValue<IAutosarDataPrototype> SecondDataPrototypeRef { get; }
+    }
+
+    public static class SenderReceiverInterfaceHelper
+    {
+        /// <summary>How the interface's invalidation policies handle an invalidated data element; UNDEFINED
+        /// where no policy names it.</summary>
+        public static HandleInvalidEnum GetInvalidationPolicy(this ISenderReceiverInterface senderReceiverInterface, IVariableDataPrototype dataElement)
+        {
+            IInvalidationPolicy policy = senderReceiverInterface.InvalidationPolicys.FirstOrDefault(p => p.DataElementRef.Value == dataElement);
+            return policy?.HandleInvalid.Value ?? HandleInvalidEnum.UNDEFINED;
+        }
+    }
+}
+
+namespace torneTec.SystemDesk.DomainModel.AUTOSAR.SWComponentTemplate.Composition
+{
+    using torneTec.SystemDesk.DomainModel.AUTOSAR.SWComponentTemplate.PortInterface;
+
+    public partial interface IVariableAndParameterInterfaceMapping : IPortInterfaceMapping
+    {
+        IList<IDataPrototypeMapping> DataMappings { get; }
+    }
+}

@@ -4,6 +4,7 @@ using torneTec.SystemDesk.DomainModel.EntityFoundation.Core;
 using torneTec.SystemDesk.DomainRules.SoftwareSystems.Messages;
 using torneTec.SystemDesk.DomainRules.SoftwareSystems.Properties;
 using torneTec.SystemDesk.ValidationRulesBase;
+using Exceptions = torneTec.SystemDesk.ValidationRulesBase.Exceptions;
 
 namespace torneTec.SystemDesk.DomainRules.SoftwareSystems.SwComponentTemplate.DataType
 {
