@@ -355,3 +355,32 @@ namespace torneTec.SystemDesk.DomainModel.AUTOSAR.SWComponentTemplate.Compositio
         IList<IDataPrototypeMapping> DataMappings { get; }
     }
 }
+
+namespace torneTec.SystemDesk.DomainModel.AUTOSAR.CommonStructure.Types
+{
+    /// <summary>What the root data prototype of an instance reference into a port interface may point to:
+    /// an AUTOSAR data prototype.</summary>
+    public partial interface IRootDataPrototypeRef
+    {
+    }
+
+    public partial interface IApplicationCompositeElementInPortInterfaceInstanceRef
+    {
+        IValue<IRootDataPrototypeRef> RootDataPrototypeRef { get; }
+    }
+}
+
+namespace torneTec.SystemDesk.DomainModel.AUTOSAR.SWComponentTemplate.Datatype
+{
+    public partial interface IAutosarDataPrototype : CommonStructure.Types.IRootDataPrototypeRef
+    {
+    }
+}
+
+namespace torneTec.SystemDesk.DomainModel.AUTOSAR.SWComponentTemplate.PortInterface
+{
+    public partial interface IParameterInterface
+    {
+        IList<IParameterDataPrototype> Parameters { get; }
+    }
+}
