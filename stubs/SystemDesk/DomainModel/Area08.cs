@@ -129,18 +129,6 @@ namespace torneTec.SystemDesk.DomainModel.EntityFoundation.Core
     }
 }
 
-namespace torneTec.SystemDesk.DomainModel.EntityFoundation.Core
-{
-    public static class ElementTypeExtensions
-    {
-        extension(IBaseElement element)
-        {
-            /// <summary>The name of the element's meta class, e.g. "ClientServerInterface".</summary>
-            public string ElementType => Element.InterfaceOf(element).Name.Substring(1);
-        }
-    }
-}
-
 namespace torneTec.SystemDesk.DomainModel.AUTOSAR.SWComponentTemplate.ApplicationAttributes
 {
     public partial interface ISenderReceiverAnnotation : IBaseElement { }
@@ -230,11 +218,6 @@ namespace torneTec.SystemDesk.DomainModel.AUTOSAR.DataDictionary
     public partial interface IHasSwDataDefProps
     {
         IValue<ISwDataDefProps> SwDataDefProps { get; }
-    }
-
-    public partial interface ISwDataDefProps
-    {
-        IList<ISwDataDefPropsConditional> SwDataDefPropsVariants { get; }
     }
 
     public partial interface ISwDataDefPropsConditional : ISwDataDefPropsContent
