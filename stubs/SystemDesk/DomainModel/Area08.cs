@@ -3,6 +3,7 @@
 // mappings). Helpers compute their answers from the model, following AUTOSAR's meaning of their names.
 using System.Collections.Generic;
 using System.Linq;
+using torneTec.SystemDesk.DomainModel.AUTOSAR.AsamHdo.ComputationMethod;
 using torneTec.SystemDesk.DomainModel.AUTOSAR.CommonStructure.ModeDeclaration;
 using torneTec.SystemDesk.DomainModel.AUTOSAR.DataDictionary;
 using torneTec.SystemDesk.DomainModel.AUTOSAR.GenericStructure.GeneralTemplateClasses;
@@ -35,9 +36,8 @@ namespace torneTec.SystemDesk.DomainModel.AUTOSAR.GenericStructure.GeneralTempla
 
 namespace torneTec.SystemDesk.DomainModel.AUTOSAR.CommonStructure.ModeDeclaration
 {
-    public partial interface IModeDeclarationGroup
+    public partial interface IModeDeclarationGroup : IIdentifiable
     {
-        IValue<string> Category { get; }
         IValue<uint?> OnTransitionValue { get; }
         IValue<IModeDeclaration> InitialModeRef { get; }
         IList<IModeDeclaration> ModeDeclarations { get; }
@@ -227,6 +227,7 @@ namespace torneTec.SystemDesk.DomainModel.AUTOSAR.DataDictionary
     public partial interface ISwDataDefPropsContent
     {
         IValue<SwImplPolicyEnum> SwImplPolicy { get; }
+        IValue<ICompuMethod> CompuMethodRef { get; }
     }
 
     public static class SwDataDefPropsHelper
@@ -273,6 +274,7 @@ namespace torneTec.SystemDesk.DomainModel.AUTOSAR.SWComponentTemplate.Datatype
 
     public partial interface IAutosarDataPrototype : IDataPrototype
     {
+        IValue<IAutosarDataType> TypeTref { get; }
     }
 
     public partial interface IVariableDataPrototype : IAutosarDataPrototype
@@ -365,5 +367,41 @@ namespace torneTec.SystemDesk.DomainModel.AUTOSAR.SWComponentTemplate.PortInterf
     public partial interface IParameterInterface
     {
         IList<IParameterDataPrototype> Parameters { get; }
+    }
+}
+
+namespace torneTec.SystemDesk.DomainModel.AUTOSAR.SWComponentTemplate.PortInterface
+{
+    /// <summary>Maps the values of a text table of one data prototype to those of another.</summary>
+    public partial interface ITextTableMapping : IBaseElement
+    {
+    }
+
+    public partial interface IDataPrototypeMapping
+    {
+        IList<ITextTableMapping> TextTableMappings { get; }
+    }
+}
+
+namespace torneTec.SystemDesk.DomainModel.EntityFoundation.Core
+{
+    public static class DataPrototypeCompuMethodHelper
+    {
+        /// <summary>The computation method of a data prototype's type: the one its type's SwDataDefProps name,
+        /// following type references of implementation data types; null where there is none.</summary>
+        public static ICompuMethod GetDataTypeCompuMethod(this IAutosarDataPrototype prototype)
+        {
+            var seen = new HashSet<IAutosarDataType>();
+            for (IAutosarDataType type = prototype.TypeTref.Value; type != null && seen.Add(type);)
+            {
+                ISwDataDefPropsConditional props = type.SwDataDefProps.Value?.GetConditional();
+                if (props?.CompuMethodRef.Value != null)
+                {
+                    return props.CompuMethodRef.Value;
+                }
+                type = props?.ImplementationDataTypeRef.Value;
+            }
+            return null;
+        }
     }
 }
