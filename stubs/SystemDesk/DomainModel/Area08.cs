@@ -40,7 +40,6 @@ namespace torneTec.SystemDesk.DomainModel.AUTOSAR.CommonStructure.ModeDeclaratio
     {
         IValue<uint?> OnTransitionValue { get; }
         IValue<IModeDeclaration> InitialModeRef { get; }
-        IList<IModeDeclaration> ModeDeclarations { get; }
         IList<IModeTransition> ModeTransitions { get; }
     }
 

@@ -60,8 +60,6 @@ namespace torneTec.SystemDesk.DomainModel.EntityFoundation.Core
         /// </summary>
         public static T ValueAs<T>(this object holder) => holder is Element.IHolder h && h.Held is T value ? value : default;
 
-        /// <summary>The value of the variation point (no variant binding in the stand-in).</summary>
-        public static uint? CalculatedValue(this IPositiveIntegerValueVariationPoint variationPoint) => variationPoint.Value;
     }
 }
 
@@ -69,23 +67,10 @@ namespace torneTec.SystemDesk.DomainModel.AUTOSAR.GenericStructure.GeneralTempla
 {
     public partial interface IIdentifiable
     {
-        IValue<string> Category { get; }
     }
 
-    public partial interface IApplicationRecordDataType : IApplicationDataType
-    {
-        IList<IApplicationRecordElement> Elements { get; }
-    }
 }
 
-namespace torneTec.SystemDesk.DomainModel.AUTOSAR.GenericStructure.VariantHandling
-{
-    /// <summary>A positive integer that may vary with the variant; the stand-in keeps its value.</summary>
-    public partial interface IPositiveIntegerValueVariationPoint : IBaseElement
-    {
-        uint? Value { get; }
-    }
-}
 
 namespace torneTec.SystemDesk.DomainModel.AUTOSAR.SWComponentTemplate.Datatype
 {
@@ -104,19 +89,14 @@ namespace torneTec.SystemDesk.DomainModel.AUTOSAR.SWComponentTemplate.Datatype
 
     public partial interface IApplicationArrayDataType : IApplicationDataType
     {
-        IPositiveIntegerValueVariationPoint MaxNumberOfElements { get; }
     }
 
-    public partial interface IApplicationRecordElement : IIdentifiable
-    {
-    }
 }
 
 namespace torneTec.SystemDesk.DomainModel.AUTOSAR.DataDictionary
 {
     public partial interface ISwDataDefProps
     {
-        IList<ISwDataDefPropsConditional> SwDataDefPropsVariants { get; }
     }
 
     public partial interface ISwDataDefPropsConditional
@@ -138,10 +118,6 @@ namespace torneTec.SystemDesk.DomainModel.AUTOSAR.CommonStructure.Implementation
     {
     }
 
-    public partial interface IImplementationDataTypeElement : IIdentifiable
-    {
-        IPositiveIntegerValueVariationPoint ArraySize { get; }
-    }
 
     /// <summary>The host's view of a positive integer attribute: its value, calculated from the model.</summary>
     public class PositiveIntegerValueProxy
@@ -159,7 +135,7 @@ namespace torneTec.SystemDesk.DomainModel.AUTOSAR.CommonStructure.Implementation
         extension(IImplementationDataTypeElement element)
         {
             /// <summary>The element's array size as the host calculates it (null where none is set).</summary>
-            public PositiveIntegerValueProxy ArraySizeProxy => new PositiveIntegerValueProxy(element.ArraySize);
+            public PositiveIntegerValueProxy ArraySizeProxy => new PositiveIntegerValueProxy(element.ArraySize.Value);
         }
 
         /// <summary>
@@ -287,25 +263,18 @@ namespace torneTec.SystemDesk.DomainModel.AUTOSAR.AsamHdo.Constraints
 {
     public partial interface IDataConstr : IIdentifiable
     {
-        IList<IDataConstrRule> DataConstrRules { get; }
     }
 
     public partial interface IDataConstrRule
     {
-        IValue<IInternalConstrs> InternalConstrs { get; }
-        IValue<IPhysConstrs> PhysConstrs { get; }
     }
 
     public partial interface IInternalConstrs
     {
-        IValue<ILimitValueVariationPoint> LowerLimit { get; }
-        IValue<ILimitValueVariationPoint> UpperLimit { get; }
     }
 
     public partial interface IPhysConstrs
     {
-        IValue<ILimitValueVariationPoint> LowerLimit { get; }
-        IValue<ILimitValueVariationPoint> UpperLimit { get; }
     }
 
     public static class ConstrsLimitsHelper
@@ -318,15 +287,8 @@ namespace torneTec.SystemDesk.DomainModel.AUTOSAR.AsamHdo.Constraints
 
         private static bool LimitsValid(ILimitValueVariationPoint lower, ILimitValueVariationPoint upper)
         {
-            return lower?.Value == null || upper?.Value == null || lower.Value <= upper.Value;
+            return lower?.Value.Value == null || upper?.Value.Value == null || lower.Value.Value <= upper.Value.Value;
         }
     }
 }
 
-namespace torneTec.SystemDesk.DomainModel.AUTOSAR.GenericStructure.VariantHandling
-{
-    public partial interface ILimitValueVariationPoint
-    {
-        double? Value { get; }
-    }
-}
