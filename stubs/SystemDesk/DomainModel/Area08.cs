@@ -1,7 +1,9 @@
 // Stand-in for SystemDesk's API: the members of the domain-model interfaces, the enums and the host
 // helpers that the rules of area 08 call (ports, port interfaces, operations, mode groups and interface
 // mappings). Helpers compute their answers from the model, following AUTOSAR's meaning of their names.
+using System;
 using System.Collections.Generic;
+using torneTec.SystemDesk.Core;
 using System.Linq;
 using torneTec.SystemDesk.DomainModel.AUTOSAR.AsamHdo.ComputationMethod;
 using torneTec.SystemDesk.DomainModel.AUTOSAR.CommonStructure.ModeDeclaration;
@@ -38,14 +40,8 @@ namespace torneTec.SystemDesk.DomainModel.AUTOSAR.CommonStructure.ModeDeclaratio
 {
     public partial interface IModeDeclarationGroup : IIdentifiable
     {
-        IValue<uint?> OnTransitionValue { get; }
         IValue<IModeDeclaration> InitialModeRef { get; }
         IList<IModeTransition> ModeTransitions { get; }
-    }
-
-    public partial interface IModeDeclaration : IIdentifiable
-    {
-        IValue<uint?> Value { get; }
     }
 
     public partial interface IModeTransition : IBaseElement
@@ -213,29 +209,9 @@ namespace torneTec.SystemDesk.DomainModel.AUTOSAR.AdaptivePlatform.ApplicationDe
 
 namespace torneTec.SystemDesk.DomainModel.AUTOSAR.DataDictionary
 {
-    /// <summary>An element that owns SwDataDefProps.</summary>
-    public partial interface IHasSwDataDefProps
-    {
-        IValue<ISwDataDefProps> SwDataDefProps { get; }
-    }
-
-    public partial interface ISwDataDefPropsConditional : ISwDataDefPropsContent
-    {
-    }
-
     public partial interface ISwDataDefPropsContent
     {
         IValue<SwImplPolicyEnum> SwImplPolicy { get; }
-        IValue<ICompuMethod> CompuMethodRef { get; }
-    }
-
-    public static class SwDataDefPropsHelper
-    {
-        /// <summary>The element's SwDataDefProps in effect: the first of its variants, or null.</summary>
-        public static ISwDataDefPropsConditional GetSwDataDefProps<T>(this T element) where T : IHasSwDataDefProps
-        {
-            return element?.SwDataDefProps.Value?.SwDataDefPropsVariants.FirstOrDefault();
-        }
     }
 
     public static class SwImplPolicyHelper
@@ -267,10 +243,6 @@ namespace torneTec.SystemDesk.DomainModel.AUTOSAR.DataDictionary
 
 namespace torneTec.SystemDesk.DomainModel.AUTOSAR.SWComponentTemplate.Datatype
 {
-    public partial interface IDataPrototype : IIdentifiable, IHasSwDataDefProps
-    {
-    }
-
     public partial interface IAutosarDataPrototype : IDataPrototype
     {
         IValue<IAutosarDataType> TypeTref { get; }
@@ -401,6 +373,59 @@ namespace torneTec.SystemDesk.DomainModel.EntityFoundation.Core
                 type = props?.ImplementationDataTypeRef.Value;
             }
             return null;
+        }
+    }
+}
+
+namespace torneTec.SystemDesk.DomainModel.Exceptions
+{
+    /// <summary>The host's report of a port that breaks [constr_1200]: a port of a parameter software component
+    /// type must be a P port typed by a parameter interface.</summary>
+    public class Constr1200Exception : Exception
+    {
+        public Constr1200Exception(string message) : base(message)
+        {
+        }
+    }
+}
+
+namespace torneTec.SystemDesk.DomainModel.AUTOSAR.SWComponentTemplate.Components
+{
+    using torneTec.SystemDesk.DomainModel.AUTOSAR.AdaptivePlatform.ApplicationDesign.ApplicationStructure;
+    using torneTec.SystemDesk.DomainModel.AUTOSAR.SWComponentTemplate.PortInterface;
+    using torneTec.SystemDesk.DomainModel.Exceptions;
+    using AdaptiveInterfaces = torneTec.SystemDesk.DomainModel.AUTOSAR.AdaptivePlatform.ApplicationDesign.PortInterface;
+
+    /// <summary>
+    /// The host's own check of a port: is its port interface allowed for the kind of software component type
+    /// that owns it? The messages are the host's (domain DomainModel): 801 an NV block software component type
+    /// may only have ports typed by NV data, client/server or mode switch interfaces; 802 a classic software
+    /// component type must not have ports typed by adaptive service or persistency interfaces. A port of a
+    /// parameter software component type that is not a P port typed by a parameter interface fails with a
+    /// <see cref="Constr1200Exception"/>.
+    /// </summary>
+    public static class PortPrototypeCheck
+    {
+        public static ElementCheckResult CheckThis(this IPortPrototype port)
+        {
+            IPortInterface portInterface = port.GetInterface();
+            if (portInterface == null)
+            {
+                return default;
+            }
+            switch (port.Owner)
+            {
+                case IParameterSwComponentType _ when !(port is IPPortPrototype && portInterface is IParameterInterface):
+                    ElementNameHelper.GetMessageInfos(port, out string name, out string type);
+                    return new ElementCheckResult(null, new Constr1200Exception($"[constr_1200] {type} {name} of a parameter software component type must be a P port typed by a parameter interface."));
+                case INvBlockSwComponentType _ when !(portInterface is INvDataInterface || portInterface is IClientServerInterface || portInterface is IModeSwitchInterface):
+                    return new ElementCheckResult(HostMessages.Create(801, Core.Severity.Error, port, portInterface, portInterface.ElementType));
+                case ISwComponentType _ when !(port.Owner is IAdaptiveApplicationSwComponentType)
+                        && (portInterface is AdaptiveInterfaces.IServiceInterface || portInterface is AdaptiveInterfaces.IPersistencyInterface):
+                    return new ElementCheckResult(HostMessages.Create(802, Core.Severity.Error, port, portInterface, portInterface.ElementType));
+                default:
+                    return default;
+            }
         }
     }
 }
