@@ -429,3 +429,69 @@ namespace torneTec.SystemDesk.DomainModel.AUTOSAR.SWComponentTemplate.Components
         }
     }
 }
+
+namespace torneTec.SystemDesk.DomainModel.AUTOSAR.CommonStructure.Types
+{
+    public partial interface IApplicationCompositeElementInPortInterfaceInstanceRef
+    {
+        IList<IApplicationCompositeElementDataPrototype> ContextDataPrototypeRefs { get; }
+        IValue<IApplicationCompositeElementDataPrototype> TargetDataPrototypeRef { get; }
+    }
+}
+
+namespace torneTec.SystemDesk.DomainModel.AUTOSAR.SWComponentTemplate.PortInterface
+{
+    using torneTec.SystemDesk.DomainModel.AUTOSAR.CommonStructure.Types;
+
+    public partial interface IDataPrototypeMapping
+    {
+        IList<ISubElementMapping> SubElementMappings { get; }
+    }
+
+    public partial interface ISubElementMapping
+    {
+        IList<ISubElementRef> FirstElements { get; }
+        IList<ISubElementRef> SecondElements { get; }
+    }
+
+    /// <summary>A sub-element reference into an application composite data type: an instance reference from the
+    /// root data prototype through context elements to the target element.</summary>
+    public partial interface IApplicationCompositeDataTypeSubElementRef : ISubElementRef
+    {
+        IValue<IApplicationCompositeElementInPortInterfaceInstanceRef> ApplicationCompositeElementIref { get; }
+    }
+
+    /// <summary>
+    /// The host's check of a sub-element reference against the data prototype it must lie in. Its messages
+    /// (domain DomainModel): 803 the reference does not reach a target element; 804 its root is another data
+    /// prototype; 805 an element on its path is not an element of the type reached so far.
+    /// </summary>
+    public static class SubElementRefHelper
+    {
+        public static RawMessage CheckConsistency(this ISubElementRef subElementRef, IAutosarDataPrototype dataPrototype)
+        {
+            IApplicationCompositeElementInPortInterfaceInstanceRef iref = (subElementRef as IApplicationCompositeDataTypeSubElementRef)?.ApplicationCompositeElementIref.Value;
+            if (iref?.TargetDataPrototypeRef.Value == null)
+            {
+                return HostMessages.Create(803, Severity.Error, subElementRef, dataPrototype);
+            }
+            IRootDataPrototypeRef root = iref.RootDataPrototypeRef.Value;
+            if (root != null && root != dataPrototype)
+            {
+                return HostMessages.Create(804, Severity.Error, subElementRef, dataPrototype, Element.NameOf(root));
+            }
+            IAutosarDataType type = dataPrototype?.TypeTref.Value;
+            foreach (IApplicationCompositeElementDataPrototype element in iref.ContextDataPrototypeRefs.Append(iref.TargetDataPrototypeRef.Value))
+            {
+                bool isElement = type is IApplicationRecordDataType record ? record.Elements.Contains(element)
+                    : type is IApplicationArrayDataType array && array.Element.Value == element;
+                if (!isElement)
+                {
+                    return HostMessages.Create(805, Severity.Error, element, type);
+                }
+                type = element.TypeTref.Value;
+            }
+            return null;
+        }
+    }
+}
