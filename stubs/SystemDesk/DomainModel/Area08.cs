@@ -495,3 +495,61 @@ namespace torneTec.SystemDesk.DomainModel.AUTOSAR.SWComponentTemplate.PortInterf
         }
     }
 }
+
+namespace torneTec.SystemDesk.DomainModel.EntityFoundation.Core
+{
+    using torneTec.SystemDesk.DomainModel.AUTOSAR.SWComponentTemplate.PortInterface;
+
+    public partial interface IEcuConfiguration
+    {
+        /// <summary>The port interface mappings that the ECU configuration applies.</summary>
+        IValue<IPortInterfaceMappingSet> PortInterfaceMappingSetRef { get; }
+    }
+}
+
+namespace torneTec.SystemDesk.DomainModel.AUTOSAR.SWComponentTemplate.PortInterface
+{
+    using torneTec.SystemDesk.DomainModel.AUTOSAR.SWComponentTemplate.Composition;
+
+    public partial interface IPortInterfaceMappingSet : IIdentifiable
+    {
+        IList<IPortInterfaceMapping> PortInterfaceMappings { get; }
+    }
+
+    /// <summary>
+    /// The host's check of a port interface mapping on its own, without the ports it is used for. Its messages
+    /// (domain DomainModel): 806 a data prototype mapping lacks its first or second data prototype; 807 the
+    /// first (or second) data prototypes of the mapping belong to more than one port interface; 808 a data
+    /// prototype is mapped more than once on the same side.
+    /// </summary>
+    public static class PortInterfaceMappingCheck
+    {
+        public static void CheckStandaloneConsistency(this IPortInterfaceMapping mapping, IList<RawMessage> results)
+        {
+            if (!(mapping is IVariableAndParameterInterfaceMapping dataMapping))
+            {
+                return;
+            }
+            foreach (IDataPrototypeMapping incomplete in dataMapping.DataMappings.Where(m => m.FirstDataPrototypeRef.Value == null || m.SecondDataPrototypeRef.Value == null))
+            {
+                results.Add(HostMessages.Create(806, Severity.Error, mapping, incomplete));
+            }
+            CheckSide(mapping, dataMapping.DataMappings.Select(m => m.FirstDataPrototypeRef.Value), "first", results);
+            CheckSide(mapping, dataMapping.DataMappings.Select(m => m.SecondDataPrototypeRef.Value), "second", results);
+        }
+
+        private static void CheckSide(IPortInterfaceMapping mapping, IEnumerable<IAutosarDataPrototype> prototypes, string side, IList<RawMessage> results)
+        {
+            List<IAutosarDataPrototype> mapped = prototypes.Where(p => p != null).ToList();
+            List<IBaseElement> interfaces = mapped.Select(p => p.Owner).Distinct().ToList();
+            if (interfaces.Count > 1)
+            {
+                results.Add(HostMessages.Create(807, Severity.Error, interfaces[0], interfaces[1], side));
+            }
+            foreach (IAutosarDataPrototype twice in mapped.GroupBy(p => p).Where(g => g.Count() > 1).Select(g => g.Key))
+            {
+                results.Add(HostMessages.Create(808, Severity.Error, mapping, twice, side));
+            }
+        }
+    }
+}
