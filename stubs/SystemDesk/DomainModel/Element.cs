@@ -24,7 +24,7 @@ namespace torneTec.SystemDesk.DomainModel.EntityFoundation.Core
     }
 
     /// <summary>Holder of an attribute, a reference or a single child.</summary>
-    public interface IValue<T>
+    public interface IValue<T> : IBaseDescriptor
     {
         T Value { get; set; }
 
@@ -92,7 +92,7 @@ namespace torneTec.SystemDesk.DomainModel.EntityFoundation.Core
             {
                 return value;
             }
-            if (type.IsGenericType && type.GetGenericTypeDefinition() == typeof(IValue<>))
+            if (type.IsGenericType && (type.GetGenericTypeDefinition() == typeof(IValue<>) || type.GetGenericTypeDefinition() == typeof(IPropertyDescriptor<>)))
             {
                 value = Activator.CreateInstance(typeof(Holder<>).MakeGenericType(type.GetGenericArguments()), this, name);
             }
@@ -124,6 +124,19 @@ namespace torneTec.SystemDesk.DomainModel.EntityFoundation.Core
             {
                 child.OwnerElement = this;
                 child.OwnerProperty = property;
+            }
+        }
+
+        /// <summary>
+        /// Makes an element written inline in the model file a child of this one, whatever the property's name:
+        /// an instance ref (an ...Iref property) is owned by the element that holds it.
+        /// </summary>
+        public void AdoptInline(IBaseElement child, string property)
+        {
+            if (child is Element element && element.OwnerElement == null)
+            {
+                element.OwnerElement = this;
+                element.OwnerProperty = property;
             }
         }
 
