@@ -207,45 +207,10 @@ namespace torneTec.SystemDesk.DomainModel.AUTOSAR.AdaptivePlatform.ApplicationDe
     }
 }
 
-namespace torneTec.SystemDesk.DomainModel.AUTOSAR.DataDictionary
-{
-    public partial interface ISwDataDefPropsContent
-    {
-        IValue<SwImplPolicyEnum> SwImplPolicy { get; }
-    }
-
-    public static class SwImplPolicyHelper
-    {
-        /// <summary>The implementation policy of a data prototype: the one its SwDataDefProps set, else
-        /// AUTOSAR's default, STANDARD.</summary>
-        public static SwImplPolicyEnum GetSwImplPolicy(this IAutosarDataPrototype prototype)
-        {
-            SwImplPolicyEnum policy = prototype.GetSwDataDefProps()?.SwImplPolicy.Value ?? SwImplPolicyEnum.NOTSET;
-            return policy == SwImplPolicyEnum.NOTSET ? SwImplPolicyEnum.STANDARD : policy;
-        }
-
-        /// <summary>Sets the implementation policy in the prototype's SwDataDefProps, creating them where missing.</summary>
-        public static bool TrySetSwImplPolicy(this IAutosarDataPrototype prototype, SwImplPolicyEnum policy)
-        {
-            if (prototype.SwDataDefProps.Value == null)
-            {
-                prototype.SwDataDefProps.Value = Element.Create<ISwDataDefProps>();
-            }
-            if (prototype.GetSwDataDefProps() == null)
-            {
-                prototype.SwDataDefProps.Value.SwDataDefPropsVariants.Add(Element.Create<ISwDataDefPropsConditional>());
-            }
-            prototype.GetSwDataDefProps().SwImplPolicy.Value = policy;
-            return true;
-        }
-    }
-}
-
 namespace torneTec.SystemDesk.DomainModel.AUTOSAR.SWComponentTemplate.Datatype
 {
     public partial interface IAutosarDataPrototype : IDataPrototype
     {
-        IValue<IAutosarDataType> TypeTref { get; }
     }
 
     public partial interface IVariableDataPrototype : IAutosarDataPrototype
@@ -260,21 +225,6 @@ namespace torneTec.SystemDesk.DomainModel.AUTOSAR.SWComponentTemplate.Datatype
 namespace torneTec.SystemDesk.DomainModel.AUTOSAR.SWComponentTemplate.PortInterface
 {
     using torneTec.SystemDesk.DomainModel.AUTOSAR.SWComponentTemplate.Composition;
-
-    /// <summary>What the RTE does with an invalidated data element.</summary>
-    public enum HandleInvalidEnum
-    {
-        UNDEFINED = 0,
-        KEEP = 1,
-        Keep = KEEP,
-        REPLACE = 2,
-        UNINIT_OF_DATA_RECEVIED = 3,
-    }
-
-    public partial interface IInvalidationPolicy
-    {
-        IValue<HandleInvalidEnum> HandleInvalid { get; }
-    }
 
     public partial interface IArgumentDataPrototype : IAutosarDataPrototype
     {
