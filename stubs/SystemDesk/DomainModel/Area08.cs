@@ -503,3 +503,211 @@ namespace torneTec.SystemDesk.DomainModel.AUTOSAR.SWComponentTemplate.PortInterf
         }
     }
 }
+
+namespace torneTec.SystemDesk.DomainModel.AUTOSAR.SWComponentTemplate.Communication
+{
+    using torneTec.SystemDesk.DomainModel.AUTOSAR.SWComponentTemplate.PortInterface;
+
+    public partial interface IQueuedSenderComSpec : ISenderComSpec
+    {
+    }
+
+    public partial interface INonqueuedSenderComSpec : ISenderComSpec
+    {
+    }
+
+    public partial interface IReceiverComSpec : IRPortComSpec
+    {
+        IValue<IAutosarDataPrototype> DataElementRef { get; }
+    }
+
+    public partial interface INonqueuedReceiverComSpec : IReceiverComSpec
+    {
+    }
+
+    public partial interface IQueuedReceiverComSpec : IReceiverComSpec
+    {
+    }
+
+    public partial interface IClientComSpec : IRPortComSpec
+    {
+        IValue<IClientServerOperation> OperationRef { get; }
+    }
+
+    public partial interface IModeSwitchSenderComSpec : IPPortComSpec
+    {
+        IValue<IModeDeclarationGroupPrototype> ModeGroupRef { get; }
+    }
+
+    public partial interface IModeSwitchReceiverComSpec : IRPortComSpec
+    {
+        IValue<IModeDeclarationGroupPrototype> ModeGroupRef { get; }
+    }
+
+    public partial interface IParameterRequireComSpec : IRPortComSpec
+    {
+    }
+
+    public partial interface INvRequireComSpec : IRPortComSpec
+    {
+    }
+}
+
+namespace torneTec.SystemDesk.DomainModel.AUTOSAR.CommonStructure.Constants
+{
+    using torneTec.SystemDesk.DomainModel.AUTOSAR.SWComponentTemplate.Communication;
+
+    public partial interface IParameterProvideComSpec : IPPortComSpec
+    {
+    }
+
+    public partial interface INvProvideComSpec : IPPortComSpec
+    {
+    }
+}
+
+namespace torneTec.SystemDesk.DomainModel.AUTOSAR.SWComponentTemplate.PortInterface
+{
+    public partial interface IModeSwitchInterface : IPortInterface
+    {
+        IValue<IModeDeclarationGroupPrototype> ModeGroup { get; }
+    }
+
+    public partial interface INvDataInterface : IPortInterface
+    {
+        IList<IVariableDataPrototype> NvDatas { get; }
+    }
+}
+
+namespace torneTec.SystemDesk.DomainModel.AUTOSAR.SWComponentTemplate.Components
+{
+    using torneTec.SystemDesk.DomainModel.AUTOSAR.CommonStructure.Constants;
+    using torneTec.SystemDesk.DomainModel.AUTOSAR.SWComponentTemplate.Communication;
+    using torneTec.SystemDesk.DomainModel.AUTOSAR.SWComponentTemplate.PortInterface;
+
+    /// <summary>
+    /// The host's check of the com specs of a port against its port interface, and its clean-up. Its messages
+    /// (domain DomainModel): 809 the kind of a com spec does not fit the kind of the port interface; 810 a com
+    /// spec names no element of the port interface; 811 a second com spec for the same element.
+    /// </summary>
+    public static class PortComSpecHelper
+    {
+        /// <summary>Adds a message for each com spec of the port that does not fit its interface; true where there is one.</summary>
+        public static bool ContainsInvalidComSpecs(this IPortPrototype port, List<RawMessage> messages)
+        {
+            List<KeyValuePair<IBaseElement, RawMessage>> invalid = InvalidComSpecs(port);
+            messages.AddRange(invalid.Select(i => i.Value));
+            return invalid.Count > 0;
+        }
+
+        /// <summary>Deletes the com specs of the port that do not fit its interface; true where it deleted one.</summary>
+        public static bool TryCleanupComSpecs(this IPortPrototype port)
+        {
+            List<KeyValuePair<IBaseElement, RawMessage>> invalid = InvalidComSpecs(port);
+            foreach (IBaseElement comSpec in invalid.Select(i => i.Key))
+            {
+                comSpec.Delete();
+            }
+            return invalid.Count > 0;
+        }
+
+        private static List<KeyValuePair<IBaseElement, RawMessage>> InvalidComSpecs(IPortPrototype port)
+        {
+            var invalid = new List<KeyValuePair<IBaseElement, RawMessage>>();
+            IPortInterface portInterface = port.GetInterface();
+            if (portInterface == null)
+            {
+                return invalid;
+            }
+            var sides = new List<IEnumerable<IBaseElement>>();
+            if (port is IAbstractProvidedPortPrototype provided)
+            {
+                sides.Add(provided.ProvidedComSpecs.Cast<IBaseElement>());
+            }
+            if (port is IAbstractRequiredPortPrototype required)
+            {
+                sides.Add(required.RequiredComSpecs.Cast<IBaseElement>());
+            }
+            foreach (IEnumerable<IBaseElement> side in sides)
+            {
+                var seen = new HashSet<IBaseElement>();
+                foreach (IBaseElement comSpec in side.ToList())
+                {
+                    RawMessage message;
+                    IBaseElement element = ElementOf(comSpec, portInterface, out bool fits, out bool named);
+                    if (!fits)
+                    {
+                        message = HostMessages.Create(809, Severity.Error, comSpec, portInterface, portInterface.ElementType);
+                    }
+                    else if (named && (element == null || !ElementsOf(portInterface).Contains(element)))
+                    {
+                        message = HostMessages.Create(810, Severity.Error, comSpec, portInterface);
+                    }
+                    else if (named && !seen.Add(element))
+                    {
+                        message = HostMessages.Create(811, Severity.Error, comSpec, element);
+                    }
+                    else
+                    {
+                        continue;
+                    }
+                    invalid.Add(new KeyValuePair<IBaseElement, RawMessage>(comSpec, message));
+                }
+            }
+            return invalid;
+        }
+
+        /// <summary>The interface element that a com spec is for; <paramref name="fits"/> tells whether the kind of
+        /// the com spec fits the kind of the interface, <paramref name="named"/> whether the com spec names its element
+        /// (parameter and NV com specs are checked by kind only).</summary>
+        private static IBaseElement ElementOf(IBaseElement comSpec, IPortInterface portInterface, out bool fits, out bool named)
+        {
+            named = true;
+            bool dataInterface = portInterface is ISenderReceiverInterface || portInterface is INvDataInterface;
+            switch (comSpec)
+            {
+                case ISenderComSpec sender:
+                    fits = dataInterface;
+                    return sender.DataElementRef.Value;
+                case IReceiverComSpec receiver:
+                    fits = dataInterface;
+                    return receiver.DataElementRef.Value;
+                case IServerComSpec server:
+                    fits = portInterface is IClientServerInterface;
+                    return server.OperationRef.Value;
+                case IClientComSpec client:
+                    fits = portInterface is IClientServerInterface;
+                    return client.OperationRef.Value;
+                case IModeSwitchSenderComSpec modeSender:
+                    fits = portInterface is IModeSwitchInterface;
+                    return modeSender.ModeGroupRef.Value;
+                case IModeSwitchReceiverComSpec modeReceiver:
+                    fits = portInterface is IModeSwitchInterface;
+                    return modeReceiver.ModeGroupRef.Value;
+                case IParameterProvideComSpec _:
+                case IParameterRequireComSpec _:
+                    fits = portInterface is IParameterInterface;
+                    named = false;
+                    return null;
+                case INvProvideComSpec _:
+                case INvRequireComSpec _:
+                    fits = portInterface is INvDataInterface;
+                    named = false;
+                    return null;
+                default:
+                    fits = false;
+                    return null;
+            }
+        }
+
+        private static IEnumerable<IBaseElement> ElementsOf(IPortInterface portInterface) => portInterface switch
+        {
+            ISenderReceiverInterface sr => sr.DataElements,
+            INvDataInterface nv => nv.NvDatas,
+            IParameterInterface parameter => parameter.Parameters,
+            IClientServerInterface cs => cs.Operations,
+            IModeSwitchInterface ms => new IBaseElement[] { ms.ModeGroup.Value }.Where(g => g != null),
+            _ => Enumerable.Empty<IBaseElement>(),
+        };
+    }
+}
