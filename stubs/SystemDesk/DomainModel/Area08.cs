@@ -711,3 +711,195 @@ namespace torneTec.SystemDesk.DomainModel.AUTOSAR.SWComponentTemplate.Components
         };
     }
 }
+
+namespace torneTec.SystemDesk.DomainModel.AUTOSAR.SWComponentTemplate.Composition
+{
+    using torneTec.SystemDesk.DomainModel.AUTOSAR.SWComponentTemplate.Components;
+    using torneTec.SystemDesk.DomainModel.AUTOSAR.SWComponentTemplate.PortInterface;
+
+    public static class DataInterfaceExtensions
+    {
+        /// <summary>The data elements of a data interface: the data elements of a sender/receiver interface, the NV
+        /// data of an NV data interface, the parameters of a parameter interface.</summary>
+        public static IEnumerable<IAutosarDataPrototype> GetDataInterfaceElements(this IDataInterface dataInterface) => dataInterface switch
+        {
+            ISenderReceiverInterface senderReceiver => senderReceiver.DataElements,
+            INvDataInterface nvData => nvData.NvDatas,
+            IParameterInterface parameters => parameters.Parameters,
+            _ => Enumerable.Empty<IAutosarDataPrototype>(),
+        };
+    }
+
+    /// <summary>The two ends of a connector. Left: provider (assembly), outer port (delegation), provided outer port
+    /// (pass-through); right: requester, inner port, required outer port. An outer port has no component prototype.</summary>
+    public static class SwConnectorExtensions
+    {
+        public static ISwComponentPrototype GetLeftComponentPrototype(this ISwConnector connector) =>
+            connector is IAssemblySwConnector a ? a.ProviderIref.Value?.ContextComponentRef.Value : null;
+
+        public static ISwComponentPrototype GetRightComponentPrototype(this ISwConnector connector) => connector switch
+        {
+            IAssemblySwConnector a => a.RequesterIref.Value?.ContextComponentRef.Value,
+            IDelegationSwConnector d => d.InnerPortIref.Value?.ContextComponentRef.Value,
+            _ => null,
+        };
+
+        public static IPortPrototype GetLeftPortPrototype(this ISwConnector connector) => connector switch
+        {
+            IAssemblySwConnector a => a.ProviderIref.Value?.TargetPPortRef.Value,
+            IDelegationSwConnector d => d.OuterPortRef.Value as IPortPrototype,
+            IPassThroughSwConnector p => p.ProvidedOuterPortRef.Value,
+            _ => null,
+        };
+
+        public static IPortPrototype GetRightPortPrototype(this ISwConnector connector) => connector switch
+        {
+            IAssemblySwConnector a => a.RequesterIref.Value?.TargetRPortRef.Value,
+            IDelegationSwConnector d => d.InnerPortIref.Value?.GetPortPrototype(),
+            IPassThroughSwConnector p => p.RequiredOuterPortRef.Value,
+            _ => null,
+        };
+
+        /// <summary>The host's structural check of a connector: both ends set, inside the connector's composition,
+        /// on ports of the right direction, and not a component connected to itself.</summary>
+        public static ElementCheckResult CheckThisBasicProperties(this ISwConnector connector)
+        {
+            var composition = connector.Owner as ICompositionSwComponentType;
+            bool OnComponent(ISwComponentPrototype component, IPortPrototype port) =>
+                composition != null && composition.Components.Contains(component) && component.TypeTref.Value != null && component.TypeTref.Value.Ports.Contains(port);
+            bool OnComposition(IPortPrototype port) => composition != null && composition.Ports.Contains(port);
+            switch (connector)
+            {
+                case IAssemblySwConnector a:
+                    ISwComponentPrototype provider = a.GetLeftComponentPrototype(), requester = a.GetRightComponentPrototype();
+                    IPortPrototype pPort = a.GetLeftPortPrototype(), rPort = a.GetRightPortPrototype();
+                    if (provider == null || requester == null || pPort == null || rPort == null)
+                    {
+                        return Fault(SmCodes.SwConnectorIncomplete);
+                    }
+                    if (provider == requester)
+                    {
+                        return Fault(SmCodes.SwConnectorSelfLoop);
+                    }
+                    return OnComponent(provider, pPort) && OnComponent(requester, rPort) ? default : Fault(SmCodes.SwConnectorInvalid);
+                case IDelegationSwConnector d:
+                    IPortInCompositionTypeInstanceRef inner = d.InnerPortIref.Value;
+                    var outer = d.OuterPortRef.Value as IPortPrototype;
+                    if (inner?.GetComponentPrototype() == null || inner.GetPortPrototype() == null || outer == null)
+                    {
+                        return Fault(SmCodes.SwConnectorIncomplete);
+                    }
+                    if (outer is IPPortPrototype && inner is IRPortInCompositionInstanceRef && inner.GetPortPrototype() is IPRPortPrototype)
+                    {
+                        return Fault(SmCodes.PrPortDelegationWithRequiredInnerReference);
+                    }
+                    bool directionFits = !(outer is IPPortPrototype && inner is IRPortInCompositionInstanceRef) && !(outer is IRPortPrototype && inner is IPPortInCompositionInstanceRef);
+                    return directionFits && OnComposition(outer) && OnComponent(inner.GetComponentPrototype(), inner.GetPortPrototype()) ? default : Fault(SmCodes.SwConnectorInvalid);
+                case IPassThroughSwConnector p:
+                    IPortPrototype left = p.GetLeftPortPrototype(), right = p.GetRightPortPrototype();
+                    if (left == null || right == null)
+                    {
+                        return Fault(SmCodes.SwConnectorIncomplete);
+                    }
+                    if (left == right)
+                    {
+                        return Fault(SmCodes.SwConnectorSelfLoop);
+                    }
+                    return OnComposition(left) && OnComposition(right) ? default : Fault(SmCodes.SwConnectorInvalid);
+                default:
+                    return Fault(SmCodes.SwConnectorInvalid);
+            }
+        }
+
+        private static ElementCheckResult Fault(int code) => new ElementCheckResult(RawMessage.CreateMessage("SoftwareSystems", 101, 720, code, Severity.Error));
+    }
+}
+
+namespace torneTec.SystemDesk.DomainModel.EntityFoundation.Core
+{
+    using torneTec.SystemDesk.DomainModel.AUTOSAR.SWComponentTemplate.Components;
+    using torneTec.SystemDesk.DomainModel.AUTOSAR.SWComponentTemplate.Composition;
+    using torneTec.SystemDesk.DomainModel.AUTOSAR.SystemTemplate;
+    using torneTec.SystemDesk.DomainModel.AUTOSAR.SystemTemplate.SWmapping;
+
+    public partial interface IEcuConfiguration : IIdentifiable
+    {
+        /// <summary>The system that the ECU extract was made from.</summary>
+        IValue<ISystem> SourceSystemRef { get; }
+    }
+
+    /// <summary>Where a port of the ECU flat view comes from: the path of the original component instance, its parent and the port.</summary>
+    public class InstanceRefTuple : Tuple<string, IIdentifiable, IIdentifiable>
+    {
+        public InstanceRefTuple(string path, IIdentifiable parent, IIdentifiable port)
+            : base(path, parent, port)
+        {
+        }
+    }
+
+    /// <summary>The codes of the host's structural checks of connectors.</summary>
+    public static class SmCodes
+    {
+        public const int SwConnectorIncomplete = 3051;
+        public const int SwConnectorInvalid = 3052;
+        public const int SwConnectorSelfLoop = 3053;
+        public const int SwIrefInvalidModeGroupPrototype = 3054;
+
+        /// <summary>A delegation connector from a P port whose inner reference is an R reference to a PR port.</summary>
+        public const int PrPortDelegationWithRequiredInnerReference = 1770;
+    }
+
+    /// <summary>Where the ports of the ECU flat view come from in the source system.</summary>
+    public static class EcuConfigurationOriginExtensions
+    {
+        /// <summary>Where a port of a component prototype of the flat view comes from. A flat view prototype stands for
+        /// the atomic component instance of the source system whose path of prototype names below the root composition,
+        /// joined by '_', is its name, and has its type. Null where there is none.</summary>
+        public static InstanceRefTuple GetOriginalPortMsgParams(this IEcuConfiguration ecuConfiguration, ISwComponentPrototype flatPrototype, IPortPrototype port)
+        {
+            IRootSwCompositionPrototype root = ecuConfiguration.SourceSystemRef.Value?.RootSoftwareCompositions.FirstOrDefault();
+            if (root?.SoftwareCompositionTref.Value == null || flatPrototype == null || port == null)
+            {
+                return null;
+            }
+            var path = new List<ISwComponentPrototype>();
+            ISwComponentPrototype original = Find(root.SoftwareCompositionTref.Value, path, flatPrototype, new HashSet<ICompositionSwComponentType>());
+            return original == null ? null
+                : new InstanceRefTuple(string.Join("/", new[] { root.ShortName.Value }.Concat(path.Select(p => p.ShortName.Value))), original, port);
+        }
+
+        /// <summary>Where an outer port of the flat view comes from: the port of the same name of the source system's root composition.</summary>
+        public static InstanceRefTuple GetOriginalDelegationPortMsgParams(this IEcuConfiguration ecuConfiguration, IPortPrototype port)
+        {
+            IRootSwCompositionPrototype root = ecuConfiguration.SourceSystemRef.Value?.RootSoftwareCompositions.FirstOrDefault();
+            IPortPrototype original = root?.SoftwareCompositionTref.Value?.Ports.FirstOrDefault(p => port != null && p.ShortName.Value == port.ShortName.Value);
+            return original == null ? null : new InstanceRefTuple(root.ShortName.Value, root, original);
+        }
+
+        private static ISwComponentPrototype Find(ICompositionSwComponentType composition, List<ISwComponentPrototype> path, ISwComponentPrototype flatPrototype, HashSet<ICompositionSwComponentType> visited)
+        {
+            if (!visited.Add(composition))
+            {
+                return null;
+            }
+            foreach (ISwComponentPrototype component in composition.Components)
+            {
+                path.Add(component);
+                if (component.TypeTref.Value is ICompositionSwComponentType inner)
+                {
+                    ISwComponentPrototype found = Find(inner, path, flatPrototype, visited);
+                    if (found != null)
+                    {
+                        return found;
+                    }
+                }
+                else if (component.TypeTref.Value == flatPrototype.TypeTref.Value && string.Join("_", path.Select(p => p.ShortName.Value)) == flatPrototype.ShortName.Value)
+                {
+                    return component;
+                }
+                path.RemoveAt(path.Count - 1);
+            }
+            return null;
+        }
+    }
+}
