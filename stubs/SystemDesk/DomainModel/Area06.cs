@@ -17,11 +17,6 @@ using torneTec.SystemDesk.DomainModel.EntityFoundation.EntityDescriptors;
 namespace torneTec.SystemDesk.DomainModel.EntityFoundation.Core
 {
     /// <summary>The host's clearing of a value holder.</summary>
-    public static class ValueHolderClearExtensions
-    {
-        /// <summary>Clears the held attribute, reference or child.</summary>
-        public static void Clear<T>(this IValue<T> holder) => holder.Value = default;
-    }
 }
 
 namespace torneTec.SystemDesk.DomainModel.AUTOSAR.CommonStructure.ModeDeclaration

@@ -268,13 +268,13 @@ namespace torneTec.SystemDesk.DomainModel.EntityFoundation.Core
 
             public void Set(T value) => Value = value;
 
+            public void Clear() => Value = default;
+
             public bool TrySet(T value)
             {
                 Value = value;
                 return true;
             }
-
-            public void Clear() => Value = default;
 
             public string PropertyName => property;
 
