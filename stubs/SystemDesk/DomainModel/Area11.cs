@@ -4,10 +4,14 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
+using torneTec.SystemDesk.Core;
 using torneTec.SystemDesk.DomainModel.AUTOSAR.CommonStructure.Implementation;
+using torneTec.SystemDesk.DomainModel.AUTOSAR.GenericStructure.FormulaLanguage;
 using torneTec.SystemDesk.DomainModel.AUTOSAR.GenericStructure.GeneralTemplateClasses;
 using torneTec.SystemDesk.DomainModel.AUTOSAR.SWComponentTemplate.Components;
 using torneTec.SystemDesk.DomainModel.AUTOSAR.SWComponentTemplate.Composition;
+using torneTec.SystemDesk.DomainModel.AUTOSAR.SWComponentTemplate.Composition.DelegationSwConnectorSubtypes;
+using torneTec.SystemDesk.DomainModel.AUTOSAR.SWComponentTemplate.PortInterface;
 using torneTec.SystemDesk.DomainModel.AUTOSAR.SWComponentTemplate.SwcInternalBehavior;
 using torneTec.SystemDesk.DomainModel.AUTOSAR.SystemTemplate;
 using torneTec.SystemDesk.DomainModel.AUTOSAR.SystemTemplate.SWmapping;
@@ -115,6 +119,7 @@ namespace torneTec.SystemDesk.DomainModel.AUTOSAR.SWComponentTemplate.Components
 {
     public partial interface ISwComponentType : IIdentifiable
     {
+        IList<IPortPrototype> Ports { get; }
     }
 
     public partial interface IAtomicSwComponentType : ISwComponentType
@@ -125,6 +130,101 @@ namespace torneTec.SystemDesk.DomainModel.AUTOSAR.SWComponentTemplate.Components
     public partial interface INvBlockSwComponentType : IAtomicSwComponentType
     {
     }
+
+    public partial interface IServiceSwComponentType : IAtomicSwComponentType
+    {
+    }
+
+    public partial interface IPortPrototype : IIdentifiable, IOuterPortRef
+    {
+    }
+
+    public partial interface IAbstractProvidedPortPrototype : IPortPrototype, ITargetPPortRef
+    {
+    }
+
+    public partial interface IPPortPrototype : IAbstractProvidedPortPrototype
+    {
+        IValue<IPortInterface> ProvidedInterfaceTref { get; }
+    }
+
+    public partial interface IRPortPrototype : IAbstractRequiredPortPrototype
+    {
+        IValue<IPortInterface> RequiredInterfaceTref { get; }
+    }
+
+    public partial interface IPRPortPrototype : IAbstractProvidedPortPrototype, IAbstractRequiredPortPrototype
+    {
+        IValue<IPortInterface> ProvidedRequiredInterfaceTref { get; }
+    }
+
+    public static class PortPrototypeInterfaceExtensions
+    {
+        /// <summary>The port interface that a port provides or requires; null where it has none.</summary>
+        public static IPortInterface GetInterface(this IPortPrototype port) => port switch
+        {
+            IPPortPrototype p => p.ProvidedInterfaceTref.Value,
+            IRPortPrototype r => r.RequiredInterfaceTref.Value,
+            IPRPortPrototype pr => pr.ProvidedRequiredInterfaceTref.Value,
+            _ => null,
+        };
+    }
+}
+
+namespace torneTec.SystemDesk.DomainModel.AUTOSAR.SWComponentTemplate
+{
+    public partial interface IApplicationSwComponentType : IAtomicSwComponentType
+    {
+    }
+
+    public partial interface ISensorActuatorSwComponentType : IAtomicSwComponentType
+    {
+    }
+}
+
+namespace torneTec.SystemDesk.DomainModel.AUTOSAR.SWComponentTemplate.PortInterface
+{
+    public partial interface IAbstractRequiredPortPrototype : IPortPrototype
+    {
+    }
+
+    public partial interface IPortInterface : IIdentifiable
+    {
+        IValue<IBooleanValueVariationPoint> IsService { get; }
+    }
+
+    public partial interface IClientServerInterface : IPortInterface
+    {
+    }
+
+    public partial interface IModeSwitchInterface : IPortInterface
+    {
+    }
+
+    public partial interface ITriggerInterface : IPortInterface
+    {
+    }
+
+    public partial interface ISenderReceiverInterface : IDataInterface
+    {
+    }
+}
+
+namespace torneTec.SystemDesk.DomainModel.AUTOSAR.GenericStructure.FormulaLanguage
+{
+    /// <summary>A boolean that may be given by a formula (AUTOSAR BooleanValueVariationPoint).</summary>
+    public interface IBooleanValueVariationPoint : IAttributeValueVariationPoint
+    {
+        IValue<bool?> Value { get; }
+    }
+}
+
+namespace torneTec.SystemDesk.DomainModel.AUTOSAR.SWComponentTemplate.Composition.DelegationSwConnectorSubtypes
+{
+    /// <summary>An element that the outer port reference of a delegation connector may point to: a port prototype.</summary>
+    public interface IOuterPortRef : IBaseElement
+    {
+    }
 }
 
 namespace torneTec.SystemDesk.DomainModel.AUTOSAR.SWComponentTemplate.Composition
@@ -132,6 +232,185 @@ namespace torneTec.SystemDesk.DomainModel.AUTOSAR.SWComponentTemplate.Compositio
     public partial interface ICompositionSwComponentType : ISwComponentType
     {
         IList<ISwComponentPrototype> Components { get; }
+        IList<ISwConnector> Connectors { get; }
+    }
+
+    /// <summary>A port that the target P port reference of an instance reference may point to: a provided port.</summary>
+    public partial interface ITargetPPortRef : IPortPrototype
+    {
+    }
+
+    public partial interface IDataInterface : IPortInterface
+    {
+    }
+
+    public partial interface ISwConnector : IIdentifiable
+    {
+        IValue<IPortInterfaceMapping> MappingRef { get; }
+    }
+
+    public partial interface IAssemblySwConnector : ISwConnector
+    {
+        IValue<IPPortInCompositionInstanceRef> ProviderIref { get; }
+        IValue<IRPortInCompositionInstanceRef> RequesterIref { get; }
+    }
+
+    public partial interface IDelegationSwConnector : ISwConnector
+    {
+        IValue<IPortInCompositionTypeInstanceRef> InnerPortIref { get; }
+        IValue<IOuterPortRef> OuterPortRef { get; }
+    }
+
+    /// <summary>AUTOSAR PassThroughSwConnector: connects a provided outer port to a required outer port of the same composition.</summary>
+    public partial interface IPassThroughSwConnector : ISwConnector
+    {
+        IValue<IAbstractProvidedPortPrototype> ProvidedOuterPortRef { get; }
+        IValue<IAbstractRequiredPortPrototype> RequiredOuterPortRef { get; }
+    }
+
+    /// <summary>A port of a component prototype of a composition (AUTOSAR PortInCompositionTypeInstanceRef).</summary>
+    public interface IPortInCompositionTypeInstanceRef : IBaseElement
+    {
+        IValue<ISwComponentPrototype> ContextComponentRef { get; }
+    }
+
+    public partial interface IPPortInCompositionInstanceRef : IPortInCompositionTypeInstanceRef
+    {
+        IValue<ITargetPPortRef> TargetPPortRef { get; }
+    }
+
+    public partial interface IRPortInCompositionInstanceRef : IPortInCompositionTypeInstanceRef
+    {
+        IValue<IAbstractRequiredPortPrototype> TargetRPortRef { get; }
+    }
+
+    public static class PortInCompositionInstanceRefExtensions
+    {
+        public static ISwComponentPrototype GetComponentPrototype(this IPortInCompositionTypeInstanceRef iref) => iref.ContextComponentRef.Value;
+
+        public static IPortPrototype GetPortPrototype(this IPortInCompositionTypeInstanceRef iref) => iref switch
+        {
+            IPPortInCompositionInstanceRef p => p.TargetPPortRef.Value,
+            IRPortInCompositionInstanceRef r => r.TargetRPortRef.Value,
+            _ => null,
+        };
+
+        /// <summary>Replaces the inner port reference by a new, empty P port reference and returns it.</summary>
+        public static IPPortInCompositionInstanceRef SetNewPPortInCompositionInstanceRef(this IValue<IPortInCompositionTypeInstanceRef> holder, bool copyValues)
+        {
+            IPortInCompositionTypeInstanceRef old = holder.Value;
+            var iref = Element.Create<IPPortInCompositionInstanceRef>();
+            holder.Value = iref;
+            if (copyValues && old != null)
+            {
+                iref.ContextComponentRef.Value = old.ContextComponentRef.Value;
+                iref.TargetPPortRef.Value = old.GetPortPrototype() as ITargetPPortRef;
+            }
+            return iref;
+        }
+    }
+
+    /// <summary>The two ends of a connector. Left: provider (assembly), outer port (delegation), provided outer port
+    /// (pass-through); right: requester, inner port, required outer port. An outer port has no component prototype.</summary>
+    public static class SwConnectorExtensions
+    {
+        public static ISwComponentPrototype GetLeftComponentPrototype(this ISwConnector connector) =>
+            connector is IAssemblySwConnector a ? a.ProviderIref.Value?.ContextComponentRef.Value : null;
+
+        public static ISwComponentPrototype GetRightComponentPrototype(this ISwConnector connector) => connector switch
+        {
+            IAssemblySwConnector a => a.RequesterIref.Value?.ContextComponentRef.Value,
+            IDelegationSwConnector d => d.InnerPortIref.Value?.ContextComponentRef.Value,
+            _ => null,
+        };
+
+        public static IPortPrototype GetLeftPortPrototype(this ISwConnector connector) => connector switch
+        {
+            IAssemblySwConnector a => a.ProviderIref.Value?.TargetPPortRef.Value,
+            IDelegationSwConnector d => d.OuterPortRef.Value as IPortPrototype,
+            IPassThroughSwConnector p => p.ProvidedOuterPortRef.Value,
+            _ => null,
+        };
+
+        public static IPortPrototype GetRightPortPrototype(this ISwConnector connector) => connector switch
+        {
+            IAssemblySwConnector a => a.RequesterIref.Value?.TargetRPortRef.Value,
+            IDelegationSwConnector d => d.InnerPortIref.Value?.GetPortPrototype(),
+            IPassThroughSwConnector p => p.RequiredOuterPortRef.Value,
+            _ => null,
+        };
+
+        /// <summary>An id of the port instance at the left end: "prototype.port", or "port" for an outer port.</summary>
+        public static string GetLeftPortInstanceId(this ISwConnector connector) => PortInstanceId(connector.GetLeftComponentPrototype(), connector.GetLeftPortPrototype());
+
+        public static string GetRightPortInstanceId(this ISwConnector connector) => PortInstanceId(connector.GetRightComponentPrototype(), connector.GetRightPortPrototype());
+
+        private static string PortInstanceId(ISwComponentPrototype component, IPortPrototype port) =>
+            port == null ? null : component == null ? port.ShortName.Value : component.ShortName.Value + "." + port.ShortName.Value;
+
+        /// <summary>The port that receives what flows through the connector: the requester of an assembly connector;
+        /// of a delegation connector the outer port where it is a P port (data leaves the composition), else the inner port;
+        /// of a pass-through connector the provided outer port.</summary>
+        public static IPortPrototype GetLogicalReceiverPort(this ISwConnector connector) => connector switch
+        {
+            IAssemblySwConnector a => a.GetRightPortPrototype(),
+            IDelegationSwConnector d => d.OuterPortRef.Value is IPPortPrototype outer ? outer : d.GetRightPortPrototype(),
+            IPassThroughSwConnector p => p.GetLeftPortPrototype(),
+            _ => null,
+        };
+
+        /// <summary>The host's structural check of a connector: both ends set, inside the connector's composition,
+        /// on ports of the right direction, and not a component connected to itself.</summary>
+        public static ElementCheckResult CheckThisBasicProperties(this ISwConnector connector)
+        {
+            var composition = connector.Owner as ICompositionSwComponentType;
+            bool OnComponent(ISwComponentPrototype component, IPortPrototype port) =>
+                composition != null && composition.Components.Contains(component) && component.TypeTref.Value != null && component.TypeTref.Value.Ports.Contains(port);
+            bool OnComposition(IPortPrototype port) => composition != null && composition.Ports.Contains(port);
+            switch (connector)
+            {
+                case IAssemblySwConnector a:
+                    ISwComponentPrototype provider = a.GetLeftComponentPrototype(), requester = a.GetRightComponentPrototype();
+                    IPortPrototype pPort = a.GetLeftPortPrototype(), rPort = a.GetRightPortPrototype();
+                    if (provider == null || requester == null || pPort == null || rPort == null)
+                    {
+                        return Fault(SmCodes.SwConnectorIncomplete);
+                    }
+                    if (provider == requester)
+                    {
+                        return Fault(SmCodes.SwConnectorSelfLoop);
+                    }
+                    return OnComponent(provider, pPort) && OnComponent(requester, rPort) ? default : Fault(SmCodes.SwConnectorInvalid);
+                case IDelegationSwConnector d:
+                    IPortInCompositionTypeInstanceRef inner = d.InnerPortIref.Value;
+                    var outer = d.OuterPortRef.Value as IPortPrototype;
+                    if (inner?.GetComponentPrototype() == null || inner.GetPortPrototype() == null || outer == null)
+                    {
+                        return Fault(SmCodes.SwConnectorIncomplete);
+                    }
+                    if (outer is IPPortPrototype && inner is IRPortInCompositionInstanceRef && inner.GetPortPrototype() is IPRPortPrototype)
+                    {
+                        return Fault(SmCodes.PrPortDelegationWithRequiredInnerReference);
+                    }
+                    bool directionFits = !(outer is IPPortPrototype && inner is IRPortInCompositionInstanceRef) && !(outer is IRPortPrototype && inner is IPPortInCompositionInstanceRef);
+                    return directionFits && OnComposition(outer) && OnComponent(inner.GetComponentPrototype(), inner.GetPortPrototype()) ? default : Fault(SmCodes.SwConnectorInvalid);
+                case IPassThroughSwConnector p:
+                    IPortPrototype left = p.GetLeftPortPrototype(), right = p.GetRightPortPrototype();
+                    if (left == null || right == null)
+                    {
+                        return Fault(SmCodes.SwConnectorIncomplete);
+                    }
+                    if (left == right)
+                    {
+                        return Fault(SmCodes.SwConnectorSelfLoop);
+                    }
+                    return OnComposition(left) && OnComposition(right) ? default : Fault(SmCodes.SwConnectorInvalid);
+                default:
+                    return Fault(SmCodes.SwConnectorInvalid);
+            }
+        }
+
+        private static ElementCheckResult Fault(int code) => new ElementCheckResult(RawMessage.CreateMessage("SoftwareSystems", 101, 720, code, Severity.Error));
     }
 
     public partial interface ISwComponentPrototype : IIdentifiable
@@ -191,6 +470,51 @@ namespace torneTec.SystemDesk.DomainModel.EntityFoundation.Core
     {
         /// <summary>The ECU extract: the system whose root composition is the ECU flat view.</summary>
         IValue<ISystem> EcuExtractSystemRef { get; }
+
+        /// <summary>The system that the ECU extract was made from.</summary>
+        IValue<ISystem> SourceSystemRef { get; }
+    }
+
+    /// <summary>Where a port of the ECU flat view comes from: the path of the original component instance, its parent and the port.</summary>
+    public class InstanceRefTuple : Tuple<string, IIdentifiable, IIdentifiable>
+    {
+        public InstanceRefTuple(string path, IIdentifiable parent, IIdentifiable port)
+            : base(path, parent, port)
+        {
+        }
+    }
+
+    /// <summary>The outcome of a host check of an element: success, or the message (and exception) of the fault.</summary>
+    public readonly struct ElementCheckResult
+    {
+        public ElementCheckResult(RawMessage message, Exception exception = null)
+        {
+            Message = message;
+            Exception = exception;
+        }
+
+        public RawMessage Message { get; }
+        public Exception Exception { get; }
+        public string MessageText => Message?.GetMessageText() ?? Exception?.Message;
+
+        public static implicit operator bool(ElementCheckResult result) => result.Message == null && result.Exception == null;
+    }
+
+    /// <summary>The codes of the host's structural checks of connectors.</summary>
+    public static class SmCodes
+    {
+        public const int SwConnectorIncomplete = 3051;
+        public const int SwConnectorInvalid = 3052;
+        public const int SwConnectorSelfLoop = 3053;
+        public const int SwIrefInvalidModeGroupPrototype = 3054;
+
+        /// <summary>A delegation connector from a P port whose inner reference is an R reference to a PR port.</summary>
+        public const int PrPortDelegationWithRequiredInnerReference = 1770;
+    }
+
+    public static class BooleanValueVariationPointExtensions
+    {
+        public static bool? CalculatedValue(this IBooleanValueVariationPoint value) => value?.Value.Value;
     }
 
     /// <summary>The ECU flat view of an ECU configuration.</summary>
@@ -203,5 +527,76 @@ namespace torneTec.SystemDesk.DomainModel.EntityFoundation.Core
         /// <summary>The composition that the ECU flat view prototype is typed by.</summary>
         public static ICompositionSwComponentType GetEcuFlatViewType(this IEcuConfiguration ecuConfiguration) =>
             ecuConfiguration.GetEcuFlatViewPrototype()?.SoftwareCompositionTref.Value;
+
+        /// <summary>Where a port of a component prototype of the flat view comes from. A flat view prototype stands for
+        /// the atomic component instance of the source system whose path of prototype names below the root composition,
+        /// joined by '_', is its name, and has its type. Null where there is none.</summary>
+        public static InstanceRefTuple GetOriginalPortMsgParams(this IEcuConfiguration ecuConfiguration, ISwComponentPrototype flatPrototype, IPortPrototype port)
+        {
+            IRootSwCompositionPrototype root = ecuConfiguration.SourceSystemRef.Value?.RootSoftwareCompositions.FirstOrDefault();
+            if (root?.SoftwareCompositionTref.Value == null || flatPrototype == null || port == null)
+            {
+                return null;
+            }
+            var path = new List<ISwComponentPrototype>();
+            ISwComponentPrototype original = Find(root.SoftwareCompositionTref.Value, path, flatPrototype, new HashSet<ICompositionSwComponentType>());
+            return original == null ? null
+                : new InstanceRefTuple(string.Join("/", new[] { root.ShortName.Value }.Concat(path.Select(p => p.ShortName.Value))), original, port);
+        }
+
+        /// <summary>Where an outer port of the flat view comes from: the port of the same name of the source system's root composition.</summary>
+        public static InstanceRefTuple GetOriginalDelegationPortMsgParams(this IEcuConfiguration ecuConfiguration, IPortPrototype port)
+        {
+            IRootSwCompositionPrototype root = ecuConfiguration.SourceSystemRef.Value?.RootSoftwareCompositions.FirstOrDefault();
+            IPortPrototype original = root?.SoftwareCompositionTref.Value?.Ports.FirstOrDefault(p => port != null && p.ShortName.Value == port.ShortName.Value);
+            return original == null ? null : new InstanceRefTuple(root.ShortName.Value, root, original);
+        }
+
+        private static ISwComponentPrototype Find(ICompositionSwComponentType composition, List<ISwComponentPrototype> path, ISwComponentPrototype flatPrototype, HashSet<ICompositionSwComponentType> visited)
+        {
+            if (!visited.Add(composition))
+            {
+                return null;
+            }
+            foreach (ISwComponentPrototype component in composition.Components)
+            {
+                path.Add(component);
+                if (component.TypeTref.Value is ICompositionSwComponentType inner)
+                {
+                    ISwComponentPrototype found = Find(inner, path, flatPrototype, visited);
+                    if (found != null)
+                    {
+                        return found;
+                    }
+                }
+                else if (component.TypeTref.Value == flatPrototype.TypeTref.Value && string.Join("_", path.Select(p => p.ShortName.Value)) == flatPrototype.ShortName.Value)
+                {
+                    return component;
+                }
+                path.RemoveAt(path.Count - 1);
+            }
+            return null;
+        }
+    }
+}
+
+namespace torneTec.SystemDesk.ValidationRulesBase
+{
+    /// <summary>The kind of a rule, as its meta data attribute states it.</summary>
+    public enum ValidationRuleClass
+    {
+        Normal
+    }
+
+    /// <summary>Meta data of a rule class: its kind.</summary>
+    [AttributeUsage(AttributeTargets.Class)]
+    public sealed class ValidationRuleMetaDataAttribute : Attribute
+    {
+        public ValidationRuleMetaDataAttribute(ValidationRuleClass ruleClass)
+        {
+            RuleClass = ruleClass;
+        }
+
+        public ValidationRuleClass RuleClass { get; }
     }
 }
