@@ -117,57 +117,12 @@ namespace torneTec.SystemDesk.DomainModel.AUTOSAR.SWComponentTemplate.SwcInterna
 
 namespace torneTec.SystemDesk.DomainModel.AUTOSAR.SWComponentTemplate.Components
 {
-    public partial interface ISwComponentType : IIdentifiable
-    {
-        IList<IPortPrototype> Ports { get; }
-    }
-
-    public partial interface IAtomicSwComponentType : ISwComponentType
-    {
-        IList<ISwcInternalBehavior> InternalBehaviors { get; }
-    }
-
     public partial interface INvBlockSwComponentType : IAtomicSwComponentType
     {
     }
 
     public partial interface IServiceSwComponentType : IAtomicSwComponentType
     {
-    }
-
-    public partial interface IPortPrototype : IIdentifiable, IOuterPortRef
-    {
-    }
-
-    public partial interface IAbstractProvidedPortPrototype : IPortPrototype, ITargetPPortRef
-    {
-    }
-
-    public partial interface IPPortPrototype : IAbstractProvidedPortPrototype
-    {
-        IValue<IPortInterface> ProvidedInterfaceTref { get; }
-    }
-
-    public partial interface IRPortPrototype : IAbstractRequiredPortPrototype
-    {
-        IValue<IPortInterface> RequiredInterfaceTref { get; }
-    }
-
-    public partial interface IPRPortPrototype : IAbstractProvidedPortPrototype, IAbstractRequiredPortPrototype
-    {
-        IValue<IPortInterface> ProvidedRequiredInterfaceTref { get; }
-    }
-
-    public static class PortPrototypeInterfaceExtensions
-    {
-        /// <summary>The port interface that a port provides or requires; null where it has none.</summary>
-        public static IPortInterface GetInterface(this IPortPrototype port) => port switch
-        {
-            IPPortPrototype p => p.ProvidedInterfaceTref.Value,
-            IRPortPrototype r => r.RequiredInterfaceTref.Value,
-            IPRPortPrototype pr => pr.ProvidedRequiredInterfaceTref.Value,
-            _ => null,
-        };
     }
 }
 
@@ -184,10 +139,6 @@ namespace torneTec.SystemDesk.DomainModel.AUTOSAR.SWComponentTemplate
 
 namespace torneTec.SystemDesk.DomainModel.AUTOSAR.SWComponentTemplate.PortInterface
 {
-    public partial interface IAbstractRequiredPortPrototype : IPortPrototype
-    {
-    }
-
     public partial interface IPortInterface : IIdentifiable
     {
         IValue<IBooleanValueVariationPoint> IsService { get; }
@@ -219,27 +170,8 @@ namespace torneTec.SystemDesk.DomainModel.AUTOSAR.GenericStructure.FormulaLangua
     }
 }
 
-namespace torneTec.SystemDesk.DomainModel.AUTOSAR.SWComponentTemplate.Composition.DelegationSwConnectorSubtypes
-{
-    /// <summary>An element that the outer port reference of a delegation connector may point to: a port prototype.</summary>
-    public interface IOuterPortRef : IBaseElement
-    {
-    }
-}
-
 namespace torneTec.SystemDesk.DomainModel.AUTOSAR.SWComponentTemplate.Composition
 {
-    public partial interface ICompositionSwComponentType : ISwComponentType
-    {
-        IList<ISwComponentPrototype> Components { get; }
-        IList<ISwConnector> Connectors { get; }
-    }
-
-    /// <summary>A port that the target P port reference of an instance reference may point to: a provided port.</summary>
-    public partial interface ITargetPPortRef : IPortPrototype
-    {
-    }
-
     public partial interface IDataInterface : IPortInterface
     {
     }
@@ -249,56 +181,13 @@ namespace torneTec.SystemDesk.DomainModel.AUTOSAR.SWComponentTemplate.Compositio
         IValue<IPortInterfaceMapping> MappingRef { get; }
     }
 
-    public partial interface IAssemblySwConnector : ISwConnector
-    {
-        IValue<IPPortInCompositionInstanceRef> ProviderIref { get; }
-        IValue<IRPortInCompositionInstanceRef> RequesterIref { get; }
-    }
-
-    public partial interface IDelegationSwConnector : ISwConnector
-    {
-        IValue<IPortInCompositionTypeInstanceRef> InnerPortIref { get; }
-        IValue<IOuterPortRef> OuterPortRef { get; }
-    }
-
-    /// <summary>AUTOSAR PassThroughSwConnector: connects a provided outer port to a required outer port of the same composition.</summary>
-    public partial interface IPassThroughSwConnector : ISwConnector
-    {
-        IValue<IAbstractProvidedPortPrototype> ProvidedOuterPortRef { get; }
-        IValue<IAbstractRequiredPortPrototype> RequiredOuterPortRef { get; }
-    }
-
-    /// <summary>A port of a component prototype of a composition (AUTOSAR PortInCompositionTypeInstanceRef).</summary>
-    public interface IPortInCompositionTypeInstanceRef : IBaseElement
-    {
-        IValue<ISwComponentPrototype> ContextComponentRef { get; }
-    }
-
-    public partial interface IPPortInCompositionInstanceRef : IPortInCompositionTypeInstanceRef
-    {
-        IValue<ITargetPPortRef> TargetPPortRef { get; }
-    }
-
-    public partial interface IRPortInCompositionInstanceRef : IPortInCompositionTypeInstanceRef
-    {
-        IValue<IAbstractRequiredPortPrototype> TargetRPortRef { get; }
-    }
-
     public static class PortInCompositionInstanceRefExtensions
     {
-        public static ISwComponentPrototype GetComponentPrototype(this IPortInCompositionTypeInstanceRef iref) => iref.ContextComponentRef.Value;
-
-        public static IPortPrototype GetPortPrototype(this IPortInCompositionTypeInstanceRef iref) => iref switch
+        /// <summary>Replaces the inner port reference by a new P port reference and returns it; with
+        /// <paramref name="copyValues"/>, the new reference takes the old one's component and port.</summary>
+        public static IPPortInCompositionInstanceRef SetNewPPortInCompositionInstanceRef(this IValue<IInnerPortIref> holder, bool copyValues)
         {
-            IPPortInCompositionInstanceRef p => p.TargetPPortRef.Value,
-            IRPortInCompositionInstanceRef r => r.TargetRPortRef.Value,
-            _ => null,
-        };
-
-        /// <summary>Replaces the inner port reference by a new, empty P port reference and returns it.</summary>
-        public static IPPortInCompositionInstanceRef SetNewPPortInCompositionInstanceRef(this IValue<IPortInCompositionTypeInstanceRef> holder, bool copyValues)
-        {
-            IPortInCompositionTypeInstanceRef old = holder.Value;
+            IInnerPortIref old = holder.Value;
             var iref = Element.Create<IPPortInCompositionInstanceRef>();
             holder.Value = iref;
             if (copyValues && old != null)
@@ -413,11 +302,6 @@ namespace torneTec.SystemDesk.DomainModel.AUTOSAR.SWComponentTemplate.Compositio
         private static ElementCheckResult Fault(int code) => new ElementCheckResult(RawMessage.CreateMessage("SoftwareSystems", 101, 720, code, Severity.Error));
     }
 
-    public partial interface ISwComponentPrototype : IIdentifiable
-    {
-        IValue<ISwComponentType> TypeTref { get; }
-    }
-
     public static class CompositionExtensions
     {
         /// <summary>True where the composition contains itself, directly or through nested compositions.</summary>
@@ -448,29 +332,10 @@ namespace torneTec.SystemDesk.DomainModel.AUTOSAR.SWComponentTemplate.Compositio
     }
 }
 
-namespace torneTec.SystemDesk.DomainModel.AUTOSAR.SystemTemplate
-{
-    public partial interface ISystem : IIdentifiable
-    {
-        IList<IRootSwCompositionPrototype> RootSoftwareCompositions { get; }
-    }
-}
-
-namespace torneTec.SystemDesk.DomainModel.AUTOSAR.SystemTemplate.SWmapping
-{
-    public partial interface IRootSwCompositionPrototype : IIdentifiable
-    {
-        IValue<ICompositionSwComponentType> SoftwareCompositionTref { get; }
-    }
-}
-
 namespace torneTec.SystemDesk.DomainModel.EntityFoundation.Core
 {
     public partial interface IEcuConfiguration : IIdentifiable
     {
-        /// <summary>The ECU extract: the system whose root composition is the ECU flat view.</summary>
-        IValue<ISystem> EcuExtractSystemRef { get; }
-
         /// <summary>The system that the ECU extract was made from.</summary>
         IValue<ISystem> SourceSystemRef { get; }
     }
@@ -520,10 +385,6 @@ namespace torneTec.SystemDesk.DomainModel.EntityFoundation.Core
     /// <summary>The ECU flat view of an ECU configuration.</summary>
     public static class EcuConfigurationExtensions
     {
-        /// <summary>The root composition prototype of the ECU extract.</summary>
-        public static IRootSwCompositionPrototype GetEcuFlatViewPrototype(this IEcuConfiguration ecuConfiguration) =>
-            ecuConfiguration.EcuExtractSystemRef.Value?.RootSoftwareCompositions.FirstOrDefault();
-
         /// <summary>The composition that the ECU flat view prototype is typed by.</summary>
         public static ICompositionSwComponentType GetEcuFlatViewType(this IEcuConfiguration ecuConfiguration) =>
             ecuConfiguration.GetEcuFlatViewPrototype()?.SoftwareCompositionTref.Value;
