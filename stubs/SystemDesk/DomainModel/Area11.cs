@@ -6,6 +6,7 @@ using System.Collections.Generic;
 using System.Linq;
 using torneTec.SystemDesk.Core;
 using torneTec.SystemDesk.DomainModel.AUTOSAR.CommonStructure.Implementation;
+using torneTec.SystemDesk.DomainModel.AUTOSAR.CommonStructure.ModeDeclaration;
 using torneTec.SystemDesk.DomainModel.AUTOSAR.GenericStructure.FormulaLanguage;
 using torneTec.SystemDesk.DomainModel.AUTOSAR.GenericStructure.GeneralTemplateClasses;
 using torneTec.SystemDesk.DomainModel.AUTOSAR.SWComponentTemplate.Components;
@@ -150,6 +151,11 @@ namespace torneTec.SystemDesk.DomainModel.AUTOSAR.SWComponentTemplate.PortInterf
 
     public partial interface IModeSwitchInterface : IPortInterface
     {
+        IValue<IModeDeclarationGroupPrototype> ModeGroup { get; }
+    }
+
+    public partial interface IApplicationError : IIdentifiable
+    {
     }
 
     public partial interface ITriggerInterface : IPortInterface
@@ -158,6 +164,42 @@ namespace torneTec.SystemDesk.DomainModel.AUTOSAR.SWComponentTemplate.PortInterf
 
     public partial interface ISenderReceiverInterface : IDataInterface
     {
+    }
+}
+
+namespace torneTec.SystemDesk.DomainModel.AUTOSAR.CommonStructure.ModeDeclaration
+{
+    public partial interface IModeDeclarationGroup : IIdentifiable
+    {
+    }
+
+    public partial interface IModeDeclaration : IIdentifiable
+    {
+    }
+
+    public partial interface IModeDeclarationGroupPrototype : IIdentifiable
+    {
+        IValue<IModeDeclarationGroup> TypeTref { get; }
+    }
+
+    public static class ModeDeclarationGroupExtensions
+    {
+        /// <summary>True where the two mode declaration groups declare modes of the same names and the same initial
+        /// mode; adds a host message per mode that only one of them declares.</summary>
+        public static bool CheckIsCompatible(this IModeDeclarationGroup group, IModeDeclarationGroup other, IList<RawMessage> messages, IBaseElement context)
+        {
+            var names = group.ModeDeclarations.Select(m => m.ShortName.Value).ToList();
+            var otherNames = other.ModeDeclarations.Select(m => m.ShortName.Value).ToList();
+            bool compatible = true;
+            foreach (string missing in names.Except(otherNames).Concat(otherNames.Except(names)))
+            {
+                compatible = false;
+                RawMessage message = RawMessage.CreateMessage("SoftwareSystems", 101, 720, 3055, Severity.Error);
+                message.AddParameter(Core.Enumerations.LinkType.Entity, context ?? group, missing);
+                messages?.Add(message);
+            }
+            return compatible && group.InitialModeRef.Value?.ShortName.Value == other.InitialModeRef.Value?.ShortName.Value;
+        }
     }
 }
 
