@@ -5,13 +5,17 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using torneTec.SystemDesk.Core;
+using torneTec.SystemDesk.DomainModel.AUTOSAR.CommonStructure.Constants;
 using torneTec.SystemDesk.DomainModel.AUTOSAR.CommonStructure.Implementation;
 using torneTec.SystemDesk.DomainModel.AUTOSAR.CommonStructure.ModeDeclaration;
+using torneTec.SystemDesk.DomainModel.AUTOSAR.DataDictionary;
 using torneTec.SystemDesk.DomainModel.AUTOSAR.GenericStructure.FormulaLanguage;
 using torneTec.SystemDesk.DomainModel.AUTOSAR.GenericStructure.GeneralTemplateClasses;
+using torneTec.SystemDesk.DomainModel.AUTOSAR.SWComponentTemplate.Communication;
 using torneTec.SystemDesk.DomainModel.AUTOSAR.SWComponentTemplate.Components;
 using torneTec.SystemDesk.DomainModel.AUTOSAR.SWComponentTemplate.Composition;
 using torneTec.SystemDesk.DomainModel.AUTOSAR.SWComponentTemplate.Composition.DelegationSwConnectorSubtypes;
+using torneTec.SystemDesk.DomainModel.AUTOSAR.SWComponentTemplate.Datatype;
 using torneTec.SystemDesk.DomainModel.AUTOSAR.SWComponentTemplate.PortInterface;
 using torneTec.SystemDesk.DomainModel.AUTOSAR.SWComponentTemplate.SwcInternalBehavior;
 using torneTec.SystemDesk.DomainModel.AUTOSAR.SystemTemplate;
@@ -218,6 +222,11 @@ namespace torneTec.SystemDesk.DomainModel.AUTOSAR.SWComponentTemplate.Compositio
     {
     }
 
+    public partial interface IVariableAndParameterInterfaceMapping : IPortInterfaceMapping
+    {
+        IList<IDataPrototypeMapping> DataMappings { get; }
+    }
+
     public partial interface ISwConnector : IIdentifiable
     {
         IValue<IPortInterfaceMapping> MappingRef { get; }
@@ -270,6 +279,25 @@ namespace torneTec.SystemDesk.DomainModel.AUTOSAR.SWComponentTemplate.Compositio
             IPassThroughSwConnector p => p.RequiredOuterPortRef.Value,
             _ => null,
         };
+
+        /// <summary>The data element of the requester's interface that a data element of the provider's interface is
+        /// connected to: its partner in the connector's port interface mapping, else the element of the same name.</summary>
+        public static IAutosarDataPrototype GetMatchingReceiverDataPrototype(this ISwConnector connector, IAutosarDataPrototype senderElement)
+        {
+            if (connector.MappingRef.Value is IVariableAndParameterInterfaceMapping mapping)
+            {
+                IDataPrototypeMapping match = mapping.DataMappings.FirstOrDefault(m => m.FirstDataPrototypeRef.Value == senderElement || m.SecondDataPrototypeRef.Value == senderElement);
+                return match == null ? null : match.FirstDataPrototypeRef.Value == senderElement ? match.SecondDataPrototypeRef.Value : match.FirstDataPrototypeRef.Value;
+            }
+            IEnumerable<IAutosarDataPrototype> elements = connector.GetRightPortPrototype()?.GetInterface() switch
+            {
+                ISenderReceiverInterface senderReceiver => senderReceiver.DataElements,
+                INvDataInterface nvData => nvData.NvDatas,
+                IParameterInterface parameters => parameters.Parameters,
+                _ => Enumerable.Empty<IAutosarDataPrototype>(),
+            };
+            return elements.FirstOrDefault(e => e.ShortName.Value == senderElement.ShortName.Value);
+        }
 
         /// <summary>An id of the port instance at the left end: "prototype.port", or "port" for an outer port.</summary>
         public static string GetLeftPortInstanceId(this ISwConnector connector) => PortInstanceId(connector.GetLeftComponentPrototype(), connector.GetLeftPortPrototype());
@@ -346,6 +374,18 @@ namespace torneTec.SystemDesk.DomainModel.AUTOSAR.SWComponentTemplate.Compositio
 
     public static class CompositionExtensions
     {
+        /// <summary>True where a connector of the composition joins the port of the component prototype.</summary>
+        public static bool IsPortConnected(this ICompositionSwComponentType composition, ISwComponentPrototype prototype, IPortPrototype port)
+        {
+            bool Is(IPortInCompositionTypeInstanceRef iref) => iref != null && iref.GetComponentPrototype() == prototype && iref.GetPortPrototype() == port;
+            return composition.Connectors.Any(connector => connector switch
+            {
+                IAssemblySwConnector assembly => Is(assembly.ProviderIref.Value) || Is(assembly.RequesterIref.Value),
+                IDelegationSwConnector delegation => Is(delegation.InnerPortIref.Value),
+                _ => false,
+            });
+        }
+
         /// <summary>True where the composition contains itself, directly or through nested compositions.</summary>
         public static bool CheckIsCirculary(this ICompositionSwComponentType composition)
         {
@@ -417,6 +457,37 @@ namespace torneTec.SystemDesk.DomainModel.EntityFoundation.Core
 
         /// <summary>A delegation connector from a P port whose inner reference is an R reference to a PR port.</summary>
         public const int PrPortDelegationWithRequiredInnerReference = 1770;
+    }
+
+    public static class ValueSpecificationComparison
+    {
+        /// <summary>True where the two value specifications denote the same value: numbers and texts of equal value,
+        /// arrays and records of equal elements in order; a constant reference stands for its constant's value.</summary>
+        public static bool ValueEquals(this IValueSpecification value, IValueSpecification other)
+        {
+            value = Resolve(value, 0);
+            other = Resolve(other, 0);
+            switch (value)
+            {
+                case null:
+                    return other == null;
+                case INumericalValueSpecification number:
+                    return other is INumericalValueSpecification otherNumber && number.Value.Value == otherNumber.Value.Value;
+                case ITextValueSpecification text:
+                    return other is ITextValueSpecification otherText && text.Value.Value == otherText.Value.Value;
+                case IArrayValueSpecification array:
+                    return other is IArrayValueSpecification otherArray && array.Elements.Count == otherArray.Elements.Count
+                        && array.Elements.Zip(otherArray.Elements, (a, b) => a.ValueEquals(b)).All(equal => equal);
+                case IRecordValueSpecification record:
+                    return other is IRecordValueSpecification otherRecord && record.Fields.Count == otherRecord.Fields.Count
+                        && record.Fields.Zip(otherRecord.Fields, (a, b) => a.ValueEquals(b)).All(equal => equal);
+                default:
+                    return value == other;
+            }
+        }
+
+        private static IValueSpecification Resolve(IValueSpecification value, int depth) =>
+            value is IConstantReference reference && depth < 32 ? Resolve(reference.ConstantRef.Value?.ValueSpec.Value, depth + 1) : value;
     }
 
     public static class BooleanValueVariationPointExtensions
@@ -501,5 +572,179 @@ namespace torneTec.SystemDesk.ValidationRulesBase
         }
 
         public ValidationRuleClass RuleClass { get; }
+    }
+}
+
+namespace torneTec.SystemDesk.DomainModel.AUTOSAR.SWComponentTemplate.Datatype
+{
+    public partial interface IAutosarDataPrototype : IDataPrototype
+    {
+    }
+
+    public partial interface IVariableDataPrototype : IAutosarDataPrototype
+    {
+    }
+
+    public partial interface IParameterDataPrototype : IAutosarDataPrototype
+    {
+    }
+
+    public static class SwImplPolicyHelper
+    {
+        /// <summary>The implementation policy of a data prototype: the one its SwDataDefProps set, else
+        /// AUTOSAR's default, STANDARD.</summary>
+        public static SwImplPolicyEnum GetSwImplPolicy(this IAutosarDataPrototype prototype)
+        {
+            SwImplPolicyEnum policy = prototype.GetSwDataDefProps()?.SwImplPolicy.Value ?? SwImplPolicyEnum.NOTSET;
+            return policy == SwImplPolicyEnum.NOTSET ? SwImplPolicyEnum.STANDARD : policy;
+        }
+    }
+}
+
+namespace torneTec.SystemDesk.DomainModel.AUTOSAR.DataDictionary
+{
+    public partial interface ISwDataDefPropsConditional
+    {
+        IValue<SwImplPolicyEnum> SwImplPolicy { get; }
+    }
+}
+
+namespace torneTec.SystemDesk.DomainModel.AUTOSAR.CommonStructure.Constants
+{
+    public partial interface ITextValueSpecification
+    {
+        IValue<string> Value { get; }
+    }
+}
+
+namespace torneTec.SystemDesk.DomainModel.AUTOSAR.SWComponentTemplate.PortInterface
+{
+    /// <summary>A port that can be the context R port of an instance reference: a required port.</summary>
+    public partial interface IContextRPortRef
+    {
+        IList<IRPortComSpec> RequiredComSpecs { get; }
+    }
+
+    public partial interface IAbstractRequiredPortPrototype : IPortPrototype, IContextRPortRef
+    {
+    }
+
+    public partial interface INvDataInterface : IDataInterface
+    {
+        IList<IVariableDataPrototype> NvDatas { get; }
+    }
+
+    public partial interface IParameterInterface : IDataInterface
+    {
+        IList<IParameterDataPrototype> Parameters { get; }
+    }
+
+    public partial interface IPortInterfaceMapping : IIdentifiable
+    {
+    }
+
+    public partial interface IDataPrototypeMapping
+    {
+        IValue<IAutosarDataPrototype> FirstDataPrototypeRef { get; }
+        IValue<IAutosarDataPrototype> SecondDataPrototypeRef { get; }
+    }
+}
+
+namespace torneTec.SystemDesk.DomainModel.AUTOSAR.SWComponentTemplate.Components
+{
+    public partial interface IAbstractProvidedPortPrototype : IPortPrototype
+    {
+        IList<IPPortComSpec> ProvidedComSpecs { get; }
+    }
+
+    /// <summary>The com specs that a port holds for an element of its interface.</summary>
+    public static class PortComSpecExtensions
+    {
+        public static IReceiverComSpec GetReceiverComSpec(this IPortPrototype port, IVariableDataPrototype dataElement) =>
+            Required(port).OfType<IReceiverComSpec>().FirstOrDefault(c => c.DataElementRef.Value == dataElement);
+
+        public static IParameterRequireComSpec GetParameterReceiverComSpec(this IPortPrototype port, IParameterDataPrototype parameter) =>
+            Required(port).OfType<IParameterRequireComSpec>().FirstOrDefault(c => c.ParameterRef.Value == parameter);
+
+        public static INvRequireComSpec GetNvRequireComSpec(this IPortPrototype port, IVariableDataPrototype nvData) =>
+            Required(port).OfType<INvRequireComSpec>().FirstOrDefault(c => c.VariableRef.Value == nvData);
+
+        public static INonqueuedSenderComSpec GetNonqueuedSenderComSpec(this IPortPrototype port, IVariableDataPrototype dataElement) =>
+            ((port as IAbstractProvidedPortPrototype)?.ProvidedComSpecs ?? new List<IPPortComSpec>()).OfType<INonqueuedSenderComSpec>()
+                .FirstOrDefault(c => c.DataElementRef.Value == dataElement);
+
+        /// <summary>The init value that a com spec states.</summary>
+        public static ValueSpecificationProxy GetInitValueProxy(this IPortComSpec comSpec) => new ValueSpecificationProxy(comSpec switch
+        {
+            INonqueuedReceiverComSpec receiver => receiver.InitValue.Value,
+            INonqueuedSenderComSpec sender => sender.InitValue.Value,
+            IParameterRequireComSpec parameter => parameter.InitValue.Value,
+            INvRequireComSpec nv => nv.InitValue.Value,
+            _ => null,
+        });
+
+        private static IEnumerable<IRPortComSpec> Required(IPortPrototype port) =>
+            (port as IAbstractRequiredPortPrototype)?.RequiredComSpecs ?? Enumerable.Empty<IRPortComSpec>();
+    }
+}
+
+namespace torneTec.SystemDesk.DomainModel.AUTOSAR.SWComponentTemplate.Communication
+{
+    public partial interface IPPortComSpec : IPortComSpec
+    {
+    }
+
+    public partial interface IRPortComSpec : IPortComSpec
+    {
+    }
+
+    public partial interface ISenderComSpec : IPPortComSpec
+    {
+        IValue<IAutosarDataPrototype> DataElementRef { get; }
+    }
+
+    public partial interface INonqueuedSenderComSpec : ISenderComSpec
+    {
+        IValue<IValueSpecification> InitValue { get; }
+    }
+
+    public partial interface IReceiverComSpec : IRPortComSpec
+    {
+        IValue<IAutosarDataPrototype> DataElementRef { get; }
+    }
+
+    public partial interface INonqueuedReceiverComSpec : IReceiverComSpec
+    {
+        IValue<IValueSpecification> InitValue { get; }
+    }
+
+    public partial interface IQueuedReceiverComSpec : IReceiverComSpec
+    {
+    }
+
+    public partial interface IParameterRequireComSpec : IRPortComSpec
+    {
+        IValue<IParameterDataPrototype> ParameterRef { get; }
+        IValue<IValueSpecification> InitValue { get; }
+    }
+
+    public partial interface INvRequireComSpec : IRPortComSpec
+    {
+        IValue<IVariableDataPrototype> VariableRef { get; }
+        IValue<IValueSpecification> InitValue { get; }
+    }
+
+    /// <summary>The host's view of a com spec's init value.</summary>
+    public sealed class ValueSpecificationProxy
+    {
+        private readonly IValueSpecification value;
+
+        public ValueSpecificationProxy(IValueSpecification value)
+        {
+            this.value = value;
+        }
+
+        /// <summary>The value specification that the com spec itself holds (null where it has none).</summary>
+        public IValueSpecification ThisValue() => value;
     }
 }
