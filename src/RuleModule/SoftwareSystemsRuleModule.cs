@@ -98,6 +98,8 @@ namespace torneTec.SystemDesk.DomainRules.SoftwareSystems
                 Rule<global::torneTec.SystemDesk.DomainRules.SoftwareSystems.ValidationRuleCategoryNotSet, global::torneTec.SystemDesk.DomainModel.AUTOSAR.GenericStructure.GeneralTemplateClasses.IIdentifiable>(),
                 Rule<global::torneTec.SystemDesk.DomainRules.SoftwareSystems.ValidationRuleComSpecInitValueExistent, global::torneTec.SystemDesk.DomainModel.AUTOSAR.SWComponentTemplate.Composition.ICompositionSwComponentType>(),
                 Rule<global::torneTec.SystemDesk.DomainRules.SoftwareSystems.SwComponentTemplate.Composition.PrPortInitvalueConsistency, global::torneTec.SystemDesk.DomainModel.AUTOSAR.SWComponentTemplate.Composition.IAssemblySwConnector>(),
+                Rule<global::torneTec.SystemDesk.DomainRules.SoftwareSystems.SwComponentTemplate.Composition.ConnectorCompatibility, global::torneTec.SystemDesk.DomainModel.AUTOSAR.SWComponentTemplate.Composition.ISwConnector>(),
+                Rule<global::torneTec.SystemDesk.DomainRules.SoftwareSystems.SwComponentTemplate.Composition.CompositionConnectorCompatibility, global::torneTec.SystemDesk.DomainModel.AUTOSAR.SWComponentTemplate.Composition.ICompositionSwComponentType>(),
                 // Area 12, NV block components, NV block needs, ECU instances and the system
             };
         }

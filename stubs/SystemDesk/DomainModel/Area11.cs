@@ -162,6 +162,32 @@ namespace torneTec.SystemDesk.DomainModel.AUTOSAR.SWComponentTemplate.PortInterf
     {
     }
 
+    public partial interface IClientServerOperation : IIdentifiable
+    {
+    }
+
+    public partial interface IArgumentDataPrototype : IAutosarDataPrototype
+    {
+    }
+
+    /// <summary>The elements of port interfaces, as the host's connector checks compare them.</summary>
+    public static class PortInterfaceElements
+    {
+        /// <summary>The kind of a port interface: its interface name without the leading I.</summary>
+        public static string Kind(this IPortInterface portInterface) => Element.InterfaceOf(portInterface).Name.Substring(1);
+
+        /// <summary>The data elements, operations, parameters, NV data or the mode group of an interface.</summary>
+        public static IEnumerable<IIdentifiable> GetElements(this IPortInterface portInterface) => portInterface switch
+        {
+            ISenderReceiverInterface senderReceiver => senderReceiver.DataElements,
+            INvDataInterface nvData => nvData.NvDatas,
+            IParameterInterface parameters => parameters.Parameters,
+            IClientServerInterface clientServer => clientServer.Operations,
+            IModeSwitchInterface modeSwitch when modeSwitch.ModeGroup.Value != null => new[] { modeSwitch.ModeGroup.Value },
+            _ => Enumerable.Empty<IIdentifiable>(),
+        };
+    }
+
     public partial interface ITriggerInterface : IPortInterface
     {
     }
@@ -198,9 +224,7 @@ namespace torneTec.SystemDesk.DomainModel.AUTOSAR.CommonStructure.ModeDeclaratio
             foreach (string missing in names.Except(otherNames).Concat(otherNames.Except(names)))
             {
                 compatible = false;
-                RawMessage message = RawMessage.CreateMessage("SoftwareSystems", 101, 720, 3055, Severity.Error);
-                message.AddParameter(Core.Enumerations.LinkType.Entity, context ?? group, missing);
-                messages?.Add(message);
+                messages?.Add(HostMessages.Create(1106, Severity.Error, context ?? group, other, missing));
             }
             return compatible && group.InitialModeRef.Value?.ShortName.Value == other.InitialModeRef.Value?.ShortName.Value;
         }
@@ -318,6 +342,61 @@ namespace torneTec.SystemDesk.DomainModel.AUTOSAR.SWComponentTemplate.Compositio
             _ => null,
         };
 
+        /// <summary>The host's check that the interfaces of the two ports that a connector joins fit: of the same kind,
+        /// and every element that the receiving side needs (by name, or by the connector's port interface mapping)
+        /// given by the providing side, operations with the same arguments and mode groups compatible. Adds a message
+        /// (domain DomainModel) per fault: 1101 other kinds, 1102 element missing, 1103 element of another type
+        /// (warning), 1104 arguments differ, 1105 mode groups incompatible.</summary>
+        public static void CheckCompatibility(this ISwConnector connector, IList<RawMessage> messages)
+        {
+            IPortPrototype left = connector.GetLeftPortPrototype(), right = connector.GetRightPortPrototype();
+            bool leftProvides = connector switch
+            {
+                IDelegationSwConnector d => !(d.OuterPortRef.Value is IPPortPrototype),
+                IPassThroughSwConnector => false,
+                _ => true,
+            };
+            IPortPrototype providing = leftProvides ? left : right, receiving = leftProvides ? right : left;
+            IPortInterface provided = providing?.GetInterface(), required = receiving?.GetInterface();
+            if (provided == null || required == null)
+            {
+                return;
+            }
+            if (Element.InterfaceOf(provided) != Element.InterfaceOf(required))
+            {
+                messages.Add(HostMessages.Create(1101, Severity.Error, providing, receiving, provided.Kind(), required.Kind()));
+                return;
+            }
+            var mapping = connector.MappingRef.Value as IVariableAndParameterInterfaceMapping;
+            foreach (IIdentifiable needed in required.GetElements())
+            {
+                IIdentifiable given = mapping != null && needed is IAutosarDataPrototype neededData
+                    ? mapping.DataMappings.Where(m => m.FirstDataPrototypeRef.Value == neededData || m.SecondDataPrototypeRef.Value == neededData)
+                        .Select(m => m.FirstDataPrototypeRef.Value == neededData ? m.SecondDataPrototypeRef.Value : m.FirstDataPrototypeRef.Value).FirstOrDefault()
+                    : provided.GetElements().FirstOrDefault(e => e.ShortName.Value == needed.ShortName.Value);
+                switch (needed)
+                {
+                    case var _ when given == null:
+                        messages.Add(HostMessages.Create(1102, Severity.Error, receiving, needed, Element.NameOf(provided)));
+                        break;
+                    case IAutosarDataPrototype data when mapping == null && data.TypeTref.Value != ((IAutosarDataPrototype)given).TypeTref.Value:
+                        messages.Add(HostMessages.Create(1103, Severity.Warning, needed, given));
+                        break;
+                    case IClientServerOperation operation when !SameArguments(operation, (IClientServerOperation)given):
+                        messages.Add(HostMessages.Create(1104, Severity.Error, needed, given));
+                        break;
+                    case IModeDeclarationGroupPrototype group when group.TypeTref.Value != null && ((IModeDeclarationGroupPrototype)given).TypeTref.Value != null
+                        && !group.TypeTref.Value.CheckIsCompatible(((IModeDeclarationGroupPrototype)given).TypeTref.Value, null, null):
+                        messages.Add(HostMessages.Create(1105, Severity.Error, needed, given));
+                        break;
+                }
+            }
+        }
+
+        private static bool SameArguments(IClientServerOperation operation, IClientServerOperation other) =>
+            operation.Arguments.Count == other.Arguments.Count && operation.Arguments.Zip(other.Arguments, (a, b) =>
+                a.ShortName.Value == b.ShortName.Value && a.Direction.Value == b.Direction.Value && a.TypeTref.Value == b.TypeTref.Value).All(same => same);
+
         /// <summary>The host's structural check of a connector: both ends set, inside the connector's composition,
         /// on ports of the right direction, and not a component connected to itself.</summary>
         public static ElementCheckResult CheckThisBasicProperties(this ISwConnector connector)
@@ -374,6 +453,35 @@ namespace torneTec.SystemDesk.DomainModel.AUTOSAR.SWComponentTemplate.Compositio
 
     public static class CompositionExtensions
     {
+        /// <summary>Checks the delegations of each provided-only outer port of the composition: every element of its
+        /// interface must be provided by exactly one of the inner ports delegated to it (compared by name). Collects
+        /// (outer port, element) pairs with no inner provider and with more than one.</summary>
+        public static void GatherIllegalDelegationMergeElements(this ICompositionSwComponentType composition,
+            IList<Tuple<IPortPrototype, IIdentifiable>> illegalDelegations, IList<Tuple<IPortPrototype, IIdentifiable>> nonuniqueMerging)
+        {
+            foreach (IPPortPrototype outer in composition.Ports.OfType<IPPortPrototype>())
+            {
+                List<IPortInterface> inner = composition.Connectors.OfType<IDelegationSwConnector>().Where(d => d.OuterPortRef.Value == outer)
+                    .Select(d => d.InnerPortIref.Value?.GetPortPrototype()?.GetInterface()).Where(i => i != null).ToList();
+                if (inner.Count == 0 || outer.GetInterface() == null)
+                {
+                    continue;
+                }
+                foreach (IIdentifiable element in outer.GetInterface().GetElements())
+                {
+                    int providers = inner.Count(i => i.GetElements().Any(e => e.ShortName.Value == element.ShortName.Value));
+                    if (providers == 0)
+                    {
+                        illegalDelegations.Add(Tuple.Create<IPortPrototype, IIdentifiable>(outer, element));
+                    }
+                    else if (providers > 1)
+                    {
+                        nonuniqueMerging.Add(Tuple.Create<IPortPrototype, IIdentifiable>(outer, element));
+                    }
+                }
+            }
+        }
+
         /// <summary>True where a connector of the composition joins the port of the component prototype.</summary>
         public static bool IsPortConnected(this ICompositionSwComponentType composition, ISwComponentPrototype prototype, IPortPrototype port)
         {
@@ -579,6 +687,7 @@ namespace torneTec.SystemDesk.DomainModel.AUTOSAR.SWComponentTemplate.Datatype
 {
     public partial interface IAutosarDataPrototype : IDataPrototype
     {
+        IValue<IAutosarDataType> TypeTref { get; }
     }
 
     public partial interface IVariableDataPrototype : IAutosarDataPrototype
