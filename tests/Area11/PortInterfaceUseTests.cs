@@ -23,7 +23,7 @@ namespace torneTec.SystemDesk.DomainRules.SoftwareSystems.Tests.Area11
 
             Assert.Equal("Swc", Element.NameOf(finding.Info.Element));
             Assert.Equal(3204, finding.Message.MessageCode);
-            Assert.Equal(new[] { "If | If/E1 | If | If/E1 | 1 | 5", "If | If/E3 | If | If/E3 | 3 | 6" }, finding.Message.ChildMessages.Select(m => m.GetMessageText().Split(": ")[1]));
+            Assert.Equal(new[] { "Swc/A/If | Swc/A/If/E1 | If | If/E1 | 1 | 5", "Swc/A/If | Swc/A/If/E3 | If | If/E3 | 3 | 6" }, finding.Message.ChildMessages.Select(m => m.GetMessageText().Split(": ")[1]));
             Assert.Empty(Model.Run(Swc(CsInterface(("E1", 1)), CsInterface(("E1", 1), ("E2", 2))), nameof(SwComponentTypeApplicationErrorScopeValidation)));
         }
 

@@ -209,7 +209,6 @@ namespace torneTec.SystemDesk.DomainModel.AUTOSAR.CommonStructure.ModeDeclaratio
 
     public partial interface IModeDeclarationGroupPrototype : IIdentifiable
     {
-        IValue<IModeDeclarationGroup> TypeTref { get; }
     }
 
     public static class ModeDeclarationGroupExtensions
@@ -539,22 +538,6 @@ namespace torneTec.SystemDesk.DomainModel.EntityFoundation.Core
         }
     }
 
-    /// <summary>The outcome of a host check of an element: success, or the message (and exception) of the fault.</summary>
-    public readonly struct ElementCheckResult
-    {
-        public ElementCheckResult(RawMessage message, Exception exception = null)
-        {
-            Message = message;
-            Exception = exception;
-        }
-
-        public RawMessage Message { get; }
-        public Exception Exception { get; }
-        public string MessageText => Message?.GetMessageText() ?? Exception?.Message;
-
-        public static implicit operator bool(ElementCheckResult result) => result.Message == null && result.Exception == null;
-    }
-
     /// <summary>The codes of the host's structural checks of connectors.</summary>
     public static class SmCodes
     {
@@ -687,7 +670,6 @@ namespace torneTec.SystemDesk.DomainModel.AUTOSAR.SWComponentTemplate.Datatype
 {
     public partial interface IAutosarDataPrototype : IDataPrototype
     {
-        IValue<IAutosarDataType> TypeTref { get; }
     }
 
     public partial interface IVariableDataPrototype : IAutosarDataPrototype
@@ -697,25 +679,10 @@ namespace torneTec.SystemDesk.DomainModel.AUTOSAR.SWComponentTemplate.Datatype
     public partial interface IParameterDataPrototype : IAutosarDataPrototype
     {
     }
-
-    public static class SwImplPolicyHelper
-    {
-        /// <summary>The implementation policy of a data prototype: the one its SwDataDefProps set, else
-        /// AUTOSAR's default, STANDARD.</summary>
-        public static SwImplPolicyEnum GetSwImplPolicy(this IAutosarDataPrototype prototype)
-        {
-            SwImplPolicyEnum policy = prototype.GetSwDataDefProps()?.SwImplPolicy.Value ?? SwImplPolicyEnum.NOTSET;
-            return policy == SwImplPolicyEnum.NOTSET ? SwImplPolicyEnum.STANDARD : policy;
-        }
-    }
 }
 
 namespace torneTec.SystemDesk.DomainModel.AUTOSAR.DataDictionary
 {
-    public partial interface ISwDataDefPropsConditional
-    {
-        IValue<SwImplPolicyEnum> SwImplPolicy { get; }
-    }
 }
 
 namespace torneTec.SystemDesk.DomainModel.AUTOSAR.CommonStructure.Constants
@@ -728,12 +695,6 @@ namespace torneTec.SystemDesk.DomainModel.AUTOSAR.CommonStructure.Constants
 
 namespace torneTec.SystemDesk.DomainModel.AUTOSAR.SWComponentTemplate.PortInterface
 {
-    /// <summary>A port that can be the context R port of an instance reference: a required port.</summary>
-    public partial interface IContextRPortRef
-    {
-        IList<IRPortComSpec> RequiredComSpecs { get; }
-    }
-
     public partial interface IAbstractRequiredPortPrototype : IPortPrototype, IContextRPortRef
     {
     }
@@ -763,7 +724,6 @@ namespace torneTec.SystemDesk.DomainModel.AUTOSAR.SWComponentTemplate.Components
 {
     public partial interface IAbstractProvidedPortPrototype : IPortPrototype
     {
-        IList<IPPortComSpec> ProvidedComSpecs { get; }
     }
 
     /// <summary>The com specs that a port holds for an element of its interface.</summary>
@@ -809,7 +769,6 @@ namespace torneTec.SystemDesk.DomainModel.AUTOSAR.SWComponentTemplate.Communicat
 
     public partial interface ISenderComSpec : IPPortComSpec
     {
-        IValue<IAutosarDataPrototype> DataElementRef { get; }
     }
 
     public partial interface INonqueuedSenderComSpec : ISenderComSpec
