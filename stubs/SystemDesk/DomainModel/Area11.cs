@@ -8,6 +8,7 @@ using torneTec.SystemDesk.Core;
 using torneTec.SystemDesk.DomainModel.AUTOSAR.CommonStructure.Constants;
 using torneTec.SystemDesk.DomainModel.AUTOSAR.CommonStructure.Implementation;
 using torneTec.SystemDesk.DomainModel.AUTOSAR.CommonStructure.ModeDeclaration;
+using torneTec.SystemDesk.DomainModel.AUTOSAR.CommonStructure.Types;
 using torneTec.SystemDesk.DomainModel.AUTOSAR.DataDictionary;
 using torneTec.SystemDesk.DomainModel.AUTOSAR.GenericStructure.FormulaLanguage;
 using torneTec.SystemDesk.DomainModel.AUTOSAR.GenericStructure.GeneralTemplateClasses;
@@ -230,6 +231,22 @@ namespace torneTec.SystemDesk.DomainModel.AUTOSAR.CommonStructure.ModeDeclaratio
     }
 }
 
+namespace torneTec.SystemDesk.DomainModel.AUTOSAR.CommonStructure.Types
+{
+    /// <summary>What the root data prototype of an instance reference into a port interface may point to:
+    /// an AUTOSAR data prototype.</summary>
+    public partial interface IRootDataPrototypeRef
+    {
+    }
+
+    public partial interface IApplicationCompositeElementInPortInterfaceInstanceRef
+    {
+        IValue<IRootDataPrototypeRef> RootDataPrototypeRef { get; }
+        IList<IApplicationCompositeElementDataPrototype> ContextDataPrototypeRefs { get; }
+        IValue<IApplicationCompositeElementDataPrototype> TargetDataPrototypeRef { get; }
+    }
+}
+
 namespace torneTec.SystemDesk.DomainModel.AUTOSAR.GenericStructure.FormulaLanguage
 {
     /// <summary>A boolean that may be given by a formula (AUTOSAR BooleanValueVariationPoint).</summary>
@@ -248,6 +265,28 @@ namespace torneTec.SystemDesk.DomainModel.AUTOSAR.SWComponentTemplate.Compositio
     public partial interface IVariableAndParameterInterfaceMapping : IPortInterfaceMapping
     {
         IList<IDataPrototypeMapping> DataMappings { get; }
+    }
+
+    public static class PortInterfaceMappingConnectorCheck
+    {
+        /// <summary>True where the mapping fits the interfaces of the two ports that the connector joins: each data
+        /// mapping maps an element of one of them to an element of the other. Adds a message (domain DomainModel,
+        /// 1108) per data mapping that does not.</summary>
+        public static bool CheckConsistencyWithConnector(this IPortInterfaceMapping mapping, IList<RawMessage> messages, ISwConnector connector)
+        {
+            IPortInterface left = connector.GetLeftPortPrototype()?.GetInterface(), right = connector.GetRightPortPrototype()?.GetInterface();
+            bool consistent = true;
+            foreach (IDataPrototypeMapping dataMapping in (mapping as IVariableAndParameterInterfaceMapping)?.DataMappings ?? new List<IDataPrototypeMapping>())
+            {
+                IBaseElement first = dataMapping.FirstDataPrototypeRef.Value?.Owner, second = dataMapping.SecondDataPrototypeRef.Value?.Owner;
+                if (!((first == left && second == right) || (first == right && second == left)))
+                {
+                    consistent = false;
+                    messages.Add(HostMessages.Create(1108, Severity.Error, dataMapping, connector, Element.NameOf(left), Element.NameOf(right)));
+                }
+            }
+            return consistent;
+        }
     }
 
     public partial interface ISwConnector : IIdentifiable
@@ -668,7 +707,7 @@ namespace torneTec.SystemDesk.ValidationRulesBase
 
 namespace torneTec.SystemDesk.DomainModel.AUTOSAR.SWComponentTemplate.Datatype
 {
-    public partial interface IAutosarDataPrototype : IDataPrototype
+    public partial interface IAutosarDataPrototype : IDataPrototype, CommonStructure.Types.IRootDataPrototypeRef
     {
     }
 
@@ -717,6 +756,89 @@ namespace torneTec.SystemDesk.DomainModel.AUTOSAR.SWComponentTemplate.PortInterf
     {
         IValue<IAutosarDataPrototype> FirstDataPrototypeRef { get; }
         IValue<IAutosarDataPrototype> SecondDataPrototypeRef { get; }
+        IList<ISubElementMapping> SubElementMappings { get; }
+    }
+
+    public partial interface ISubElementMapping
+    {
+        IList<ISubElementRef> FirstElements { get; }
+        IList<ISubElementRef> SecondElements { get; }
+    }
+
+    /// <summary>A sub-element reference into an application composite data type: an instance reference from the
+    /// root data prototype through context elements to the target element.</summary>
+    public partial interface IApplicationCompositeDataTypeSubElementRef : ISubElementRef
+    {
+        IValue<IApplicationCompositeElementInPortInterfaceInstanceRef> ApplicationCompositeElementIref { get; }
+    }
+
+    /// <summary>The sub-elements of the data prototypes of a mapping that its sub-element mappings leave out.</summary>
+    public static class SubElementMappingCompleteness
+    {
+        public static IList<IApplicationCompositeElementDataPrototype> GetFirstUnmappedNodesAndLeafs(this IDataPrototypeMapping mapping, IAutosarDataPrototype prototype) =>
+            Unmapped(prototype, mapping.SubElementMappings.SelectMany(m => m.FirstElements));
+
+        public static IList<IApplicationCompositeElementDataPrototype> GetSecondUnmappedNodesAndLeafs(this IDataPrototypeMapping mapping, IAutosarDataPrototype prototype) =>
+            Unmapped(prototype, mapping.SubElementMappings.SelectMany(m => m.SecondElements));
+
+        /// <summary>Where the receiving interface's data prototype of the mapping is queued, every sub-element of it
+        /// must be mapped: adds a message (domain DomainModel, 1107) per top-most unmapped node or leaf.</summary>
+        public static void CheckSubElementMappingCompleteness(this IDataPrototypeMapping mapping, IList<RawMessage> messages, IDataInterface receiverInterface)
+        {
+            if (mapping.SubElementMappings.Count == 0 || receiverInterface == null)
+            {
+                return;
+            }
+            bool secondReceives = mapping.SecondDataPrototypeRef.Value?.Owner == receiverInterface;
+            IAutosarDataPrototype receiving = secondReceives ? mapping.SecondDataPrototypeRef.Value
+                : mapping.FirstDataPrototypeRef.Value?.Owner == receiverInterface ? mapping.FirstDataPrototypeRef.Value : null;
+            if (!(receiving is IVariableDataPrototype variable) || variable.GetSwImplPolicy() != SwImplPolicyEnum.QUEUED)
+            {
+                return;
+            }
+            foreach (IApplicationCompositeElementDataPrototype element in secondReceives ? mapping.GetSecondUnmappedNodesAndLeafs(receiving) : mapping.GetFirstUnmappedNodesAndLeafs(receiving))
+            {
+                messages.Add(HostMessages.Create(1107, Severity.Error, receiving, element));
+            }
+        }
+
+        private static IList<IApplicationCompositeElementDataPrototype> Unmapped(IAutosarDataPrototype prototype, IEnumerable<ISubElementRef> refs)
+        {
+            var mapped = new HashSet<IApplicationCompositeElementDataPrototype>(refs.OfType<IApplicationCompositeDataTypeSubElementRef>()
+                .Select(r => r.ApplicationCompositeElementIref.Value?.TargetDataPrototypeRef.Value).Where(e => e != null));
+            var unmapped = new List<IApplicationCompositeElementDataPrototype>();
+            Collect(prototype?.TypeTref.Value as IApplicationCompositeDataType, mapped, unmapped, 0);
+            return unmapped;
+        }
+
+        private static void Collect(IApplicationCompositeDataType type, HashSet<IApplicationCompositeElementDataPrototype> mapped, List<IApplicationCompositeElementDataPrototype> unmapped, int depth)
+        {
+            foreach (IApplicationCompositeElementDataPrototype element in Elements(type))
+            {
+                if (mapped.Contains(element) || depth > 32)
+                {
+                    continue;
+                }
+                if (!HasMapped(element.TypeTref.Value as IApplicationCompositeDataType, mapped, depth + 1))
+                {
+                    unmapped.Add(element);
+                }
+                else
+                {
+                    Collect(element.TypeTref.Value as IApplicationCompositeDataType, mapped, unmapped, depth + 1);
+                }
+            }
+        }
+
+        private static bool HasMapped(IApplicationCompositeDataType type, HashSet<IApplicationCompositeElementDataPrototype> mapped, int depth) =>
+            depth <= 32 && Elements(type).Any(e => mapped.Contains(e) || HasMapped(e.TypeTref.Value as IApplicationCompositeDataType, mapped, depth + 1));
+
+        private static IEnumerable<IApplicationCompositeElementDataPrototype> Elements(IApplicationCompositeDataType type) => type switch
+        {
+            IApplicationArrayDataType array when array.Element.Value != null => new[] { array.Element.Value },
+            IApplicationRecordDataType record => record.Elements,
+            _ => Enumerable.Empty<IApplicationCompositeElementDataPrototype>(),
+        };
     }
 }
 
