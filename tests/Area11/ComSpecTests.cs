@@ -63,5 +63,28 @@ namespace torneTec.SystemDesk.DomainRules.SoftwareSystems.Tests.Area11
             Assert.Empty(Model.Run(PrModel(1, 1, map), nameof(PrPortInitvalueConsistency)));
             Assert.Empty(Model.Run(PrModel(1, 2), nameof(PrPortInitvalueConsistency)));
         }
+
+        [Fact]
+        public void ComSpecPropagation_ReportsOuterComSpecsMissingOnInnerAtomicPortsAndItsSolutionCopiesThem()
+        {
+            var model = Model.Load("[" + string.Join(",\n",
+                @"{ ""Type"": ""ISenderReceiverInterface"", ""Name"": ""Sr"", ""DataElements"": [ " + Data("Variable", "D1") + ", " + Data("Variable", "D2") + " ] }",
+                Type("ApplicationSwComponentType", "Inner", Port("R", "InR", "Sr"), Port("P", "InP", "Sr")),
+                Composition("Middle", new[] { Port("R", "MidR", "Sr") }, new[] { Proto("inner", "Inner") }, Delegation("mid", "MidR", false, "inner", "InR")),
+                Composition("Comp", new[] { WithComSpecs(Port("R", "OutR", "Sr"), "RequiredComSpecs", ComSpec("NonqueuedReceiverComSpec", "DataElementRef", "D1", Number(3))),
+                        WithComSpecs(Port("P", "OutP", "Sr"), "ProvidedComSpecs", ComSpec("NonqueuedSenderComSpec", "DataElementRef", "D2", Number(4))) },
+                    new[] { Proto("middle", "Middle"), Proto("atomic", "Inner") },
+                    Delegation("toMiddle", "OutR", false, "middle", "MidR"), Delegation("fromAtomic", "OutP", true, "atomic", "InP"))) + "]");
+
+            var finding = Assert.Single(Model.Run(model, nameof(ComSpecPropagation)));
+            Assert.Equal(new[] { "Comp/OutR | Sr/D1 | Comp/OutR/NonqueuedReceiverComSpec | middle/inner | Inner/InR | Sr/D1",
+                "Comp/OutP | Sr/D2 | Comp/OutP/NonqueuedSenderComSpec | atomic | Inner/InP | Sr/D2" }, finding.Message.ChildMessages.Select(m => m.GetMessageText().Split(": ")[1]));
+            var solution = Assert.Single(finding.Info.Solutions);
+            Assert.False(solution.CanApplyToAllOccurrences);
+            solution.Action();
+            var copied = model.Named<DomainModel.AUTOSAR.SWComponentTemplate.Components.IRPortPrototype>("InR").RequiredComSpecs.OfType<DomainModel.AUTOSAR.SWComponentTemplate.Communication.INonqueuedReceiverComSpec>().Single();
+            Assert.Equal(3, ((DomainModel.AUTOSAR.CommonStructure.Constants.INumericalValueSpecification)copied.InitValue.Value).Value.Value);
+            Assert.Empty(Model.Run(model, nameof(ComSpecPropagation)));
+        }
     }
 }

@@ -22,6 +22,7 @@ using torneTec.SystemDesk.DomainModel.AUTOSAR.SWComponentTemplate.SwcInternalBeh
 using torneTec.SystemDesk.DomainModel.AUTOSAR.SystemTemplate;
 using torneTec.SystemDesk.DomainModel.AUTOSAR.SystemTemplate.SWmapping;
 using torneTec.SystemDesk.DomainModel.EntityFoundation.Core;
+using torneTec.SystemDesk.SystemAnalysis.InstanceStructure;
 
 namespace torneTec.SystemDesk.DomainModel.AUTOSAR.GenericStructure.GeneralTemplateClasses
 {
@@ -936,5 +937,213 @@ namespace torneTec.SystemDesk.DomainModel.AUTOSAR.SWComponentTemplate.Communicat
 
         /// <summary>The value specification that the com spec itself holds (null where it has none).</summary>
         public IValueSpecification ThisValue() => value;
+    }
+}
+
+namespace torneTec.SystemDesk.SystemAnalysis.InstanceStructure
+{
+    /// <summary>The interface of a port instance and the instances of its elements.</summary>
+    public class InterfaceInstance
+    {
+        internal InterfaceInstance(PortInstance port, IPortInterface portInterface)
+        {
+            Port = port;
+            PortInterface = portInterface;
+            Elements = portInterface.GetElements().ToDictionary(e => (IReferrable)e, e => new InterfaceElementInstance(this, e));
+        }
+
+        public PortInstance Port { get; }
+        public IPortInterface PortInterface { get; }
+        public IDictionary<IReferrable, InterfaceElementInstance> Elements { get; }
+    }
+
+    /// <summary>An element of a port instance's interface, with the com specs that the port gives it.</summary>
+    public class InterfaceElementInstance
+    {
+        internal InterfaceElementInstance(InterfaceInstance owner, IReferrable element)
+        {
+            Interface = owner;
+            Element = element;
+        }
+
+        public InterfaceInstance Interface { get; }
+        public IReferrable Element { get; }
+
+        public IPPortComSpec PPortComSpec => Interface.Port.PPortComSpecs.FirstOrDefault(c => ComSpecElements.ElementOf(c) == Element);
+
+        public IRPortComSpec RPortComSpec => Interface.Port.RPortComSpecs.FirstOrDefault(c => ComSpecElements.ElementOf(c) == Element);
+
+        /// <summary>The elements of the same name of the inner ports that delegation connectors join to this element's
+        /// (outer) port, and, through inner compositions, further inside.</summary>
+        public IEnumerable<InterfaceElementInstance> InsideConnectedElements
+        {
+            get
+            {
+                var visited = new HashSet<PortInstance> { Interface.Port };
+                var pending = new Queue<PortInstance>(Interface.Port.InsideLinks());
+                while (pending.Count > 0)
+                {
+                    PortInstance port = pending.Dequeue();
+                    if (!visited.Add(port))
+                    {
+                        continue;
+                    }
+                    InterfaceElementInstance match = port.Interface?.Elements.Values.FirstOrDefault(e => Element.ShortName.Value == e.Element.ShortName.Value);
+                    if (match != null)
+                    {
+                        yield return match;
+                    }
+                    foreach (PortInstance inner in port.InsideLinks())
+                    {
+                        pending.Enqueue(inner);
+                    }
+                }
+            }
+        }
+    }
+
+    public static class PortInstanceInterfaces
+    {
+        extension(PortInstance port)
+        {
+            /// <summary>The port's interface as an instance; null where the port has no interface.</summary>
+            public InterfaceInstance Interface => port.Prototype?.GetInterface() is IPortInterface portInterface ? new InterfaceInstance(port, portInterface) : null;
+
+            public IEnumerable<IPPortComSpec> PPortComSpecs => port.AbstractPPrototype?.ProvidedComSpecs ?? Enumerable.Empty<IPPortComSpec>();
+
+            public IEnumerable<IRPortComSpec> RPortComSpecs => port.AbstractRPrototype?.RequiredComSpecs ?? Enumerable.Empty<IRPortComSpec>();
+        }
+    }
+}
+
+namespace torneTec.SystemDesk.SystemAnalysis.ComSpecPropagation
+{
+    /// <summary>A com spec to be copied to other ports, each for an element of its interface.</summary>
+    public class ReplacementData
+    {
+        public ReplacementData(IPortComSpec comSpec)
+        {
+            ComSpec = comSpec;
+        }
+
+        public IPortComSpec ComSpec { get; }
+
+        public IList<KeyValuePair<IPortPrototype, IReferrable>> Targets { get; } = new List<KeyValuePair<IPortPrototype, IReferrable>>();
+
+        /// <summary>Gives each target port a copy of the com spec, for the target element.</summary>
+        public void Replace()
+        {
+            foreach (KeyValuePair<IPortPrototype, IReferrable> target in Targets)
+            {
+                var copy = (IPortComSpec)ComSpecElements.Copy(ComSpec);
+                ComSpecElements.SetElement(copy, target.Value);
+                if (copy is IPPortComSpec provided && target.Key is IAbstractProvidedPortPrototype providedPort)
+                {
+                    providedPort.ProvidedComSpecs.Add(provided);
+                }
+                else if (copy is IRPortComSpec required && target.Key is IAbstractRequiredPortPrototype requiredPort)
+                {
+                    requiredPort.RequiredComSpecs.Add(required);
+                }
+            }
+        }
+    }
+}
+
+namespace torneTec.SystemDesk.DomainModel.AUTOSAR.SWComponentTemplate.Communication
+{
+    /// <summary>The interface element that a com spec is for, and copies of com specs.</summary>
+    public static class ComSpecElements
+    {
+        public static IReferrable ElementOf(IPortComSpec comSpec) => comSpec switch
+        {
+            ISenderComSpec sender => sender.DataElementRef.Value,
+            IReceiverComSpec receiver => receiver.DataElementRef.Value,
+            IServerComSpec server => server.OperationRef.Value,
+            IParameterRequireComSpec parameter => parameter.ParameterRef.Value,
+            INvRequireComSpec nv => nv.VariableRef.Value,
+            _ => null,
+        };
+
+        public static void SetElement(IPortComSpec comSpec, IReferrable element)
+        {
+            switch (comSpec)
+            {
+                case ISenderComSpec sender:
+                    sender.DataElementRef.Value = element as IAutosarDataPrototype;
+                    break;
+                case IReceiverComSpec receiver:
+                    receiver.DataElementRef.Value = element as IAutosarDataPrototype;
+                    break;
+                case IServerComSpec server:
+                    server.OperationRef.Value = element as IClientServerOperation;
+                    break;
+                case IParameterRequireComSpec parameter:
+                    parameter.ParameterRef.Value = element as IParameterDataPrototype;
+                    break;
+                case INvRequireComSpec nv:
+                    nv.VariableRef.Value = element as IVariableDataPrototype;
+                    break;
+            }
+        }
+
+        /// <summary>A copy of an element: its children copied, its references kept.</summary>
+        public static IBaseElement Copy(IBaseElement source)
+        {
+            Type type = Element.InterfaceOf(source);
+            IBaseElement copy = Element.Create(type);
+            foreach (System.Reflection.PropertyInfo property in new[] { type }.Concat(type.GetInterfaces()).SelectMany(t => t.GetProperties()))
+            {
+                Type propertyType = property.PropertyType;
+                if (!propertyType.IsGenericType || property.Name == nameof(IBaseElement.Owner))
+                {
+                    continue;
+                }
+                object from = property.GetValue(source), to = property.GetValue(copy);
+                object Copied(object value) => value is IBaseElement element && Element.IsContainment(property.Name) ? Copy(element) : value;
+                if (propertyType.GetGenericTypeDefinition() == typeof(IValue<>))
+                {
+                    propertyType.GetProperty(nameof(IValue<object>.Value)).SetValue(to, Copied(propertyType.GetProperty(nameof(IValue<object>.Value)).GetValue(from)));
+                }
+                else if (from is System.Collections.IList items && to is System.Collections.IList target && target.Count == 0)
+                {
+                    foreach (object item in items)
+                    {
+                        target.Add(Copied(item));
+                    }
+                }
+            }
+            return copy;
+        }
+    }
+}
+
+namespace torneTec.SystemDesk.DomainModel.EntityFoundation.Core
+{
+    public static class ProjectExtensions
+    {
+        /// <summary>The project that (directly or through its owners) holds the element; null where none does.</summary>
+        public static IProject GetProject(this IBaseElement element)
+        {
+            for (IBaseElement current = element; current != null; current = current.Owner)
+            {
+                if (current is IProject project)
+                {
+                    return project;
+                }
+            }
+            return null;
+        }
+
+        /// <summary>Defers the resolution of references until the scope is disposed. The stand-in resolves references
+        /// at once, so there is nothing to defer.</summary>
+        public static IDisposable DelayTargetResolve(this IProject project) => new DeferredResolve();
+
+        private sealed class DeferredResolve : IDisposable
+        {
+            public void Dispose()
+            {
+            }
+        }
     }
 }

@@ -52,6 +52,9 @@ namespace torneTec.SystemDesk.ValidationRulesBase
 
         public string Title { get; }
         public Action Action { get; }
+
+        /// <summary>Whether the host may offer to apply the solution to all messages of the rule at once.</summary>
+        public bool CanApplyToAllOccurrences { get; set; } = true;
     }
 
     /// <summary>The element a message is about, the rule that found it and its quick fixes.</summary>
