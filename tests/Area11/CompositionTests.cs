@@ -47,7 +47,7 @@ namespace torneTec.SystemDesk.DomainRules.SoftwareSystems.Tests.Area11
                 Composition("Self", ("self", "Self")) + "," + Composition("Outer", ("a", "A")) + "," + Atomic + "]",
                 nameof(ValidationRuleCircularComposition));
 
-            Assert.Equal(new[] { "A", "B", "Self" }, findings.Select(f => Element.NameOf(f.Info.Element)));
+            Assert.Equal(new[] { "A", "B", "Self", "Outer" }, findings.Select(f => Element.NameOf(f.Info.Element)));
             Assert.All(findings, f => Assert.Equal(2015, f.Message.MessageCode));
         }
 

@@ -135,5 +135,21 @@ namespace torneTec.SystemDesk.DomainRules.SoftwareSystems.Tests.Area11
             Assert.Equal(3119, finding.Message.MessageCode);
             Assert.Equal("Comp | Comp/client1 | Client/TrR", finding.Message.GetMessageText().Split(": ")[1]);
         }
+
+        [Fact]
+        public void SwConnectorCircularReferenceValidation_ReportsPassThroughConnectorsOnACycle()
+        {
+            string Model2(string loopRequester) => "[" + string.Join(",\n", Iface("SenderReceiver", "Sx"),
+                Composition("Pass", new[] { Port("P", "P", "Sx"), Port("R", "R", "Sx") }, new string[0], PassThrough("pt", "P", "R")),
+                Type("ApplicationSwComponentType", "Sink", Port("R", "In", "Sx")),
+                Composition("Top", new string[0], new[] { Proto("c", "Pass"), Proto("sink", "Sink") },
+                    loopRequester == "R" ? Assembly("loop", "c", "P", "c", "R") : Assembly("loop", "c", "P", "sink", "In"))) + "]";
+
+            var finding = Assert.Single(Model.Run(Model2("R"), nameof(SwConnectorCircularReferenceValidation)));
+            Assert.Equal(3224, finding.Message.MessageCode);
+            Assert.Equal("Top/c | Pass/pt | Pass", finding.Message.GetMessageText().Split(": ")[1]);
+            Assert.Empty(Model.Run(Model2("In"), nameof(SwConnectorCircularReferenceValidation)));
+            Assert.Empty(Model.Run("[" + Composition("Self", new string[0], new[] { Proto("self", "Self") }) + "]", nameof(SwConnectorCircularReferenceValidation)));
+        }
     }
 }

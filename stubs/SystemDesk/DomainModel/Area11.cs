@@ -533,30 +533,25 @@ namespace torneTec.SystemDesk.DomainModel.AUTOSAR.SWComponentTemplate.Compositio
             });
         }
 
-        /// <summary>True where the composition contains itself, directly or through nested compositions.</summary>
-        public static bool CheckIsCirculary(this ICompositionSwComponentType composition)
+        /// <summary>True where the hierarchy of the composition is circular: the composition, or a composition
+        /// nested in it, contains itself directly or through nested compositions (its instance tree has no end).</summary>
+        public static bool CheckIsCirculary(this ICompositionSwComponentType composition) =>
+            IsCircular(composition, new List<ICompositionSwComponentType>(), new HashSet<ICompositionSwComponentType>());
+
+        private static bool IsCircular(ICompositionSwComponentType composition, List<ICompositionSwComponentType> path, HashSet<ICompositionSwComponentType> done)
         {
-            var visited = new HashSet<ICompositionSwComponentType>();
-            var pending = new Stack<ICompositionSwComponentType>();
-            pending.Push(composition);
-            while (pending.Count > 0)
+            if (path.Contains(composition))
             {
-                foreach (ISwComponentPrototype component in pending.Pop().Components)
-                {
-                    if (component.TypeTref.Value is ICompositionSwComponentType inner)
-                    {
-                        if (inner == composition)
-                        {
-                            return true;
-                        }
-                        if (visited.Add(inner))
-                        {
-                            pending.Push(inner);
-                        }
-                    }
-                }
+                return true;
             }
-            return false;
+            if (!done.Add(composition))
+            {
+                return false;
+            }
+            path.Add(composition);
+            bool circular = composition.Components.Select(c => c.TypeTref.Value).OfType<ICompositionSwComponentType>().Any(inner => IsCircular(inner, path, done));
+            path.RemoveAt(path.Count - 1);
+            return circular;
         }
     }
 }
@@ -1143,6 +1138,143 @@ namespace torneTec.SystemDesk.DomainModel.EntityFoundation.Core
         {
             public void Dispose()
             {
+            }
+        }
+    }
+}
+
+namespace torneTec.SystemDesk.SystemAnalysis.ConnectionAnalysis
+{
+    /// <summary>What a walk along the connections of a port is told: each connector it takes (and may refuse), each
+    /// connector it steps back over, splits and merges, and the ports of atomic components where it ends.</summary>
+    public interface IConnectionStrategy
+    {
+        bool Forward(ConnectorInstance connectorI, PortInstance targetPortI);
+
+        void Backward(ConnectorInstance connectorI, bool splitConnector);
+
+        void Merge(int connectors);
+
+        void Split(int connectors);
+
+        void EndPointFound(PortInstance endPortI);
+
+        bool Abort { get; }
+    }
+
+}
+
+namespace torneTec.SystemDesk.SystemAnalysis.InstanceStructure
+{
+    using torneTec.SystemDesk.SystemAnalysis.ConnectionAnalysis;
+
+    /// <summary>A connector of a composition instance.</summary>
+    public class ConnectorInstance
+    {
+        internal ConnectorInstance(ComponentInstance composition, ISwConnector type)
+        {
+            Composition = composition;
+            Type = type;
+        }
+
+        public ComponentInstance Composition { get; }
+        public ISwConnector Type { get; }
+        public IPassThroughSwConnector PassThroughType => Type as IPassThroughSwConnector;
+
+        /// <summary>The provider's port (assembly), the outer port (delegation) or the provided outer port (pass-through).</summary>
+        public PortInstance ProvidedOrOuterPort => Type switch
+        {
+            IAssemblySwConnector assembly => Composition.Resolve(assembly.ProviderIref.Value),
+            IDelegationSwConnector delegation => delegation.OuterPortRef.Value is IPortPrototype outer ? Composition.GetPortInstance(outer) : null,
+            IPassThroughSwConnector passThrough => passThrough.ProvidedOuterPortRef.Value is IPortPrototype provided ? Composition.GetPortInstance(provided) : null,
+            _ => null,
+        };
+
+        public override bool Equals(object obj) => obj is ConnectorInstance other && other.Composition == Composition && other.Type == Type;
+
+        public override int GetHashCode() => HashCode.Combine(Composition, Type);
+
+        public override string ToString() => Composition + ":" + Element.NameOf(Type);
+    }
+
+    /// <summary>The walk from a port in the direction of the data flow (provided to required).</summary>
+    public static class ConnectionWalk
+    {
+        public static void FollowOut(this PortInstance port, IConnectionStrategy strategy)
+        {
+            List<(ConnectorInstance Connector, PortInstance Target)> steps = port.OutgoingSteps().ToList();
+            if (steps.Count > 1)
+            {
+                strategy.Split(steps.Count);
+            }
+            foreach ((ConnectorInstance connector, PortInstance target) in steps)
+            {
+                if (strategy.Abort)
+                {
+                    return;
+                }
+                if (!strategy.Forward(connector, target))
+                {
+                    continue;
+                }
+                if (target.Component.CompositionType == null)
+                {
+                    strategy.EndPointFound(target);
+                }
+                else
+                {
+                    target.FollowOut(strategy);
+                }
+                strategy.Backward(connector, steps.Count > 1);
+            }
+        }
+    }
+
+    public static class ConnectorInstances
+    {
+        extension(ComponentInstance composition)
+        {
+            /// <summary>The connectors of a composition instance.</summary>
+            public IDictionary<ISwConnector, ConnectorInstance> Connectors =>
+                (composition.CompositionType?.Connectors ?? new List<ISwConnector>()).Distinct().ToDictionary(c => c, c => new ConnectorInstance(composition, c));
+        }
+
+        /// <summary>The connectors that data leaving the port takes, with the port each leads to: in the composition
+        /// around the port's component, assembly connectors from it as provider and delegation connectors from it to a
+        /// provided outer port; inside the port's (composition) component, pass-through and delegation connectors from
+        /// it as required outer port.</summary>
+        internal static IEnumerable<(ConnectorInstance, PortInstance)> OutgoingSteps(this PortInstance port)
+        {
+            ComponentInstance parent = port.Component.Parent;
+            foreach (ConnectorInstance connector in parent?.Connectors.Values ?? Enumerable.Empty<ConnectorInstance>())
+            {
+                if (connector.Type is IAssemblySwConnector assembly && parent.Resolve(assembly.ProviderIref.Value) == port
+                    && parent.Resolve(assembly.RequesterIref.Value) is PortInstance requester)
+                {
+                    yield return (connector, requester);
+                }
+                else if (connector.Type is IDelegationSwConnector delegation && delegation.OuterPortRef.Value is IAbstractProvidedPortPrototype outer
+                    && parent.Resolve(delegation.InnerPortIref.Value) == port && parent.GetPortInstance(outer) is PortInstance outerPort)
+                {
+                    yield return (connector, outerPort);
+                }
+            }
+            if (port.Component.CompositionType == null || !(port.Prototype is IAbstractRequiredPortPrototype))
+            {
+                yield break;
+            }
+            foreach (ConnectorInstance connector in port.Component.Connectors.Values)
+            {
+                if (connector.Type is IPassThroughSwConnector passThrough && passThrough.RequiredOuterPortRef.Value == port.Prototype
+                    && passThrough.ProvidedOuterPortRef.Value is IPortPrototype provided && port.Component.GetPortInstance(provided) is PortInstance providedPort)
+                {
+                    yield return (connector, providedPort);
+                }
+                else if (connector.Type is IDelegationSwConnector delegation && delegation.OuterPortRef.Value == port.Prototype
+                    && port.Component.Resolve(delegation.InnerPortIref.Value) is PortInstance inner)
+                {
+                    yield return (connector, inner);
+                }
             }
         }
     }
