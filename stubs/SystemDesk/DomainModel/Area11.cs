@@ -1279,3 +1279,134 @@ namespace torneTec.SystemDesk.SystemAnalysis.InstanceStructure
         }
     }
 }
+
+namespace torneTec.SystemDesk.DomainModel.AUTOSAR.CommonStructure.InternalBehavior
+{
+    public partial interface IInternalBehavior
+    {
+        /// <summary>The data type mapping sets that map the behavior's application data types to implementation data types.</summary>
+        IList<CommonStructure.ModeDeclaration.IDataTypeMappingSet> DataTypeMappingRefs { get; }
+    }
+}
+
+namespace torneTec.SystemDesk.DomainModel.AUTOSAR.SWComponentTemplate.SwcInternalBehavior
+{
+    public partial interface ISwcInternalBehavior : CommonStructure.InternalBehavior.IInternalBehavior
+    {
+    }
+}
+
+namespace torneTec.SystemDesk.DomainModel.AUTOSAR.CommonStructure.ImplementationDataTypes
+{
+    public partial interface IImplementationDataType
+    {
+        IValue<ISymbolProps> SymbolProps { get; }
+    }
+}
+
+namespace torneTec.SystemDesk.DomainModel.AUTOSAR.DataDictionary
+{
+    public partial interface ISwDataDefPropsContent
+    {
+        IValue<string> AdditionalNativeTypeQualifier { get; }
+    }
+}
+
+namespace torneTec.SystemDesk.DomainModel.AUTOSAR.SWComponentTemplate.Components
+{
+    using torneTec.SystemDesk.DomainModel.AUTOSAR.CommonStructure.ImplementationDataTypes;
+    using torneTec.SystemDesk.DomainModel.AUTOSAR.CommonStructure.InternalBehavior;
+    using torneTec.SystemDesk.DomainModel.SoftwareSystemHelper.CommonStructure.ImplementationDataType;
+
+    /// <summary>The data types that a component type uses: those of the data prototypes of its ports' interfaces.</summary>
+    public static class ComponentDataTypes
+    {
+        /// <summary>The data elements, NV data, parameters and operation arguments of the interfaces of the component's ports.</summary>
+        public static void GatherUsedDataPrototypes(this ISwComponentType componentType, ISet<IAutosarDataPrototype> dataPrototypes)
+        {
+            foreach (IPortInterface portInterface in componentType.Ports.Select(p => p.GetInterface()).Where(i => i != null).Distinct())
+            {
+                IEnumerable<IAutosarDataPrototype> prototypes = portInterface switch
+                {
+                    IClientServerInterface clientServer => clientServer.Operations.SelectMany(o => o.Arguments),
+                    _ => portInterface.GetElements().OfType<IAutosarDataPrototype>(),
+                };
+                dataPrototypes.UnionWith(prototypes);
+            }
+        }
+
+        /// <summary>The implementation data type of a data prototype: its type, or the one that the data type mappings of
+        /// the component's internal behaviors map its application data type to; null where there is none.</summary>
+        public static IImplementationDataType TryGetIdtForDataPrototype(this ISwComponentType componentType, IAutosarDataPrototype dataPrototype) =>
+            MappedIdt(componentType, dataPrototype?.TypeTref.Value, null);
+
+        /// <summary>The implementation data types that the component (or the given behavior) uses, with those that they
+        /// reference through their elements and type references.</summary>
+        public static void GatherUsedIdts(this ISwComponentType componentType, ISet<IAbstractImplementationDataType> idts, IInternalBehavior behavior)
+        {
+            var prototypes = new HashSet<IAutosarDataPrototype>();
+            componentType.GatherUsedDataPrototypes(prototypes);
+            var pending = new Stack<IImplementationDataTypeContent>(prototypes.Select(p => MappedIdt(componentType, p.TypeTref.Value, behavior)).Where(t => t != null));
+            var visited = new HashSet<IImplementationDataTypeContent>();
+            while (pending.Count > 0)
+            {
+                IImplementationDataTypeContent content = pending.Pop();
+                if (!visited.Add(content))
+                {
+                    continue;
+                }
+                if (content is IAbstractImplementationDataType idt)
+                {
+                    idts.Add(idt);
+                }
+                if (content.GetSwDataDefProps()?.ImplementationDataTypeRef.Value is IImplementationDataTypeContent referenced)
+                {
+                    pending.Push(referenced);
+                }
+                foreach (IImplementationDataTypeElement element in content.SubElements)
+                {
+                    pending.Push(element);
+                }
+            }
+        }
+
+        /// <summary>The application data types that type the data prototypes the component uses, with the types of
+        /// their record and array elements.</summary>
+        public static void GatherUsedAdts(this ISwComponentType componentType, ISet<IApplicationDataType> adts, IInternalBehavior behavior)
+        {
+            var prototypes = new HashSet<IAutosarDataPrototype>();
+            componentType.GatherUsedDataPrototypes(prototypes);
+            var pending = new Stack<IApplicationDataType>(prototypes.Select(p => p.TypeTref.Value).OfType<IApplicationDataType>());
+            while (pending.Count > 0)
+            {
+                IApplicationDataType adt = pending.Pop();
+                if (!adts.Add(adt))
+                {
+                    continue;
+                }
+                IEnumerable<IApplicationCompositeElementDataPrototype> elements = adt switch
+                {
+                    IApplicationArrayDataType array when array.Element.Value != null => new[] { (IApplicationCompositeElementDataPrototype)array.Element.Value },
+                    IApplicationRecordDataType record => record.Elements,
+                    _ => Enumerable.Empty<IApplicationCompositeElementDataPrototype>(),
+                };
+                foreach (IApplicationDataType elementType in elements.Select(e => e.TypeTref.Value).Where(t => t != null))
+                {
+                    pending.Push(elementType);
+                }
+            }
+        }
+
+        private static IImplementationDataType MappedIdt(ISwComponentType componentType, IAutosarDataType type, IInternalBehavior behavior)
+        {
+            if (type is IImplementationDataType idt || !(type is IApplicationDataType adt))
+            {
+                return type as IImplementationDataType;
+            }
+            IEnumerable<IInternalBehavior> behaviors = behavior != null ? new[] { behavior }
+                : (componentType as IAtomicSwComponentType)?.InternalBehaviors ?? Enumerable.Empty<IInternalBehavior>();
+            return behaviors.SelectMany(b => b.DataTypeMappingRefs).SelectMany(s => s.DataTypeMaps)
+                .Where(m => m.ApplicationDataTypeRef.Value == adt).Select(m => m.ImplementationDataTypeRef.Value).OfType<IImplementationDataType>().FirstOrDefault();
+        }
+    }
+}
