@@ -721,7 +721,7 @@ namespace torneTec.SystemDesk.DomainModel.AUTOSAR.SWComponentTemplate.Compositio
 
     /// <summary>The two ends of a connector. Left: provider (assembly), outer port (delegation), provided outer port
     /// (pass-through); right: requester, inner port, required outer port. An outer port has no component prototype.</summary>
-    public static class SwConnectorExtensions
+    public static partial class SwConnectorExtensions
     {
         public static ISwComponentPrototype GetLeftComponentPrototype(this ISwConnector connector) =>
             connector is IAssemblySwConnector a ? a.ProviderIref.Value?.ContextComponentRef.Value : null;
@@ -838,57 +838,4 @@ namespace torneTec.SystemDesk.DomainModel.EntityFoundation.Core
         public const int PrPortDelegationWithRequiredInnerReference = 1770;
     }
 
-    /// <summary>Where the ports of the ECU flat view come from in the source system.</summary>
-    public static class EcuConfigurationOriginExtensions
-    {
-        /// <summary>Where a port of a component prototype of the flat view comes from. A flat view prototype stands for
-        /// the atomic component instance of the source system whose path of prototype names below the root composition,
-        /// joined by '_', is its name, and has its type. Null where there is none.</summary>
-        public static InstanceRefTuple GetOriginalPortMsgParams(this IEcuConfiguration ecuConfiguration, ISwComponentPrototype flatPrototype, IPortPrototype port)
-        {
-            IRootSwCompositionPrototype root = ecuConfiguration.SourceSystemRef.Value?.RootSoftwareCompositions.FirstOrDefault();
-            if (root?.SoftwareCompositionTref.Value == null || flatPrototype == null || port == null)
-            {
-                return null;
-            }
-            var path = new List<ISwComponentPrototype>();
-            ISwComponentPrototype original = Find(root.SoftwareCompositionTref.Value, path, flatPrototype, new HashSet<ICompositionSwComponentType>());
-            return original == null ? null
-                : new InstanceRefTuple(string.Join("/", new[] { root.ShortName.Value }.Concat(path.Select(p => p.ShortName.Value))), original, port);
-        }
-
-        /// <summary>Where an outer port of the flat view comes from: the port of the same name of the source system's root composition.</summary>
-        public static InstanceRefTuple GetOriginalDelegationPortMsgParams(this IEcuConfiguration ecuConfiguration, IPortPrototype port)
-        {
-            IRootSwCompositionPrototype root = ecuConfiguration.SourceSystemRef.Value?.RootSoftwareCompositions.FirstOrDefault();
-            IPortPrototype original = root?.SoftwareCompositionTref.Value?.Ports.FirstOrDefault(p => port != null && p.ShortName.Value == port.ShortName.Value);
-            return original == null ? null : new InstanceRefTuple(root.ShortName.Value, root, original);
-        }
-
-        private static ISwComponentPrototype Find(ICompositionSwComponentType composition, List<ISwComponentPrototype> path, ISwComponentPrototype flatPrototype, HashSet<ICompositionSwComponentType> visited)
-        {
-            if (!visited.Add(composition))
-            {
-                return null;
-            }
-            foreach (ISwComponentPrototype component in composition.Components)
-            {
-                path.Add(component);
-                if (component.TypeTref.Value is ICompositionSwComponentType inner)
-                {
-                    ISwComponentPrototype found = Find(inner, path, flatPrototype, visited);
-                    if (found != null)
-                    {
-                        return found;
-                    }
-                }
-                else if (component.TypeTref.Value == flatPrototype.TypeTref.Value && string.Join("_", path.Select(p => p.ShortName.Value)) == flatPrototype.ShortName.Value)
-                {
-                    return component;
-                }
-                path.RemoveAt(path.Count - 1);
-            }
-            return null;
-        }
-    }
 }
