@@ -148,7 +148,6 @@ namespace torneTec.SystemDesk.DomainModel.AUTOSAR.SWComponentTemplate.PortInterf
 {
     public partial interface IPortInterface : IIdentifiable
     {
-        IValue<IBooleanValueVariationPoint> IsService { get; }
     }
 
     public partial interface IClientServerInterface : IPortInterface
@@ -157,7 +156,6 @@ namespace torneTec.SystemDesk.DomainModel.AUTOSAR.SWComponentTemplate.PortInterf
 
     public partial interface IModeSwitchInterface : IPortInterface
     {
-        IValue<IModeDeclarationGroupPrototype> ModeGroup { get; }
     }
 
     public partial interface IApplicationError : IIdentifiable
@@ -245,15 +243,6 @@ namespace torneTec.SystemDesk.DomainModel.AUTOSAR.CommonStructure.Types
         IValue<IRootDataPrototypeRef> RootDataPrototypeRef { get; }
         IList<IApplicationCompositeElementDataPrototype> ContextDataPrototypeRefs { get; }
         IValue<IApplicationCompositeElementDataPrototype> TargetDataPrototypeRef { get; }
-    }
-}
-
-namespace torneTec.SystemDesk.DomainModel.AUTOSAR.GenericStructure.FormulaLanguage
-{
-    /// <summary>A boolean that may be given by a formula (AUTOSAR BooleanValueVariationPoint).</summary>
-    public interface IBooleanValueVariationPoint : IAttributeValueVariationPoint
-    {
-        IValue<bool?> Value { get; }
     }
 }
 
@@ -616,10 +605,6 @@ namespace torneTec.SystemDesk.DomainModel.EntityFoundation.Core
             value is IConstantReference reference && depth < 32 ? Resolve(reference.ConstantRef.Value?.ValueSpec.Value, depth + 1) : value;
     }
 
-    public static class BooleanValueVariationPointExtensions
-    {
-        public static bool? CalculatedValue(this IBooleanValueVariationPoint value) => value?.Value.Value;
-    }
 
     /// <summary>The ECU flat view of an ECU configuration.</summary>
     public static class EcuConfigurationExtensions
@@ -736,12 +721,10 @@ namespace torneTec.SystemDesk.DomainModel.AUTOSAR.SWComponentTemplate.PortInterf
 
     public partial interface INvDataInterface : IDataInterface
     {
-        IList<IVariableDataPrototype> NvDatas { get; }
     }
 
     public partial interface IParameterInterface : IDataInterface
     {
-        IList<IParameterDataPrototype> Parameters { get; }
     }
 
     public partial interface IPortInterfaceMapping : IIdentifiable
@@ -891,17 +874,14 @@ namespace torneTec.SystemDesk.DomainModel.AUTOSAR.SWComponentTemplate.Communicat
 
     public partial interface INonqueuedSenderComSpec : ISenderComSpec
     {
-        IValue<IValueSpecification> InitValue { get; }
     }
 
     public partial interface IReceiverComSpec : IRPortComSpec
     {
-        IValue<IAutosarDataPrototype> DataElementRef { get; }
     }
 
     public partial interface INonqueuedReceiverComSpec : IReceiverComSpec
     {
-        IValue<IValueSpecification> InitValue { get; }
     }
 
     public partial interface IQueuedReceiverComSpec : IReceiverComSpec
@@ -910,14 +890,10 @@ namespace torneTec.SystemDesk.DomainModel.AUTOSAR.SWComponentTemplate.Communicat
 
     public partial interface IParameterRequireComSpec : IRPortComSpec
     {
-        IValue<IParameterDataPrototype> ParameterRef { get; }
-        IValue<IValueSpecification> InitValue { get; }
     }
 
     public partial interface INvRequireComSpec : IRPortComSpec
     {
-        IValue<IVariableDataPrototype> VariableRef { get; }
-        IValue<IValueSpecification> InitValue { get; }
     }
 
     /// <summary>The host's view of a com spec's init value.</summary>
