@@ -29,7 +29,6 @@ namespace torneTec.SystemDesk.DomainModel.AUTOSAR.DataDictionary
     public partial interface ISwDataDefPropsContent
     {
         IValue<ISwPointerTargetProps> SwPointerTargetProps { get; }
-        IValue<SwImplPolicyEnum> SwImplPolicy { get; }
     }
 
     public partial interface ISwPointerTargetProps : IHasSwDataDefProps
@@ -92,19 +91,10 @@ namespace torneTec.SystemDesk.DomainModel.SoftwareSystemHelper.CommonStructure.I
             return content.GetSwDataDefProps()?.CompuMethodRef.Value;
         }
 
-        /// <summary>The base type of the data type: its own, or for a TYPE_REFERENCE that of the referenced type.</summary>
+        /// <summary>The base type of the data type: its own, or for a TYPE_REFERENCE that of the type it finally refers to.</summary>
         public static ISwBaseType GetBaseType(this IImplementationDataTypeContent content)
         {
-            var visited = new HashSet<IImplementationDataTypeContent>();
-            for (IImplementationDataTypeContent current = content; current != null && visited.Add(current); current = current.ResolveReference())
-            {
-                ISwBaseType baseType = current.GetSwDataDefProps()?.BaseTypeRef.Value;
-                if (baseType != null || current.Category.Value != "TYPE_REFERENCE")
-                {
-                    return baseType;
-                }
-            }
-            return null;
+            return content.ResolveReference()?.GetSwDataDefProps()?.BaseTypeRef.Value;
         }
 
         /// <summary>The kind of the data type's base type (UNKNOWN where it has none).</summary>
@@ -113,10 +103,10 @@ namespace torneTec.SystemDesk.DomainModel.SoftwareSystemHelper.CommonStructure.I
             return content.GetBaseType()?.GetBaseType() ?? BaseTypeEnum.UNKNOWN;
         }
 
-        /// <summary>The implementation data type that the content's SwDataDefProps reference (type reference).</summary>
+        /// <summary>The data type that a TYPE_REFERENCE finally refers to (the content itself for any other category); null for a missing reference or a loop.</summary>
         public static IImplementationDataTypeContent ResolveReference(this IImplementationDataTypeContent content)
         {
-            return content.GetSwDataDefProps()?.ImplementationDataTypeRef.Value as IImplementationDataTypeContent;
+            return content.ResolveTypeReference();
         }
 
         /// <summary>Sets the category and shapes the sub-elements as it demands: an ARRAY has exactly one (its array element).</summary>

@@ -178,7 +178,7 @@ namespace torneTec.SystemDesk.DomainModel.SoftwareSystemHelper.CommonStructure.I
                 {
                     return null;
                 }
-                dataType = dataType.GetSwDataDefProps()?.ImplementationDataTypeRef.Value;
+                dataType = dataType.GetSwDataDefProps()?.ImplementationDataTypeRef.Value as IImplementationDataType;
             }
             return dataType;
         }
