@@ -198,6 +198,80 @@ namespace torneTec.SystemDesk.DomainModel.AUTOSAR.CommonStructure.Implementation
     }
 }
 
+namespace torneTec.SystemDesk.DomainModel.AUTOSAR.CommonStructure.ImplementationDataTypes
+{
+    /// <summary>
+    /// The host's checks of variable size arrays with a dynamic array size profile: a STRUCTURE of a size indicator
+    /// (VALUE or TYPE_REFERENCE) and a payload (ARRAY). Host messages (domain DomainModel): 20 not a STRUCTURE (category),
+    /// 21 not two elements (count), 22 size indicator of a wrong category, 23 payload not an ARRAY; and for VSA_LINEAR
+    /// 3608..3616 (payload: size semantics not fixed, array size set, size handling not all-indices, no element,
+    /// element semantics not linear, element handling not last-index-only; size indicator: semantics not fixed,
+    /// handling not all-indices, array size set).
+    /// </summary>
+    public static class VariableSizeArrayHelper
+    {
+        /// <summary>Finds the size indicator and the payload of the data type; false (with messages) where its structure does not hold them.</summary>
+        public static bool GetSizeIndicatorAndPayload(this IImplementationDataType dataType, out IImplementationDataTypeElement sizeField,
+            out IImplementationDataTypeElement payloadField, IList<RawMessage> messages)
+        {
+            sizeField = dataType.SubElements.ElementAtOrDefault(0);
+            payloadField = dataType.SubElements.ElementAtOrDefault(1);
+            int before = messages.Count;
+            if (dataType.Category.Value != "STRUCTURE")
+            {
+                messages.Add(HostMessages.Create(20, Severity.Error, dataType, null, dataType.Category.Value ?? string.Empty));
+            }
+            else if (dataType.SubElements.Count != 2)
+            {
+                messages.Add(HostMessages.Create(21, Severity.Error, dataType, null, dataType.SubElements.Count.ToString()));
+            }
+            else
+            {
+                if (sizeField.Category.Value != "VALUE" && sizeField.Category.Value != "TYPE_REFERENCE")
+                {
+                    messages.Add(HostMessages.Create(22, Severity.Error, dataType, sizeField, sizeField.Category.Value ?? string.Empty));
+                }
+                if (payloadField.Category.Value != "ARRAY")
+                {
+                    messages.Add(HostMessages.Create(23, Severity.Error, dataType, payloadField, payloadField.Category.Value ?? string.Empty));
+                }
+            }
+            return messages.Count == before;
+        }
+
+        private static bool IsFixed(ArraySizeSemanticsEnum semantics) => semantics == ArraySizeSemanticsEnum.FIX_SIZE || semantics == ArraySizeSemanticsEnum.FIXED_SIZE;
+
+        /// <summary>Checks the size indicator and the payload against the VSA_LINEAR profile; adds a message per deviation.</summary>
+        public static void CheckIsVsaLinearProfile(this IImplementationDataType dataType, IList<RawMessage> messages)
+        {
+            if (!dataType.GetSizeIndicatorAndPayload(out IImplementationDataTypeElement sizeField, out IImplementationDataTypeElement payload, messages))
+            {
+                return;
+            }
+            void Check(bool holds, int code, IImplementationDataTypeElement element)
+            {
+                if (!holds)
+                {
+                    messages.Add(HostMessages.Create(code, Severity.Error, dataType, element));
+                }
+            }
+            Check(IsFixed(payload.ArraySizeSemantics.Value), 3608, payload);
+            Check(payload.ArraySize.Value == null, 3609, payload);
+            Check(payload.ArraySizeHandling.Value == ArraySizeHandlingEnum.ALL_INDICES_SEMANTICS, 3610, payload);
+            IImplementationDataTypeElement element = payload.SubElements.FirstOrDefault();
+            Check(element != null, 3611, payload);
+            if (element != null)
+            {
+                Check(element.ArraySizeSemantics.Value == ArraySizeSemanticsEnum.LINEAR, 3612, element);
+                Check(element.ArraySizeHandling.Value == ArraySizeHandlingEnum.LAST_INDEX_ONLY, 3613, element);
+            }
+            Check(IsFixed(sizeField.ArraySizeSemantics.Value), 3614, sizeField);
+            Check(sizeField.ArraySizeHandling.Value == ArraySizeHandlingEnum.ALL_INDICES_SEMANTICS, 3615, sizeField);
+            Check(sizeField.ArraySize.Value == null, 3616, sizeField);
+        }
+    }
+}
+
 namespace torneTec.SystemDesk.DomainModel.SoftwareSystemHelper
 {
     /// <summary>The kind of a base type, from its encoding and size.</summary>
