@@ -64,6 +64,7 @@ namespace torneTec.SystemDesk.DomainRules.SoftwareSystems
                     global::torneTec.SystemDesk.ValidationRulesBase.ValidationRulesIdentifier.ValidationRuleSwDataDefPropsMultiplicityInvalidValue),
                 Rule<global::torneTec.SystemDesk.DomainRules.SoftwareSystems.SwComponentTemplate.CommonStructure.ImplementationDataTypes.VariableSizeArrayCustomProfile, global::torneTec.SystemDesk.DomainModel.AUTOSAR.CommonStructure.ImplementationDataTypes.IImplementationDataType>(),
                 Rule<global::torneTec.SystemDesk.DomainRules.SoftwareSystems.SwComponentTemplate.CommonStructure.ImplementationDataTypes.VariableSizeArrayLinearProfile, global::torneTec.SystemDesk.DomainModel.AUTOSAR.CommonStructure.ImplementationDataTypes.IImplementationDataType>(),
+                Rule<global::torneTec.SystemDesk.DomainRules.SoftwareSystems.SwComponentTemplate.CommonStructure.ImplementationDataTypes.ImplementationDataTypeWithOptionalElements, global::torneTec.SystemDesk.DomainModel.AUTOSAR.CommonStructure.ImplementationDataTypes.IImplementationDataType>(),
                 // Area 02, computation methods, data constraints, units and record layouts
                 Rule<global::torneTec.SystemDesk.DomainRules.SoftwareSystems.ValidationRuleOverlappingScales, global::torneTec.SystemDesk.DomainModel.AUTOSAR.AsamHdo.ComputationMethod.ICompuMethod>(),
                 // Area 03, application data types, data type mappings and constants

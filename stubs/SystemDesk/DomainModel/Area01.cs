@@ -109,6 +109,16 @@ namespace torneTec.SystemDesk.DomainModel.SoftwareSystemHelper.CommonStructure.I
             return content.ResolveTypeReference();
         }
 
+        /// <summary>Makes the content a TYPE_REFERENCE to the data type (creating its SwDataDefProps where needed).</summary>
+        public static bool TrySetTypeReference(this IImplementationDataTypeContent content, IImplementationDataType dataType)
+        {
+            content.Category.Set("TYPE_REFERENCE");
+            ISwDataDefProps props = content.SwDataDefProps.Value ?? content.SwDataDefProps.SetNew(false);
+            ISwDataDefPropsConditional variant = props.SwDataDefPropsVariants.FirstOrDefault() ?? props.SwDataDefPropsVariants.AddNew(false);
+            variant.ImplementationDataTypeRef.Set(dataType);
+            return true;
+        }
+
         /// <summary>Sets the category and shapes the sub-elements as it demands: an ARRAY has exactly one (its array element).</summary>
         public static bool TrySetCategory(this IImplementationDataTypeContent content, string category)
         {
@@ -134,6 +144,7 @@ namespace torneTec.SystemDesk.DomainModel.AUTOSAR.CommonStructure.Implementation
     public partial interface IImplementationDataType
     {
         IValue<string> DynamicArraySizeProfile { get; }
+        IValue<bool?> IsStructWithOptionalElement { get; }
     }
 
     public partial interface IImplementationDataTypeElement
@@ -358,6 +369,76 @@ namespace torneTec.SystemDesk.DomainModel.SoftwareSystemHelper
         {
             "VALUE", "BOOLEAN", "STRING", "VAL_BLK", "CURVE", "MAP", "CUBOID", "COM_AXIS", "RES_AXIS"
         };
+    }
+}
+
+namespace torneTec.SystemDesk.DomainModel.AUTOSAR.GenericStructure.GeneralTemplateClasses
+{
+    /// <summary>A package of a project (AUTOSAR ARPackage): sub-packages and elements.</summary>
+    public interface IARPackage : IIdentifiable
+    {
+        IList<IARPackage> ArPackages { get; }
+        IList<IBaseElement> Elements { get; }
+    }
+}
+
+namespace torneTec.SystemDesk.DomainModel.AUTOSAR.SWComponentTemplate.Communication
+{
+    public partial interface IProject
+    {
+        IList<IARPackage> ArPackages { get; }
+    }
+}
+
+namespace torneTec.SystemDesk.DomainModel.SoftwareSystemHelper
+{
+    public static class NumericalValueHelper
+    {
+        /// <summary>Sets the value of the numerical variation point.</summary>
+        public static bool TrySetValue(this AUTOSAR.AsamHdo.Constraints.IAbstractNumericalVariationPoint point, double value)
+        {
+            point.Value.Set(value);
+            return true;
+        }
+    }
+}
+
+namespace torneTec.SystemDesk.DomainModel.EntityFoundation.Core
+{
+    public static class ProjectHelper
+    {
+        /// <summary>The project that (directly or through other elements) owns the element; null where none does.</summary>
+        public static AUTOSAR.SWComponentTemplate.Communication.IProject GetProject(this IBaseElement element)
+        {
+            IBaseElement root = element;
+            while (root?.Owner != null)
+            {
+                root = root.Owner;
+            }
+            return root as AUTOSAR.SWComponentTemplate.Communication.IProject;
+        }
+
+        /// <summary>The elements of the project at the path of short names (e.g. "/Package/Sub/Element"); none without a project.</summary>
+        public static IEnumerable<IBaseElement> GetElementsByArPath(this AUTOSAR.SWComponentTemplate.Communication.IProject project, string path, char separator)
+        {
+            IEnumerable<IBaseElement> current = project == null ? Enumerable.Empty<IBaseElement>() : new IBaseElement[] { project };
+            foreach (string name in path.Split(new[] { separator }, StringSplitOptions.RemoveEmptyEntries))
+            {
+                current = current.SelectMany(e => ((Element)(object)e).Children()).Where(e => Element.NameOf(e) == name).ToList();
+            }
+            return current;
+        }
+
+        /// <summary>Moves the item of the list to the index.</summary>
+        public static bool TryMove<T>(this IList<T> list, T item, int index)
+        {
+            if (!list.Remove(item))
+            {
+                return false;
+            }
+            list.Insert(Math.Min(index, list.Count), item);
+            return true;
+        }
     }
 }
 

@@ -418,10 +418,11 @@ namespace torneTec.SystemDesk.DomainModel.EntityFoundation.Core
             return true;
         }
 
-        /// <summary>Sets a new element of the holder's type as its value.</summary>
-        public static void SetNew<T>(this IValue<T> holder, bool undoable) where T : IBaseElement
+        /// <summary>Sets a new element of the holder's type as its value and returns it.</summary>
+        public static T SetNew<T>(this IValue<T> holder, bool undoable) where T : IBaseElement
         {
             holder.Value = (T)Element.Create(typeof(T));
+            return holder.Value;
         }
     }
 
@@ -449,9 +450,9 @@ namespace torneTec.SystemDesk.DomainModel.EntityFoundation.Core
         public static IImplementationDataTypeElement GetArrayElement(this IImplementationDataTypeContent content) =>
             content.Category.Value == IdtCategoryStrings.Array ? content.SubElements.FirstOrDefault() : null;
 
-        /// <summary>The array size: an element's own, a data type's from its array element.</summary>
+        /// <summary>The array size: an ARRAY's from its array element, else an element's own.</summary>
         public static IPositiveIntegerValueVariationPoint GetEffectiveArraySize(this IImplementationDataTypeContent content) =>
-            content is IImplementationDataTypeElement element ? element.ArraySize.Value : content.GetArrayElement()?.ArraySize.Value;
+            content.GetArrayElement()?.ArraySize.Value ?? (content as IImplementationDataTypeElement)?.ArraySize.Value;
 
         public static double? CalculatedValue(this IAbstractNumericalVariationPoint value) => value?.Value.Value;
 
