@@ -105,7 +105,6 @@ namespace torneTec.SystemDesk.DomainModel.AUTOSAR.DataDictionary
 
     public partial interface ISwDataDefPropsContent
     {
-        IValue<SwImplPolicyEnum> SwImplPolicy { get; }
     }
 
     public static class SwDataDefPropsHelper
