@@ -12,6 +12,8 @@ using torneTec.SystemDesk.DomainModel.AUTOSAR.CommonStructure.ImplementationData
 using torneTec.SystemDesk.DomainModel.AUTOSAR.DataDictionary;
 using torneTec.SystemDesk.DomainModel.AUTOSAR.GenericStructure.GeneralTemplateClasses;
 using torneTec.SystemDesk.DomainModel.AUTOSAR.SWComponentTemplate.Datatype;
+using torneTec.SystemDesk.DomainModel.AUTOSAR.GenericStructure.VariantHandling;
+using torneTec.SystemDesk.DomainModel.SoftwareSystemHelper.CompuMethods;
 using torneTec.SystemDesk.DomainModel.EntityFoundation.Core;
 using torneTec.SystemDesk.DomainModel.SoftwareSystemHelper;
 using torneTec.SystemDesk.DomainModel.SoftwareSystemHelper.CommonStructure.ImplementationDataType;
@@ -70,6 +72,115 @@ namespace torneTec.SystemDesk.DomainModel.AUTOSAR.CommonStructure.Constants
     public partial interface IApplicationValueSpecification
     {
         IValue<string> Category { get; }
+        IValue<AUTOSAR.CommonStructure.Constants.ISwValueCont> SwValueCont { get; }
+    }
+
+    public partial interface ISwValueCont
+    {
+        IList<INumericalOrText> SwValuesPhys { get; }
+    }
+
+    public partial interface ITextValueSpecification
+    {
+        IValue<string> Value { get; }
+    }
+
+    /// <summary>What the common base of data types offers (AUTOSAR AutosarDataType): its SwDataDefProps.</summary>
+    public partial interface IAutosarDataTypeCommonBase : IHasSwDataDefProps
+    {
+    }
+
+    public static class ApplicationValueExtensions
+    {
+        /// <summary>The text of the application value: the first text (VT) of its physical values; null where it has none.</summary>
+        public static string TextValue(this IApplicationValueSpecification value)
+        {
+            return value.SwValueCont.Value?.SwValuesPhys.Select(v => v.Vt.Value).FirstOrDefault(t => !string.IsNullOrEmpty(t));
+        }
+    }
+}
+
+namespace torneTec.SystemDesk.DomainModel.AUTOSAR.SWComponentTemplate.Datatype
+{
+    public partial interface IAutosarDataType : IAutosarDataTypeCommonBase
+    {
+    }
+}
+
+namespace torneTec.SystemDesk.DomainModel.VariantBinding
+{
+    /// <summary>The binding of the variation points (system constant values) under which values are calculated.</summary>
+    public class BindingData
+    {
+    }
+}
+
+namespace torneTec.SystemDesk.DomainModel.AUTOSAR.GenericStructure.VariantHandling
+{
+    public partial interface ILinearConversion : AUTOSAR.AsamHdo.ComputationMethod.IConversion
+    {
+    }
+}
+
+namespace torneTec.SystemDesk.DomainModel.SoftwareSystemHelper.CompuMethods
+{
+    /// <summary>The kind of conversion that a compu method's direction defines.</summary>
+    public enum ConversionKind
+    {
+        Other,
+        LinearConversion
+    }
+
+    public static partial class ConversionExtensions
+    {
+        /// <summary>The kind of the conversion: LinearConversion for a LINEAR compu method's.</summary>
+        public static ConversionKind Kind(this IConversion conversion)
+        {
+            return conversion is ILinearConversion ? ConversionKind.LinearConversion : ConversionKind.Other;
+        }
+
+        private static (double Offset, double Factor, double Divisor)? Coefficients(ILinearConversion conversion)
+        {
+            ICompuRationalCoeffs coeffs = ScalesOf(conversion).FirstOrDefault()?.CompuRationalCoeffs.Value;
+            IList<double> numerator = coeffs?.CompuNumerator.Value?.V;
+            IList<double> denominator = coeffs?.CompuDenominator.Value?.V;
+            return numerator?.Count == 2 && denominator?.Count >= 1 && denominator[0] != 0 ? (numerator[0], numerator[1], denominator[0]) : null;
+        }
+
+        /// <summary>Converts the value in the conversion's direction: (offset + factor * value) / divisor of its scale; the value itself without coefficients.</summary>
+        public static double Compute(this ILinearConversion conversion, double value)
+        {
+            return Coefficients(conversion) is var (offset, factor, divisor) ? (offset + factor * value) / divisor : value;
+        }
+
+        /// <summary>Converts the value against the conversion's direction (the inverse of <see cref="Compute"/>).</summary>
+        public static double ComputeInverse(this ILinearConversion conversion, double value)
+        {
+            return Coefficients(conversion) is var (offset, factor, divisor) && factor != 0 ? (value * divisor - offset) / factor : value;
+        }
+    }
+}
+
+namespace torneTec.SystemDesk.DomainModel.EntityFoundation.Core
+{
+    public static class InternalLimitExtensions
+    {
+        extension(AUTOSAR.AsamHdo.Constraints.IDataConstr constr)
+        {
+            /// <summary>The strongest (greatest) internal lower limit of the constraint's rules; null where none is set.</summary>
+            public ILimitValueVariationPoint StrongestInternalMin => constr.DataConstrRules.Select(r => r.InternalConstrs.Value?.LowerLimit.Value)
+                .Where(l => l.CalculatedValue().HasValue).OrderByDescending(l => l.CalculatedValue()).FirstOrDefault();
+
+            /// <summary>The strongest (smallest) internal upper limit of the constraint's rules; null where none is set.</summary>
+            public ILimitValueVariationPoint StrongestInternalMax => constr.DataConstrRules.Select(r => r.InternalConstrs.Value?.UpperLimit.Value)
+                .Where(l => l.CalculatedValue().HasValue).OrderBy(l => l.CalculatedValue()).FirstOrDefault();
+        }
+
+        /// <summary>The value of the numerical variation point under the binding (formulas are not evaluated).</summary>
+        public static double? CalculatedValue(this AUTOSAR.AsamHdo.Constraints.IAbstractNumericalVariationPoint value, IList<RawMessage> messages, object bindingData) => value.CalculatedValue();
+
+        /// <summary>The value of the numerical value specification under the binding.</summary>
+        public static double? CalculatedValue(this INumericalValueSpecification value, object bindingData) => value.CalculatedValue();
     }
 }
 
@@ -86,7 +197,7 @@ namespace torneTec.SystemDesk.DomainModel.SoftwareSystemHelper.CommonStructure.I
     public static class ImplementationDataTypeContentHelper
     {
         /// <summary>The computation method of the data type's own SwDataDefProps.</summary>
-        public static ICompuMethod GetCompuMethod(this IImplementationDataTypeContent content)
+        public static ICompuMethod GetCompuMethod<T>(this T content) where T : IImplementationDataTypeContent
         {
             return content.GetSwDataDefProps()?.CompuMethodRef.Value;
         }
@@ -107,6 +218,98 @@ namespace torneTec.SystemDesk.DomainModel.SoftwareSystemHelper.CommonStructure.I
         public static IImplementationDataTypeContent ResolveReference(this IImplementationDataTypeContent content)
         {
             return content.ResolveTypeReference();
+        }
+
+        /// <summary>The computation method in effect: the data type's own, else that of the type its TYPE_REFERENCEs lead to.</summary>
+        public static ICompuMethod GetResultingCompuMethod(this IImplementationDataTypeContent content)
+        {
+            return content.GetCompuMethod() ?? content.ResolveReference()?.GetCompuMethod();
+        }
+
+        /// <summary>The computation method of the data type's SwDataDefProps.</summary>
+        public static ICompuMethod GetCompuMethod(this IAutosarDataTypeCommonBase dataType)
+        {
+            return dataType.GetSwDataDefProps()?.CompuMethodRef.Value;
+        }
+
+        /// <summary>The invalid value of the data type's own SwDataDefProps.</summary>
+        public static IValueSpecification GetInvalidValue(this IImplementationDataTypeContent content)
+        {
+            return content.GetSwDataDefProps()?.InvalidValue.Value;
+        }
+
+        /// <summary>The data constraint of the data type's own SwDataDefProps.</summary>
+        public static AUTOSAR.AsamHdo.Constraints.IDataConstr GetDataConstr(this IImplementationDataTypeContent content)
+        {
+            return content.GetSwDataDefProps()?.DataConstrRef.Value;
+        }
+
+        /// <summary>True where the data type can have an invalid value to check: any category but a pointer (DATA_REFERENCE, FUNCTION_REFERENCE).</summary>
+        public static bool CheckInvalidValue(this IImplementationDataTypeContent content)
+        {
+            return content.Category.Value != "DATA_REFERENCE" && content.Category.Value != "FUNCTION_REFERENCE";
+        }
+
+        /// <summary>
+        /// Checks that the value has the structure of the data type (element) with the host's value structure check;
+        /// the errors in the result, the warnings in <paramref name="warnings"/>.
+        /// </summary>
+        public static ElementCheckResult CheckConstantValueStructure<T>(this T content, IValueSpecification value, out ElementCheckResult warnings)
+            where T : IImplementationDataTypeContent
+        {
+            var errors = new List<RawMessage>();
+            var warningMessages = new List<RawMessage>();
+            ValueStructureCheck.Check(content, value, errors, warningMessages);
+            warnings = ValueStructureCheck.Collect(16, Severity.Warning, content, value, warningMessages);
+            return ValueStructureCheck.Collect(15, Severity.Error, content, value, errors);
+        }
+
+        /// <summary>The smallest value of the data type's base type (2C: signed, NONE: unsigned, IEEE754 and BOOLEAN by size); null where unknown.</summary>
+        public static double? GetBaseTypeMinValue(this IImplementationDataTypeContent content) => BaseTypeRange(content)?.Min;
+
+        /// <summary>The greatest value of the data type's base type (see <see cref="GetBaseTypeMinValue"/>).</summary>
+        public static double? GetBaseTypeMaxValue(this IImplementationDataTypeContent content) => BaseTypeRange(content)?.Max;
+
+        private static (double Min, double Max)? BaseTypeRange(IImplementationDataTypeContent content)
+        {
+            ISwBaseType baseType = content.GetBaseType();
+            uint? size = baseType?.BaseTypeSize.Value;
+            switch (baseType?.BaseTypeEncoding.Value)
+            {
+                case "2C" when size > 0 && size <= 64:
+                    return (-Math.Pow(2, size.Value - 1), Math.Pow(2, size.Value - 1) - 1);
+                case "NONE" when size > 0 && size <= 64:
+                    return (0, Math.Pow(2, size.Value) - 1);
+                case "IEEE754" when size == 32:
+                    return (float.MinValue, float.MaxValue);
+                case "IEEE754" when size == 64:
+                    return (double.MinValue, double.MaxValue);
+                case "BOOLEAN":
+                    return (0, 1);
+                default:
+                    return null;
+            }
+        }
+
+        /// <summary>
+        /// The internal value that the value specification stands for: a number as it is (a physical one converted by
+        /// the compu method where <paramref name="isPhysical"/> and the method is linear), a text the lower limit of
+        /// the compu method's scale with that symbol; null where there is none.
+        /// </summary>
+        public static double? GetResultingInternalScalar(this IValueSpecification value, ICompuMethod compuMethod, bool isPhysical)
+        {
+            switch (value?.GetResultingValue())
+            {
+                case INumericalValueSpecification number:
+                    double? result = number.CalculatedValue();
+                    return isPhysical && result.HasValue && compuMethod?.CompuInternalToPhysProxy is ILinearConversion linear && !linear.IsEmpty()
+                        ? linear.ComputeInverse(result.Value) : result;
+                case ITextValueSpecification text:
+                    return compuMethod?.CompuInternalToPhys.Value?.CompuScales
+                        .FirstOrDefault(scale => scale.GetResultingSymbol() == text.Value.Value)?.LowerLimit.Value.CalculatedValue();
+                default:
+                    return null;
+            }
         }
 
         /// <summary>Makes the content a TYPE_REFERENCE to the data type (creating its SwDataDefProps where needed).</summary>

@@ -381,7 +381,7 @@ namespace torneTec.SystemDesk.DomainModel.AUTOSAR.CommonStructure.Constants
     }
 
     /// <summary>The values of an application value specification (AUTOSAR SwValueCont).</summary>
-    public interface ISwValueCont : IBaseElement
+    public partial interface ISwValueCont : IBaseElement
     {
         IValue<IValueList> SwArraysize { get; }
     }

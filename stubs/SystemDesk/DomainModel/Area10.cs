@@ -318,7 +318,7 @@ namespace torneTec.SystemDesk.DomainModel.EntityFoundation.Core
             return Collect(15, Severity.Error, dataType, value, errors);
         }
 
-        private static ElementCheckResult Collect(int code, Severity severity, IBaseElement dataType, IBaseElement value, List<RawMessage> messages)
+        internal static ElementCheckResult Collect(int code, Severity severity, IBaseElement dataType, IBaseElement value, List<RawMessage> messages)
         {
             if (messages.Count == 0)
             {
@@ -328,7 +328,7 @@ namespace torneTec.SystemDesk.DomainModel.EntityFoundation.Core
                 : HostMessages.Create(code, severity, dataType, value).AddChildren(messages));
         }
 
-        private static void Check(IBaseElement type, IValueSpecification value, List<RawMessage> errors, List<RawMessage> warnings)
+        internal static void Check(IBaseElement type, IValueSpecification value, List<RawMessage> errors, List<RawMessage> warnings)
         {
             IValueSpecification resolved = value.GetResultingValue();
             if (resolved == null)

@@ -306,7 +306,8 @@ namespace torneTec.SystemDesk.DomainModel.SoftwareSystemHelper.CompuMethods
                 "BITFIELD_TEXTTABLE" => typeof(IBitfieldTexttableConversion),
                 "SCALE_LINEAR_AND_TEXTTABLE" => typeof(ILinearAndTexttableConversion),
                 "SCALE_RATIONAL_AND_TEXTTABLE" => typeof(IRationalAndTexttableConversion),
-                "IDENTICAL" or "LINEAR" or "SCALE_LINEAR" or "RAT_FUNC" or "SCALE_RAT_FUNC" or "TEXTTABLE" or "TAB_NOINTP" => typeof(IConversion),
+                "LINEAR" => typeof(AUTOSAR.GenericStructure.VariantHandling.ILinearConversion),
+                "IDENTICAL" or "SCALE_LINEAR" or "RAT_FUNC" or "SCALE_RAT_FUNC" or "TEXTTABLE" or "TAB_NOINTP" => typeof(IConversion),
                 _ => null
             };
             if (type == null)

@@ -47,7 +47,7 @@ namespace torneTec.SystemDesk.DomainRules.SoftwareSystems.SwComponentTemplate.Co
         {
           if (dataTypeContent.Category.Value != "VALUE")
           {
-            ruleResult.AddMessage(SoftwareSystemsMessages.TypeReferenceInvalidValueConsistencyMessage((object) casted), new ResultInfo((IBaseElement) casted, this));
+            ruleResult.AddMessage(SoftwareSystemsMessages.TypeReferenceInvalidValueConsistencyMessage(casted), new ResultInfo((IBaseElement) casted, this));
             return;
           }
           double? resultingInternalScalar = invalidValue.GetResultingInternalScalar(casted.GetResultingCompuMethod(), false);
@@ -68,7 +68,7 @@ namespace torneTec.SystemDesk.DomainRules.SoftwareSystems.SwComponentTemplate.Co
             double? baseTypeMax = dataTypeContent.GetBaseTypeMaxValue();
             if (baseTypeMin.HasValue && baseTypeMax.HasValue && (resultingInternalScalar < baseTypeMin || resultingInternalScalar > baseTypeMax))
             {
-              ruleResult.AddMessage(SoftwareSystemsMessages.ValidationRuleDataTypeInvalidValueFitsBaseTypeMessage1((object) casted, resultingInternalScalar.ToString(), baseTypeMin.ToString(), baseTypeMax.ToString()), new ResultInfo((IBaseElement) casted, this));
+              ruleResult.AddMessage(SoftwareSystemsMessages.ValidationRuleDataTypeInvalidValueFitsBaseTypeMessage1(casted, resultingInternalScalar.ToString(), baseTypeMin.ToString(), baseTypeMax.ToString()), new ResultInfo((IBaseElement) casted, this));
             }
           }
         }
