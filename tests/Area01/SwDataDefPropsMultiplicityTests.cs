@@ -40,9 +40,9 @@ namespace torneTec.SystemDesk.DomainRules.SoftwareSystems.Tests.Area01
             var distinct = findings.GroupBy(f => f.Message.ToString()).Select(g => g.First()).ToList();
             Assert.Equal(new[] { "ValueWithReference", "ValueWithoutBaseType", "AppWithBaseType", "ArrayWithoutElement" }, distinct.Select(f => Name(f.Info.Element)));
             Assert.Equal(new[] { 1028, 1028, 1028, 3536 }, distinct.Codes());
-            Assert.Contains("DomainModel-10", distinct[0].Message.ToString());
+            Assert.Contains("DomainModel-30", distinct[0].Message.ToString());
             Assert.Contains("ImplementationDataType | 0..0", distinct[0].Message.ToString());
-            Assert.Contains("DomainModel-11", distinct[1].Message.ToString());
+            Assert.Contains("DomainModel-31", distinct[1].Message.ToString());
             Assert.Empty(distinct[1].Info.Solutions);
             Assert.Single(distinct[0].Info.Solutions).Action();
             Assert.Null(model.Named<IImplementationDataType>("ValueWithReference").SwDataDefProps.Value.SwDataDefPropsVariants[0].ImplementationDataTypeRef.Value);

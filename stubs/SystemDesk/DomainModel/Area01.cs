@@ -677,7 +677,7 @@ namespace torneTec.SystemDesk.DomainModel.AUTOSAR
     /// <summary>
     /// The multiplicities that AUTOSAR allows for the attributes of an element's SwDataDefProps (its first variant),
     /// by the kind and category of the element, and the checks against them. A check gives a host message
-    /// (domain DomainModel, 10: attribute set more often than allowed, 11: required attribute missing; parameters:
+    /// (domain DomainModel, 30: attribute set more often than allowed, 31: required attribute missing; parameters:
     /// the element, its SwDataDefProps, the attribute, the allowed multiplicity).
     /// </summary>
     public static class SwDataDefPropsMultiplicities
@@ -787,7 +787,7 @@ namespace torneTec.SystemDesk.DomainModel.AUTOSAR
             Multiplicity allowed = Of(element, attribute);
             int count = Count(element, attribute);
             message = count > allowed.Max || count < allowed.Min
-                ? HostMessages.Create(count > allowed.Max ? 10 : 11, Severity.Error, element, element.GetSwDataDefProps(), attribute, allowed.Min + ".." + allowed.Max)
+                ? HostMessages.Create(count > allowed.Max ? 30 : 31, Severity.Error, element, element.GetSwDataDefProps(), attribute, allowed.Min + ".." + allowed.Max)
                 : null;
         }
 
