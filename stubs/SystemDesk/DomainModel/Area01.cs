@@ -12,6 +12,8 @@ using torneTec.SystemDesk.DomainModel.AUTOSAR.CommonStructure.ImplementationData
 using torneTec.SystemDesk.DomainModel.AUTOSAR.DataDictionary;
 using torneTec.SystemDesk.DomainModel.AUTOSAR.GenericStructure.GeneralTemplateClasses;
 using torneTec.SystemDesk.DomainModel.AUTOSAR.SWComponentTemplate.Datatype;
+using torneTec.SystemDesk.DomainModel.AUTOSAR.GenericStructure.VariantHandling;
+using torneTec.SystemDesk.DomainModel.SoftwareSystemHelper.CompuMethods;
 using torneTec.SystemDesk.DomainModel.EntityFoundation.Core;
 using torneTec.SystemDesk.DomainModel.SoftwareSystemHelper;
 using torneTec.SystemDesk.DomainModel.SoftwareSystemHelper.CommonStructure.ImplementationDataType;
@@ -29,7 +31,6 @@ namespace torneTec.SystemDesk.DomainModel.AUTOSAR.DataDictionary
     public partial interface ISwDataDefPropsContent
     {
         IValue<ISwPointerTargetProps> SwPointerTargetProps { get; }
-        IValue<SwImplPolicyEnum> SwImplPolicy { get; }
     }
 
     public partial interface ISwPointerTargetProps : IHasSwDataDefProps
@@ -71,6 +72,115 @@ namespace torneTec.SystemDesk.DomainModel.AUTOSAR.CommonStructure.Constants
     public partial interface IApplicationValueSpecification
     {
         IValue<string> Category { get; }
+        IValue<AUTOSAR.CommonStructure.Constants.ISwValueCont> SwValueCont { get; }
+    }
+
+    public partial interface ISwValueCont
+    {
+        IList<INumericalOrText> SwValuesPhys { get; }
+    }
+
+    public partial interface ITextValueSpecification
+    {
+        IValue<string> Value { get; }
+    }
+
+    /// <summary>What the common base of data types offers (AUTOSAR AutosarDataType): its SwDataDefProps.</summary>
+    public partial interface IAutosarDataTypeCommonBase : IHasSwDataDefProps
+    {
+    }
+
+    public static class ApplicationValueExtensions
+    {
+        /// <summary>The text of the application value: the first text (VT) of its physical values; null where it has none.</summary>
+        public static string TextValue(this IApplicationValueSpecification value)
+        {
+            return value.SwValueCont.Value?.SwValuesPhys.Select(v => v.Vt.Value).FirstOrDefault(t => !string.IsNullOrEmpty(t));
+        }
+    }
+}
+
+namespace torneTec.SystemDesk.DomainModel.AUTOSAR.SWComponentTemplate.Datatype
+{
+    public partial interface IAutosarDataType : IAutosarDataTypeCommonBase
+    {
+    }
+}
+
+namespace torneTec.SystemDesk.DomainModel.VariantBinding
+{
+    /// <summary>The binding of the variation points (system constant values) under which values are calculated.</summary>
+    public class BindingData
+    {
+    }
+}
+
+namespace torneTec.SystemDesk.DomainModel.AUTOSAR.GenericStructure.VariantHandling
+{
+    public partial interface ILinearConversion : AUTOSAR.AsamHdo.ComputationMethod.IConversion
+    {
+    }
+}
+
+namespace torneTec.SystemDesk.DomainModel.SoftwareSystemHelper.CompuMethods
+{
+    /// <summary>The kind of conversion that a compu method's direction defines.</summary>
+    public enum ConversionKind
+    {
+        Other,
+        LinearConversion
+    }
+
+    public static partial class ConversionExtensions
+    {
+        /// <summary>The kind of the conversion: LinearConversion for a LINEAR compu method's.</summary>
+        public static ConversionKind Kind(this IConversion conversion)
+        {
+            return conversion is ILinearConversion ? ConversionKind.LinearConversion : ConversionKind.Other;
+        }
+
+        private static (double Offset, double Factor, double Divisor)? Coefficients(ILinearConversion conversion)
+        {
+            ICompuRationalCoeffs coeffs = ScalesOf(conversion).FirstOrDefault()?.CompuRationalCoeffs.Value;
+            IList<double> numerator = coeffs?.CompuNumerator.Value?.V;
+            IList<double> denominator = coeffs?.CompuDenominator.Value?.V;
+            return numerator?.Count == 2 && denominator?.Count >= 1 && denominator[0] != 0 ? (numerator[0], numerator[1], denominator[0]) : null;
+        }
+
+        /// <summary>Converts the value in the conversion's direction: (offset + factor * value) / divisor of its scale; the value itself without coefficients.</summary>
+        public static double Compute(this ILinearConversion conversion, double value)
+        {
+            return Coefficients(conversion) is var (offset, factor, divisor) ? (offset + factor * value) / divisor : value;
+        }
+
+        /// <summary>Converts the value against the conversion's direction (the inverse of <see cref="Compute"/>).</summary>
+        public static double ComputeInverse(this ILinearConversion conversion, double value)
+        {
+            return Coefficients(conversion) is var (offset, factor, divisor) && factor != 0 ? (value * divisor - offset) / factor : value;
+        }
+    }
+}
+
+namespace torneTec.SystemDesk.DomainModel.EntityFoundation.Core
+{
+    public static class InternalLimitExtensions
+    {
+        extension(AUTOSAR.AsamHdo.Constraints.IDataConstr constr)
+        {
+            /// <summary>The strongest (greatest) internal lower limit of the constraint's rules; null where none is set.</summary>
+            public ILimitValueVariationPoint StrongestInternalMin => constr.DataConstrRules.Select(r => r.InternalConstrs.Value?.LowerLimit.Value)
+                .Where(l => l.CalculatedValue().HasValue).OrderByDescending(l => l.CalculatedValue()).FirstOrDefault();
+
+            /// <summary>The strongest (smallest) internal upper limit of the constraint's rules; null where none is set.</summary>
+            public ILimitValueVariationPoint StrongestInternalMax => constr.DataConstrRules.Select(r => r.InternalConstrs.Value?.UpperLimit.Value)
+                .Where(l => l.CalculatedValue().HasValue).OrderBy(l => l.CalculatedValue()).FirstOrDefault();
+        }
+
+        /// <summary>The value of the numerical variation point under the binding (formulas are not evaluated).</summary>
+        public static double? CalculatedValue(this AUTOSAR.AsamHdo.Constraints.IAbstractNumericalVariationPoint value, IList<RawMessage> messages, object bindingData) => value.CalculatedValue();
+
+        /// <summary>The value of the numerical value specification under the binding.</summary>
+        public static double? CalculatedValue(this INumericalValueSpecification value, object bindingData) => value.CalculatedValue();
     }
 }
 
@@ -87,24 +197,15 @@ namespace torneTec.SystemDesk.DomainModel.SoftwareSystemHelper.CommonStructure.I
     public static class ImplementationDataTypeContentHelper
     {
         /// <summary>The computation method of the data type's own SwDataDefProps.</summary>
-        public static ICompuMethod GetCompuMethod(this IImplementationDataTypeContent content)
+        public static ICompuMethod GetCompuMethod<T>(this T content) where T : IImplementationDataTypeContent
         {
             return content.GetSwDataDefProps()?.CompuMethodRef.Value;
         }
 
-        /// <summary>The base type of the data type: its own, or for a TYPE_REFERENCE that of the referenced type.</summary>
+        /// <summary>The base type of the data type: its own, or for a TYPE_REFERENCE that of the type it finally refers to.</summary>
         public static ISwBaseType GetBaseType(this IImplementationDataTypeContent content)
         {
-            var visited = new HashSet<IImplementationDataTypeContent>();
-            for (IImplementationDataTypeContent current = content; current != null && visited.Add(current); current = current.ResolveReference())
-            {
-                ISwBaseType baseType = current.GetSwDataDefProps()?.BaseTypeRef.Value;
-                if (baseType != null || current.Category.Value != "TYPE_REFERENCE")
-                {
-                    return baseType;
-                }
-            }
-            return null;
+            return content.ResolveReference()?.GetSwDataDefProps()?.BaseTypeRef.Value;
         }
 
         /// <summary>The kind of the data type's base type (UNKNOWN where it has none).</summary>
@@ -113,8 +214,113 @@ namespace torneTec.SystemDesk.DomainModel.SoftwareSystemHelper.CommonStructure.I
             return content.GetBaseType()?.GetBaseType() ?? BaseTypeEnum.UNKNOWN;
         }
 
-        /// <summary>The data type (element) that the content's TYPE_REFERENCEs finally lead to (itself for any other category); null for a loop or a missing reference.</summary>
-        public static IImplementationDataTypeContent ResolveReference(this IImplementationDataTypeContent content) => content.ResolveTypeReference();
+        /// <summary>The data type that a TYPE_REFERENCE finally refers to (the content itself for any other category); null for a missing reference or a loop.</summary>
+        public static IImplementationDataTypeContent ResolveReference(this IImplementationDataTypeContent content)
+        {
+            return content.ResolveTypeReference();
+        }
+
+        /// <summary>The computation method in effect: the data type's own, else that of the type its TYPE_REFERENCEs lead to.</summary>
+        public static ICompuMethod GetResultingCompuMethod(this IImplementationDataTypeContent content)
+        {
+            return content.GetCompuMethod() ?? content.ResolveReference()?.GetCompuMethod();
+        }
+
+        /// <summary>The computation method of the data type's SwDataDefProps.</summary>
+        public static ICompuMethod GetCompuMethod(this IAutosarDataTypeCommonBase dataType)
+        {
+            return dataType.GetSwDataDefProps()?.CompuMethodRef.Value;
+        }
+
+        /// <summary>The invalid value of the data type's own SwDataDefProps.</summary>
+        public static IValueSpecification GetInvalidValue(this IImplementationDataTypeContent content)
+        {
+            return content.GetSwDataDefProps()?.InvalidValue.Value;
+        }
+
+        /// <summary>The data constraint of the data type's own SwDataDefProps.</summary>
+        public static AUTOSAR.AsamHdo.Constraints.IDataConstr GetDataConstr(this IImplementationDataTypeContent content)
+        {
+            return content.GetSwDataDefProps()?.DataConstrRef.Value;
+        }
+
+        /// <summary>True where the data type can have an invalid value to check: any category but a pointer (DATA_REFERENCE, FUNCTION_REFERENCE).</summary>
+        public static bool CheckInvalidValue(this IImplementationDataTypeContent content)
+        {
+            return content.Category.Value != "DATA_REFERENCE" && content.Category.Value != "FUNCTION_REFERENCE";
+        }
+
+        /// <summary>
+        /// Checks that the value has the structure of the data type (element) with the host's value structure check;
+        /// the errors in the result, the warnings in <paramref name="warnings"/>.
+        /// </summary>
+        public static ElementCheckResult CheckConstantValueStructure<T>(this T content, IValueSpecification value, out ElementCheckResult warnings)
+            where T : IImplementationDataTypeContent
+        {
+            var errors = new List<RawMessage>();
+            var warningMessages = new List<RawMessage>();
+            ValueStructureCheck.Check(content, value, errors, warningMessages);
+            warnings = ValueStructureCheck.Collect(16, Severity.Warning, content, value, warningMessages);
+            return ValueStructureCheck.Collect(15, Severity.Error, content, value, errors);
+        }
+
+        /// <summary>The smallest value of the data type's base type (2C: signed, NONE: unsigned, IEEE754 and BOOLEAN by size); null where unknown.</summary>
+        public static double? GetBaseTypeMinValue(this IImplementationDataTypeContent content) => BaseTypeRange(content)?.Min;
+
+        /// <summary>The greatest value of the data type's base type (see <see cref="GetBaseTypeMinValue"/>).</summary>
+        public static double? GetBaseTypeMaxValue(this IImplementationDataTypeContent content) => BaseTypeRange(content)?.Max;
+
+        private static (double Min, double Max)? BaseTypeRange(IImplementationDataTypeContent content)
+        {
+            ISwBaseType baseType = content.GetBaseType();
+            uint? size = baseType?.BaseTypeSize.Value;
+            switch (baseType?.BaseTypeEncoding.Value)
+            {
+                case "2C" when size > 0 && size <= 64:
+                    return (-Math.Pow(2, size.Value - 1), Math.Pow(2, size.Value - 1) - 1);
+                case "NONE" when size > 0 && size <= 64:
+                    return (0, Math.Pow(2, size.Value) - 1);
+                case "IEEE754" when size == 32:
+                    return (float.MinValue, float.MaxValue);
+                case "IEEE754" when size == 64:
+                    return (double.MinValue, double.MaxValue);
+                case "BOOLEAN":
+                    return (0, 1);
+                default:
+                    return null;
+            }
+        }
+
+        /// <summary>
+        /// The internal value that the value specification stands for: a number as it is (a physical one converted by
+        /// the compu method where <paramref name="isPhysical"/> and the method is linear), a text the lower limit of
+        /// the compu method's scale with that symbol; null where there is none.
+        /// </summary>
+        public static double? GetResultingInternalScalar(this IValueSpecification value, ICompuMethod compuMethod, bool isPhysical)
+        {
+            switch (value?.GetResultingValue())
+            {
+                case INumericalValueSpecification number:
+                    double? result = number.CalculatedValue();
+                    return isPhysical && result.HasValue && compuMethod?.CompuInternalToPhysProxy is ILinearConversion linear && !linear.IsEmpty()
+                        ? linear.ComputeInverse(result.Value) : result;
+                case ITextValueSpecification text:
+                    return compuMethod?.CompuInternalToPhys.Value?.CompuScales
+                        .FirstOrDefault(scale => scale.GetResultingSymbol() == text.Value.Value)?.LowerLimit.Value.CalculatedValue();
+                default:
+                    return null;
+            }
+        }
+
+        /// <summary>Makes the content a TYPE_REFERENCE to the data type (creating its SwDataDefProps where needed).</summary>
+        public static bool TrySetTypeReference(this IImplementationDataTypeContent content, IImplementationDataType dataType)
+        {
+            content.Category.Set("TYPE_REFERENCE");
+            ISwDataDefProps props = content.SwDataDefProps.Value ?? content.SwDataDefProps.SetNew(false);
+            ISwDataDefPropsConditional variant = props.SwDataDefPropsVariants.FirstOrDefault() ?? props.SwDataDefPropsVariants.AddNew(false);
+            variant.ImplementationDataTypeRef.Set(dataType);
+            return true;
+        }
 
         /// <summary>Sets the category and shapes the sub-elements as it demands: an ARRAY has exactly one (its array element).</summary>
         public static bool TrySetCategory(this IImplementationDataTypeContent content, string category)
@@ -141,6 +347,7 @@ namespace torneTec.SystemDesk.DomainModel.AUTOSAR.CommonStructure.Implementation
     public partial interface IImplementationDataType
     {
         IValue<string> DynamicArraySizeProfile { get; }
+        IValue<bool?> IsStructWithOptionalElement { get; }
     }
 
     public partial interface IImplementationDataTypeElement
@@ -201,6 +408,80 @@ namespace torneTec.SystemDesk.DomainModel.AUTOSAR.CommonStructure.Implementation
             {
                 yield return used;
             }
+        }
+    }
+}
+
+namespace torneTec.SystemDesk.DomainModel.AUTOSAR.CommonStructure.ImplementationDataTypes
+{
+    /// <summary>
+    /// The host's checks of variable size arrays with a dynamic array size profile: a STRUCTURE of a size indicator
+    /// (VALUE or TYPE_REFERENCE) and a payload (ARRAY). Host messages (domain DomainModel): 20 not a STRUCTURE (category),
+    /// 21 not two elements (count), 22 size indicator of a wrong category, 23 payload not an ARRAY; and for VSA_LINEAR
+    /// 3608..3616 (payload: size semantics not fixed, array size set, size handling not all-indices, no element,
+    /// element semantics not linear, element handling not last-index-only; size indicator: semantics not fixed,
+    /// handling not all-indices, array size set).
+    /// </summary>
+    public static class VariableSizeArrayHelper
+    {
+        /// <summary>Finds the size indicator and the payload of the data type; false (with messages) where its structure does not hold them.</summary>
+        public static bool GetSizeIndicatorAndPayload(this IImplementationDataType dataType, out IImplementationDataTypeElement sizeField,
+            out IImplementationDataTypeElement payloadField, IList<RawMessage> messages)
+        {
+            sizeField = dataType.SubElements.ElementAtOrDefault(0);
+            payloadField = dataType.SubElements.ElementAtOrDefault(1);
+            int before = messages.Count;
+            if (dataType.Category.Value != "STRUCTURE")
+            {
+                messages.Add(HostMessages.Create(20, Severity.Error, dataType, null, dataType.Category.Value ?? string.Empty));
+            }
+            else if (dataType.SubElements.Count != 2)
+            {
+                messages.Add(HostMessages.Create(21, Severity.Error, dataType, null, dataType.SubElements.Count.ToString()));
+            }
+            else
+            {
+                if (sizeField.Category.Value != "VALUE" && sizeField.Category.Value != "TYPE_REFERENCE")
+                {
+                    messages.Add(HostMessages.Create(22, Severity.Error, dataType, sizeField, sizeField.Category.Value ?? string.Empty));
+                }
+                if (payloadField.Category.Value != "ARRAY")
+                {
+                    messages.Add(HostMessages.Create(23, Severity.Error, dataType, payloadField, payloadField.Category.Value ?? string.Empty));
+                }
+            }
+            return messages.Count == before;
+        }
+
+        private static bool IsFixed(ArraySizeSemanticsEnum semantics) => semantics == ArraySizeSemanticsEnum.FIX_SIZE || semantics == ArraySizeSemanticsEnum.FIXED_SIZE;
+
+        /// <summary>Checks the size indicator and the payload against the VSA_LINEAR profile; adds a message per deviation.</summary>
+        public static void CheckIsVsaLinearProfile(this IImplementationDataType dataType, IList<RawMessage> messages)
+        {
+            if (!dataType.GetSizeIndicatorAndPayload(out IImplementationDataTypeElement sizeField, out IImplementationDataTypeElement payload, messages))
+            {
+                return;
+            }
+            void Check(bool holds, int code, IImplementationDataTypeElement element)
+            {
+                if (!holds)
+                {
+                    messages.Add(HostMessages.Create(code, Severity.Error, dataType, element));
+                }
+            }
+            Check(IsFixed(payload.ArraySizeSemantics.Value), 3608, payload);
+            Check(payload.ArraySize.Value == null, 3609, payload);
+            Check(payload.ArraySizeHandling.Value == ArraySizeHandlingEnum.ALL_INDICES_SEMANTICS, 3610, payload);
+            IImplementationDataTypeElement element = payload.SubElements.FirstOrDefault();
+            Check(element != null, 3611, payload);
+            if (element != null)
+            {
+                Check(element.ArraySizeSemantics.Value == ArraySizeSemanticsEnum.LINEAR, 3612, element);
+                Check(element.ArraySizeHandling.Value == ArraySizeHandlingEnum.LAST_INDEX_ONLY, 3613, element);
+            }
+            Check(IsFixed(sizeField.ArraySizeSemantics.Value), 3614, sizeField);
+            Check(sizeField.ArraySizeHandling.Value == ArraySizeHandlingEnum.ALL_INDICES_SEMANTICS, 3615, sizeField);
+            Check(sizeField.ArraySize.Value == null, 3616, sizeField);
         }
     }
 }
@@ -294,6 +575,65 @@ namespace torneTec.SystemDesk.DomainModel.SoftwareSystemHelper
     }
 }
 
+namespace torneTec.SystemDesk.DomainModel.AUTOSAR.GenericStructure.GeneralTemplateClasses
+{
+    /// <summary>A package of a project (AUTOSAR ARPackage): sub-packages and elements.</summary>
+    public interface IARPackage : IIdentifiable
+    {
+        IList<IARPackage> ArPackages { get; }
+        IList<IBaseElement> Elements { get; }
+    }
+}
+
+namespace torneTec.SystemDesk.DomainModel.AUTOSAR.SWComponentTemplate.Communication
+{
+    public partial interface IProject
+    {
+        IList<IARPackage> ArPackages { get; }
+    }
+}
+
+namespace torneTec.SystemDesk.DomainModel.SoftwareSystemHelper
+{
+    public static class NumericalValueHelper
+    {
+        /// <summary>Sets the value of the numerical variation point.</summary>
+        public static bool TrySetValue(this AUTOSAR.AsamHdo.Constraints.IAbstractNumericalVariationPoint point, double value)
+        {
+            point.Value.Set(value);
+            return true;
+        }
+    }
+}
+
+namespace torneTec.SystemDesk.DomainModel.EntityFoundation.Core
+{
+    public static class ProjectHelper
+    {
+        /// <summary>The elements of the project at the path of short names (e.g. "/Package/Sub/Element"); none without a project.</summary>
+        public static IEnumerable<IBaseElement> GetElementsByArPath(this AUTOSAR.SWComponentTemplate.Communication.IProject project, string path, char separator)
+        {
+            IEnumerable<IBaseElement> current = project == null ? Enumerable.Empty<IBaseElement>() : new IBaseElement[] { project };
+            foreach (string name in path.Split(new[] { separator }, StringSplitOptions.RemoveEmptyEntries))
+            {
+                current = current.SelectMany(e => ((Element)(object)e).Children()).Where(e => Element.NameOf(e) == name).ToList();
+            }
+            return current;
+        }
+
+        /// <summary>Moves the item of the list to the index.</summary>
+        public static bool TryMove<T>(this IList<T> list, T item, int index)
+        {
+            if (!list.Remove(item))
+            {
+                return false;
+            }
+            list.Insert(Math.Min(index, list.Count), item);
+            return true;
+        }
+    }
+}
+
 namespace torneTec.SystemDesk.DomainModel.EntityFoundation.Core
 {
     public static class CategoryValidity
@@ -326,7 +666,7 @@ namespace torneTec.SystemDesk.DomainModel.AUTOSAR
     /// <summary>
     /// The multiplicities that AUTOSAR allows for the attributes of an element's SwDataDefProps (its first variant),
     /// by the kind and category of the element, and the checks against them. A check gives a host message
-    /// (domain DomainModel, 10: attribute set more often than allowed, 11: required attribute missing; parameters:
+    /// (domain DomainModel, 30: attribute set more often than allowed, 31: required attribute missing; parameters:
     /// the element, its SwDataDefProps, the attribute, the allowed multiplicity).
     /// </summary>
     public static class SwDataDefPropsMultiplicities
@@ -436,7 +776,7 @@ namespace torneTec.SystemDesk.DomainModel.AUTOSAR
             Multiplicity allowed = Of(element, attribute);
             int count = Count(element, attribute);
             message = count > allowed.Max || count < allowed.Min
-                ? HostMessages.Create(count > allowed.Max ? 10 : 11, Severity.Error, element, element.GetSwDataDefProps(), attribute, allowed.Min + ".." + allowed.Max)
+                ? HostMessages.Create(count > allowed.Max ? 30 : 31, Severity.Error, element, element.GetSwDataDefProps(), attribute, allowed.Min + ".." + allowed.Max)
                 : null;
         }
 

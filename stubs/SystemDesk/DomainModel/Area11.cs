@@ -607,7 +607,6 @@ namespace torneTec.SystemDesk.DomainModel.AUTOSAR.CommonStructure.Constants
 {
     public partial interface ITextValueSpecification
     {
-        IValue<string> Value { get; }
     }
 }
 
