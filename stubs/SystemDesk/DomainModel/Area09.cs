@@ -2,9 +2,12 @@
 // helpers that the rules of area 09 (communication specifications) call. Helpers compute their answer
 // from the model, with the AUTOSAR meaning of their names. Not the real domain model.
 using System.Collections.Generic;
+using System.Globalization;
 using System.Linq;
 using torneTec.SystemDesk.DomainModel.AUTOSAR.AdaptivePlatform.ApplicationDesign.PortInterface;
+using torneTec.SystemDesk.DomainModel.AUTOSAR.AsamHdo.ComputationMethod;
 using torneTec.SystemDesk.DomainModel.AUTOSAR.BswModuleTemplate.BswBehavior;
+using torneTec.SystemDesk.DomainModel.AUTOSAR.CommonStructure.ImplementationDataTypes;
 using torneTec.SystemDesk.DomainModel.AUTOSAR.CommonStructure.Constants;
 using torneTec.SystemDesk.DomainModel.AUTOSAR.CommonStructure.ModeDeclaration;
 using torneTec.SystemDesk.DomainModel.AUTOSAR.DataDictionary;
@@ -16,6 +19,8 @@ using torneTec.SystemDesk.DomainModel.AUTOSAR.SWComponentTemplate.PortInterface;
 using torneTec.SystemDesk.DomainModel.AUTOSAR.SWComponentTemplate.SwcInternalBehavior;
 using torneTec.SystemDesk.DomainModel.EntityFoundation.Core;
 using torneTec.SystemDesk.DomainModel.EntityFoundation.EntityDescriptors;
+using torneTec.SystemDesk.DomainModel.SoftwareSystemHelper.CompuMethods;
+using torneTec.SystemDesk.DomainModel.SoftwareSystemHelper.SwDataDefProps;
 
 namespace torneTec.SystemDesk.DomainModel.AUTOSAR.SWComponentTemplate.Communication
 {
@@ -71,6 +76,7 @@ namespace torneTec.SystemDesk.DomainModel.AUTOSAR.SWComponentTemplate.Communicat
     {
         IValue<double?> AliveTimeout { get; }
         IValue<bool?> EnableUpdate { get; }
+        IValue<IValueSpecification> InitValue { get; }
     }
 
     public partial interface IQueuedReceiverComSpec : IReceiverComSpec
@@ -241,6 +247,7 @@ namespace torneTec.SystemDesk.DomainModel.AUTOSAR.SWComponentTemplate.Datatype
 {
     public partial interface IAutosarDataPrototype : IDataPrototype
     {
+        IValue<IAutosarDataType> TypeTref { get; }
     }
 
     public partial interface IVariableDataPrototype : IAutosarDataPrototype
@@ -326,5 +333,104 @@ namespace torneTec.SystemDesk.DomainModel.AUTOSAR.SWComponentTemplate.SwcInterna
         /// <summary>The runnable's explicit read access (dataReadAccess) to the data prototype; null where it has none.</summary>
         public static IVariableAccess GetDataReadAccessTargetDataPrototypeRef(this IRunnableEntity runnable, IDataPrototype dataPrototype) =>
             runnable.DataReadAccesss.FirstOrDefault(a => a.AccessedVariable.Value?.AutosarVariableIref.Value?.TargetDataPrototypeRef.Value == dataPrototype);
+    }
+}
+
+namespace torneTec.SystemDesk.DomainModel.SoftwareSystemHelper.SwDataDefProps
+{
+    /// <summary>The SwDataDefProps that result for a data prototype from all the levels that set them.</summary>
+    public partial interface ISwDataDefPropsHelper
+    {
+        IValueSpecification InvalidValue { get; set; }
+        ICompuMethod CompuMethodRef { get; set; }
+    }
+
+    public static class ComponentSwDataDefPropsExtensions
+    {
+        /// <summary>
+        /// The SwDataDefProps that result for the data prototype (of the component type's ports): those of its
+        /// data type, over those of the implementation data types that its TYPE_REFERENCEs lead to, under the
+        /// prototype's own (a nearer level wins).
+        /// </summary>
+        public static ISwDataDefPropsHelper GetResultingSwDataDefProps(this ISwComponentType componentType, IDataPrototype prototype)
+        {
+            var levels = new List<ISwDataDefPropsConditional> { prototype.GetSwDataDefProps() };
+            var visited = new HashSet<IAutosarDataType>();
+            for (IAutosarDataType type = (prototype as IAutosarDataPrototype)?.TypeTref.Value; type != null && visited.Add(type);
+                type = type is IImplementationDataType idt && idt.Category.Value == "TYPE_REFERENCE" ? idt.GetSwDataDefProps()?.ImplementationDataTypeRef.Value : null)
+            {
+                levels.Add(type.GetSwDataDefProps());
+            }
+            var helper = Element.Create<ISwDataDefPropsHelper>();
+            IValueSpecification invalidValue = levels.Select(l => l?.InvalidValue.Value).FirstOrDefault(v => v != null);
+            // The helper shows the invalid value where it stands: setting it must not make the helper its owner.
+            var element = invalidValue as Element;
+            Element owner = element?.OwnerElement;
+            string property = element?.OwnerProperty;
+            helper.InvalidValue = invalidValue;
+            if (element != null)
+            {
+                element.OwnerElement = owner;
+                element.OwnerProperty = property;
+            }
+            helper.CompuMethodRef = levels.Select(l => l?.CompuMethodRef.Value).FirstOrDefault(c => c != null);
+            return helper;
+        }
+    }
+}
+
+namespace torneTec.SystemDesk.DomainModel.AUTOSAR.CommonStructure.Constants
+{
+    public partial interface ITextValueSpecification : IValueSpecification
+    {
+        IValue<string> Value { get; }
+    }
+
+    /// <summary>The host's reading of value specifications.</summary>
+    public static class ValueSpecificationScalarExtensions
+    {
+        /// <summary>
+        /// The internal (coded) value that the value specification stands for: a number itself (a physical one,
+        /// with <paramref name="physical"/>, through the inverse of a LINEAR compu method), a text through the
+        /// texttable scale of the compu method that yields it (its lower limit), a constant reference through the
+        /// constant's value; null for anything else.
+        /// </summary>
+        public static double? GetResultingInternalScalar(this IValueSpecification value, ICompuMethod compuMethod, bool physical)
+        {
+            var visited = new HashSet<IValueSpecification>();
+            while (value is IConstantReference reference && visited.Add(value))
+            {
+                value = reference.ConstantRef.Value?.ValueSpec.Value;
+            }
+            switch (value)
+            {
+                case INumericalValueSpecification number when physical && compuMethod?.Category.Value == "LINEAR":
+                    IList<ICompuScale> scales = compuMethod.CompuInternalToPhys.Value?.CompuScales;
+                    ICompuRationalCoeffs coeffs = scales?.Count == 1 ? scales[0].CompuRationalCoeffs.Value : null;
+                    IList<double> numerator = coeffs?.CompuNumerator.Value?.V;
+                    IList<double> denominator = coeffs?.CompuDenominator.Value?.V;
+                    return numerator?.Count == 2 && numerator[1] != 0 && denominator?.Count == 1 && number.Value.Value is double phys
+                        ? (phys * denominator[0] - numerator[0]) / numerator[1] : null;
+                case INumericalValueSpecification number:
+                    return number.Value.Value;
+                case ITextValueSpecification text:
+                    return compuMethod?.CompuInternalToPhys.Value?.CompuScales
+                        .FirstOrDefault(scale => scale.GetResultingSymbol() == text.Value.Value || scale.CompuConst.Value?.Vt.Value == text.Value.Value)
+                        ?.LowerLimit.Value.CalculatedValue();
+                default:
+                    return null;
+            }
+        }
+
+        /// <summary>The value specification as a text: a number, a quoted text, a constant's name, {elements} of arrays and records.</summary>
+        public static string ReadableString(this IValueSpecification value) => value switch
+        {
+            INumericalValueSpecification number => number.Value.Value?.ToString(CultureInfo.InvariantCulture) ?? string.Empty,
+            ITextValueSpecification text => "\"" + text.Value.Value + "\"",
+            IConstantReference reference => reference.ConstantRef.Value == null ? string.Empty : Element.NameOf(reference.ConstantRef.Value),
+            IArrayValueSpecification array => "{" + string.Join(", ", array.Elements.Select(ReadableString)) + "}",
+            IRecordValueSpecification record => "{" + string.Join(", ", record.Fields.Select(ReadableString)) + "}",
+            _ => string.Empty
+        };
     }
 }
