@@ -374,7 +374,7 @@ namespace torneTec.SystemDesk.DomainModel.AUTOSAR.CommonStructure.Constants
 namespace torneTec.SystemDesk.DomainModel.SoftwareSystemHelper
 {
     /// <summary>Names of application data type features (SystemDesk's ApplicationDataTypeInfo).</summary>
-    public static class ApplicationDataTypeInfo
+    public static partial class ApplicationDataTypeInfo
     {
         /// <summary>The dynamic array size profiles that AUTOSAR defines for variable size arrays.</summary>
         public static readonly string[] VsaProfiles = { "VSA_LINEAR", "VSA_SQUARE", "VSA_RECTANGULAR", "VSA_FULLY_FLEXIBLE" };

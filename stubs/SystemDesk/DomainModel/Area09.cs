@@ -46,8 +46,6 @@ namespace torneTec.SystemDesk.DomainModel.AUTOSAR.SWComponentTemplate.Communicat
 
     public partial interface ISenderComSpec : IPPortComSpec
     {
-        IValue<IAutosarDataPrototype> DataElementRef { get; }
-        IValue<ITransmissionAcknowledgementRequest> TransmissionAcknowledge { get; }
         IValue<HandleOutOfRangeEnum> HandleOutOfRange { get; }
     }
 
@@ -59,12 +57,6 @@ namespace torneTec.SystemDesk.DomainModel.AUTOSAR.SWComponentTemplate.Communicat
     {
     }
 
-    /// <summary>The request of a sender com spec for an acknowledgement of the transmission, with its timeout.</summary>
-    public partial interface ITransmissionAcknowledgementRequest : IBaseElement
-    {
-        IValue<double?> Timeout { get; }
-    }
-
     public partial interface IReceiverComSpec : IRPortComSpec
     {
         IValue<IAutosarDataPrototype> DataElementRef { get; }
@@ -74,7 +66,6 @@ namespace torneTec.SystemDesk.DomainModel.AUTOSAR.SWComponentTemplate.Communicat
 
     public partial interface INonqueuedReceiverComSpec : IReceiverComSpec
     {
-        IValue<double?> AliveTimeout { get; }
         IValue<bool?> EnableUpdate { get; }
         IValue<IValueSpecification> InitValue { get; }
     }
@@ -85,23 +76,10 @@ namespace torneTec.SystemDesk.DomainModel.AUTOSAR.SWComponentTemplate.Communicat
         IValue<HandleOutOfRangeStatusEnum> HandleOutOfRangeStatus { get; }
     }
 
-    public partial interface IServerComSpec : IPPortComSpec
-    {
-        IValue<IClientServerOperation> OperationRef { get; }
-        IValue<uint?> QueueLength { get; }
-    }
-
     public partial interface IModeSwitchSenderComSpec : IPPortComSpec
     {
         IValue<IModeDeclarationGroupPrototype> ModeGroupRef { get; }
         IValue<uint?> QueueLength { get; }
-        IValue<IModeSwitchedAckRequest> ModeSwitchedAck { get; }
-    }
-
-    /// <summary>The request of a mode switch sender com spec for an acknowledgement of the mode switch, with its timeout.</summary>
-    public interface IModeSwitchedAckRequest : IBaseElement
-    {
-        IValue<double?> Timeout { get; }
     }
 
     public static class PortComSpecExtensions
@@ -128,11 +106,6 @@ namespace torneTec.SystemDesk.DomainModel.AUTOSAR.SWComponentTemplate.Communicat
 
 namespace torneTec.SystemDesk.DomainModel.AUTOSAR.SWComponentTemplate.Components
 {
-    public partial interface IAbstractProvidedPortPrototype : IPortPrototype, IContextPPortRef
-    {
-        IList<IPPortComSpec> ProvidedComSpecs { get; }
-    }
-
     /// <summary>The host's access to the com specs of a port and their conversions.</summary>
     public static class PortComSpecsExtensions
     {
@@ -184,22 +157,6 @@ namespace torneTec.SystemDesk.DomainModel.AUTOSAR.SWComponentTemplate.Components
 
 namespace torneTec.SystemDesk.DomainModel.AUTOSAR.SWComponentTemplate.PortInterface
 {
-    /// <summary>What the RTE does with an invalidated data element.</summary>
-    public enum HandleInvalidEnum
-    {
-        UNDEFINED = 0,
-        KEEP = 1,
-        Keep = KEEP,
-        REPLACE = 2,
-        UNINIT_OF_DATA_RECEVIED = 3,
-    }
-
-    /// <summary>A port that can be the context R port of an instance reference: a required port.</summary>
-    public partial interface IContextRPortRef
-    {
-        IList<IRPortComSpec> RequiredComSpecs { get; }
-    }
-
     /// <summary>A port that can be the context P port of an instance reference: a provided port.</summary>
     public partial interface IContextPPortRef : IPortPrototype
     {
@@ -218,11 +175,6 @@ namespace torneTec.SystemDesk.DomainModel.AUTOSAR.SWComponentTemplate.PortInterf
         IValue<IModeDeclarationGroupPrototype> ModeGroup { get; }
     }
 
-    public partial interface IInvalidationPolicy
-    {
-        IValue<HandleInvalidEnum> HandleInvalid { get; }
-    }
-
     public static class PortInterfaceExtensions
     {
         /// <summary>The invalidation policy that the interface sets for the data element; UNDEFINED where it sets none.</summary>
@@ -236,18 +188,12 @@ namespace torneTec.SystemDesk.DomainModel.AUTOSAR.SWComponentTemplate.PortInterf
 
 namespace torneTec.SystemDesk.DomainModel.AUTOSAR.CommonStructure.ModeDeclaration
 {
-    public partial interface IPModeGroupInAtomicSwcInstanceRef : IModeGroupInAtomicSwcInstanceRef
-    {
-        IValue<IContextPPortRef> ContextPPortRef { get; }
-        IValue<IModeDeclarationGroupPrototype> TargetModeGroupRef { get; }
-    }
 }
 
 namespace torneTec.SystemDesk.DomainModel.AUTOSAR.SWComponentTemplate.Datatype
 {
     public partial interface IAutosarDataPrototype : IDataPrototype
     {
-        IValue<IAutosarDataType> TypeTref { get; }
     }
 
     public partial interface IVariableDataPrototype : IAutosarDataPrototype
@@ -261,70 +207,17 @@ namespace torneTec.SystemDesk.DomainModel.AUTOSAR.SWComponentTemplate.Datatype
 
 namespace torneTec.SystemDesk.DomainModel.AUTOSAR.DataDictionary
 {
-    public partial interface ISwDataDefPropsConditional
-    {
-        IValue<SwImplPolicyEnum> SwImplPolicy { get; }
-    }
-
-    public static class SwImplPolicyExtensions
-    {
-        /// <summary>The implementation policy of the data prototype: that of its data definition properties.</summary>
-        public static SwImplPolicyEnum GetSwImplPolicy(this IAutosarDataPrototype prototype) =>
-            prototype.SwDataDefProps.Value?.GetConditional()?.SwImplPolicy.Value ?? SwImplPolicyEnum.NOTSET;
-    }
 }
 
 namespace torneTec.SystemDesk.DomainModel.AUTOSAR.SWComponentTemplate.SwcInternalBehavior
 {
     public partial interface ISwcInternalBehavior
     {
-        IList<IRTEEvent> Events { get; }
-        IList<IRunnableEntity> Runnables { get; }
         IList<IVariableDataPrototype> ArTypedPerInstanceMemorys { get; }
-        IList<IVariableDataPrototype> StaticMemorys { get; }
-    }
-
-    public partial interface IDataSendCompletedEvent : IRTEEvent
-    {
-        IValue<IVariableAccess> EventSourceRef { get; }
-    }
-
-    public partial interface IDataWriteCompletedEvent : IRTEEvent
-    {
-        IValue<IVariableAccess> EventSourceRef { get; }
-    }
-
-    public partial interface IModeSwitchedAckEvent : IRTEEvent
-    {
-        IValue<IModeSwitchPoint> EventSourceRef { get; }
-    }
-
-    public partial interface IModeSwitchPoint
-    {
-        IValue<IPModeGroupInAtomicSwcInstanceRef> ModeGroupIref { get; }
-    }
-
-    public partial interface IRunnableEntity
-    {
-        ICreateableListDescriptor<IVariableAccess> DataReadAccesss { get; }
-    }
-
-    public partial interface IVariableAccess
-    {
-        IValue<IAutosarVariableRef> AccessedVariable { get; }
-    }
-
-    public partial interface IAutosarVariableRef
-    {
-        IValue<IVariableInAtomicSWCTypeInstanceRef> AutosarVariableIref { get; }
-        IValue<IVariableDataPrototype> LocalVariableRef { get; }
     }
 
     public partial interface IVariableInAtomicSWCTypeInstanceRef
     {
-        IValue<IPortPrototype> PortPrototypeRef { get; }
-        IValue<IDataPrototype> TargetDataPrototypeRef { get; }
-        IValue<IVariableDataPrototype> RootVariableDataPrototypeRef { get; }
         IList<IApplicationCompositeElementDataPrototype> ContextDataPrototypeRef { get; }
     }
 

@@ -38,12 +38,6 @@ namespace torneTec.SystemDesk.DomainModel.EntityFoundation.Core
             /// <summary>The name of the element's type (its interface without the leading I).</summary>
             public string ElementType => element == null ? string.Empty : Element.InterfaceOf(element).Name.Substring(1);
         }
-
-        /// <summary>
-        /// What an <see cref="IValue{T}"/> holds, as <typeparamref name="T"/> (default when it holds none or another
-        /// kind). On object because C# cannot infer the holder's type argument beside an explicit <typeparamref name="T"/>.
-        /// </summary>
-        public static T ValueAs<T>(this object holder) => holder is Element.IHolder h && h.Held is T value ? value : default;
     }
 }
 
@@ -92,6 +86,8 @@ namespace torneTec.SystemDesk.DomainModel.EntityFoundation.Core
                     return new[] { "FIXED_LENGTH", "VARIABLE_LENGTH" };
                 case ICompuMethod _:
                     return CompuMethodCategories.ToArray();
+                case AUTOSAR.CommonStructure.ModeDeclaration.IModeDeclarationGroup _:
+                    return new[] { "ALPHABETIC_ORDER", "EXPLICIT_ORDER" };
                 default:
                     return new string[0];
             }
@@ -155,7 +151,6 @@ namespace torneTec.SystemDesk.DomainModel.AUTOSAR.DataDictionary
     public partial interface ISwDataDefPropsConditional
     {
         IValue<IDataConstr> DataConstrRef { get; }
-        IValue<IImplementationDataType> ImplementationDataTypeRef { get; }
     }
 
     public static class SwDataDefPropsConditionalHelper
@@ -212,7 +207,7 @@ namespace torneTec.SystemDesk.DomainModel.AUTOSAR.CommonStructure.Implementation
                     case "VALUE":
                         return true;
                     case "TYPE_REFERENCE":
-                        type = type.SwDataDefProps.Value?.GetConditional()?.ImplementationDataTypeRef.Value;
+                        type = type.SwDataDefProps.Value?.GetConditional()?.ImplementationDataTypeRef.Value as IImplementationDataType;
                         break;
                     default:
                         return false;
@@ -431,7 +426,6 @@ namespace torneTec.SystemDesk.DomainModel.AUTOSAR.SWComponentTemplate.SwcInterna
 {
     public partial interface IPortDefinedArgumentValue
     {
-        IValue<IImplementationDataType> ValueTypeTref { get; }
     }
 }
 
