@@ -57,6 +57,11 @@ namespace torneTec.SystemDesk.DomainModel.AUTOSAR.SWComponentTemplate.Communicat
     {
     }
 
+    /// <summary>The request of a sender com spec for an acknowledgement of the transmission, with its timeout.</summary>
+    public partial interface ITransmissionAcknowledgementRequest : IBaseElement
+    {
+    }
+
     public partial interface IReceiverComSpec : IRPortComSpec
     {
         IValue<IAutosarDataPrototype> DataElementRef { get; }
@@ -67,13 +72,16 @@ namespace torneTec.SystemDesk.DomainModel.AUTOSAR.SWComponentTemplate.Communicat
     public partial interface INonqueuedReceiverComSpec : IReceiverComSpec
     {
         IValue<bool?> EnableUpdate { get; }
-        IValue<IValueSpecification> InitValue { get; }
     }
 
     public partial interface IQueuedReceiverComSpec : IReceiverComSpec
     {
         IValue<uint?> QueueLength { get; }
         IValue<HandleOutOfRangeStatusEnum> HandleOutOfRangeStatus { get; }
+    }
+
+    public partial interface IServerComSpec : IPPortComSpec
+    {
     }
 
     public partial interface IModeSwitchSenderComSpec : IPPortComSpec
@@ -106,6 +114,10 @@ namespace torneTec.SystemDesk.DomainModel.AUTOSAR.SWComponentTemplate.Communicat
 
 namespace torneTec.SystemDesk.DomainModel.AUTOSAR.SWComponentTemplate.Components
 {
+    public partial interface IAbstractProvidedPortPrototype : IPortPrototype, IContextPPortRef
+    {
+    }
+
     /// <summary>The host's access to the com specs of a port and their conversions.</summary>
     public static class PortComSpecsExtensions
     {
@@ -157,6 +169,11 @@ namespace torneTec.SystemDesk.DomainModel.AUTOSAR.SWComponentTemplate.Components
 
 namespace torneTec.SystemDesk.DomainModel.AUTOSAR.SWComponentTemplate.PortInterface
 {
+    /// <summary>A port that can be the context R port of an instance reference: a required port.</summary>
+    public partial interface IContextRPortRef
+    {
+    }
+
     /// <summary>A port that can be the context P port of an instance reference: a provided port.</summary>
     public partial interface IContextPPortRef : IPortPrototype
     {
@@ -175,6 +192,10 @@ namespace torneTec.SystemDesk.DomainModel.AUTOSAR.SWComponentTemplate.PortInterf
         IValue<IModeDeclarationGroupPrototype> ModeGroup { get; }
     }
 
+    public partial interface IInvalidationPolicy
+    {
+    }
+
     public static class PortInterfaceExtensions
     {
         /// <summary>The invalidation policy that the interface sets for the data element; UNDEFINED where it sets none.</summary>
@@ -188,6 +209,9 @@ namespace torneTec.SystemDesk.DomainModel.AUTOSAR.SWComponentTemplate.PortInterf
 
 namespace torneTec.SystemDesk.DomainModel.AUTOSAR.CommonStructure.ModeDeclaration
 {
+    public partial interface IPModeGroupInAtomicSwcInstanceRef : IModeGroupInAtomicSwcInstanceRef
+    {
+    }
 }
 
 namespace torneTec.SystemDesk.DomainModel.AUTOSAR.SWComponentTemplate.Datatype
@@ -207,6 +231,10 @@ namespace torneTec.SystemDesk.DomainModel.AUTOSAR.SWComponentTemplate.Datatype
 
 namespace torneTec.SystemDesk.DomainModel.AUTOSAR.DataDictionary
 {
+    public partial interface ISwDataDefPropsConditional
+    {
+    }
+
 }
 
 namespace torneTec.SystemDesk.DomainModel.AUTOSAR.SWComponentTemplate.SwcInternalBehavior
@@ -214,11 +242,40 @@ namespace torneTec.SystemDesk.DomainModel.AUTOSAR.SWComponentTemplate.SwcInterna
     public partial interface ISwcInternalBehavior
     {
         IList<IVariableDataPrototype> ArTypedPerInstanceMemorys { get; }
+        IList<IVariableDataPrototype> StaticMemorys { get; }
+    }
+
+    public partial interface IDataSendCompletedEvent : IRTEEvent
+    {
+    }
+
+    public partial interface IDataWriteCompletedEvent : IRTEEvent
+    {
+    }
+
+    public partial interface IModeSwitchedAckEvent : IRTEEvent
+    {
+    }
+
+    public partial interface IModeSwitchPoint
+    {
+    }
+
+    public partial interface IRunnableEntity
+    {
+    }
+
+    public partial interface IVariableAccess
+    {
+    }
+
+    public partial interface IAutosarVariableRef
+    {
     }
 
     public partial interface IVariableInAtomicSWCTypeInstanceRef
     {
-        IList<IApplicationCompositeElementDataPrototype> ContextDataPrototypeRef { get; }
+        IValue<IVariableDataPrototype> RootVariableDataPrototypeRef { get; }
     }
 
     public static class RunnableDataAccessExtensions
@@ -234,7 +291,6 @@ namespace torneTec.SystemDesk.DomainModel.SoftwareSystemHelper.SwDataDefProps
     /// <summary>The SwDataDefProps that result for a data prototype from all the levels that set them.</summary>
     public partial interface ISwDataDefPropsHelper
     {
-        IValueSpecification InvalidValue { get; set; }
         ICompuMethod CompuMethodRef { get; set; }
     }
 
