@@ -242,7 +242,6 @@ namespace torneTec.SystemDesk.DomainModel.AUTOSAR.SWComponentTemplate.SwcInterna
     public partial interface ISwcInternalBehavior
     {
         IList<IVariableDataPrototype> ArTypedPerInstanceMemorys { get; }
-        IList<IVariableDataPrototype> StaticMemorys { get; }
     }
 
     public partial interface IDataSendCompletedEvent : IRTEEvent
