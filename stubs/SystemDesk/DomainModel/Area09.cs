@@ -64,7 +64,6 @@ namespace torneTec.SystemDesk.DomainModel.AUTOSAR.SWComponentTemplate.Communicat
 
     public partial interface IReceiverComSpec : IRPortComSpec
     {
-        IValue<IAutosarDataPrototype> DataElementRef { get; }
         IValue<HandleOutOfRangeEnum> HandleOutOfRange { get; }
         IValue<IVariableAccess> ReplaceWith { get; }
     }
@@ -86,7 +85,6 @@ namespace torneTec.SystemDesk.DomainModel.AUTOSAR.SWComponentTemplate.Communicat
 
     public partial interface IModeSwitchSenderComSpec : IPPortComSpec
     {
-        IValue<IModeDeclarationGroupPrototype> ModeGroupRef { get; }
         IValue<uint?> QueueLength { get; }
     }
 
@@ -189,7 +187,6 @@ namespace torneTec.SystemDesk.DomainModel.AUTOSAR.SWComponentTemplate.PortInterf
 
     public partial interface IModeSwitchInterface : IPortInterface
     {
-        IValue<IModeDeclarationGroupPrototype> ModeGroup { get; }
     }
 
     public partial interface IInvalidationPolicy
@@ -241,7 +238,6 @@ namespace torneTec.SystemDesk.DomainModel.AUTOSAR.SWComponentTemplate.SwcInterna
 {
     public partial interface ISwcInternalBehavior
     {
-        IList<IVariableDataPrototype> ArTypedPerInstanceMemorys { get; }
     }
 
     public partial interface IDataSendCompletedEvent : IRTEEvent

@@ -117,12 +117,10 @@ namespace torneTec.SystemDesk.DomainModel.AUTOSAR.SWComponentTemplate.PortInterf
 
     public partial interface INvDataInterface : IPortInterface
     {
-        IList<IVariableDataPrototype> NvDatas { get; }
     }
 
     public partial interface IParameterInterface : IPortInterface
     {
-        IList<IParameterDataPrototype> Parameters { get; }
     }
 }
 
