@@ -291,27 +291,6 @@ namespace torneTec.SystemDesk.DomainModel.SoftwareSystemHelper.CommonStructure.I
             }
         }
 
-        /// <summary>
-        /// The internal value that the value specification stands for: a number as it is (a physical one converted by
-        /// the compu method where <paramref name="isPhysical"/> and the method is linear), a text the lower limit of
-        /// the compu method's scale with that symbol; null where there is none.
-        /// </summary>
-        public static double? GetResultingInternalScalar(this IValueSpecification value, ICompuMethod compuMethod, bool isPhysical)
-        {
-            switch (value?.GetResultingValue())
-            {
-                case INumericalValueSpecification number:
-                    double? result = number.CalculatedValue();
-                    return isPhysical && result.HasValue && compuMethod?.CompuInternalToPhysProxy is ILinearConversion linear && !linear.IsEmpty()
-                        ? linear.ComputeInverse(result.Value) : result;
-                case ITextValueSpecification text:
-                    return compuMethod?.CompuInternalToPhys.Value?.CompuScales
-                        .FirstOrDefault(scale => scale.GetResultingSymbol() == text.Value.Value)?.LowerLimit.Value.CalculatedValue();
-                default:
-                    return null;
-            }
-        }
-
         /// <summary>Makes the content a TYPE_REFERENCE to the data type (creating its SwDataDefProps where needed).</summary>
         public static bool TrySetTypeReference(this IImplementationDataTypeContent content, IImplementationDataType dataType)
         {
