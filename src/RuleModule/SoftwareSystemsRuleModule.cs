@@ -303,6 +303,10 @@ namespace torneTec.SystemDesk.DomainRules.SoftwareSystems
                 Rule<global::torneTec.SystemDesk.DomainRules.SoftwareSystems.SwConnectorCircularReferenceValidation, global::torneTec.SystemDesk.DomainModel.AUTOSAR.SWComponentTemplate.Composition.ICompositionSwComponentType>(),
                 Rule<global::torneTec.SystemDesk.DomainRules.SoftwareSystems.SwComponentTemplate.Component.DataTypeSymbolRedefinitionInComponent, global::torneTec.SystemDesk.DomainModel.AUTOSAR.SWComponentTemplate.Components.ISwComponentType>(),
                 Rule<global::torneTec.SystemDesk.DomainRules.SoftwareSystems.ApplicationSoftwareShallNotBeTypedByEnums, global::torneTec.SystemDesk.DomainModel.AUTOSAR.SWComponentTemplate.Components.IAtomicSwComponentType>(),
+                Rule<global::torneTec.SystemDesk.DomainRules.SoftwareSystems.SwComponentTemplate.Composition.DataReferenceUsage, global::torneTec.SystemDesk.DomainModel.AUTOSAR.SWComponentTemplate.Composition.IAssemblySwConnector>(),
+                Rule<global::torneTec.SystemDesk.DomainRules.SoftwareSystems.ImplementationDataTypeWithArraySizeSemanticsNeedsSwImplPolicyEqualToQueued, global::torneTec.SystemDesk.DomainModel.AUTOSAR.SWComponentTemplate.Components.ISwComponentType>(),
+                Rule<global::torneTec.SystemDesk.DomainRules.SoftwareSystems.SwComponentTemplate.DataType.NoAdaptiveDataTypesInClassicComponents, global::torneTec.SystemDesk.DomainModel.AUTOSAR.SWComponentTemplate.Components.ISwComponentType>(),
+                Rule<global::torneTec.SystemDesk.DomainRules.SoftwareSystems.SwComponentTemplate.DataType.NoAdaptiveDataTypesInClassicComponents, global::torneTec.SystemDesk.DomainModel.AUTOSAR.BswModuleTemplate.BswOverview.IBswModuleDescription>(),
                 // Area 12, NV block components, NV block needs, ECU instances and the system
             };
         }

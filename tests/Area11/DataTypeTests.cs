@@ -43,5 +43,54 @@ namespace torneTec.SystemDesk.DomainRules.SoftwareSystems.Tests.Area11
             Assert.Equal(new[] { "Swc | Enum | Sr/Direct", "Swc | Enum | Sr/Mapped" }, findings.Select(f => f.Message.GetMessageText().Split(": ")[1]).OrderBy(t => t));
             Assert.All(findings, f => Assert.Equal(3223, f.Message.MessageCode));
         }
+
+        private static string Typed(string name, string category, string extra = "") =>
+            $@"{{ ""Type"": ""IImplementationDataType"", ""Name"": ""{name}"", ""Category"": ""{category}""{extra} }}";
+
+        [Fact]
+        public void DataReferenceUsage_ReportsDataReferencesBetweenApplicationComponents()
+        {
+            string Model2(string receiverType) => "[" + string.Join(",\n",
+                Typed("Ref", "DATA_REFERENCE"), Typed("Rec", "STRUCTURE", @", ""SubElements"": [ { ""Type"": ""IImplementationDataTypeElement"", ""Name"": ""inner"", ""Category"": ""DATA_REFERENCE"" } ]"),
+                Typed("Num", "VALUE"), Sr("Sr", ("A", @"""Ref"""), ("B", @"""Rec"""), ("C", @"""Num""")),
+                Type("ApplicationSwComponentType", "Sender", Port("P", "Out", "Sr")), Type(receiverType, "Receiver", Port("R", "In", "Sr")),
+                Composition("Comp", new string[0], new[] { Proto("s", "Sender"), Proto("r", "Receiver") }, Assembly("c", "s", "Out", "r", "In"))) + "]";
+
+            var findings = Model.Run(Model2("SensorActuatorSwComponentType"), nameof(SwComponentTemplate.Composition.DataReferenceUsage));
+            Assert.Equal(new[] { "Ref", "inner" }, findings.Select(f => DomainModel.EntityFoundation.Core.Element.NameOf(f.Info.Element)));
+            Assert.All(findings, f => Assert.Equal(3450, f.Message.MessageCode));
+            Assert.Empty(Model.Run(Model2("NvBlockSwComponentType"), nameof(SwComponentTemplate.Composition.DataReferenceUsage)));
+        }
+
+        [Fact]
+        public void ImplementationDataTypeWithArraySizeSemanticsNeedsSwImplPolicyEqualToQueued_ReportsVariableArraysOfUnqueuedData()
+        {
+            string Array(string name, string profile = "") => Typed(name, "ARRAY", profile + @", ""SubElements"": [ { ""Type"": ""IImplementationDataTypeElement"", ""Name"": """ + name + @"El"", ""ArraySizeSemantics"": ""ARRAYSIZESEMANTICS_VARIABLEARRAY"" } ]");
+            string queued = @"{ ""Type"": ""IVariableDataPrototype"", ""Name"": ""Queued"", ""TypeTref"": ""Va"", ""SwDataDefProps"": { ""Type"": ""ISwDataDefProps"", ""SwDataDefPropsVariants"": [ { ""Type"": ""ISwDataDefPropsConditional"", ""SwImplPolicy"": ""QUEUED"" } ] } }";
+            string model = "[" + string.Join(",\n", Array("Va"), Array("Vp", @", ""DynamicArraySizeProfile"": ""VSA_LINEAR"""),
+                Sr("Sr", ("Plain", @"""Va"""), ("Profiled", @"""Vp""")).Replace(" ] }", ", " + queued + " ] }"),
+                Type("ApplicationSwComponentType", "Swc", Port("R", "A", "Sr"), Port("P", "B", "Sr"))) + "]";
+
+            var finding = Assert.Single(Model.Run(model, nameof(ImplementationDataTypeWithArraySizeSemanticsNeedsSwImplPolicyEqualToQueued)));
+            Assert.Equal("Plain", DomainModel.EntityFoundation.Core.Element.NameOf(finding.Info.Element));
+            Assert.Equal(3208, finding.Message.MessageCode);
+        }
+
+        [Fact]
+        public void NoAdaptiveDataTypesInClassicComponents_ReportsAdaptiveTypesOfComponentsAndModulesOfAnEcu()
+        {
+            string model = "[" + string.Join(",\n", Typed("Vec", "VECTOR"), Typed("Num", "VALUE"),
+                @"{ ""Type"": ""IApplicationPrimitiveDataType"", ""Name"": ""Variant"", ""Category"": ""VARIANT"" }",
+                Sr("Sr", ("A", @"""Vec"""), ("B", @"""Num"""), ("C", @"""Variant""")), Type("ApplicationSwComponentType", "Swc", Port("R", "In", "Sr")),
+                @"{ ""Type"": ""IBswModuleDescription"", ""Name"": ""Bsw"", ""InternalBehaviors"": [ { ""Type"": ""IInternalBehavior"",
+                    ""StaticMemorys"": [ { ""Type"": ""IVariableDataPrototype"", ""Name"": ""M"", ""TypeTref"": ""Vec"" } ] } ] }",
+                @"{ ""Type"": ""IEcuConfiguration"", ""Name"": ""Ecu"" }") + "]";
+
+            var findings = Model.Run(model, nameof(SwComponentTemplate.DataType.NoAdaptiveDataTypesInClassicComponents));
+
+            Assert.Equal(new[] { "Swc | Vec", "Swc | Variant", "Bsw | Vec" }, findings.Select(f => f.Message.GetMessageText().Split(": ")[1]));
+            Assert.All(findings, f => Assert.Equal(3568, f.Message.MessageCode));
+            Assert.Empty(Model.Run(model.Replace(@"{ ""Type"": ""IEcuConfiguration"", ""Name"": ""Ecu"" }", @"{ ""Type"": ""ISystem"" }"), nameof(SwComponentTemplate.DataType.NoAdaptiveDataTypesInClassicComponents)));
+        }
     }
 }

@@ -1322,7 +1322,13 @@ namespace torneTec.SystemDesk.DomainModel.AUTOSAR.SWComponentTemplate.Components
         {
             var prototypes = new HashSet<IAutosarDataPrototype>();
             componentType.GatherUsedDataPrototypes(prototypes);
-            var pending = new Stack<IImplementationDataTypeContent>(prototypes.Select(p => MappedIdt(componentType, p.TypeTref.Value, behavior)).Where(t => t != null));
+            GatherIdts(prototypes.Select(p => MappedIdt(componentType, p.TypeTref.Value, behavior)), idts);
+        }
+
+        /// <summary>The implementation data types and those that they reference through their elements and type references.</summary>
+        internal static void GatherIdts(IEnumerable<IImplementationDataType> types, ISet<IAbstractImplementationDataType> idts)
+        {
+            var pending = new Stack<IImplementationDataTypeContent>(types.Where(t => t != null));
             var visited = new HashSet<IImplementationDataTypeContent>();
             while (pending.Count > 0)
             {
@@ -1373,7 +1379,7 @@ namespace torneTec.SystemDesk.DomainModel.AUTOSAR.SWComponentTemplate.Components
             }
         }
 
-        private static IImplementationDataType MappedIdt(ISwComponentType componentType, IAutosarDataType type, IInternalBehavior behavior)
+        internal static IImplementationDataType MappedIdt(ISwComponentType componentType, IAutosarDataType type, IInternalBehavior behavior)
         {
             if (type is IImplementationDataType idt || !(type is IApplicationDataType adt))
             {
@@ -1383,6 +1389,51 @@ namespace torneTec.SystemDesk.DomainModel.AUTOSAR.SWComponentTemplate.Components
                 : (componentType as IAtomicSwComponentType)?.InternalBehaviors ?? Enumerable.Empty<IInternalBehavior>();
             return behaviors.SelectMany(b => b.DataTypeMappingRefs).SelectMany(s => s.DataTypeMaps)
                 .Where(m => m.ApplicationDataTypeRef.Value == adt).Select(m => m.ImplementationDataTypeRef.Value).OfType<IImplementationDataType>().FirstOrDefault();
+        }
+    }
+}
+
+namespace torneTec.SystemDesk.DomainModel.AUTOSAR.BswModuleTemplate.BswOverview
+{
+    using torneTec.SystemDesk.DomainModel.AUTOSAR.CommonStructure.ImplementationDataTypes;
+    using torneTec.SystemDesk.DomainModel.AUTOSAR.CommonStructure.InternalBehavior;
+
+    public partial interface IBswModuleDescription : IIdentifiable
+    {
+        /// <summary>The module's internal behaviors (AUTOSAR BswInternalBehavior).</summary>
+        IList<IInternalBehavior> InternalBehaviors { get; }
+    }
+
+    public static class BswModuleDataTypes
+    {
+        /// <summary>The implementation data types of the static and constant memories of the module's internal behaviors
+        /// (application data types mapped by the behavior's data type mappings), with those that they reference.</summary>
+        public static void GatherUsedIdts(this IBswModuleDescription module, ISet<IAbstractImplementationDataType> idts)
+        {
+            IEnumerable<IImplementationDataType> types = module.InternalBehaviors.SelectMany(behavior =>
+                behavior.StaticMemorys.Concat(behavior.ConstantMemorys).Select(p => p.TypeTref.Value switch
+                {
+                    IImplementationDataType idt => idt,
+                    IApplicationDataType adt => behavior.DataTypeMappingRefs.SelectMany(set => set.DataTypeMaps).Where(m => m.ApplicationDataTypeRef.Value == adt)
+                        .Select(m => m.ImplementationDataTypeRef.Value).OfType<IImplementationDataType>().FirstOrDefault(),
+                    _ => null,
+                }));
+            ComponentDataTypes.GatherIdts(types, idts);
+        }
+    }
+}
+
+namespace torneTec.SystemDesk.DomainModel.AUTOSAR.SWComponentTemplate.Datatype
+{
+    public static class ApplicationDataTypeClassic
+    {
+        /// <summary>The categories that only data types of the adaptive platform have.</summary>
+        private static readonly string[] AdaptiveOnlyCategories = { "VECTOR", "ASSOCIATIVE_MAP", "VARIANT" };
+
+        extension(IApplicationDataType type)
+        {
+            /// <summary>False for an application data type of a category that only the adaptive platform has.</summary>
+            public bool IsClassicDataType => !AdaptiveOnlyCategories.Contains(type.Category.Value);
         }
     }
 }

@@ -5,6 +5,7 @@ namespace torneTec.SystemDesk.DomainRules.SoftwareSystems
 
     using torneTec.SystemDesk.DomainModel.AUTOSAR.CommonStructure.ImplementationDataTypes;
     using torneTec.SystemDesk.DomainModel.AUTOSAR.DataDictionary;
+    using torneTec.SystemDesk.DomainModel.SoftwareSystemHelper.CommonStructure.ImplementationDataType;
     using torneTec.SystemDesk.DomainModel.AUTOSAR.SWComponentTemplate.Components;
     using torneTec.SystemDesk.DomainModel.AUTOSAR.SWComponentTemplate.PortInterface;
     using torneTec.SystemDesk.DomainModel.EntityFoundation.Core;
