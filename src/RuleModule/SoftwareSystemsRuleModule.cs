@@ -307,6 +307,7 @@ namespace torneTec.SystemDesk.DomainRules.SoftwareSystems
                 Rule<global::torneTec.SystemDesk.DomainRules.SoftwareSystems.ImplementationDataTypeWithArraySizeSemanticsNeedsSwImplPolicyEqualToQueued, global::torneTec.SystemDesk.DomainModel.AUTOSAR.SWComponentTemplate.Components.ISwComponentType>(),
                 Rule<global::torneTec.SystemDesk.DomainRules.SoftwareSystems.SwComponentTemplate.DataType.NoAdaptiveDataTypesInClassicComponents, global::torneTec.SystemDesk.DomainModel.AUTOSAR.SWComponentTemplate.Components.ISwComponentType>(),
                 Rule<global::torneTec.SystemDesk.DomainRules.SoftwareSystems.SwComponentTemplate.DataType.NoAdaptiveDataTypesInClassicComponents, global::torneTec.SystemDesk.DomainModel.AUTOSAR.BswModuleTemplate.BswOverview.IBswModuleDescription>(),
+                Rule<global::torneTec.SystemDesk.DomainRules.SoftwareSystems.SwComponentTemplate.Component.CompuMethodSymbolCollision, global::torneTec.SystemDesk.DomainModel.AUTOSAR.SWComponentTemplate.Components.ISwComponentType>(),
                 // Area 12, NV block components, NV block needs, ECU instances and the system
             };
         }

@@ -92,5 +92,23 @@ namespace torneTec.SystemDesk.DomainRules.SoftwareSystems.Tests.Area11
             Assert.All(findings, f => Assert.Equal(3568, f.Message.MessageCode));
             Assert.Empty(Model.Run(model.Replace(@"{ ""Type"": ""IEcuConfiguration"", ""Name"": ""Ecu"" }", @"{ ""Type"": ""ISystem"" }"), nameof(SwComponentTemplate.DataType.NoAdaptiveDataTypesInClassicComponents)));
         }
+
+        [Fact]
+        public void CompuMethodSymbolCollision_ReportsSymbolsOfTwoTextTablesWithOtherLimits()
+        {
+            string Method(string name, int limit) => $@"{{ ""Type"": ""ICompuMethod"", ""Name"": ""{name}"", ""Category"": ""TEXTTABLE"", ""CompuInternalToPhys"": {{ ""Type"": ""ICompu"",
+                ""CompuScales"": [ {{ ""Type"": ""ICompuScale"", ""Symbol"": ""ON"", ""LowerLimit"": {{ ""Type"": ""ILimitValueVariationPoint"", ""Value"": {limit} }},
+                ""UpperLimit"": {{ ""Type"": ""ILimitValueVariationPoint"", ""Value"": {limit} }} }} ] }} }}";
+            string Adt(string name, string method) => $@"{{ ""Type"": ""IApplicationPrimitiveDataType"", ""Name"": ""{name}"", ""SwDataDefProps"": {{ ""Type"": ""ISwDataDefProps"",
+                ""SwDataDefPropsVariants"": [ {{ ""Type"": ""ISwDataDefPropsConditional"", ""CompuMethodRef"": ""{method}"" }} ] }} }}";
+            string Model2(string behavior) => "[" + string.Join(",\n", Method("CmA", 1), Method("CmB", 2), Method("CmC", 1), Adt("A", "CmA"), Adt("B", "CmB"), Adt("C", "CmC"),
+                Sr("Sr", ("Da", @"""A"""), ("Db", @"""B"""), ("Dc", @"""C""")), Type("ApplicationSwComponentType", "Swc", Port("R", "In", "Sr")).TrimEnd(' ', '}') + behavior + " }") + "]";
+
+            var finding = Assert.Single(Model.Run(Model2(""), nameof(SwComponentTemplate.Component.CompuMethodSymbolCollision)));
+            Assert.Equal(3240, finding.Message.MessageCode);
+            Assert.Equal(new[] { "CmC | CmB | C | B | ON" }, finding.Message.ChildMessages.Select(m => m.GetMessageText().Split(": ")[1]));
+            string prefixed = @", ""InternalBehaviors"": [ { ""Type"": ""ISwcInternalBehavior"", ""IncludedDataTypeSets"": [ { ""Type"": ""IIncludedDataTypeSet"", ""DataTypeRefs"": [ ""B"" ], ""LiteralPrefix"": ""B_"" } ] } ]";
+            Assert.Empty(Model.Run(Model2(prefixed), nameof(SwComponentTemplate.Component.CompuMethodSymbolCollision)));
+        }
     }
 }

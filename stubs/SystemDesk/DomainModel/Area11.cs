@@ -1437,3 +1437,42 @@ namespace torneTec.SystemDesk.DomainModel.AUTOSAR.SWComponentTemplate.Datatype
         }
     }
 }
+
+namespace torneTec.SystemDesk.DomainModel.SoftwareSystemHelper.CompuMethods
+{
+    using torneTec.SystemDesk.DomainModel.AUTOSAR.AsamHdo.ComputationMethod;
+    using torneTec.SystemDesk.DomainModel.AUTOSAR.GenericStructure.VariantHandling;
+
+    public static class DataTypeCompuMethods
+    {
+        /// <summary>The computation method of a data type's own SwDataDefProps.</summary>
+        public static ICompuMethod GetCompuMethod(this IAutosarDataType dataType) => dataType.GetSwDataDefProps()?.CompuMethodRef.Value;
+    }
+
+    public static class LimitHelper
+    {
+        /// <summary>True where both limits are missing, or both are given with the same value.</summary>
+        public static bool LimitsEqual(ILimitValueVariationPoint left, ILimitValueVariationPoint right) =>
+            left == null || right == null ? left == right : left.CalculatedValue() == right.CalculatedValue();
+    }
+}
+
+namespace torneTec.SystemDesk.DomainModel.AUTOSAR.SWComponentTemplate.Components
+{
+    public static class ComponentDataTypePrefixes
+    {
+        /// <summary>The literal prefixes that the included data type sets of the component's internal behaviors give
+        /// their data types (the first set that names a type wins).</summary>
+        public static void GatherDataTypePrefixes(this ISwComponentType componentType, IDictionary<IAutosarDataType, string> prefixes)
+        {
+            IEnumerable<ISwcInternalBehavior> behaviors = (componentType as IAtomicSwComponentType)?.InternalBehaviors ?? Enumerable.Empty<ISwcInternalBehavior>();
+            foreach (IIncludedDataTypeSet set in behaviors.SelectMany(b => b.IncludedDataTypeSets))
+            {
+                foreach (IAutosarDataType dataType in set.DataTypeRefs)
+                {
+                    prefixes.TryAdd(dataType, set.LiteralPrefix.Value);
+                }
+            }
+        }
+    }
+}
