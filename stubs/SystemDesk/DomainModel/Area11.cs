@@ -240,9 +240,6 @@ namespace torneTec.SystemDesk.DomainModel.AUTOSAR.CommonStructure.Types
 
     public partial interface IApplicationCompositeElementInPortInterfaceInstanceRef
     {
-        IValue<IRootDataPrototypeRef> RootDataPrototypeRef { get; }
-        IList<IApplicationCompositeElementDataPrototype> ContextDataPrototypeRefs { get; }
-        IValue<IApplicationCompositeElementDataPrototype> TargetDataPrototypeRef { get; }
     }
 }
 
@@ -254,7 +251,6 @@ namespace torneTec.SystemDesk.DomainModel.AUTOSAR.SWComponentTemplate.Compositio
 
     public partial interface IVariableAndParameterInterfaceMapping : IPortInterfaceMapping
     {
-        IList<IDataPrototypeMapping> DataMappings { get; }
     }
 
     public static class PortInterfaceMappingConnectorCheck
@@ -304,33 +300,8 @@ namespace torneTec.SystemDesk.DomainModel.AUTOSAR.SWComponentTemplate.Compositio
 
     /// <summary>The two ends of a connector. Left: provider (assembly), outer port (delegation), provided outer port
     /// (pass-through); right: requester, inner port, required outer port. An outer port has no component prototype.</summary>
-    public static class SwConnectorExtensions
+    public static partial class SwConnectorExtensions
     {
-        public static ISwComponentPrototype GetLeftComponentPrototype(this ISwConnector connector) =>
-            connector is IAssemblySwConnector a ? a.ProviderIref.Value?.ContextComponentRef.Value : null;
-
-        public static ISwComponentPrototype GetRightComponentPrototype(this ISwConnector connector) => connector switch
-        {
-            IAssemblySwConnector a => a.RequesterIref.Value?.ContextComponentRef.Value,
-            IDelegationSwConnector d => d.InnerPortIref.Value?.ContextComponentRef.Value,
-            _ => null,
-        };
-
-        public static IPortPrototype GetLeftPortPrototype(this ISwConnector connector) => connector switch
-        {
-            IAssemblySwConnector a => a.ProviderIref.Value?.TargetPPortRef.Value,
-            IDelegationSwConnector d => d.OuterPortRef.Value as IPortPrototype,
-            IPassThroughSwConnector p => p.ProvidedOuterPortRef.Value,
-            _ => null,
-        };
-
-        public static IPortPrototype GetRightPortPrototype(this ISwConnector connector) => connector switch
-        {
-            IAssemblySwConnector a => a.RequesterIref.Value?.TargetRPortRef.Value,
-            IDelegationSwConnector d => d.InnerPortIref.Value?.GetPortPrototype(),
-            IPassThroughSwConnector p => p.RequiredOuterPortRef.Value,
-            _ => null,
-        };
 
         /// <summary>The data element of the requester's interface that a data element of the provider's interface is
         /// connected to: its partner in the connector's port interface mapping, else the element of the same name.</summary>
@@ -425,58 +396,6 @@ namespace torneTec.SystemDesk.DomainModel.AUTOSAR.SWComponentTemplate.Compositio
             operation.Arguments.Count == other.Arguments.Count && operation.Arguments.Zip(other.Arguments, (a, b) =>
                 a.ShortName.Value == b.ShortName.Value && a.Direction.Value == b.Direction.Value && a.TypeTref.Value == b.TypeTref.Value).All(same => same);
 
-        /// <summary>The host's structural check of a connector: both ends set, inside the connector's composition,
-        /// on ports of the right direction, and not a component connected to itself.</summary>
-        public static ElementCheckResult CheckThisBasicProperties(this ISwConnector connector)
-        {
-            var composition = connector.Owner as ICompositionSwComponentType;
-            bool OnComponent(ISwComponentPrototype component, IPortPrototype port) =>
-                composition != null && composition.Components.Contains(component) && component.TypeTref.Value != null && component.TypeTref.Value.Ports.Contains(port);
-            bool OnComposition(IPortPrototype port) => composition != null && composition.Ports.Contains(port);
-            switch (connector)
-            {
-                case IAssemblySwConnector a:
-                    ISwComponentPrototype provider = a.GetLeftComponentPrototype(), requester = a.GetRightComponentPrototype();
-                    IPortPrototype pPort = a.GetLeftPortPrototype(), rPort = a.GetRightPortPrototype();
-                    if (provider == null || requester == null || pPort == null || rPort == null)
-                    {
-                        return Fault(SmCodes.SwConnectorIncomplete);
-                    }
-                    if (provider == requester)
-                    {
-                        return Fault(SmCodes.SwConnectorSelfLoop);
-                    }
-                    return OnComponent(provider, pPort) && OnComponent(requester, rPort) ? default : Fault(SmCodes.SwConnectorInvalid);
-                case IDelegationSwConnector d:
-                    IPortInCompositionTypeInstanceRef inner = d.InnerPortIref.Value;
-                    var outer = d.OuterPortRef.Value as IPortPrototype;
-                    if (inner?.GetComponentPrototype() == null || inner.GetPortPrototype() == null || outer == null)
-                    {
-                        return Fault(SmCodes.SwConnectorIncomplete);
-                    }
-                    if (outer is IPPortPrototype && inner is IRPortInCompositionInstanceRef && inner.GetPortPrototype() is IPRPortPrototype)
-                    {
-                        return Fault(SmCodes.PrPortDelegationWithRequiredInnerReference);
-                    }
-                    bool directionFits = !(outer is IPPortPrototype && inner is IRPortInCompositionInstanceRef) && !(outer is IRPortPrototype && inner is IPPortInCompositionInstanceRef);
-                    return directionFits && OnComposition(outer) && OnComponent(inner.GetComponentPrototype(), inner.GetPortPrototype()) ? default : Fault(SmCodes.SwConnectorInvalid);
-                case IPassThroughSwConnector p:
-                    IPortPrototype left = p.GetLeftPortPrototype(), right = p.GetRightPortPrototype();
-                    if (left == null || right == null)
-                    {
-                        return Fault(SmCodes.SwConnectorIncomplete);
-                    }
-                    if (left == right)
-                    {
-                        return Fault(SmCodes.SwConnectorSelfLoop);
-                    }
-                    return OnComposition(left) && OnComposition(right) ? default : Fault(SmCodes.SwConnectorInvalid);
-                default:
-                    return Fault(SmCodes.SwConnectorInvalid);
-            }
-        }
-
-        private static ElementCheckResult Fault(int code) => new ElementCheckResult(RawMessage.CreateMessage("SoftwareSystems", 101, 720, code, Severity.Error));
     }
 
     public static class CompositionExtensions
@@ -549,30 +468,9 @@ namespace torneTec.SystemDesk.DomainModel.EntityFoundation.Core
 {
     public partial interface IEcuConfiguration : IIdentifiable
     {
-        /// <summary>The system that the ECU extract was made from.</summary>
-        IValue<ISystem> SourceSystemRef { get; }
     }
 
-    /// <summary>Where a port of the ECU flat view comes from: the path of the original component instance, its parent and the port.</summary>
-    public class InstanceRefTuple : Tuple<string, IIdentifiable, IIdentifiable>
-    {
-        public InstanceRefTuple(string path, IIdentifiable parent, IIdentifiable port)
-            : base(path, parent, port)
-        {
-        }
-    }
 
-    /// <summary>The codes of the host's structural checks of connectors.</summary>
-    public static class SmCodes
-    {
-        public const int SwConnectorIncomplete = 3051;
-        public const int SwConnectorInvalid = 3052;
-        public const int SwConnectorSelfLoop = 3053;
-        public const int SwIrefInvalidModeGroupPrototype = 3054;
-
-        /// <summary>A delegation connector from a P port whose inner reference is an R reference to a PR port.</summary>
-        public const int PrPortDelegationWithRequiredInnerReference = 1770;
-    }
 
     public static class ValueSpecificationComparison
     {
@@ -733,22 +631,16 @@ namespace torneTec.SystemDesk.DomainModel.AUTOSAR.SWComponentTemplate.PortInterf
 
     public partial interface IDataPrototypeMapping
     {
-        IValue<IAutosarDataPrototype> FirstDataPrototypeRef { get; }
-        IValue<IAutosarDataPrototype> SecondDataPrototypeRef { get; }
-        IList<ISubElementMapping> SubElementMappings { get; }
     }
 
     public partial interface ISubElementMapping
     {
-        IList<ISubElementRef> FirstElements { get; }
-        IList<ISubElementRef> SecondElements { get; }
     }
 
     /// <summary>A sub-element reference into an application composite data type: an instance reference from the
     /// root data prototype through context elements to the target element.</summary>
     public partial interface IApplicationCompositeDataTypeSubElementRef : ISubElementRef
     {
-        IValue<IApplicationCompositeElementInPortInterfaceInstanceRef> ApplicationCompositeElementIref { get; }
     }
 
     /// <summary>The sub-elements of the data prototypes of a mapping that its sub-element mappings leave out.</summary>
