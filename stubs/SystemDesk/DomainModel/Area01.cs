@@ -113,10 +113,15 @@ namespace torneTec.SystemDesk.DomainModel.SoftwareSystemHelper.CommonStructure.I
             return content.GetBaseType()?.GetBaseType() ?? BaseTypeEnum.UNKNOWN;
         }
 
-        /// <summary>The implementation data type that the content's SwDataDefProps reference (type reference).</summary>
+        /// <summary>
+        /// The data type that the content stands for: for a TYPE_REFERENCE the implementation data type that its
+        /// SwDataDefProps reference (null where none), the content itself otherwise.
+        /// </summary>
         public static IImplementationDataTypeContent ResolveReference(this IImplementationDataTypeContent content)
         {
-            return content.GetSwDataDefProps()?.ImplementationDataTypeRef.Value as IImplementationDataTypeContent;
+            return content.Category.Value == "TYPE_REFERENCE"
+                ? content.GetSwDataDefProps()?.ImplementationDataTypeRef.Value as IImplementationDataTypeContent
+                : content;
         }
 
         /// <summary>Sets the category and shapes the sub-elements as it demands: an ARRAY has exactly one (its array element).</summary>

@@ -343,3 +343,98 @@ namespace torneTec.SystemDesk.DomainModel.AUTOSAR.SWComponentTemplate.Compositio
         public static bool? CalculatedValue(this IBooleanValueVariationPoint value) => value?.Value.Value;
     }
 }
+
+namespace torneTec.SystemDesk.DomainModel.AUTOSAR.DataDictionary
+{
+    public partial interface ISwAxisGrouped
+    {
+        IValue<IApplicationPrimitiveDataType> SharedAxisTypeRef { get; }
+    }
+}
+
+namespace torneTec.SystemDesk.DomainModel.AUTOSAR.GenericStructure.GeneralTemplateClasses
+{
+    /// <summary>
+    /// The mapping of a CURVE or MAP parameter of an internal behavior to the parameters that provide its shared
+    /// X and Y axes, each given by its port (none for a local parameter) and its parameter data prototype.
+    /// </summary>
+    public partial interface ISharedAxisMapping
+    {
+        IValue<IPortPrototype> ParameterPortRef { get; }
+        IValue<IParameterDataPrototype> ParameterRef { get; }
+        IValue<IPortPrototype> SharedXAxisPortRef { get; }
+        IValue<IParameterDataPrototype> SharedXAxisParameterRef { get; }
+        IValue<IPortPrototype> SharedYAxisPortRef { get; }
+        IValue<IParameterDataPrototype> SharedYAxisParameterRef { get; }
+    }
+}
+
+namespace torneTec.SystemDesk.DomainModel.AUTOSAR.SWComponentTemplate.SwcInternalBehavior
+{
+    /// <summary>A parameter as an internal behavior sees it: the parameter data prototype and the port it comes through.</summary>
+    public readonly struct ParameterInstance
+    {
+        public ParameterInstance(IPortPrototype port, IParameterDataPrototype parameter)
+        {
+            Port = port;
+            Parameter = parameter;
+        }
+
+        public IPortPrototype Port { get; }
+
+        public IParameterDataPrototype Parameter { get; }
+    }
+
+    public partial interface ISwcInternalBehavior
+    {
+        IList<ISharedAxisMapping> SharedAxisMappings { get; }
+    }
+
+    /// <summary>The host's view of shared axis mappings and of the shared axes of CURVE and MAP data types.</summary>
+    public static class SharedAxisExtensions
+    {
+        extension(ISharedAxisMapping mapping)
+        {
+            public ParameterInstance Parameter => new ParameterInstance(mapping.ParameterPortRef.Value, mapping.ParameterRef.Value);
+
+            public ParameterInstance? SharedXAxisParameter => Instance(mapping.SharedXAxisPortRef.Value, mapping.SharedXAxisParameterRef.Value);
+
+            public ParameterInstance? SharedYAxisParameter => Instance(mapping.SharedYAxisPortRef.Value, mapping.SharedYAxisParameterRef.Value);
+        }
+
+        extension(IApplicationPrimitiveDataType dataType)
+        {
+            /// <summary>The COM_AXIS data type shared by the X axis (swAxisIndex 1) of the data type, null where the axis is not shared.</summary>
+            public IApplicationPrimitiveDataType SharedXInputAxis => SharedAxisType(dataType, 1);
+
+            /// <summary>The COM_AXIS data type shared by the Y axis (swAxisIndex 2) of the data type, null where the axis is not shared.</summary>
+            public IApplicationPrimitiveDataType SharedYInputAxis => SharedAxisType(dataType, 2);
+        }
+
+        private static ParameterInstance? Instance(IPortPrototype port, IParameterDataPrototype parameter) =>
+            parameter == null ? null : new ParameterInstance(port, parameter);
+
+        private static IApplicationPrimitiveDataType SharedAxisType(IApplicationPrimitiveDataType dataType, uint index)
+        {
+            IList<ISwCalprmAxis> axes = dataType.GetSwDataDefProps()?.SwCalprmAxisSet.Value?.SwCalprmAxis;
+            ISwCalprmAxis axis = axes?.Where((a, i) => (a.SwAxisIndex.Value ?? (uint)(i + 1)) == index).FirstOrDefault();
+            return (axis?.SwAxisGrouped.Value as ISwAxisGrouped)?.SharedAxisTypeRef.Value;
+        }
+    }
+}
+
+namespace torneTec.SystemDesk.DomainModel.AUTOSAR.SWComponentTemplate.SwcInternalBehavior
+{
+    public partial interface IVariationPointProxy
+    {
+        IValue<IAttributeValueVariationPoint> ValueAccess { get; }
+        IValue<IImplementationDataType> ImplementationDataTypeRef { get; }
+    }
+
+    public static class VariationPointProxyExtensions
+    {
+        /// <summary>The implementation data type of the proxy on the classic platform: the one it references.</summary>
+        public static SoftwareSystemHelper.CommonStructure.ImplementationDataType.IImplementationDataTypeContent GetClassicImplementationDataType(this IVariationPointProxy proxy) =>
+            proxy.ImplementationDataTypeRef.Value;
+    }
+}

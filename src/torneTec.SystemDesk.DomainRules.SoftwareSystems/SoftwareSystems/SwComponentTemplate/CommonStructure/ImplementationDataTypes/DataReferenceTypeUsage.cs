@@ -4,8 +4,6 @@ using torneTec.SystemDesk.DomainModel.AUTOSAR.CommonStructure.ImplementationData
 using torneTec.SystemDesk.DomainModel.AUTOSAR.SWComponentTemplate.Datatype;
 using torneTec.SystemDesk.DomainModel.AUTOSAR.SWComponentTemplate.SwcInternalBehavior;
 using torneTec.SystemDesk.DomainModel.SoftwareSystemHelper.CommonStructure.ImplementationDataType;
-using torneTec.SystemDesk.DomainModel.SoftwareSystemHelper.Data;
-using torneTec.SystemDesk.DomainModel.SoftwareSystemHelper.SwComponentTemplate;
 using torneTec.SystemDesk.DomainModel.EntityFoundation.Core;
 using torneTec.SystemDesk.DomainRules.SoftwareSystems.Messages;
 using torneTec.SystemDesk.DomainRules.SoftwareSystems.Properties;
