@@ -50,5 +50,27 @@ namespace torneTec.SystemDesk.DomainRules.SoftwareSystems.Tests.Area07
             Assert.Equal(new[] { "P", "S", "A", "R" }, findings.Select(f => Element.NameOf(f.Info.Element)));
             Assert.All(findings, f => Assert.Equal(3325, f.Message.MessageCode));
         }
+
+        [Fact]
+        public void SharedAxisMappingDataType_ReportsAMappedAxisParameterOfAnotherTypeThanTheSharedAxis()
+        {
+            static string Axis(string type) => $$"""{ "Type": "ISwCalprmAxis", "SwAxisGrouped": { "Type": "ISwAxisGrouped", "SharedAxisTypeRef": "{{type}}" } }""";
+            static string Adt(string name, string category, params string[] sharedAxes) =>
+                $$"""{ "Type": "IApplicationPrimitiveDataType", "Name": "{{name}}", "Category": "{{category}}", "SwDataDefProps": { "Type": "ISwDataDefProps", "SwDataDefPropsVariants": [ """
+                + $$"""{ "Type": "ISwDataDefPropsConditional", "SwCalprmAxisSet": { "Type": "ISwCalprmAxisSet", "SwCalprmAxis": [ {{string.Join(",", sharedAxes.Select(Axis))}} ] } } ] } }""";
+            static string Parameter(string name, string type) => $$"""{ "Type": "IParameterDataPrototype", "Name": "{{name}}", "TypeTref": "{{type}}" }""";
+            static string Mapping(string parameter, string x, string y = null, string port = null) =>
+                $$"""{ "Type": "ISharedAxisMapping", "ParameterRef": "{{parameter}}", "SharedXAxisParameterRef": "{{x}}" {{(y == null ? "" : ", \"SharedYAxisParameterRef\": \"" + y + "\"")}} {{(port == null ? "" : ", \"SharedXAxisPortRef\": \"" + port + "\"")}} }""";
+
+            var findings = Model.Run($$"""
+                [ {{Adt("AxisA", "COM_AXIS")}}, {{Adt("AxisB", "COM_AXIS")}}, {{Adt("Curve", "CURVE", "AxisA")}}, {{Adt("Map", "MAP", "AxisA", "AxisB")}}, {{Adt("Value", "VALUE", "AxisA")}},
+                  {{Parameter("OnA", "AxisA")}}, {{Parameter("OnB", "AxisB")}}, {{Parameter("C", "Curve")}}, {{Parameter("M", "Map")}}, {{Parameter("V", "Value")}},
+                  { "Type": "IRPortPrototype", "Name": "Axes" },
+                  { "Type": "ISwcInternalBehavior", "Name": "Ib", "SharedAxisMappings": [ {{Mapping("C", "OnB", null, "Axes")}}, {{Mapping("C", "OnA")}}, {{Mapping("M", "OnA", "OnA")}},
+                    {{Mapping("M", "OnA", "OnB")}}, {{Mapping("V", "OnB")}}, { "Type": "ISharedAxisMapping", "ParameterRef": "C" } ] } ]
+                """, nameof(SharedAxisMappingDataType));
+
+            Assert.Equal(new[] { "x |  | C | Axes. | OnB", "y |  | M |  | OnA" }, findings.Select(f => string.Join(" | ", f.Message.Parameters.Skip(1).Take(5).Select(p => p.Text.Split('/').Last()))));
+        }
     }
 }
