@@ -113,16 +113,8 @@ namespace torneTec.SystemDesk.DomainModel.SoftwareSystemHelper.CommonStructure.I
             return content.GetBaseType()?.GetBaseType() ?? BaseTypeEnum.UNKNOWN;
         }
 
-        /// <summary>
-        /// The data type that the content stands for: for a TYPE_REFERENCE the implementation data type that its
-        /// SwDataDefProps reference (null where none), the content itself otherwise.
-        /// </summary>
-        public static IImplementationDataTypeContent ResolveReference(this IImplementationDataTypeContent content)
-        {
-            return content.Category.Value == "TYPE_REFERENCE"
-                ? content.GetSwDataDefProps()?.ImplementationDataTypeRef.Value as IImplementationDataTypeContent
-                : content;
-        }
+        /// <summary>The data type (element) that the content's TYPE_REFERENCEs finally lead to (itself for any other category); null for a loop or a missing reference.</summary>
+        public static IImplementationDataTypeContent ResolveReference(this IImplementationDataTypeContent content) => content.ResolveTypeReference();
 
         /// <summary>Sets the category and shapes the sub-elements as it demands: an ARRAY has exactly one (its array element).</summary>
         public static bool TrySetCategory(this IImplementationDataTypeContent content, string category)

@@ -381,7 +381,6 @@ namespace torneTec.SystemDesk.DomainModel.AUTOSAR.SWComponentTemplate.SwcInterna
         IList<IVariableDataPrototype> ImplicitInterRunnableVariables { get; }
         IList<IParameterDataPrototype> PerInstanceParameters { get; }
         IList<IParameterDataPrototype> SharedParameters { get; }
-        IList<IParameterDataPrototype> ConstantMemorys { get; }
     }
 
     public partial interface IRTEEvent

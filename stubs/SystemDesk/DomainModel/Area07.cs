@@ -305,7 +305,6 @@ namespace torneTec.SystemDesk.DomainModel.AUTOSAR.SWComponentTemplate.SwcInterna
 
     public partial interface IVariableInAtomicSWCTypeInstanceRef
     {
-        IValue<IDataPrototype> RootVariableDataPrototypeRef { get; }
     }
 }
 
@@ -427,7 +426,6 @@ namespace torneTec.SystemDesk.DomainModel.AUTOSAR.SWComponentTemplate.SwcInterna
 {
     public partial interface IVariationPointProxy
     {
-        IValue<IAttributeValueVariationPoint> ValueAccess { get; }
         IValue<IImplementationDataType> ImplementationDataTypeRef { get; }
     }
 

@@ -286,7 +286,7 @@ namespace torneTec.SystemDesk.DomainModel.AUTOSAR.AsamHdo.ComputationMethod
 namespace torneTec.SystemDesk.DomainModel.SoftwareSystemHelper.CompuMethods
 {
     /// <summary>The conversions of compu methods: which compu a conversion views (as area 02 declares it; ScalesOf internal).</summary>
-    public static class ConversionExtensions
+    public static partial class ConversionExtensions
     {
         private sealed class Source
         {
