@@ -291,3 +291,19 @@ namespace torneTec.SystemDesk.DomainModel.AUTOSAR.SWComponentTemplate.SwcInterna
         IARListDescriptor<IDataPrototype> ContextDataPrototypeRef { get; }
     }
 }
+
+namespace torneTec.SystemDesk.DomainModel.AUTOSAR.CommonStructure.SwcBswMapping
+{
+    public partial interface ISwcBswMapping
+    {
+        IValue<ISwcInternalBehavior> SwcBehaviorRef { get; }
+    }
+}
+
+namespace torneTec.SystemDesk.DomainModel.AUTOSAR.SWComponentTemplate.PortInterface
+{
+    public partial interface IModeSwitchInterface : IPortInterface
+    {
+        IValue<IModeDeclarationGroupPrototype> ModeGroup { get; }
+    }
+}

@@ -147,22 +147,25 @@ namespace torneTec.SystemDesk.DomainModel.EntityFoundation.Core
         }
 
         /// <summary>The elements this one holds as children, in all its properties.</summary>
+        private bool Owns(IBaseElement element) => element is Element e && e.OwnerElement == this;
+
         public IEnumerable<IBaseElement> Children()
         {
             foreach (KeyValuePair<string, object> pair in values.ToList())
             {
-                if (!IsContainment(pair.Key))
-                {
-                    continue;
-                }
+                // A reference-named property holds children too where they are owned here (inline instance refs).
+                bool containment = IsContainment(pair.Key);
                 object value = pair.Value is IHolder holder ? holder.Held : pair.Value;
                 if (value is IBaseElement element)
                 {
-                    yield return element;
+                    if (containment || Owns(element))
+                    {
+                        yield return element;
+                    }
                 }
                 else if (value is IEnumerable list && !(value is string))
                 {
-                    foreach (IBaseElement item in list.OfType<IBaseElement>())
+                    foreach (IBaseElement item in list.OfType<IBaseElement>().Where(i => containment || Owns(i)))
                     {
                         yield return item;
                     }
