@@ -105,7 +105,6 @@ namespace torneTec.SystemDesk.DomainModel.AUTOSAR.DataDictionary
 
     public partial interface ISwDataDefPropsContent
     {
-        IValue<SwImplPolicyEnum> SwImplPolicy { get; }
     }
 
     public static class SwDataDefPropsHelper
@@ -178,7 +177,7 @@ namespace torneTec.SystemDesk.DomainModel.SoftwareSystemHelper.CommonStructure.I
                 {
                     return null;
                 }
-                dataType = dataType.GetSwDataDefProps()?.ImplementationDataTypeRef.Value;
+                dataType = dataType.GetSwDataDefProps()?.ImplementationDataTypeRef.Value as IImplementationDataType;
             }
             return dataType;
         }
@@ -344,8 +343,8 @@ namespace torneTec.SystemDesk.DomainModel.AUTOSAR.CommonStructure.ModeDeclaratio
 {
     public partial interface IPOperationInAtomicSwcInstanceRef
     {
-        IValue<IContextPPortRef> ContextPPortRef { get; }
-        IValue<IClientServerOperation> TargetProvidedOperationRef { get; }
+        IPropertyDescriptor<IContextPPortRef> ContextPPortRef { get; }
+        IPropertyDescriptor<IClientServerOperation> TargetProvidedOperationRef { get; }
     }
 
     public partial interface IPModeGroupInAtomicSwcInstanceRef : IModeGroupInAtomicSwcInstanceRef
@@ -382,7 +381,6 @@ namespace torneTec.SystemDesk.DomainModel.AUTOSAR.SWComponentTemplate.SwcInterna
         IList<IVariableDataPrototype> ImplicitInterRunnableVariables { get; }
         IList<IParameterDataPrototype> PerInstanceParameters { get; }
         IList<IParameterDataPrototype> SharedParameters { get; }
-        IList<IParameterDataPrototype> ConstantMemorys { get; }
     }
 
     public partial interface IRTEEvent
