@@ -299,11 +299,3 @@ namespace torneTec.SystemDesk.DomainModel.AUTOSAR.CommonStructure.SwcBswMapping
         IValue<ISwcInternalBehavior> SwcBehaviorRef { get; }
     }
 }
-
-namespace torneTec.SystemDesk.DomainModel.AUTOSAR.SWComponentTemplate.PortInterface
-{
-    public partial interface IModeSwitchInterface : IPortInterface
-    {
-        IValue<IModeDeclarationGroupPrototype> ModeGroup { get; }
-    }
-}
