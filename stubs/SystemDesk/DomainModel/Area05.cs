@@ -3,6 +3,7 @@
 // and wait points). Helpers compute their answers from the model, following AUTOSAR's meaning of their names.
 using System.Collections.Generic;
 using System.Linq;
+using torneTec.SystemDesk.DomainModel.AUTOSAR.BswModuleTemplate.BswBehavior;
 using torneTec.SystemDesk.DomainModel.AUTOSAR.CommonStructure.ImplementationDataTypes;
 using torneTec.SystemDesk.DomainModel.AUTOSAR.CommonStructure.ModeDeclaration;
 using torneTec.SystemDesk.DomainModel.AUTOSAR.CommonStructure.TriggerDeclaration;
@@ -297,5 +298,36 @@ namespace torneTec.SystemDesk.DomainModel.AUTOSAR.CommonStructure.SwcBswMapping
     public partial interface ISwcBswMapping
     {
         IValue<ISwcInternalBehavior> SwcBehaviorRef { get; }
+    }
+}
+
+namespace torneTec.SystemDesk.DomainModel.AUTOSAR.BswModuleTemplate.BswBehavior
+{
+    public partial interface IExternalTriggerOccurredEvent : IRTEEvent
+    {
+        IValue<IRTriggerInAtomicSwcInstanceRef> TriggerIref { get; }
+    }
+}
+
+namespace torneTec.SystemDesk.DomainModel.AUTOSAR.SWComponentTemplate.SwcInternalBehavior
+{
+    public partial interface ISwcModeManagerErrorEvent : IRTEEvent
+    {
+        IValue<IPModeGroupInAtomicSwcInstanceRef> ModeGroupIref { get; }
+    }
+
+    public static class RunnableSymbolExtensions
+    {
+        /// <summary>The symbol the RTE uses for a runnable whose symbol is not set: its short name.</summary>
+        public static string GetDefaultRunnableSymbol(this IRunnableEntity runnable) => runnable.ShortName.Value;
+    }
+}
+
+namespace torneTec.SystemDesk.DomainModel.EntityFoundation.Core
+{
+    public static class ElementDeletionExtensions
+    {
+        /// <summary>Whether the element may be deleted: it is part of the model (has an owner) and not deleted yet.</summary>
+        public static bool CheckDelete(this IBaseElement element) => element != null && !element.IsDeleted && element.Owner != null;
     }
 }
