@@ -1,6 +1,7 @@
 // Stand-in for SystemDesk's API: the members of the domain-model interfaces, the enums and the host
 // helpers that the rules of area 04 call (runnable entities, port API options and port-defined
-// arguments). Helpers compute their answers from the model, following AUTOSAR's meaning of their names.
+// arguments; the host's caches of operation arguments and possible errors and the compatibility of
+// implementation data types). Helpers compute their answers from the model, following AUTOSAR's meaning of their names.
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -20,6 +21,7 @@ using torneTec.SystemDesk.DomainModel.AUTOSAR.SWComponentTemplate.SwcInternalBeh
 using torneTec.SystemDesk.DomainModel.EntityFoundation.Core;
 using torneTec.SystemDesk.DomainModel.EntityFoundation.EntityDescriptors;
 using torneTec.SystemDesk.DomainModel.SoftwareSystemHelper.CommonStructure.ImplementationDataType;
+using torneTec.SystemDesk.Core;
 
 namespace torneTec.SystemDesk.ValidationRulesBase
 {
@@ -593,5 +595,143 @@ namespace torneTec.SystemDesk.DomainModel.AUTOSAR.SWComponentTemplate.SwcInterna
             IRModeGroupInAtomicSWCInstanceRef r => r.TargetModeGroupRef.Value,
             _ => null,
         };
+    }
+}
+
+namespace torneTec.SystemDesk.DomainModel.Caches
+{
+    /// <summary>An argument the RTE passes to a server runnable: a port-defined argument value (IN) or an
+    /// argument of the operation, with its direction and implementation data type.</summary>
+    public class OperationArgument
+    {
+        public OperationArgument(IBaseElement originalEntity, ArgumentDirectionEnum direction, bool useVoid, IImplementationDataType idt)
+        {
+            OriginalEntity = originalEntity;
+            Direction = direction;
+            UseVoid = useVoid;
+            Idt = idt;
+        }
+
+        public IBaseElement OriginalEntity { get; }
+        public ArgumentDirectionEnum Direction { get; }
+        public bool UseVoid { get; }
+        public IImplementationDataType Idt { get; }
+    }
+
+    /// <summary>The host's cache of the operations and arguments of operation invoked events, for the time of one use.</summary>
+    public sealed class OperationArgumentCache : IDisposable
+    {
+        private readonly Dictionary<IOperationInvokedEvent, Tuple<IBaseElement, IClientServerOperation>> operations = new Dictionary<IOperationInvokedEvent, Tuple<IBaseElement, IClientServerOperation>>();
+
+        public static OperationArgumentCache Use() => new OperationArgumentCache();
+
+        /// <summary>The context port and the operation of the event's instance reference.</summary>
+        public Tuple<IBaseElement, IClientServerOperation> GetOperationIrefCached(IOperationInvokedEvent invokedEvent)
+        {
+            if (!operations.TryGetValue(invokedEvent, out var tuple))
+            {
+                tuple = Tuple.Create<IBaseElement, IClientServerOperation>(invokedEvent.OperationIref.Value?.ContextPPortRef.Value, invokedEvent.OperationIref.Value?.TargetProvidedOperationRef.Value);
+                operations[invokedEvent] = tuple;
+            }
+            return tuple;
+        }
+
+        /// <summary>The port-defined argument values of the behavior's port API options for the port: IN arguments of their value type.</summary>
+        public IEnumerable<OperationArgument> GetPortDefinedArgumentsCached(ISwcInternalBehavior behavior, IBaseElement port) =>
+            behavior.PortApiOptions.Where(o => o.PortRef.Value != null && o.PortRef.Value == port).SelectMany(o => o.PortArgValues)
+                .Select(v => new OperationArgument(v, ArgumentDirectionEnum.IN, false, v.ValueTypeTref.Value)).ToList();
+
+        /// <summary>The arguments of the operation, in order, with their direction and implementation data type.</summary>
+        public IEnumerable<OperationArgument> GetClientServerOperationArgumentsCached(ISwcInternalBehavior behavior, IClientServerOperation operation) =>
+            operation.Arguments.Select(a => new OperationArgument(a, a.Direction.Value, false, a.TypeTref.Value as IImplementationDataType)).ToList();
+
+        public void Dispose()
+        {
+            operations.Clear();
+        }
+    }
+
+    /// <summary>The host's cache for matching the possible errors of operations.</summary>
+    public class PossibleErrorRefsCache
+    {
+        /// <summary>The possible error of the operation that matches the application error: same error code and short name; null where none does.</summary>
+        public IApplicationError GetMatch(IClientServerOperation operation, IApplicationError applicationError) =>
+            operation.PossibleErrorRefs.FirstOrDefault(e => e == applicationError
+                || (e.ErrorCode.Value == applicationError.ErrorCode.Value && Element.NameOf(e) == Element.NameOf(applicationError)));
+    }
+}
+
+namespace torneTec.SystemDesk.DomainModel.SoftwareSystemHelper.CommonStructure.ImplementationDataType
+{
+    public static class ImplementationDataTypeCompatibilityExtensions
+    {
+        /// <summary>
+        /// Checks that two implementation data types are compatible (AUTOSAR's compatibility of implementation
+        /// data types), TYPE_REFERENCEs followed: the same category; VALUEs of the same base type; ARRAYs of the
+        /// same size with compatible elements; STRUCTUREs/UNIONs with as many elements, pairwise compatible and,
+        /// with <paramref name="compareNames"/>, of the same names. Adds a host message per incompatibility to
+        /// <paramref name="messages"/> (where given) and answers whether there was none.
+        /// </summary>
+        public static bool CheckIsCompatible(this IImplementationDataType first, IImplementationDataType second, List<RawMessage> messages, bool compareNames, bool strictNames)
+        {
+            var found = new List<RawMessage>();
+            Check(first, second, found, compareNames, strictNames);
+            messages?.AddRange(found);
+            return found.Count == 0;
+        }
+
+        private static void Check(IImplementationDataTypeContent first, IImplementationDataTypeContent second, List<RawMessage> messages, bool compareNames, bool strictNames)
+        {
+            IImplementationDataTypeContent a = first.ResolveTypeReference();
+            IImplementationDataTypeContent b = second.ResolveTypeReference();
+            if (a == null || b == null || a == b)
+            {
+                return;
+            }
+            if (a.Category.Value != b.Category.Value)
+            {
+                messages.Add(HostMessages.Create(1, Severity.Error, first, second, a.Category.Value ?? string.Empty, b.Category.Value ?? string.Empty));
+                return;
+            }
+            switch (a.Category.Value)
+            {
+                case "VALUE":
+                    var baseA = a.GetSwDataDefProps()?.BaseTypeRef.Value;
+                    var baseB = b.GetSwDataDefProps()?.BaseTypeRef.Value;
+                    if (baseA != baseB)
+                    {
+                        messages.Add(HostMessages.Create(5, Severity.Error, first, second, baseA?.ShortName.Value ?? string.Empty, baseB?.ShortName.Value ?? string.Empty));
+                    }
+                    break;
+                case "ARRAY":
+                    uint? sizeA = a.GetEffectiveArraySize().CalculatedValue();
+                    uint? sizeB = b.GetEffectiveArraySize().CalculatedValue();
+                    if (sizeA != sizeB)
+                    {
+                        messages.Add(HostMessages.Create(2, Severity.Error, first, second, sizeA?.ToString() ?? string.Empty, sizeB?.ToString() ?? string.Empty));
+                    }
+                    else if (a.GetArrayElement() != null && b.GetArrayElement() != null)
+                    {
+                        Check(a.GetArrayElement(), b.GetArrayElement(), messages, compareNames, strictNames);
+                    }
+                    break;
+                case "STRUCTURE":
+                case "UNION":
+                    if (a.SubElements.Count != b.SubElements.Count)
+                    {
+                        messages.Add(HostMessages.Create(3, Severity.Error, first, second, a.SubElements.Count.ToString(), b.SubElements.Count.ToString()));
+                        return;
+                    }
+                    for (int i = 0; i < a.SubElements.Count; i++)
+                    {
+                        if (compareNames && a.SubElements[i].ShortName.Value != b.SubElements[i].ShortName.Value)
+                        {
+                            messages.Add(HostMessages.Create(4, strictNames ? Severity.Error : Severity.Warning, a.SubElements[i], b.SubElements[i], a.SubElements[i].ShortName.Value, b.SubElements[i].ShortName.Value));
+                        }
+                        Check(a.SubElements[i], b.SubElements[i], messages, compareNames, strictNames);
+                    }
+                    break;
+            }
+        }
     }
 }
