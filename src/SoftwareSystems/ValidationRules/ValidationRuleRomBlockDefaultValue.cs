@@ -1,5 +1,4 @@
 using System;
-using torneTec.SystemDesk.DomainModel.AUTOSAR.SWComponentTemplate.DataStructures;
 
 using torneTec.SystemDesk.ValidationRulesBase;
 using torneTec.SystemDesk.DomainRules.SoftwareSystems.Properties;
