@@ -105,7 +105,6 @@ namespace torneTec.SystemDesk.DomainModel.AUTOSAR.DataDictionary
 
     public partial interface ISwDataDefPropsContent
     {
-        IValue<SwImplPolicyEnum> SwImplPolicy { get; }
     }
 
     public static class SwDataDefPropsHelper
@@ -178,7 +177,7 @@ namespace torneTec.SystemDesk.DomainModel.SoftwareSystemHelper.CommonStructure.I
                 {
                     return null;
                 }
-                dataType = dataType.GetSwDataDefProps()?.ImplementationDataTypeRef.Value;
+                dataType = dataType.GetSwDataDefProps()?.ImplementationDataTypeRef.Value as IImplementationDataType;
             }
             return dataType;
         }
