@@ -11,19 +11,38 @@ namespace torneTec.SystemDesk.DomainRules.SoftwareSystems.Tests.Area12
     {
         private const string Types = @"{ ""Type"": ""IClientServerInterface"", ""Name"": ""Cs"" },
             { ""Type"": ""ISenderReceiverInterface"", ""Name"": ""Sr"", ""DataElements"": [ { ""Type"": ""IVariableDataPrototype"", ""Name"": ""De"" } ] },
-            { ""Type"": ""IApplicationPrimitiveDataType"", ""Name"": ""App"" }, { ""Type"": ""IImplementationDataType"", ""Name"": ""Impl"" }";
+            { ""Type"": ""IApplicationPrimitiveDataType"", ""Name"": ""App"" }, { ""Type"": ""IImplementationDataType"", ""Name"": ""Impl"" },
+            { ""Type"": ""INvDataInterface"", ""Name"": ""NvIf"", ""NvDatas"": [ { ""Type"": ""IVariableDataPrototype"", ""Name"": ""N1"" }, { ""Type"": ""IVariableDataPrototype"", ""Name"": ""N2"" } ] },
+            { ""Type"": ""ISwBaseType"", ""Name"": ""u8"", ""BaseTypeSize"": 8 }, { ""Type"": ""ISwBaseType"", ""Name"": ""u16"", ""BaseTypeSize"": 16 },
+            { ""Type"": ""IImplementationDataType"", ""Name"": ""UInt8"", ""Category"": ""VALUE"", ""SwDataDefProps"": { ""Type"": ""ISwDataDefProps"", ""SwDataDefPropsVariants"": [ { ""Type"": ""ISwDataDefPropsConditional"", ""BaseTypeRef"": ""u8"" } ] } },
+            { ""Type"": ""IImplementationDataType"", ""Name"": ""Byte"", ""Category"": ""VALUE"", ""SwDataDefProps"": { ""Type"": ""ISwDataDefProps"", ""SwDataDefPropsVariants"": [ { ""Type"": ""ISwDataDefPropsConditional"", ""BaseTypeRef"": ""u8"" } ] } },
+            { ""Type"": ""IImplementationDataType"", ""Name"": ""UInt16"", ""Category"": ""VALUE"", ""SwDataDefProps"": { ""Type"": ""ISwDataDefProps"", ""SwDataDefPropsVariants"": [ { ""Type"": ""ISwDataDefPropsConditional"", ""BaseTypeRef"": ""u16"" } ] } }";
 
         /// <summary>An NV block component with the given ports (name:interface) and descriptors, with the interfaces and types above.</summary>
         private static string NvSwc(string ports, params string[] descriptors) => $@"[ {Types},
             {{ ""Type"": ""INvBlockSwComponentType"", ""Name"": ""Nv"", ""Ports"": [ {string.Join(",", ports.Split(' ', System.StringSplitOptions.RemoveEmptyEntries).Select(p =>
-                $@"{{ ""Type"": ""IPPortPrototype"", ""Name"": ""{p.Split(':')[0]}"", ""ProvidedInterfaceTref"": ""{p.Split(':')[1]}"" }}"))} ],
+                Port(p.Split(':'))))} ],
               ""NvBlockDescriptors"": [ {string.Join(",", descriptors.Select((d, i) => $@"{{ ""Type"": ""INvBlockDescriptor"", ""Name"": ""D{i}"", {d} }}"))} ] }} ]";
+
+        /// <summary>A port "name:interface", a provided one unless a third part says R or PR.</summary>
+        private static string Port(string[] p) => (p.Length > 2 ? p[2] : "P") switch
+        {
+            "R" => $@"{{ ""Type"": ""IRPortPrototype"", ""Name"": ""{p[0]}"", ""RequiredInterfaceTref"": ""{p[1]}"" }}",
+            "PR" => $@"{{ ""Type"": ""IPRPortPrototype"", ""Name"": ""{p[0]}"", ""ProvidedRequiredInterfaceTref"": ""{p[1]}"" }}",
+            _ => $@"{{ ""Type"": ""IPPortPrototype"", ""Name"": ""{p[0]}"", ""ProvidedInterfaceTref"": ""{p[1]}"" }}",
+        };
 
         private static string CsPorts(params string[] assignments) => @"""ClientServerPorts"": [ " + string.Join(",", assignments.Select(a =>
             $@"{{ ""Type"": ""IRoleBasedPortAssignment"", ""Role"": ""{a.Split(':')[0]}"", ""PortPrototypeRef"": ""{a.Split(':')[1]}"" }}")) + " ]";
 
-        private static string Mapping(string kind, string port) => $@"{{ ""Type"": ""INvBlockDataMapping"", ""{kind}"": {{ ""Type"": ""IAutosarVariableRef"",
-            ""AutosarVariableIref"": {{ ""Type"": ""IVariableInAtomicSWCTypeInstanceRef"", ""PortPrototypeRef"": ""{port}"", ""TargetDataPrototypeRef"": ""De"" }} }} }}";
+        private static string Mapping(string kind, string port, string target = "De", string ram = "") => $@"{{ ""Type"": ""INvBlockDataMapping"", {ram} ""{kind}"": {{ ""Type"": ""IAutosarVariableRef"",
+            ""AutosarVariableIref"": {{ ""Type"": ""IVariableInAtomicSWCTypeInstanceRef"", ""PortPrototypeRef"": ""{port}"", ""TargetDataPrototypeRef"": ""{target}"" }} }} }}";
+
+        private static string Mappings(params string[] mappings) => @"""NvBlockDataMappings"": [ " + string.Join(",", mappings) + " ]";
+
+        private static string Ram(string type) => $@"""RamBlock"": {{ ""Type"": ""IVariableDataPrototype"", ""Name"": ""Ram"", ""TypeTref"": ""{type}"" }}";
+
+        private const string RamElement = @"""NvRamBlockElement"": { ""Type"": ""IAutosarVariableRef"", ""LocalVariableRef"": ""Ram"" },";
 
         [Fact]
         public void ClientServerPortRolesIntegrity_ReportsClientServerPortsNoDescriptorAssigns()
@@ -74,7 +93,6 @@ namespace torneTec.SystemDesk.DomainRules.SoftwareSystems.Tests.Area12
         [Fact]
         public void NoApplicationDataTypeForRamBlock_ReportsRamBlockOfApplicationType()
         {
-            string Ram(string type) => $@"""RamBlock"": {{ ""Type"": ""IVariableDataPrototype"", ""Name"": ""Ram"", ""TypeTref"": ""{type}"" }}";
             var finding = Assert.Single(Model.Run(NvSwc("", Ram("App")), nameof(NoApplicationDataTypeForRamBlock)));
             Assert.Equal(3398, finding.Message.MessageCode);
             Assert.Equal("D0", Element.NameOf(finding.Info.Element));
@@ -138,6 +156,62 @@ namespace torneTec.SystemDesk.DomainRules.SoftwareSystems.Tests.Area12
             Assert.Equal(3257, finding.Message.MessageCode);
             Assert.Equal("Bad", Element.NameOf(finding.Info.Element));
             Assert.Empty(Model.Run(@"[ { ""Type"": ""IEcuStateMgrUserNeeds"" } ]", nameof(EcuStateMgrUserNeedsPortRoles)));
+        }
+
+        [Fact]
+        public void NvBlockDataMappingIntegrity_ReportsUnmappedNvDataAndDescriptorsWithoutMappings()
+        {
+            var finding = Assert.Single(Model.Run(NvSwc("Nv:NvIf Data:Sr", Mappings(Mapping("ReadNvData", "Nv", "N1"))), nameof(NvBlockDataMappingIntegrity)));
+            Assert.Equal(3356, finding.Message.MessageCode);
+            Assert.Equal(new[] { "Nv/Nv", "NvIf/N2" }, Assert.Single(finding.Message.ChildMessages).Parameters.Select(p => p.Text));
+
+            var none = Assert.Single(Model.Run(NvSwc("Nv:NvIf", @"""Category"": ""NoMappings"""), nameof(NvBlockDataMappingIntegrity)));
+            Assert.NotEqual(3356, none.Message.MessageCode);
+            // N2 mapped through its root variable in an implementation data type
+            const string implRef = @"{ ""Type"": ""INvBlockDataMapping"", ""WrittenNvData"": { ""Type"": ""IAutosarVariableRef"",
+                ""AutosarVariableInImplDatatype"": { ""Type"": ""IArVariableInImplementationDataInstanceRef"", ""RootVariableDataPrototypeRef"": ""N2"" } } }";
+            Assert.Empty(Model.Run(NvSwc("Nv:NvIf", Mappings(Mapping("ReadNvData", "Nv", "N1"), implRef)), nameof(NvBlockDataMappingIntegrity)));
+            Assert.Empty(Model.Run(NvSwc("Data:Sr", @"""Category"": ""NoMappings"""), nameof(NvBlockDataMappingIntegrity)));
+        }
+
+        [Fact]
+        public void NvBlockDataMappingPortRoles_ReportsPortKindsForeignPortsTargetsAndRamBlockElements()
+        {
+            var findings = Model.Run(NvSwc("P:Sr R:Sr:R PR:Sr:PR", Ram("UInt8") + ", " + Mappings(
+                Mapping("ReadNvData", "R", ram: RamElement), Mapping("WrittenNvData", "P", ram: RamElement), Mapping("WrittenReadNvData", "R", ram: RamElement),
+                Mapping("ReadNvData", "P", target: "N1", ram: RamElement), Mapping("ReadNvData", "Other", ram: RamElement), Mapping("ReadNvData", "P")))[..^1] +
+                @", { ""Type"": ""IAtomicSwComponentType"", ""Name"": ""Foreign"", ""Ports"": [ { ""Type"": ""IPPortPrototype"", ""Name"": ""Other"", ""ProvidedInterfaceTref"": ""Sr"" } ] } ]",
+                nameof(NvBlockDataMappingPortRoles));
+            var finding = Assert.Single(findings);
+            Assert.Equal(3342, finding.Message.MessageCode);
+            Assert.Equal(new[] { 3345, 3343, 3344, 3354, 3353, 3400 }, finding.Message.ChildMessages.Select(c => c.MessageCode));
+
+            Assert.Empty(Model.Run(NvSwc("P:Sr R:Sr:R PR:Sr:PR", Ram("UInt8") + ", " + Mappings(Mapping("ReadNvData", "P", ram: RamElement),
+                Mapping("WrittenNvData", "R", ram: RamElement), Mapping("WrittenReadNvData", "PR", ram: RamElement))), nameof(NvBlockDataMappingPortRoles)));
+        }
+
+        [Fact]
+        public void NvRamBlockCompatibleToDataPrototype_ReportsMappingsWhoseRamBlockDoesNotFitThePortData()
+        {
+            string Model_(string ramType, string deType) => NvSwc("P:Sr", Ram(ramType) + ", " + Mappings(Mapping("ReadNvData", "P", ram: RamElement))).Replace(
+                @"""Name"": ""De"" }", $@"""Name"": ""De"", ""TypeTref"": ""{deType}"" }}");
+            var finding = Assert.Single(Model.Run(Model_("UInt8", "UInt16"), nameof(NvRamBlockCompatibleToDataPrototype)));
+            Assert.Equal(3230, finding.Message.MessageCode);
+            Assert.Single(Assert.Single(finding.Message.ChildMessages).ChildMessages);
+
+            Assert.Empty(Model.Run(Model_("App", "UInt16"), nameof(NvRamBlockCompatibleToDataPrototype)));
+            Assert.Empty(Model.Run(Model_("UInt8", "Byte"), nameof(NvRamBlockCompatibleToDataPrototype)));
+        }
+
+        [Fact]
+        public void CompatibilityOfImplementationDataTypesForRAMAndROMBlock_ReportsIncompatibleImplementationTypes()
+        {
+            string Blocks(string ram, string rom) => Ram(ram) + $@", ""RomBlock"": {{ ""Type"": ""IParameterDataPrototype"", ""Name"": ""Rom"", ""TypeTref"": ""{rom}"" }}";
+            var finding = Assert.Single(Model.Run(NvSwc("", Blocks("UInt8", "UInt16")), nameof(CompatibilityOfImplementationDataTypesForRAMAndROMBlock)));
+            Assert.Equal(3093, finding.Message.MessageCode);
+            Assert.Single(finding.Message.ChildMessages);
+
+            Assert.Empty(Model.Run(NvSwc("", Blocks("UInt8", "Byte"), Blocks("App", "UInt16"), Ram("UInt8")), nameof(CompatibilityOfImplementationDataTypesForRAMAndROMBlock)));
         }
     }
 }

@@ -440,7 +440,7 @@ namespace torneTec.SystemDesk.DomainModel.AUTOSAR.SWComponentTemplate.SwcInterna
     public partial interface IVariableInAtomicSWCTypeInstanceRef
     {
         IValue<IPortPrototype> PortPrototypeRef { get; }
-        IValue<IDataPrototype> TargetDataPrototypeRef { get; }
+        IValue<VariableInAtomicSWCTypeInstanceRefSubtypes.ITargetDataPrototypeRef> TargetDataPrototypeRef { get; }
     }
 
     public partial interface IParameterAccess
