@@ -256,6 +256,5 @@ namespace torneTec.SystemDesk.DomainModel.AUTOSAR.SWComponentTemplate.SwcInterna
 
     public partial interface IVariableInAtomicSWCTypeInstanceRef
     {
-        IValue<IDataPrototype> RootVariableDataPrototypeRef { get; }
     }
 }
