@@ -271,7 +271,6 @@ namespace torneTec.SystemDesk.DomainModel.AUTOSAR.SWComponentTemplate.SwcInterna
     public partial interface IVariableInAtomicSWCTypeInstanceRef
     {
         IValue<IVariableDataPrototype> RootVariableDataPrototypeRef { get; }
-        IList<IApplicationCompositeElementDataPrototype> ContextDataPrototypeRef { get; }
     }
 
     public static class RunnableDataAccessExtensions

@@ -44,8 +44,6 @@ namespace torneTec.SystemDesk.DomainModel.AUTOSAR.SWComponentTemplate.NvBlockCom
 {
     public partial interface INvBlockDescriptor
     {
-        IValue<IVariableDataPrototype> RamBlock { get; }
-        IValue<IParameterDataPrototype> RomBlock { get; }
         IList<IRoleBasedPortAssignment> ClientServerPorts { get; }
         IList<INvBlockDataMapping> NvBlockDataMappings { get; }
         IValue<INvBlockNeeds> NvBlockNeeds { get; }
@@ -85,7 +83,6 @@ namespace torneTec.SystemDesk.DomainModel.AUTOSAR.SWComponentTemplate.PortInterf
 {
     public partial interface INvDataInterface
     {
-        IList<IVariableDataPrototype> NvDatas { get; }
     }
 
     public partial interface IClientServerOperation : IIdentifiable
