@@ -25,6 +25,7 @@ namespace torneTec.SystemDesk.DomainModel.AUTOSAR.CommonStructure.ServiceNeeds
         IValue<uint?> NDataSets { get; }
         IValue<uint?> NRomBlocks { get; }
         IValue<NvBlockNeedsReliabilityEnum?> Reliability { get; }
+        IValue<bool?> StoreAtShutdown { get; }
     }
 
     public partial interface IEcuStateMgrUserNeeds : IServiceNeeds
@@ -47,6 +48,7 @@ namespace torneTec.SystemDesk.DomainModel.AUTOSAR.SWComponentTemplate.NvBlockCom
         IList<IRoleBasedPortAssignment> ClientServerPorts { get; }
         IList<INvBlockDataMapping> NvBlockDataMappings { get; }
         IValue<INvBlockNeeds> NvBlockNeeds { get; }
+        IValue<ITimingEvent> TimingEventRef { get; }
     }
 
     public partial interface INvBlockDataMapping
@@ -247,6 +249,20 @@ namespace torneTec.SystemDesk.DomainModel.AUTOSAR.SWComponentTemplate.Datatype
                     break;
             }
             return messages.Count == before;
+        }
+    }
+}
+
+namespace torneTec.SystemDesk.DomainModel.EntityFoundation.Core
+{
+    /// <summary>Creation of a holder's value as the host offers it.</summary>
+    public static class ValueHolderCreateExtensions
+    {
+        /// <summary>Sets a new element of the holder's type as its value and returns it.</summary>
+        public static T SetNew<T>(this IValue<T> holder) where T : IBaseElement
+        {
+            holder.Value = (T)Element.Create(typeof(T));
+            return holder.Value;
         }
     }
 }
