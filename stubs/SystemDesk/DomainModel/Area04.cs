@@ -343,8 +343,8 @@ namespace torneTec.SystemDesk.DomainModel.AUTOSAR.CommonStructure.ModeDeclaratio
 {
     public partial interface IPOperationInAtomicSwcInstanceRef
     {
-        IValue<IContextPPortRef> ContextPPortRef { get; }
-        IValue<IClientServerOperation> TargetProvidedOperationRef { get; }
+        IPropertyDescriptor<IContextPPortRef> ContextPPortRef { get; }
+        IPropertyDescriptor<IClientServerOperation> TargetProvidedOperationRef { get; }
     }
 
     public partial interface IPModeGroupInAtomicSwcInstanceRef : IModeGroupInAtomicSwcInstanceRef
@@ -381,7 +381,6 @@ namespace torneTec.SystemDesk.DomainModel.AUTOSAR.SWComponentTemplate.SwcInterna
         IList<IVariableDataPrototype> ImplicitInterRunnableVariables { get; }
         IList<IParameterDataPrototype> PerInstanceParameters { get; }
         IList<IParameterDataPrototype> SharedParameters { get; }
-        IList<IParameterDataPrototype> ConstantMemorys { get; }
     }
 
     public partial interface IRTEEvent
