@@ -266,3 +266,20 @@ namespace torneTec.SystemDesk.DomainModel.EntityFoundation.Core
         }
     }
 }
+
+namespace torneTec.SystemDesk.DomainModel.AUTOSAR.SWComponentTemplate.SwcInternalBehavior
+{
+    using torneTec.SystemDesk.DomainModel.AUTOSAR.CommonStructure.ServiceNeeds;
+
+    /// <summary>The role-based assignments of a service dependency, by role.</summary>
+    public static class ServiceDependencyAssignments
+    {
+        /// <summary>The (first) port assignment with the given role; null where there is none.</summary>
+        public static IRoleBasedPortAssignment GetPortAssignment(this ISwcServiceDependency dependency, string role) =>
+            dependency.AssignedPorts.FirstOrDefault(assignment => assignment.Role.Value == role);
+
+        /// <summary>The (first) data assignment with the given role; null where there is none.</summary>
+        public static IRoleBasedDataAssignment GetDataAssignment(this ISwcServiceDependency dependency, string role) =>
+            dependency.AssignedDatas.FirstOrDefault(assignment => assignment.Role.Value == role);
+    }
+}
