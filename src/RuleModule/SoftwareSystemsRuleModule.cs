@@ -297,6 +297,7 @@ namespace torneTec.SystemDesk.DomainRules.SoftwareSystems
                 Rule<global::torneTec.SystemDesk.DomainRules.SoftwareSystems.SwComponentTemplate.SwcInternalBehavior.RunnableTimingEventNvBlockDescriptor, global::torneTec.SystemDesk.DomainModel.AUTOSAR.SWComponentTemplate.NvBlockComponent.INvBlockDescriptor>(),
                 Rule<global::torneTec.SystemDesk.DomainRules.SoftwareSystems.SwComponentTemplate.NvBlockComponent.NvBlockDescriptorTimingEventAvailable, global::torneTec.SystemDesk.DomainModel.AUTOSAR.SWComponentTemplate.NvBlockComponent.INvBlockDescriptor>(),
                 Rule<global::torneTec.SystemDesk.DomainRules.SoftwareSystems.SwComponentTemplate.CommonStructure.ServiceNeeds.NvBlockNeedsPortAndDataRoles, global::torneTec.SystemDesk.DomainModel.AUTOSAR.CommonStructure.ServiceNeeds.INvBlockNeeds>(),
+                Rule<global::torneTec.SystemDesk.DomainRules.SoftwareSystems.SwComponentTemplate.CommonStructure.ServiceNeeds.NvBlockDependencies, global::torneTec.SystemDesk.DomainModel.EntityFoundation.Core.IEcuConfiguration>(),
             };
         }
 

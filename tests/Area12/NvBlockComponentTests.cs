@@ -133,7 +133,7 @@ namespace torneTec.SystemDesk.DomainRules.SoftwareSystems.Tests.Area12
             Assert.Equal("Dep", Element.NameOf(finding.Info.Element));
 
             Assert.Empty(Model.Run(Needs("dependency", @"""NDataSets"": 0, ""Reliability"": ""ERROR_CORRECTION"""), nameof(NvBlockNeedsValuesOfNDataSetsAndReliability)));
-            Assert.Empty(Model.Run(Needs("dependency", @"""NDataSets"": 2, ""Reliability"": ""ERROR_DETECTION"""), nameof(NvBlockNeedsValuesOfNDataSetsAndReliability)));
+            Assert.Empty(Model.Run(Needs("dependency", @"""NDataSets"": 2, ""Reliability"": ""LOW"""), nameof(NvBlockNeedsValuesOfNDataSetsAndReliability)));
         }
 
         [Fact]

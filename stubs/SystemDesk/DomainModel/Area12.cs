@@ -13,19 +13,45 @@ using torneTec.SystemDesk.DomainModel.EntityFoundation.Core;
 
 namespace torneTec.SystemDesk.DomainModel.AUTOSAR.CommonStructure.ServiceNeeds
 {
+    /// <summary>The reliability an NV block needs; 0 (no member) where it is not set.</summary>
     public enum NvBlockNeedsReliabilityEnum
     {
+        LOW = 1,
+        MEDIUM,
+        HIGH,
         ERROR_CORRECTION,
-        ERROR_DETECTION,
-        NO_PROTECTION,
+    }
+
+    /// <summary>The writing priority an NV block needs; 0 (no member) where it is not set.</summary>
+    public enum NvBlockNeedsWritingPriorityEnum
+    {
+        MaxPriority = 1,
+        MaxPriorityDeferred,
+        MaxPriorityImmediate,
+    }
+
+    /// <summary>Who controls the status of the RAM block; 0 (no member) where it is not set.</summary>
+    public enum RamBlockStatusControlEnum
+    {
+        Api = 1,
     }
 
     public partial interface INvBlockNeeds
     {
         IValue<uint?> NDataSets { get; }
         IValue<uint?> NRomBlocks { get; }
-        IValue<NvBlockNeedsReliabilityEnum?> Reliability { get; }
+        IValue<NvBlockNeedsReliabilityEnum> Reliability { get; }
         IValue<bool?> StoreAtShutdown { get; }
+        IValue<RamBlockStatusControlEnum> RamBlockStatusControl { get; }
+        IValue<bool?> CheckStaticBlockId { get; }
+        IValue<bool?> CalcRamBlockCrc { get; }
+        IValue<bool?> WriteVerification { get; }
+        IValue<NvBlockNeedsWritingPriorityEnum> WritingPriority { get; }
+        IValue<uint?> WritingFrequency { get; }
+        IValue<bool?> WriteOnlyOnce { get; }
+        IValue<bool?> RestoreAtStart { get; }
+        IValue<bool?> ResistantToChangedSw { get; }
+        IValue<bool?> Readonly_ { get; }
     }
 
     public partial interface IEcuStateMgrUserNeeds : IServiceNeeds
@@ -281,5 +307,20 @@ namespace torneTec.SystemDesk.DomainModel.AUTOSAR.SWComponentTemplate.SwcInterna
         /// <summary>The (first) data assignment with the given role; null where there is none.</summary>
         public static IRoleBasedDataAssignment GetDataAssignment(this ISwcServiceDependency dependency, string role) =>
             dependency.AssignedDatas.FirstOrDefault(assignment => assignment.Role.Value == role);
+    }
+}
+
+namespace torneTec.SystemDesk.DomainModel.SystemHelper.InstanceStructure
+{
+    using torneTec.SystemDesk.DomainModel.AUTOSAR.SystemTemplate;
+    using torneTec.SystemDesk.DomainModel.AUTOSAR.SystemTemplate.SWmapping;
+
+    /// <summary>The host's helpers that lead from an ECU configuration to the instances of its system.</summary>
+    public static class EcuConfigurationSystemHelper
+    {
+        /// <summary>The root software composition prototype of the system that the ECU configuration is derived
+        /// from: that of its ECU extract; null where it has none.</summary>
+        public static IRootSwCompositionPrototype GetSourceSystemRootPrototype(this IEcuConfiguration ecuConfiguration) =>
+            ecuConfiguration.EcuExtractRef.Value?.GetRootSoftwareComposition();
     }
 }
