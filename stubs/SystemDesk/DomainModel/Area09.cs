@@ -59,7 +59,6 @@ namespace torneTec.SystemDesk.DomainModel.AUTOSAR.SWComponentTemplate.Communicat
 
     public partial interface IReceiverComSpec : IRPortComSpec
     {
-        IValue<IAutosarDataPrototype> DataElementRef { get; }
         IValue<HandleOutOfRangeEnum> HandleOutOfRange { get; }
         IValue<IVariableAccess> ReplaceWith { get; }
     }
@@ -81,7 +80,6 @@ namespace torneTec.SystemDesk.DomainModel.AUTOSAR.SWComponentTemplate.Communicat
 
     public partial interface IModeSwitchSenderComSpec : IPPortComSpec
     {
-        IValue<IModeDeclarationGroupPrototype> ModeGroupRef { get; }
         IValue<uint?> QueueLength { get; }
     }
 
@@ -184,7 +182,6 @@ namespace torneTec.SystemDesk.DomainModel.AUTOSAR.SWComponentTemplate.PortInterf
 
     public partial interface IModeSwitchInterface : IPortInterface
     {
-        IValue<IModeDeclarationGroupPrototype> ModeGroup { get; }
     }
 
     public partial interface IInvalidationPolicy
