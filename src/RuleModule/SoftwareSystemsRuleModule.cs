@@ -341,6 +341,9 @@ namespace torneTec.SystemDesk.DomainRules.SoftwareSystems
                 Rule<global::torneTec.SystemDesk.DomainRules.SoftwareSystems.SwComponentTemplate.NvBlockComponent.NvBlockDescriptorTimingEventAvailable, global::torneTec.SystemDesk.DomainModel.AUTOSAR.SWComponentTemplate.NvBlockComponent.INvBlockDescriptor>(),
                 Rule<global::torneTec.SystemDesk.DomainRules.SoftwareSystems.SwComponentTemplate.CommonStructure.ServiceNeeds.NvBlockNeedsPortAndDataRoles, global::torneTec.SystemDesk.DomainModel.AUTOSAR.CommonStructure.ServiceNeeds.INvBlockNeeds>(),
                 Rule<global::torneTec.SystemDesk.DomainRules.SoftwareSystems.SwComponentTemplate.CommonStructure.ServiceNeeds.NvBlockDependencies, global::torneTec.SystemDesk.DomainModel.EntityFoundation.Core.IEcuConfiguration>(),
+                Rule<global::torneTec.SystemDesk.DomainRules.SoftwareSystems.RamBlockDifferentEcuPartions, global::torneTec.SystemDesk.DomainModel.AUTOSAR.SystemTemplate.ISystem>(),
+                Rule<global::torneTec.SystemDesk.DomainRules.SoftwareSystems.SwComponentTemplate.Component.AtomicSwComponentSymbolCollision, global::torneTec.SystemDesk.DomainModel.AUTOSAR.SystemTemplate.Fibex.FibexCore.IEcuInstance>(),
+                Rule<global::torneTec.SystemDesk.DomainRules.SoftwareSystems.SwComponentTemplate.Component.AtomicSwComponentSymbolCollision, global::torneTec.SystemDesk.DomainModel.AUTOSAR.SystemTemplate.ISystem>(),
             };
         }
 

@@ -324,3 +324,47 @@ namespace torneTec.SystemDesk.DomainModel.SystemHelper.InstanceStructure
             ecuConfiguration.EcuExtractRef.Value?.GetRootSoftwareComposition();
     }
 }
+
+namespace torneTec.SystemDesk.DomainModel.AUTOSAR.SystemTemplate.Fibex.FibexCore
+{
+    /// <summary>An element of the communication description (FIBEX) of a system: ECU instances, clusters, ...</summary>
+    public interface IFibexElement : IIdentifiable
+    {
+    }
+
+    public partial interface IEcuInstance : IFibexElement
+    {
+    }
+
+    public partial interface ICommunicationCluster : IFibexElement
+    {
+    }
+}
+
+namespace torneTec.SystemDesk.DomainModel.AUTOSAR.SystemTemplate
+{
+    using torneTec.SystemDesk.DomainModel.AUTOSAR.SystemTemplate.Fibex.FibexCore;
+
+    public partial interface ISystem
+    {
+        /// <summary>The FIBEX elements (ECU instances, clusters, ...) that the system refers to.</summary>
+        IList<IFibexElement> FibexElementRefs { get; }
+    }
+
+    public static class SystemExtension
+    {
+        /// <summary>The FIBEX elements of the system that are of the given type.</summary>
+        public static IEnumerable<T> GetFibexElementOfType<T>(this ISystem system) => system.FibexElementRefs.OfType<T>();
+    }
+}
+
+namespace torneTec.SystemDesk.DomainModel.EntityFoundation.Core
+{
+    using torneTec.SystemDesk.DomainModel.AUTOSAR.SWComponentTemplate.Components;
+
+    public static class AtomicSwComponentSymbolExtension
+    {
+        /// <summary>The symbol under which the component type's code is generated: its symbol props' symbol, else its short name.</summary>
+        public static string GetResultingSymbol(this IAtomicSwComponentType componentType) => componentType.Symbol();
+    }
+}

@@ -1,0 +1,56 @@
+using System.Linq;
+using torneTec.SystemDesk.DomainModel.EntityFoundation.Core;
+using torneTec.SystemDesk.DomainRules.SoftwareSystems.SwComponentTemplate.Component;
+using Xunit;
+
+namespace torneTec.SystemDesk.DomainRules.SoftwareSystems.Tests.Area12
+{
+    public class EcuAndSystemTests
+    {
+        /// <summary>A system whose root composition holds an NV block component (whose descriptor maps the NV data of port P)
+        /// and users A, B, C (symbols given) connected to P; each user is mapped as "ecu/partition" says (empty: not mapped).</summary>
+        private static string System_(string[] symbols, string[] mappings) => $@"[
+            {{ ""Type"": ""INvDataInterface"", ""Name"": ""NvIf"", ""NvDatas"": [ {{ ""Type"": ""IVariableDataPrototype"", ""Name"": ""N1"" }} ] }},
+            {{ ""Type"": ""INvBlockSwComponentType"", ""Name"": ""Nv"", ""Ports"": [ {{ ""Type"": ""IPPortPrototype"", ""Name"": ""P"", ""ProvidedInterfaceTref"": ""NvIf"" }} ],
+              ""NvBlockDescriptors"": [ {{ ""Type"": ""INvBlockDescriptor"", ""Name"": ""D"", ""NvBlockDataMappings"": [ {{ ""Type"": ""INvBlockDataMapping"", ""ReadNvData"": {{ ""Type"": ""IAutosarVariableRef"",
+                  ""AutosarVariableIref"": {{ ""Type"": ""IVariableInAtomicSWCTypeInstanceRef"", ""PortPrototypeRef"": ""P"", ""TargetDataPrototypeRef"": ""N1"" }} }} }} ] }} ] }},
+            {string.Join(",", "ABC".Select((c, i) => $@"{{ ""Type"": ""IAtomicSwComponentType"", ""Name"": ""{c}"", ""SymbolProps"": {{ ""Type"": ""ISymbolProps"", ""Symbol"": ""{symbols[i]}"" }},
+                ""Ports"": [ {{ ""Type"": ""IRPortPrototype"", ""Name"": ""{c}R"", ""RequiredInterfaceTref"": ""NvIf"" }} ] }}"))},
+            {{ ""Type"": ""ICompositionSwComponentType"", ""Name"": ""Top"", ""Components"": [ {{ ""Type"": ""ISwComponentPrototype"", ""Name"": ""nv"", ""TypeTref"": ""Nv"" }},
+                {string.Join(",", "ABC".Select(c => $@"{{ ""Type"": ""ISwComponentPrototype"", ""Name"": ""{c}p"", ""TypeTref"": ""{c}"" }}"))} ],
+              ""Connectors"": [ {string.Join(",", "ABC".Select(c => $@"{{ ""Type"": ""IAssemblySwConnector"",
+                ""ProviderIref"": {{ ""Type"": ""IPPortInCompositionInstanceRef"", ""ContextComponentRef"": ""nv"", ""TargetPPortRef"": ""P"" }},
+                ""RequesterIref"": {{ ""Type"": ""IRPortInCompositionInstanceRef"", ""ContextComponentRef"": ""{c}p"", ""TargetRPortRef"": ""{c}R"" }} }}"))} ] }},
+            {{ ""Type"": ""IEcuInstance"", ""Name"": ""E1"" }}, {{ ""Type"": ""IEcuInstance"", ""Name"": ""E2"" }},
+            {{ ""Type"": ""IEcuPartition"", ""Name"": ""P1"" }}, {{ ""Type"": ""IEcuPartition"", ""Name"": ""P2"" }},
+            {{ ""Type"": ""ISystem"", ""Name"": ""Sys"", ""FibexElementRefs"": [ ""E1"", ""E2"" ],
+              ""RootSoftwareCompositions"": [ {{ ""Type"": ""IRootSwCompositionPrototype"", ""Name"": ""Root"", ""SoftwareCompositionTref"": ""Top"" }} ],
+              ""Mappings"": [ {{ ""Type"": ""ISystemMapping"", ""SwMappings"": [ {string.Join(",", "ABC".Select((c, i) => (c, m: mappings[i])).Where(x => x.m != "").Select(x =>
+                $@"{{ ""Type"": ""ISwcToEcuMapping"", ""EcuInstanceRef"": ""{x.m.Split('/')[0]}"" {(x.m.Contains('/') ? $@", ""PartitionRef"": ""{x.m.Split('/')[1]}""" : "")},
+                  ""ComponentIrefs"": [ {{ ""Type"": ""IComponentInSystemInstanceRef"", ""TargetComponentRef"": ""{x.c}p"" }} ] }}"))} ] }} ] }} ]";
+
+        private static readonly string[] Distinct = { "SymA", "SymB", "SymC" };
+
+        [Fact]
+        public void AtomicSwComponentSymbolCollision_ReportsComponentTypesOfOneEcuWithTheSameSymbol()
+        {
+            var finding = Assert.Single(Model.Run(System_(new[] { "S", "S", "S" }, new[] { "E1", "E1", "E2" }), nameof(AtomicSwComponentSymbolCollision)));
+            Assert.Equal(3258, finding.Message.MessageCode);
+            Assert.Equal(new[] { "Sys", "E1" }, finding.Message.Parameters.Select(p => p.Text));
+            Assert.Equal(new[] { "A", "B" }, finding.Message.ChildMessages.Select(c => c.Parameters[0].Text));
+
+            Assert.Empty(Model.Run(System_(Distinct, new[] { "E1", "E1", "E1" }), nameof(AtomicSwComponentSymbolCollision)));
+        }
+
+        [Fact]
+        public void RamBlockDifferentEcuPartions_ReportsComponentsOfDifferentPartitionsConnectedToMappedNvData()
+        {
+            var finding = Assert.Single(Model.Run(System_(Distinct, new[] { "E1/P1", "E1/P2", "E1/P1" }), nameof(RamBlockDifferentEcuPartions)));
+            Assert.Equal(3367, finding.Message.MessageCode);
+            Assert.Equal(new[] { "A", "B" }, finding.Message.ChildMessages.Select(c => c.Parameters[0].Text));
+
+            Assert.Empty(Model.Run(System_(Distinct, new[] { "E1/P1", "E2/P1", "" }), nameof(RamBlockDifferentEcuPartions)));
+            Assert.Empty(Model.Run(System_(Distinct, new[] { "E1", "E1", "E2" }), nameof(RamBlockDifferentEcuPartions)));
+        }
+    }
+}
