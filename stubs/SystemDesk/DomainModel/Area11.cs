@@ -243,10 +243,6 @@ namespace torneTec.SystemDesk.DomainModel.AUTOSAR.CommonStructure.Types
     }
 }
 
-namespace torneTec.SystemDesk.DomainModel.AUTOSAR.GenericStructure.FormulaLanguage
-{
-}
-
 namespace torneTec.SystemDesk.DomainModel.AUTOSAR.SWComponentTemplate.Composition
 {
     public partial interface IDataInterface : IPortInterface
@@ -506,6 +502,7 @@ namespace torneTec.SystemDesk.DomainModel.EntityFoundation.Core
         private static IValueSpecification Resolve(IValueSpecification value, int depth) =>
             value is IConstantReference reference && depth < 32 ? Resolve(reference.ConstantRef.Value?.ValueSpec.Value, depth + 1) : value;
     }
+
 
     /// <summary>The ECU flat view of an ECU configuration.</summary>
     public static class EcuConfigurationExtensions
