@@ -52,5 +52,22 @@ namespace torneTec.SystemDesk.DomainRules.SoftwareSystems.Tests.Area12
             Assert.Empty(Model.Run(System_(Distinct, new[] { "E1/P1", "E2/P1", "" }), nameof(RamBlockDifferentEcuPartions)));
             Assert.Empty(Model.Run(System_(Distinct, new[] { "E1", "E1", "E2" }), nameof(RamBlockDifferentEcuPartions)));
         }
+
+        [Fact]
+        public void IncompleteModeDeclarationGroupMapping_ReportsModeGroupsOfComponentsOnTheEcuWithoutTypeMap()
+        {
+            string Model_(string mappedGroup) => System_(Distinct, new[] { "E1", "E1", "E2" }).Replace(@"""Name"": ""AR"", ""RequiredInterfaceTref"": ""NvIf"" }",
+                @"""Name"": ""AR"", ""RequiredInterfaceTref"": ""NvIf"" }, { ""Type"": ""IRPortPrototype"", ""Name"": ""AMode"", ""RequiredInterfaceTref"": ""Ms"" } ],
+                ""InternalBehaviors"": [ { ""Type"": ""ISwcInternalBehavior"", ""DataTypeMappingRefs"": [ ""Maps"" ] }").TrimEnd(']') + $@",
+                {{ ""Type"": ""IModeDeclarationGroup"", ""Name"": ""Mdg"" }}, {{ ""Type"": ""IModeDeclarationGroup"", ""Name"": ""Other"" }}, {{ ""Type"": ""IImplementationDataType"", ""Name"": ""U8"" }},
+                {{ ""Type"": ""IModeSwitchInterface"", ""Name"": ""Ms"", ""ModeGroup"": {{ ""Type"": ""IModeDeclarationGroupPrototype"", ""TypeTref"": ""Mdg"" }} }},
+                {{ ""Type"": ""IDataTypeMappingSet"", ""Name"": ""Maps"", ""ModeRequestTypeMaps"": [ {{ ""Type"": ""IModeRequestTypeMap"", ""ModeGroupRef"": ""{mappedGroup}"", ""ImplementationDataTypeRef"": ""U8"" }} ] }} ]";
+            var finding = Assert.Single(Model.Run(Model_("Other"), nameof(IncompleteModeDeclarationGroupMapping)));
+            Assert.Equal(3262, finding.Message.MessageCode);
+            Assert.Equal(new[] { "Sys", "E1" }, finding.Message.Parameters.Select(p => p.Text));
+            Assert.Equal(new[] { "A", "Mdg" }, Assert.Single(finding.Message.ChildMessages).Parameters.Select(p => p.Text));
+
+            Assert.Empty(Model.Run(Model_("Mdg"), nameof(IncompleteModeDeclarationGroupMapping)));
+        }
     }
 }

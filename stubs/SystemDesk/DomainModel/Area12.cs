@@ -319,9 +319,9 @@ namespace torneTec.SystemDesk.DomainModel.SystemHelper.InstanceStructure
     public static class EcuConfigurationSystemHelper
     {
         /// <summary>The root software composition prototype of the system that the ECU configuration is derived
-        /// from: that of its ECU extract; null where it has none.</summary>
+        /// from: its source system, else its ECU extract; null where it has none.</summary>
         public static IRootSwCompositionPrototype GetSourceSystemRootPrototype(this IEcuConfiguration ecuConfiguration) =>
-            ecuConfiguration.EcuExtractRef.Value?.GetRootSoftwareComposition();
+            (ecuConfiguration.SourceSystemRef.Value ?? ecuConfiguration.EcuExtractRef.Value)?.GetRootSoftwareComposition();
     }
 }
 
@@ -366,5 +366,34 @@ namespace torneTec.SystemDesk.DomainModel.EntityFoundation.Core
     {
         /// <summary>The symbol under which the component type's code is generated: its symbol props' symbol, else its short name.</summary>
         public static string GetResultingSymbol(this IAtomicSwComponentType componentType) => componentType.Symbol();
+    }
+}
+
+namespace torneTec.SystemDesk.DomainModel.AUTOSAR.SWComponentTemplate.Components
+{
+    using torneTec.SystemDesk.DomainModel.AUTOSAR.CommonStructure.ImplementationDataTypes;
+    using torneTec.SystemDesk.DomainModel.AUTOSAR.CommonStructure.ModeDeclaration;
+    using torneTec.SystemDesk.DomainModel.AUTOSAR.SWComponentTemplate.PortInterface;
+
+    /// <summary>The mode declaration groups a component type uses and their mapping to implementation data types.</summary>
+    public static class ModeDeclarationGroupMappingExtensions
+    {
+        /// <summary>Adds the mode declaration groups that type the mode groups of the component's mode switch ports.</summary>
+        public static void GatherUsedModeDeclarationGroups(this IAtomicSwComponentType componentType, ISet<IModeDeclarationGroup> groups)
+        {
+            foreach (IPortPrototype port in componentType.Ports)
+            {
+                if (port.GetInterface() is IModeSwitchInterface modeSwitch && modeSwitch.ModeGroup.Value?.TypeTref.Value is IModeDeclarationGroup group)
+                {
+                    groups.Add(group);
+                }
+            }
+        }
+
+        /// <summary>The implementation data type that a mode request type map of the component's data type mapping
+        /// sets (those its internal behaviors refer to) gives the mode declaration group; null where none does.</summary>
+        public static IAbstractImplementationDataType TryGetIdtForModeDeclarationGroup(this IAtomicSwComponentType componentType, IModeDeclarationGroup group) =>
+            componentType.InternalBehaviors.SelectMany(behavior => behavior.DataTypeMappingRefs).SelectMany(set => set.ModeRequestTypeMaps)
+                .FirstOrDefault(map => map.ModeGroupRef.Value == group && map.ImplementationDataTypeRef.Value != null)?.ImplementationDataTypeRef.Value;
     }
 }
