@@ -103,6 +103,15 @@ namespace torneTec.SystemDesk.SystemAnalysis.InstanceStructure
 
         public override string ToString() => ToPathString();
 
+        /// <summary>Whether the analysis passes over SWC-to-ECU mappings whose partition is not valid for the mapping
+        /// instead of reporting them (the stand-in's analysis reports nothing, see WarningManager: it keeps the choice).</summary>
+        public bool IgnoreInvalidSwcToEcuMappingPartition { get; set; }
+
+        /// <summary>True when both components are mapped to the same ECU instance and, unless <paramref name="ignorePartition"/>,
+        /// to the same ECU partition.</summary>
+        public bool IsMappedToSameEcu(ComponentInstance other, bool ignorePartition) =>
+            Ecu != null && Ecu == other?.Ecu && (ignorePartition || EcuPartition == other.EcuPartition);
+
         internal ComponentInstance Root => Parent?.Root ?? this;
 
         internal IEnumerable<ComponentInstance> Children =>
@@ -231,6 +240,18 @@ namespace torneTec.SystemDesk.SystemAnalysis.InstanceStructure
             ISwComponentPrototype prototype = iref?.GetComponentPrototype();
             IPortPrototype port = iref?.GetPortPrototype();
             return prototype == null || port == null ? null : composition.Child(prototype)?.GetPortInstance(port);
+        }
+    }
+}
+
+namespace torneTec.SystemDesk.SystemAnalysis.InstanceStructure
+{
+    public static class InterfaceInstanceKinds
+    {
+        extension(InterfaceInstance instance)
+        {
+            /// <summary>The port interface as a mode switch interface; null for any other kind of interface.</summary>
+            public IModeSwitchInterface ModeSwitchType => instance.PortInterface as IModeSwitchInterface;
         }
     }
 }
