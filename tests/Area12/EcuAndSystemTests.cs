@@ -69,5 +69,25 @@ namespace torneTec.SystemDesk.DomainRules.SoftwareSystems.Tests.Area12
 
             Assert.Empty(Model.Run(Model_("Mdg"), nameof(IncompleteModeDeclarationGroupMapping)));
         }
+
+        [Fact]
+        public void IncompleteApplicationDataTypeMapping_ReportsUnmappedApplicationTypesOfComponentsOnTheEcu()
+        {
+            string Model_(string mapped, string ecuConfiguration = "") => System_(Distinct, new[] { "E1", "E1", "E2" }).Replace(@"""Name"": ""AR"", ""RequiredInterfaceTref"": ""NvIf"" }",
+                @"""Name"": ""AR"", ""RequiredInterfaceTref"": ""NvIf"" }, { ""Type"": ""IPPortPrototype"", ""Name"": ""AApp"", ""ProvidedInterfaceTref"": ""App"" } ],
+                ""InternalBehaviors"": [ { ""Type"": ""ISwcInternalBehavior"", ""DataTypeMappingRefs"": [ ""Maps"" ] }").TrimEnd(']') + $@",
+                {{ ""Type"": ""IApplicationPrimitiveDataType"", ""Name"": ""Adt"" }}, {{ ""Type"": ""IApplicationPrimitiveDataType"", ""Name"": ""OtherAdt"" }}, {{ ""Type"": ""IImplementationDataType"", ""Name"": ""U8"" }},
+                {{ ""Type"": ""ISenderReceiverInterface"", ""Name"": ""App"", ""DataElements"": [ {{ ""Type"": ""IVariableDataPrototype"", ""TypeTref"": ""Adt"" }} ] }},
+                {{ ""Type"": ""IDataTypeMappingSet"", ""Name"": ""Maps"", ""DataTypeMaps"": [ {{ ""Type"": ""IDataTypeMap"", ""ApplicationDataTypeRef"": ""{mapped}"", ""ImplementationDataTypeRef"": ""U8"" }} ] }} {ecuConfiguration} ]";
+            var finding = Assert.Single(Model.Run(Model_("OtherAdt"), nameof(IncompleteApplicationDataTypeMapping)));
+            Assert.Equal(3264, finding.Message.MessageCode);
+            Assert.Equal(new[] { "A", "Adt" }, Assert.Single(finding.Message.ChildMessages).Parameters.Select(p => p.Text));
+            Assert.Empty(Model.Run(Model_("Adt"), nameof(IncompleteApplicationDataTypeMapping)));
+
+            // with an ECU configuration the system is checked in the ECU's flat view too (all components of the extract)
+            var findings = Model.Run(Model_("OtherAdt", @", { ""Type"": ""IEcuConfiguration"", ""Name"": ""Conf"", ""EcuInstanceRef"": ""E2"", ""EcuExtractRef"": ""Sys"" }"),
+                nameof(IncompleteApplicationDataTypeMapping));
+            Assert.Equal(new[] { "Sys", "Conf" }, findings.Select(f => f.Message.Parameters[0].Text));
+        }
     }
 }

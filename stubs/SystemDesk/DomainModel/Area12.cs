@@ -397,3 +397,32 @@ namespace torneTec.SystemDesk.DomainModel.AUTOSAR.SWComponentTemplate.Components
                 .FirstOrDefault(map => map.ModeGroupRef.Value == group && map.ImplementationDataTypeRef.Value != null)?.ImplementationDataTypeRef.Value;
     }
 }
+
+namespace torneTec.SystemDesk.DomainModel.AUTOSAR.SWComponentTemplate.Components
+{
+    using torneTec.SystemDesk.DomainModel.AUTOSAR.CommonStructure.ImplementationDataTypes;
+    using torneTec.SystemDesk.DomainModel.AUTOSAR.CommonStructure.ModeDeclaration;
+
+    public partial interface IParameterSwComponentType
+    {
+        /// <summary>The data type mapping sets that map the component's application data types to implementation data types.</summary>
+        IList<IDataTypeMappingSet> DataTypeMappingRefs { get; }
+    }
+
+    public static class ApplicationDataTypeMappingExtensions
+    {
+        /// <summary>The implementation data type that the component's data type mapping sets (those of its internal
+        /// behaviors, for a parameter component its own) map the application data type to; null where none does.</summary>
+        public static IAbstractImplementationDataType TryGetIdtForAdt(this ISwComponentType componentType, IApplicationDataType adt)
+        {
+            IEnumerable<IDataTypeMappingSet> sets = componentType switch
+            {
+                IAtomicSwComponentType atomic => atomic.InternalBehaviors.SelectMany(behavior => behavior.DataTypeMappingRefs),
+                IParameterSwComponentType parameter => parameter.DataTypeMappingRefs,
+                _ => Enumerable.Empty<IDataTypeMappingSet>(),
+            };
+            return sets.SelectMany(set => set.DataTypeMaps).Where(map => map.ApplicationDataTypeRef.Value == adt)
+                .Select(map => map.ImplementationDataTypeRef.Value).FirstOrDefault(idt => idt != null);
+        }
+    }
+}
