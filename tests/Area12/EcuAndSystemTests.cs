@@ -1,0 +1,93 @@
+using System.Linq;
+using torneTec.SystemDesk.DomainModel.EntityFoundation.Core;
+using torneTec.SystemDesk.DomainRules.SoftwareSystems.SwComponentTemplate.Component;
+using Xunit;
+
+namespace torneTec.SystemDesk.DomainRules.SoftwareSystems.Tests.Area12
+{
+    public class EcuAndSystemTests
+    {
+        /// <summary>A system whose root composition holds an NV block component (whose descriptor maps the NV data of port P)
+        /// and users A, B, C (symbols given) connected to P; each user is mapped as "ecu/partition" says (empty: not mapped).</summary>
+        private static string System_(string[] symbols, string[] mappings) => $@"[
+            {{ ""Type"": ""INvDataInterface"", ""Name"": ""NvIf"", ""NvDatas"": [ {{ ""Type"": ""IVariableDataPrototype"", ""Name"": ""N1"" }} ] }},
+            {{ ""Type"": ""INvBlockSwComponentType"", ""Name"": ""Nv"", ""Ports"": [ {{ ""Type"": ""IPPortPrototype"", ""Name"": ""P"", ""ProvidedInterfaceTref"": ""NvIf"" }} ],
+              ""NvBlockDescriptors"": [ {{ ""Type"": ""INvBlockDescriptor"", ""Name"": ""D"", ""NvBlockDataMappings"": [ {{ ""Type"": ""INvBlockDataMapping"", ""ReadNvData"": {{ ""Type"": ""IAutosarVariableRef"",
+                  ""AutosarVariableIref"": {{ ""Type"": ""IVariableInAtomicSWCTypeInstanceRef"", ""PortPrototypeRef"": ""P"", ""TargetDataPrototypeRef"": ""N1"" }} }} }} ] }} ] }},
+            {string.Join(",", "ABC".Select((c, i) => $@"{{ ""Type"": ""IAtomicSwComponentType"", ""Name"": ""{c}"", ""SymbolProps"": {{ ""Type"": ""ISymbolProps"", ""Symbol"": ""{symbols[i]}"" }},
+                ""Ports"": [ {{ ""Type"": ""IRPortPrototype"", ""Name"": ""{c}R"", ""RequiredInterfaceTref"": ""NvIf"" }} ] }}"))},
+            {{ ""Type"": ""ICompositionSwComponentType"", ""Name"": ""Top"", ""Components"": [ {{ ""Type"": ""ISwComponentPrototype"", ""Name"": ""nv"", ""TypeTref"": ""Nv"" }},
+                {string.Join(",", "ABC".Select(c => $@"{{ ""Type"": ""ISwComponentPrototype"", ""Name"": ""{c}p"", ""TypeTref"": ""{c}"" }}"))} ],
+              ""Connectors"": [ {string.Join(",", "ABC".Select(c => $@"{{ ""Type"": ""IAssemblySwConnector"",
+                ""ProviderIref"": {{ ""Type"": ""IPPortInCompositionInstanceRef"", ""ContextComponentRef"": ""nv"", ""TargetPPortRef"": ""P"" }},
+                ""RequesterIref"": {{ ""Type"": ""IRPortInCompositionInstanceRef"", ""ContextComponentRef"": ""{c}p"", ""TargetRPortRef"": ""{c}R"" }} }}"))} ] }},
+            {{ ""Type"": ""IEcuInstance"", ""Name"": ""E1"" }}, {{ ""Type"": ""IEcuInstance"", ""Name"": ""E2"" }},
+            {{ ""Type"": ""IEcuPartition"", ""Name"": ""P1"" }}, {{ ""Type"": ""IEcuPartition"", ""Name"": ""P2"" }},
+            {{ ""Type"": ""ISystem"", ""Name"": ""Sys"", ""FibexElementRefs"": [ ""E1"", ""E2"" ],
+              ""RootSoftwareCompositions"": [ {{ ""Type"": ""IRootSwCompositionPrototype"", ""Name"": ""Root"", ""SoftwareCompositionTref"": ""Top"" }} ],
+              ""Mappings"": [ {{ ""Type"": ""ISystemMapping"", ""SwMappings"": [ {string.Join(",", "ABC".Select((c, i) => (c, m: mappings[i])).Where(x => x.m != "").Select(x =>
+                $@"{{ ""Type"": ""ISwcToEcuMapping"", ""EcuInstanceRef"": ""{x.m.Split('/')[0]}"" {(x.m.Contains('/') ? $@", ""PartitionRef"": ""{x.m.Split('/')[1]}""" : "")},
+                  ""ComponentIrefs"": [ {{ ""Type"": ""IComponentInSystemInstanceRef"", ""TargetComponentRef"": ""{x.c}p"" }} ] }}"))} ] }} ] }} ]";
+
+        private static readonly string[] Distinct = { "SymA", "SymB", "SymC" };
+
+        [Fact]
+        public void AtomicSwComponentSymbolCollision_ReportsComponentTypesOfOneEcuWithTheSameSymbol()
+        {
+            var finding = Assert.Single(Model.Run(System_(new[] { "S", "S", "S" }, new[] { "E1", "E1", "E2" }), nameof(AtomicSwComponentSymbolCollision)));
+            Assert.Equal(3258, finding.Message.MessageCode);
+            Assert.Equal(new[] { "Sys", "E1" }, finding.Message.Parameters.Select(p => p.Text));
+            Assert.Equal(new[] { "A", "B" }, finding.Message.ChildMessages.Select(c => c.Parameters[0].Text));
+
+            Assert.Empty(Model.Run(System_(Distinct, new[] { "E1", "E1", "E1" }), nameof(AtomicSwComponentSymbolCollision)));
+        }
+
+        [Fact]
+        public void RamBlockDifferentEcuPartions_ReportsComponentsOfDifferentPartitionsConnectedToMappedNvData()
+        {
+            var finding = Assert.Single(Model.Run(System_(Distinct, new[] { "E1/P1", "E1/P2", "E1/P1" }), nameof(RamBlockDifferentEcuPartions)));
+            Assert.Equal(3367, finding.Message.MessageCode);
+            Assert.Equal(new[] { "A", "B" }, finding.Message.ChildMessages.Select(c => c.Parameters[0].Text));
+
+            Assert.Empty(Model.Run(System_(Distinct, new[] { "E1/P1", "E2/P1", "" }), nameof(RamBlockDifferentEcuPartions)));
+            Assert.Empty(Model.Run(System_(Distinct, new[] { "E1", "E1", "E2" }), nameof(RamBlockDifferentEcuPartions)));
+        }
+
+        [Fact]
+        public void IncompleteModeDeclarationGroupMapping_ReportsModeGroupsOfComponentsOnTheEcuWithoutTypeMap()
+        {
+            string Model_(string mappedGroup) => System_(Distinct, new[] { "E1", "E1", "E2" }).Replace(@"""Name"": ""AR"", ""RequiredInterfaceTref"": ""NvIf"" }",
+                @"""Name"": ""AR"", ""RequiredInterfaceTref"": ""NvIf"" }, { ""Type"": ""IRPortPrototype"", ""Name"": ""AMode"", ""RequiredInterfaceTref"": ""Ms"" } ],
+                ""InternalBehaviors"": [ { ""Type"": ""ISwcInternalBehavior"", ""DataTypeMappingRefs"": [ ""Maps"" ] }").TrimEnd(']') + $@",
+                {{ ""Type"": ""IModeDeclarationGroup"", ""Name"": ""Mdg"" }}, {{ ""Type"": ""IModeDeclarationGroup"", ""Name"": ""Other"" }}, {{ ""Type"": ""IImplementationDataType"", ""Name"": ""U8"" }},
+                {{ ""Type"": ""IModeSwitchInterface"", ""Name"": ""Ms"", ""ModeGroup"": {{ ""Type"": ""IModeDeclarationGroupPrototype"", ""TypeTref"": ""Mdg"" }} }},
+                {{ ""Type"": ""IDataTypeMappingSet"", ""Name"": ""Maps"", ""ModeRequestTypeMaps"": [ {{ ""Type"": ""IModeRequestTypeMap"", ""ModeGroupRef"": ""{mappedGroup}"", ""ImplementationDataTypeRef"": ""U8"" }} ] }} ]";
+            var finding = Assert.Single(Model.Run(Model_("Other"), nameof(IncompleteModeDeclarationGroupMapping)));
+            Assert.Equal(3262, finding.Message.MessageCode);
+            Assert.Equal(new[] { "Sys", "E1" }, finding.Message.Parameters.Select(p => p.Text));
+            Assert.Equal(new[] { "A", "Mdg" }, Assert.Single(finding.Message.ChildMessages).Parameters.Select(p => p.Text));
+
+            Assert.Empty(Model.Run(Model_("Mdg"), nameof(IncompleteModeDeclarationGroupMapping)));
+        }
+
+        [Fact]
+        public void IncompleteApplicationDataTypeMapping_ReportsUnmappedApplicationTypesOfComponentsOnTheEcu()
+        {
+            string Model_(string mapped, string ecuConfiguration = "") => System_(Distinct, new[] { "E1", "E1", "E2" }).Replace(@"""Name"": ""AR"", ""RequiredInterfaceTref"": ""NvIf"" }",
+                @"""Name"": ""AR"", ""RequiredInterfaceTref"": ""NvIf"" }, { ""Type"": ""IPPortPrototype"", ""Name"": ""AApp"", ""ProvidedInterfaceTref"": ""App"" } ],
+                ""InternalBehaviors"": [ { ""Type"": ""ISwcInternalBehavior"", ""DataTypeMappingRefs"": [ ""Maps"" ] }").TrimEnd(']') + $@",
+                {{ ""Type"": ""IApplicationPrimitiveDataType"", ""Name"": ""Adt"" }}, {{ ""Type"": ""IApplicationPrimitiveDataType"", ""Name"": ""OtherAdt"" }}, {{ ""Type"": ""IImplementationDataType"", ""Name"": ""U8"" }},
+                {{ ""Type"": ""ISenderReceiverInterface"", ""Name"": ""App"", ""DataElements"": [ {{ ""Type"": ""IVariableDataPrototype"", ""TypeTref"": ""Adt"" }} ] }},
+                {{ ""Type"": ""IDataTypeMappingSet"", ""Name"": ""Maps"", ""DataTypeMaps"": [ {{ ""Type"": ""IDataTypeMap"", ""ApplicationDataTypeRef"": ""{mapped}"", ""ImplementationDataTypeRef"": ""U8"" }} ] }} {ecuConfiguration} ]";
+            var finding = Assert.Single(Model.Run(Model_("OtherAdt"), nameof(IncompleteApplicationDataTypeMapping)));
+            Assert.Equal(3264, finding.Message.MessageCode);
+            Assert.Equal(new[] { "A", "Adt" }, Assert.Single(finding.Message.ChildMessages).Parameters.Select(p => p.Text));
+            Assert.Empty(Model.Run(Model_("Adt"), nameof(IncompleteApplicationDataTypeMapping)));
+
+            // with an ECU configuration the system is checked in the ECU's flat view too (all components of the extract)
+            var findings = Model.Run(Model_("OtherAdt", @", { ""Type"": ""IEcuConfiguration"", ""Name"": ""Conf"", ""EcuInstanceRef"": ""E2"", ""EcuExtractRef"": ""Sys"" }"),
+                nameof(IncompleteApplicationDataTypeMapping));
+            Assert.Equal(new[] { "Sys", "Conf" }, findings.Select(f => f.Message.Parameters[0].Text));
+        }
+    }
+}
