@@ -38,7 +38,7 @@ namespace torneTec.SystemDesk.DomainRules.SoftwareSystems.Tests.Area08
                 "  'Components': [ { 'Type': 'ISwComponentPrototype', 'Name': 'Inner', 'TypeTref': 'Atom' } ], 'Connectors': [ { 'Type': 'IDelegationSwConnector', 'Name': 'Deleg', " +
                 "  'OuterPortRef': 'PrOut', 'InnerPortIref': { 'Type': 'IPPortInCompositionInstanceRef', 'ContextComponentRef': 'Inner', 'TargetPPortRef': 'PrIn' } } ] }, " +
                 "{ 'Type': 'ISystem', 'Name': 'Extract', 'RootSoftwareCompositions': [ { 'Type': 'IRootSwCompositionPrototype', 'Name': 'FlatRoot', 'SoftwareCompositionTref': 'Flat' } ] }, " +
-                "{ 'Type': 'IEcuConfiguration', 'Name': 'Ecu', 'EcuExtractRef': 'Extract', 'SourceSystemRef': 'Src' } ]"), Rule);
+                "{ 'Type': 'IEcuConfiguration', 'Name': 'Ecu', 'EcuExtractSystemRef': 'Extract', 'SourceSystemRef': 'Src' } ]"), Rule);
             var finding = Assert.Single(findings);
             Assert.Equal((3449, "Ecu"), (finding.Message.MessageCode, N(finding)));
             Assert.Equal(new[] { "Ecu", "Flat", "Flat/PrOut", "SrcRoot", "Src/SrcRoot", "SrcComp/PrOut", "SrcRoot/Inner", "SrcComp/Inner", "Atom/PrIn" }, finding.Message.Parameters.Select(p => p.Text));

@@ -54,7 +54,7 @@ namespace torneTec.SystemDesk.DomainRules.SoftwareSystems.Tests.Area11
         [Fact]
         public void EcuFlatViewNoCompositions_ReportsNestedCompositionsOfTheFlatViewOnly()
         {
-            string ecu = @"{ ""Type"": ""IEcuConfiguration"", ""Name"": ""Ecu"", ""EcuExtractRef"": ""Extract"" },
+            string ecu = @"{ ""Type"": ""IEcuConfiguration"", ""Name"": ""Ecu"", ""EcuExtractSystemRef"": ""Extract"" },
                 { ""Type"": ""ISystem"", ""Name"": ""Extract"", ""RootSoftwareCompositions"": [ { ""Type"": ""IRootSwCompositionPrototype"", ""SoftwareCompositionTref"": ""Flat"" } ] }";
             string model = "[" + ecu + "," + Composition("Flat", ("inner", "Inner"), ("atomic", "Atomic")) + "," + Composition("Other", ("inner", "Inner")) + "," +
                 Composition("Inner") + "," + Atomic + "]";

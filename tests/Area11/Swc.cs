@@ -59,7 +59,7 @@ namespace torneTec.SystemDesk.DomainRules.SoftwareSystems.Tests.Area11
             Type("NvBlockSwComponentType", "NvA", Port("P", "NvP", "Sr"), Port("P", "NvSrvP", "Srv")),
             Type("NvBlockSwComponentType", "NvB", Port("R", "NvR", "Sr")),
             Iface("SenderReceiver", "Sr"), Iface("ClientServer", "Srv", true),
-            @"{ ""Type"": ""IEcuConfiguration"", ""Name"": ""Ecu"", ""EcuExtractRef"": ""Extract"", ""SourceSystemRef"": ""Source"" }",
+            @"{ ""Type"": ""IEcuConfiguration"", ""Name"": ""Ecu"", ""EcuExtractSystemRef"": ""Extract"", ""SourceSystemRef"": ""Source"" }",
             @"{ ""Type"": ""ISystem"", ""Name"": ""Extract"", ""RootSoftwareCompositions"": [ { ""Type"": ""IRootSwCompositionPrototype"", ""Name"": ""FlatRoot"", ""SoftwareCompositionTref"": ""Flat"" } ] }",
             @"{ ""Type"": ""ISystem"", ""Name"": ""Source"", ""RootSoftwareCompositions"": [ { ""Type"": ""IRootSwCompositionPrototype"", ""Name"": ""Root"", ""SoftwareCompositionTref"": ""Orig"" } ] }",
             Composition("Flat", flatPorts, new[] { Proto("sub_a", "NvA"), Proto("sub_b", "NvB") }, connectors),

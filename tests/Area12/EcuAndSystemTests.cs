@@ -85,7 +85,7 @@ namespace torneTec.SystemDesk.DomainRules.SoftwareSystems.Tests.Area12
             Assert.Empty(Model.Run(Model_("Adt"), nameof(IncompleteApplicationDataTypeMapping)));
 
             // with an ECU configuration the system is checked in the ECU's flat view too (all components of the extract)
-            var findings = Model.Run(Model_("OtherAdt", @", { ""Type"": ""IEcuConfiguration"", ""Name"": ""Conf"", ""EcuInstanceRef"": ""E2"", ""EcuExtractRef"": ""Sys"" }"),
+            var findings = Model.Run(Model_("OtherAdt", @", { ""Type"": ""IEcuConfiguration"", ""Name"": ""Conf"", ""EcuInstanceRef"": ""E2"", ""EcuExtractSystemRef"": ""Sys"" }"),
                 nameof(IncompleteApplicationDataTypeMapping));
             Assert.Equal(new[] { "Sys", "Conf" }, findings.Select(f => f.Message.Parameters[0].Text));
         }

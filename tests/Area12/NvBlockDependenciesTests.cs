@@ -21,7 +21,7 @@ namespace torneTec.SystemDesk.DomainRules.SoftwareSystems.Tests.Area12
               ""Connectors"": [ {{ ""Type"": ""IAssemblySwConnector"", ""ProviderIref"": {{ ""Type"": ""IPPortInCompositionInstanceRef"", ""ContextComponentRef"": ""nv"", ""TargetPPortRef"": ""P"" }},
                 ""RequesterIref"": {{ ""Type"": ""IRPortInCompositionInstanceRef"", ""ContextComponentRef"": ""user"", ""TargetRPortRef"": ""UserR"" }} }} ] }},
             {{ ""Type"": ""ISystem"", ""Name"": ""Extract"", ""RootSoftwareCompositions"": [ {{ ""Type"": ""IRootSwCompositionPrototype"", ""Name"": ""Root"", ""SoftwareCompositionTref"": ""Top"" }} ] }},
-            {{ ""Type"": ""IEcuConfiguration"", ""Name"": ""Ecu"" {(withExtract ? @", ""EcuExtractRef"": ""Extract""" : "")} }} ]";
+            {{ ""Type"": ""IEcuConfiguration"", ""Name"": ""Ecu"" {(withExtract ? @", ""EcuExtractSystemRef"": ""Extract""" : "")} }} ]";
 
         private static string User(string name, string needs) => $@"{{ ""Type"": ""IAtomicSwComponentType"", ""Name"": ""{name}"",
             ""Ports"": [ {{ ""Type"": ""IRPortPrototype"", ""Name"": ""{name}R"", ""RequiredInterfaceTref"": ""NvIf"" }} ],

@@ -321,7 +321,7 @@ namespace torneTec.SystemDesk.DomainModel.SystemHelper.InstanceStructure
         /// <summary>The root software composition prototype of the system that the ECU configuration is derived
         /// from: its source system, else its ECU extract; null where it has none.</summary>
         public static IRootSwCompositionPrototype GetSourceSystemRootPrototype(this IEcuConfiguration ecuConfiguration) =>
-            (ecuConfiguration.SourceSystemRef.Value ?? ecuConfiguration.EcuExtractRef.Value)?.GetRootSoftwareComposition();
+            (ecuConfiguration.SourceSystemRef.Value ?? ecuConfiguration.EcuExtractSystemRef.Value)?.GetRootSoftwareComposition();
     }
 }
 

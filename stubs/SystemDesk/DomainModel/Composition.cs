@@ -197,6 +197,6 @@ namespace torneTec.SystemDesk.DomainModel.EntityFoundation.Core
         IValue<IEcuInstance> EcuInstanceRef { get; }
 
         /// <summary>The ECU extract (a system) that this ECU configuration configures.</summary>
-        IValue<ISystem> EcuExtractRef { get; }
+        IValue<ISystem> EcuExtractSystemRef { get; }
     }
 }

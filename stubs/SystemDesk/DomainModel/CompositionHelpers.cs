@@ -66,7 +66,7 @@ namespace torneTec.SystemDesk.DomainModel.AUTOSAR.SystemTemplate
         /// <summary>The root composition of the ECU extract that an ECU configuration configures: the ECU's flat view.</summary>
         public static IRootSwCompositionPrototype GetEcuFlatViewPrototype(this IEcuConfiguration ecuConfiguration)
         {
-            return ecuConfiguration.EcuExtractRef.Value?.GetRootSoftwareComposition();
+            return ecuConfiguration.EcuExtractSystemRef.Value?.GetRootSoftwareComposition();
         }
     }
 }

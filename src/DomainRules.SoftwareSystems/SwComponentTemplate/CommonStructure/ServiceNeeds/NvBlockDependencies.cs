@@ -45,7 +45,7 @@ namespace torneTec.SystemDesk.DomainRules.SoftwareSystems.SwComponentTemplate.Co
       {
         return ruleResult;
       }
-      if (ecu.EcuExtractRef.Value==null)
+      if (ecu.EcuExtractSystemRef.Value==null)
       {
         return ruleResult;
       }
