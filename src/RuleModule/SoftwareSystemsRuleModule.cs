@@ -19,6 +19,7 @@ namespace torneTec.SystemDesk.DomainRules.SoftwareSystems
                 Rule<NoModeDisablingForOperationInvokedEvents, IOperationInvokedEvent>(),
                 Rule<PhysicalDimValidation, IPhysicalDimension>(),
                 // Area 01, implementation data types, base types and SwDataDefProps
+                Rule<global::torneTec.SystemDesk.DomainRules.SoftwareSystems.InternalInitValueStructureFitsToIdt, global::torneTec.SystemDesk.DomainModel.AUTOSAR.SWComponentTemplate.SwcInternalBehavior.ISwcInternalBehavior>(),
                 Rule<global::torneTec.SystemDesk.DomainRules.SoftwareSystems.SwComponentTemplate.AdamHdo.BaseType.BaseTypeSizeSemantics, global::torneTec.SystemDesk.DomainModel.AUTOSAR.AsamHdo.BaseTypes.ISwBaseType>(),
                 Rule<global::torneTec.SystemDesk.DomainRules.SoftwareSystems.SwComponentTemplate.CommonStructure.ImplementationDataTypes.CategoryOfOptionalDataTypeElement, global::torneTec.SystemDesk.DomainModel.AUTOSAR.CommonStructure.ImplementationDataTypes.IImplementationDataTypeElement>(),
                 Rule<global::torneTec.SystemDesk.DomainRules.SoftwareSystems.ValidationRuleUnknownBaseTypeEncoding, global::torneTec.SystemDesk.DomainModel.AUTOSAR.AsamHdo.BaseTypes.ISwBaseType>(),

@@ -857,3 +857,101 @@ namespace torneTec.SystemDesk.ValidationRulesBase
         public const int ValidationRuleSwDataDefPropsMultiplicityInvalidValue = 1349;
     }
 }
+
+namespace torneTec.SystemDesk.DomainModel.AUTOSAR.CommonStructure.Constants
+{
+    public partial interface IConstantSpecificationMapping
+    {
+        IValue<IConstantSpecification> ImplConstantRef { get; }
+    }
+}
+
+namespace torneTec.SystemDesk.Core.Helper
+{
+    /// <summary>The host's helpers for collections.</summary>
+    public static class CollectionHelper
+    {
+        /// <summary>Adds the value to the list that the dictionary holds under the key (creating the list where needed).</summary>
+        public static void Add<TKey, TValue>(IDictionary<TKey, IList<TValue>> dictionary, TKey key, TValue value)
+        {
+            if (!dictionary.TryGetValue(key, out IList<TValue> values))
+            {
+                values = new List<TValue>();
+                dictionary.Add(key, values);
+            }
+            values.Add(value);
+        }
+    }
+}
+
+namespace torneTec.SystemDesk.DomainModel.EntityFoundation.Core.InterfaceTable
+{
+    using torneTec.SystemDesk.DomainModel.AUTOSAR.SWComponentTemplate.Components;
+
+    /// <summary>A data prototype as an instance: an element of a port's interface (with the port) or a data prototype of an internal behavior (no port).</summary>
+    public class DataInstance
+    {
+        public DataInstance(IPortPrototype port, IAutosarDataPrototype dataPrototype)
+        {
+            Port = port;
+            DataPrototype = dataPrototype;
+        }
+
+        public IPortPrototype Port { get; }
+        public IAutosarDataPrototype DataPrototype { get; }
+    }
+
+    public static class ImplementationDataTypeStructureExtensions
+    {
+        /// <summary>
+        /// Checks that the value has the structure of the implementation data type with the host's value structure check;
+        /// the errors in the result, the warnings in <paramref name="warnings"/>.
+        /// </summary>
+        public static ElementCheckResult CheckConstantValueStructure(this IImplementationDataType idt, IValueSpecification value, ref ElementCheckResult warnings)
+        {
+            return idt.CheckConstantValueStructure<IImplementationDataType>(value, out warnings);
+        }
+    }
+}
+
+namespace torneTec.SystemDesk.DomainModel.SoftwareSystemHelper.CommonStructure.Constant
+{
+    using torneTec.SystemDesk.DomainModel.AUTOSAR.SWComponentTemplate.Communication;
+
+    /// <summary>What the value of a constant stands for, where it is a special one.</summary>
+    public enum ConstantValuePattern
+    {
+        None,
+        MinusInfinityForReals
+    }
+
+    public static class ConstantSpecificationExtensions
+    {
+        /// <summary>The view of the constant's value.</summary>
+        public static ValueSpecificationProxy GetValueSpecProxy(this IConstantSpecification constant) => new ValueSpecificationProxy(constant.ValueSpec.Value);
+
+        /// <summary>MinusInfinityForReals where the value finally stands for the real number minus infinity; None otherwise.</summary>
+        public static ConstantValuePattern GetPattern(this ValueSpecificationProxy proxy) =>
+            proxy.ThisValue()?.GetResultingValue() is INumericalValueSpecification { } numerical && numerical.Value.Value is double value && double.IsNegativeInfinity(value)
+                ? ConstantValuePattern.MinusInfinityForReals
+                : ConstantValuePattern.None;
+
+        /// <summary>
+        /// Sets the internal constant's value to the (numerical) value of the application constant, converted to the
+        /// internal value by the compu method (its physical-to-internal direction, else its inverted internal-to-physical one).
+        /// </summary>
+        public static void ConvertTo(this IConstantSpecification adtConstant, IConstantSpecification idtConstant, IImplementationDataType idt, ICompuMethod compuMethod)
+        {
+            if (adtConstant.ValueSpec.Value?.GetResultingValue() is not INumericalValueSpecification { Value.Value: double physical })
+            {
+                return;
+            }
+            double internalValue = compuMethod.CompuPhysToInternalProxy is ILinearConversion toInternal ? toInternal.Compute(physical)
+                : compuMethod.CompuInternalToPhysProxy is ILinearConversion toPhys ? toPhys.ComputeInverse(physical)
+                : physical;
+            var value = Element.Create<INumericalValueSpecification>();
+            value.Value.Set(internalValue);
+            idtConstant.ValueSpec.Set(value);
+        }
+    }
+}

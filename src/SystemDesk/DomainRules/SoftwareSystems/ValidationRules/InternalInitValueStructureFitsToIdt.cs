@@ -23,7 +23,7 @@ namespace torneTec.SystemDesk.DomainRules.SoftwareSystems
     /// <summary>
     /// The initialization value of an constant mapping should fit to the referenced implementation data type.
     /// </summary>
-    public class InternalInitValueStructureFitsToIdt : ValidationRuleNormalBase
+    public partial class InternalInitValueStructureFitsToIdt : ValidationRuleNormalBase
     {
         public override void Initialize(Type type, IValidationRuleAttribute ruleAttribute, int iIndex)
         {
