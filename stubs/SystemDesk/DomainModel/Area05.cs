@@ -83,6 +83,7 @@ namespace torneTec.SystemDesk.DomainModel.AUTOSAR.SWComponentTemplate.SwcInterna
     public enum VariableAccessScopeEnum
     {
         UNSPECIFIED,
+        ecuPartition,
     }
 
     public partial interface IRunnableEntity : IIdentifiable

@@ -426,3 +426,22 @@ namespace torneTec.SystemDesk.DomainModel.AUTOSAR.SWComponentTemplate.Components
         }
     }
 }
+
+namespace torneTec.SystemDesk.DomainModel.SystemHelper.Hierarchies
+{
+    using torneTec.SystemDesk.DomainModel.AUTOSAR.SystemTemplate;
+    using torneTec.SystemDesk.SystemAnalysis.InstanceStructure;
+
+    /// <summary>The instance hierarchy of a system.</summary>
+    public class SystemInstance
+    {
+        public SystemInstance(ISystem system)
+        {
+            var root = system.GetRootSoftwareComposition();
+            RootComposition = root?.SoftwareCompositionTref.Value != null ? new ComponentInstance(root) : null;
+        }
+
+        /// <summary>The instance of the system's root software composition; null where the system has none.</summary>
+        public ComponentInstance RootComposition { get; }
+    }
+}

@@ -103,6 +103,9 @@ namespace torneTec.SystemDesk.SystemAnalysis.InstanceStructure
 
         public override string ToString() => ToPathString();
 
+        /// <summary>The instances of atomic component types among the components of this composition (and, recursively, of theirs).</summary>
+        public IEnumerable<ComponentInstance> GetAtomicComponents(bool recursive) => GetComponents(recursive).Where(c => c.AtomicType != null);
+
         /// <summary>Whether the analysis passes over SWC-to-ECU mappings whose partition is not valid for the mapping
         /// instead of reporting them (the stand-in's analysis reports nothing, see WarningManager: it keeps the choice).</summary>
         public bool IgnoreInvalidSwcToEcuMappingPartition { get; set; }
