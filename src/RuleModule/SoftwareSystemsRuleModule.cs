@@ -395,6 +395,7 @@ namespace torneTec.SystemDesk.DomainRules.SoftwareSystems
                 Rule<global::torneTec.SystemDesk.DomainRules.SoftwareSystems.SwComponentTemplate.Component.IncompleteApplicationDataTypeMapping, global::torneTec.SystemDesk.DomainModel.AUTOSAR.SystemTemplate.Fibex.FibexCore.IEcuInstance>(),
                 Rule<global::torneTec.SystemDesk.DomainRules.SoftwareSystems.SwComponentTemplate.Component.IncompleteApplicationDataTypeMapping, global::torneTec.SystemDesk.DomainModel.AUTOSAR.SystemTemplate.ISystem>(),
                 Rule<global::torneTec.SystemDesk.DomainRules.SoftwareSystems.VariableAccessScopeEcuPartitions, global::torneTec.SystemDesk.DomainModel.AUTOSAR.SystemTemplate.ISystem>(),
+                Rule<global::torneTec.SystemDesk.DomainRules.SoftwareSystems.SwComponentTemplate.Component.ConstantMappingRefInParameterSwComponent, global::torneTec.SystemDesk.DomainModel.AUTOSAR.SystemTemplate.ISystem>(),
             };
         }
 

@@ -105,5 +105,28 @@ namespace torneTec.SystemDesk.DomainRules.SoftwareSystems.Tests.Area12
             Assert.Empty(Model.Run(Model_("UNSPECIFIED", "E1/P1", "E1/P2", ""), nameof(VariableAccessScopeEcuPartitions)));
             Assert.Empty(Model.Run(Model_("ecuPartition", "E1/P1", "E2/P2", "E1/P1"), nameof(VariableAccessScopeEcuPartitions)));
         }
+
+        [Fact]
+        public void ConstantMappingRefInParameterSwComponent_ReportsUnmappedConstantsOfCompoundParametersInTheFlatView()
+        {
+            string Model_(string category, string initValue, string mapping = "CImpl") => $@"[
+                {{ ""Type"": ""IApplicationPrimitiveDataType"", ""Name"": ""Adt"", ""Category"": ""{category}"" }}, {{ ""Type"": ""IConstantSpecification"", ""Name"": ""C"" }},
+                {{ ""Type"": ""IConstantSpecification"", ""Name"": ""CImpl"" }},
+                {{ ""Type"": ""IConstantSpecificationMappingSet"", ""Name"": ""Maps"", ""Mappings"": [ {{ ""Type"": ""IConstantSpecificationMapping"", ""ApplConstantRef"": ""{mapping}"", ""ImplConstantRef"": ""CImpl"" }} ] }},
+                {{ ""Type"": ""IParameterInterface"", ""Name"": ""If"", ""Parameters"": [ {{ ""Type"": ""IParameterDataPrototype"", ""Name"": ""Par"", ""TypeTref"": ""Adt"" }} ] }},
+                {{ ""Type"": ""IParameterSwComponentType"", ""Name"": ""ParSwc"", ""ConstantMappingRefs"": [ ""Maps"" ], ""Ports"": [ {{ ""Type"": ""IPPortPrototype"", ""ProvidedInterfaceTref"": ""If"",
+                  ""ProvidedComSpecs"": [ {{ ""Type"": ""IParameterProvideComSpec"", ""ParameterRef"": ""Par"" {initValue} }} ] }} ] }},
+                {{ ""Type"": ""ICompositionSwComponentType"", ""Name"": ""Flat"", ""Components"": [ {{ ""Type"": ""ISwComponentPrototype"", ""TypeTref"": ""ParSwc"" }} ] }},
+                {{ ""Type"": ""ISystem"", ""Name"": ""Extract"", ""RootSoftwareCompositions"": [ {{ ""Type"": ""IRootSwCompositionPrototype"", ""SoftwareCompositionTref"": ""Flat"" }} ] }},
+                {{ ""Type"": ""IEcuConfiguration"", ""EcuExtractRef"": ""Extract"" }} ]";
+            const string constant = @", ""InitValue"": { ""Type"": ""IConstantReference"", ""ConstantRef"": ""C"" }";
+            var finding = Assert.Single(Model.Run(Model_("CURVE", constant), nameof(ConstantMappingRefInParameterSwComponent)));
+            Assert.Equal(new[] { "Extract", "If/Par", "ParSwc" }, finding.Message.Parameters.Select(p => p.Text));
+            Assert.Single(Model.Run(Model_("MAP", @", ""InitValue"": { ""Type"": ""INumericalValueSpecification"" }"), nameof(ConstantMappingRefInParameterSwComponent)));
+
+            Assert.Empty(Model.Run(Model_("CURVE", constant, "C"), nameof(ConstantMappingRefInParameterSwComponent)));
+            Assert.Empty(Model.Run(Model_("VALUE", constant), nameof(ConstantMappingRefInParameterSwComponent)));
+            Assert.Empty(Model.Run(Model_("CURVE", ""), nameof(ConstantMappingRefInParameterSwComponent)));
+        }
     }
 }

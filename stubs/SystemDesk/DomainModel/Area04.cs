@@ -198,7 +198,7 @@ namespace torneTec.SystemDesk.DomainModel.AUTOSAR.SWComponentTemplate.Datatype
 
     public partial interface IAutosarDataPrototype : IDataPrototype
     {
-        IValue<IAutosarDataType> TypeTref { get; }
+        IValue<AutosarDataPrototypeSubtypes.ITypeTref> TypeTref { get; }
     }
 
     public partial interface IVariableDataPrototype : IAutosarDataPrototype

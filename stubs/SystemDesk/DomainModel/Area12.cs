@@ -445,3 +445,61 @@ namespace torneTec.SystemDesk.DomainModel.SystemHelper.Hierarchies
         public ComponentInstance RootComposition { get; }
     }
 }
+
+namespace torneTec.SystemDesk.DomainModel.AUTOSAR.SWComponentTemplate.Datatype.AutosarDataPrototypeSubtypes
+{
+    /// <summary>What the type reference of an AUTOSAR data prototype may point to.</summary>
+    public interface ITypeTref : IAutosarDataType
+    {
+    }
+}
+
+namespace torneTec.SystemDesk.DomainModel.AUTOSAR.SWComponentTemplate.Datatype
+{
+    public partial interface IApplicationDataType : AutosarDataPrototypeSubtypes.ITypeTref
+    {
+    }
+}
+
+namespace torneTec.SystemDesk.DomainModel.AUTOSAR.CommonStructure.ImplementationDataTypes
+{
+    public partial interface IImplementationDataType : SWComponentTemplate.Datatype.AutosarDataPrototypeSubtypes.ITypeTref
+    {
+    }
+}
+
+namespace torneTec.SystemDesk.DomainModel.SoftwareSystemHelper
+{
+    public static partial class ApplicationDataTypeInfo
+    {
+        /// <summary>The categories of application primitive data types that hold more than one value (AUTOSAR's compound primitives).</summary>
+        public static readonly string[] CompoundPrimitiveCategories =
+        {
+            "STRING", "VAL_BLK", "COM_AXIS", "RES_AXIS", "CURVE", "MAP", "CUBOID", "CUBE_4", "CUBE_5"
+        };
+    }
+}
+
+namespace torneTec.SystemDesk.DomainModel.AUTOSAR.CommonStructure.Constants
+{
+    public partial interface IConstantSpecificationMapping
+    {
+        IValue<IConstantSpecification> ImplConstantRef { get; }
+    }
+}
+
+namespace torneTec.SystemDesk.DomainModel.AUTOSAR.SWComponentTemplate.Components
+{
+    using torneTec.SystemDesk.DomainModel.AUTOSAR.CommonStructure.Constants;
+
+    public static class ConstantMappingExtensions
+    {
+        /// <summary>The constant that the component's constant specification mapping sets map the given constant to
+        /// (the implementation constant of an application constant, or the other way round); null where none does.</summary>
+        public static IConstantSpecification TryGetMappedConstantSpecification(this IParameterSwComponentType componentType, IConstantSpecification constant) =>
+            componentType.ConstantMappingRefs.SelectMany(set => set.Mappings)
+                .Select(mapping => mapping.ApplConstantRef.Value == constant ? mapping.ImplConstantRef.Value
+                    : mapping.ImplConstantRef.Value == constant ? mapping.ApplConstantRef.Value : null)
+                .FirstOrDefault(mapped => mapped != null);
+    }
+}

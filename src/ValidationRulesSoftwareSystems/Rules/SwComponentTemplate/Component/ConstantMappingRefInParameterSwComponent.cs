@@ -4,15 +4,15 @@ using System.Linq;
 using torneTec.SystemDesk.DomainModel.AUTOSAR.CommonStructure.Constants;
 using torneTec.SystemDesk.DomainModel.AUTOSAR.SWComponentTemplate.Communication;
 using torneTec.SystemDesk.DomainModel.AUTOSAR.SWComponentTemplate.Components;
-using torneTec.SystemDesk.DomainModel.AUTOSAR.SWComponentTemplate.Components.SoftwareComponentTemplate;
 using torneTec.SystemDesk.DomainModel.AUTOSAR.SWComponentTemplate.Composition;
 using torneTec.SystemDesk.DomainModel.AUTOSAR.SWComponentTemplate.Datatype;
 using torneTec.SystemDesk.DomainModel.AUTOSAR.SystemTemplate;
 using torneTec.SystemDesk.DomainModel.EntityFoundation.Core;
 using torneTec.SystemDesk.DomainModel.EntityFoundation.EntityDescriptors;
 using torneTec.SystemDesk.DomainModel.SoftwareSystemHelper;
-using torneTec.SystemDesk.DomainModel.SoftwareSystemHelper.Datatype;
 using torneTec.SystemDesk.ValidationRulesBase;
+using SwComponentPrototypeSubtypes = torneTec.SystemDesk.DomainModel.AUTOSAR.SWComponentTemplate.Composition.SwComponentPrototypeSubtypes;
+using AutosarDataPrototypeSubtypes = torneTec.SystemDesk.DomainModel.AUTOSAR.SWComponentTemplate.Datatype.AutosarDataPrototypeSubtypes;
 
 namespace torneTec.SystemDesk.DomainRules.SoftwareSystems.SwComponentTemplate.Component
 {
