@@ -118,7 +118,7 @@ namespace torneTec.SystemDesk.DomainRules.SoftwareSystems.Tests.Area12
                   ""ProvidedComSpecs"": [ {{ ""Type"": ""IParameterProvideComSpec"", ""ParameterRef"": ""Par"" {initValue} }} ] }} ] }},
                 {{ ""Type"": ""ICompositionSwComponentType"", ""Name"": ""Flat"", ""Components"": [ {{ ""Type"": ""ISwComponentPrototype"", ""TypeTref"": ""ParSwc"" }} ] }},
                 {{ ""Type"": ""ISystem"", ""Name"": ""Extract"", ""RootSoftwareCompositions"": [ {{ ""Type"": ""IRootSwCompositionPrototype"", ""SoftwareCompositionTref"": ""Flat"" }} ] }},
-                {{ ""Type"": ""IEcuConfiguration"", ""EcuExtractRef"": ""Extract"" }} ]";
+                {{ ""Type"": ""IEcuConfiguration"", ""EcuExtractSystemRef"": ""Extract"" }} ]";
             const string constant = @", ""InitValue"": { ""Type"": ""IConstantReference"", ""ConstantRef"": ""C"" }";
             var finding = Assert.Single(Model.Run(Model_("CURVE", constant), nameof(ConstantMappingRefInParameterSwComponent)));
             Assert.Equal(new[] { "Extract", "If/Par", "ParSwc" }, finding.Message.Parameters.Select(p => p.Text));
