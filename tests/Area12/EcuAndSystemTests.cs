@@ -89,5 +89,44 @@ namespace torneTec.SystemDesk.DomainRules.SoftwareSystems.Tests.Area12
                 nameof(IncompleteApplicationDataTypeMapping));
             Assert.Equal(new[] { "Sys", "Conf" }, findings.Select(f => f.Message.Parameters[0].Text));
         }
+
+        [Fact]
+        public void VariableAccessScopeEcuPartitions_ReportsPartitionScopedAccessesOfConnectedComponentsOnPartitionedEcus()
+        {
+            string Model_(string scope, params string[] mappings) => System_(Distinct, mappings).Replace(@"""Name"": ""AR"", ""RequiredInterfaceTref"": ""NvIf"" } ]",
+                $@"""Name"": ""AR"", ""RequiredInterfaceTref"": ""NvIf"" }} ], ""InternalBehaviors"": [ {{ ""Type"": ""ISwcInternalBehavior"", ""Runnables"": [ {{ ""Type"": ""IRunnableEntity"",
+                    ""DataReadAccesss"": [ {{ ""Type"": ""IVariableAccess"", ""Name"": ""Read"", ""Scope"": ""{scope}"" }} ] }} ] }} ]");
+            var finding = Assert.Single(Model.Run(Model_("ecuPartition", "E1/P1", "E1/P2", "E2/P2"), nameof(VariableAccessScopeEcuPartitions)));
+            Assert.Equal(3068, finding.Message.MessageCode);
+            var child = Assert.Single(finding.Message.ChildMessages);
+            Assert.Equal(new[] { "Top/Ap", "A/SwcInternalBehavior/RunnableEntity/Read" }, child.Parameters.Take(2).Select(p => p.Text));
+            Assert.Equal("Top/Bp", Assert.Single(child.ChildMessages).Parameters[0].Text);
+
+            Assert.Empty(Model.Run(Model_("UNSPECIFIED", "E1/P1", "E1/P2", ""), nameof(VariableAccessScopeEcuPartitions)));
+            Assert.Empty(Model.Run(Model_("ecuPartition", "E1/P1", "E2/P2", "E1/P1"), nameof(VariableAccessScopeEcuPartitions)));
+        }
+
+        [Fact]
+        public void ConstantMappingRefInParameterSwComponent_ReportsUnmappedConstantsOfCompoundParametersInTheFlatView()
+        {
+            string Model_(string category, string initValue, string mapping = "CImpl") => $@"[
+                {{ ""Type"": ""IApplicationPrimitiveDataType"", ""Name"": ""Adt"", ""Category"": ""{category}"" }}, {{ ""Type"": ""IConstantSpecification"", ""Name"": ""C"" }},
+                {{ ""Type"": ""IConstantSpecification"", ""Name"": ""CImpl"" }},
+                {{ ""Type"": ""IConstantSpecificationMappingSet"", ""Name"": ""Maps"", ""Mappings"": [ {{ ""Type"": ""IConstantSpecificationMapping"", ""ApplConstantRef"": ""{mapping}"", ""ImplConstantRef"": ""CImpl"" }} ] }},
+                {{ ""Type"": ""IParameterInterface"", ""Name"": ""If"", ""Parameters"": [ {{ ""Type"": ""IParameterDataPrototype"", ""Name"": ""Par"", ""TypeTref"": ""Adt"" }} ] }},
+                {{ ""Type"": ""IParameterSwComponentType"", ""Name"": ""ParSwc"", ""ConstantMappingRefs"": [ ""Maps"" ], ""Ports"": [ {{ ""Type"": ""IPPortPrototype"", ""ProvidedInterfaceTref"": ""If"",
+                  ""ProvidedComSpecs"": [ {{ ""Type"": ""IParameterProvideComSpec"", ""ParameterRef"": ""Par"" {initValue} }} ] }} ] }},
+                {{ ""Type"": ""ICompositionSwComponentType"", ""Name"": ""Flat"", ""Components"": [ {{ ""Type"": ""ISwComponentPrototype"", ""TypeTref"": ""ParSwc"" }} ] }},
+                {{ ""Type"": ""ISystem"", ""Name"": ""Extract"", ""RootSoftwareCompositions"": [ {{ ""Type"": ""IRootSwCompositionPrototype"", ""SoftwareCompositionTref"": ""Flat"" }} ] }},
+                {{ ""Type"": ""IEcuConfiguration"", ""EcuExtractSystemRef"": ""Extract"" }} ]";
+            const string constant = @", ""InitValue"": { ""Type"": ""IConstantReference"", ""ConstantRef"": ""C"" }";
+            var finding = Assert.Single(Model.Run(Model_("CURVE", constant), nameof(ConstantMappingRefInParameterSwComponent)));
+            Assert.Equal(new[] { "Extract", "If/Par", "ParSwc" }, finding.Message.Parameters.Select(p => p.Text));
+            Assert.Single(Model.Run(Model_("MAP", @", ""InitValue"": { ""Type"": ""INumericalValueSpecification"" }"), nameof(ConstantMappingRefInParameterSwComponent)));
+
+            Assert.Empty(Model.Run(Model_("CURVE", constant, "C"), nameof(ConstantMappingRefInParameterSwComponent)));
+            Assert.Empty(Model.Run(Model_("VALUE", constant), nameof(ConstantMappingRefInParameterSwComponent)));
+            Assert.Empty(Model.Run(Model_("CURVE", ""), nameof(ConstantMappingRefInParameterSwComponent)));
+        }
     }
 }

@@ -426,3 +426,79 @@ namespace torneTec.SystemDesk.DomainModel.AUTOSAR.SWComponentTemplate.Components
         }
     }
 }
+
+namespace torneTec.SystemDesk.DomainModel.SystemHelper.Hierarchies
+{
+    using torneTec.SystemDesk.DomainModel.AUTOSAR.SystemTemplate;
+    using torneTec.SystemDesk.SystemAnalysis.InstanceStructure;
+
+    /// <summary>The instance hierarchy of a system.</summary>
+    public class SystemInstance
+    {
+        public SystemInstance(ISystem system)
+        {
+            var root = system.GetRootSoftwareComposition();
+            RootComposition = root?.SoftwareCompositionTref.Value != null ? new ComponentInstance(root) : null;
+        }
+
+        /// <summary>The instance of the system's root software composition; null where the system has none.</summary>
+        public ComponentInstance RootComposition { get; }
+    }
+}
+
+namespace torneTec.SystemDesk.DomainModel.AUTOSAR.SWComponentTemplate.Datatype.AutosarDataPrototypeSubtypes
+{
+    /// <summary>What the type reference of an AUTOSAR data prototype may point to.</summary>
+    public interface ITypeTref : IAutosarDataType
+    {
+    }
+}
+
+namespace torneTec.SystemDesk.DomainModel.AUTOSAR.SWComponentTemplate.Datatype
+{
+    public partial interface IApplicationDataType : AutosarDataPrototypeSubtypes.ITypeTref
+    {
+    }
+}
+
+namespace torneTec.SystemDesk.DomainModel.AUTOSAR.CommonStructure.ImplementationDataTypes
+{
+    public partial interface IImplementationDataType : SWComponentTemplate.Datatype.AutosarDataPrototypeSubtypes.ITypeTref
+    {
+    }
+}
+
+namespace torneTec.SystemDesk.DomainModel.SoftwareSystemHelper
+{
+    public static partial class ApplicationDataTypeInfo
+    {
+        /// <summary>The categories of application primitive data types that hold more than one value (AUTOSAR's compound primitives).</summary>
+        public static readonly string[] CompoundPrimitiveCategories =
+        {
+            "STRING", "VAL_BLK", "COM_AXIS", "RES_AXIS", "CURVE", "MAP", "CUBOID", "CUBE_4", "CUBE_5"
+        };
+    }
+}
+
+namespace torneTec.SystemDesk.DomainModel.AUTOSAR.CommonStructure.Constants
+{
+    public partial interface IConstantSpecificationMapping
+    {
+    }
+}
+
+namespace torneTec.SystemDesk.DomainModel.AUTOSAR.SWComponentTemplate.Components
+{
+    using torneTec.SystemDesk.DomainModel.AUTOSAR.CommonStructure.Constants;
+
+    public static class ConstantMappingExtensions
+    {
+        /// <summary>The constant that the component's constant specification mapping sets map the given constant to
+        /// (the implementation constant of an application constant, or the other way round); null where none does.</summary>
+        public static IConstantSpecification TryGetMappedConstantSpecification(this IParameterSwComponentType componentType, IConstantSpecification constant) =>
+            componentType.ConstantMappingRefs.SelectMany(set => set.Mappings)
+                .Select(mapping => mapping.ApplConstantRef.Value == constant ? mapping.ImplConstantRef.Value
+                    : mapping.ImplConstantRef.Value == constant ? mapping.ApplConstantRef.Value : null)
+                .FirstOrDefault(mapped => mapped != null);
+    }
+}
