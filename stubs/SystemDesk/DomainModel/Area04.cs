@@ -164,28 +164,6 @@ namespace torneTec.SystemDesk.DomainModel.AUTOSAR.CommonStructure.Implementation
     }
 }
 
-namespace torneTec.SystemDesk.DomainModel.SoftwareSystemHelper.CommonStructure.ImplementationDataType
-{
-    public static class ImplementationDataTypeReferenceExtensions
-    {
-        /// <summary>The data type that a TYPE_REFERENCE data type finally refers to (the type itself for any
-        /// other category); null where a reference is missing or the references run in a circle.</summary>
-        public static IImplementationDataType ResolveReference(this IImplementationDataType dataType)
-        {
-            var visited = new HashSet<IImplementationDataType>();
-            while (dataType != null && dataType.Category.Value == "TYPE_REFERENCE")
-            {
-                if (!visited.Add(dataType))
-                {
-                    return null;
-                }
-                dataType = dataType.GetSwDataDefProps()?.ImplementationDataTypeRef.Value as IImplementationDataType;
-            }
-            return dataType;
-        }
-    }
-}
-
 namespace torneTec.SystemDesk.DomainModel.AUTOSAR.SWComponentTemplate.Datatype
 {
     public partial interface IDataPrototype : IIdentifiable, IHasSwDataDefProps
