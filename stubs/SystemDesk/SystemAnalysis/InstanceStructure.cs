@@ -117,9 +117,14 @@ namespace torneTec.SystemDesk.SystemAnalysis.InstanceStructure
 
         internal ComponentInstance Root => Parent?.Root ?? this;
 
+        /// <summary>The instances of the composition's prototypes; a prototype typed by a composition that already
+        /// encloses this instance (a circular composition) is not unfolded.</summary>
         internal IEnumerable<ComponentInstance> Children =>
             components ??= (CompositionType?.Components ?? new List<ISwComponentPrototype>())
+                .Where(p => !Encloses(p.TypeTref.Value))
                 .Select(p => new ComponentInstance(this, p, p.TypeTref.Value, null)).ToList();
+
+        private bool Encloses(ISwComponentType type) => type != null && (Type == type || (Parent?.Encloses(type) ?? false));
 
         internal ComponentInstance Child(ISwComponentPrototype prototype) => Children.FirstOrDefault(c => c.Prototype == prototype);
 
@@ -224,6 +229,7 @@ namespace torneTec.SystemDesk.SystemAnalysis.InstanceStructure
                 if (port.Component.CompositionType == null)
                 {
                     yield return port;
+                    continue;
                 }
                 foreach (PortInstance next in port.Links())
                 {
