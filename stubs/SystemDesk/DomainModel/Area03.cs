@@ -433,18 +433,6 @@ namespace torneTec.SystemDesk.DomainModel.EntityFoundation.Core
     /// <summary>Setters of value holders as the host offers them.</summary>
     public static class ValueHolderExtensions
     {
-        public static void Set<T>(this IValue<T> holder, T value)
-        {
-            holder.Value = value;
-        }
-
-        /// <summary>Sets the value; true when the holder takes it.</summary>
-        public static bool TrySet<T>(this IValue<T> holder, T value)
-        {
-            holder.Value = value;
-            return true;
-        }
-
         /// <summary>Sets a new element of the holder's type as its value and returns it.</summary>
         public static T SetNew<T>(this IValue<T> holder, bool undoable) where T : IBaseElement
         {
