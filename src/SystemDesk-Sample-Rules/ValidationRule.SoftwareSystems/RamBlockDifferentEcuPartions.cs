@@ -16,7 +16,6 @@ namespace torneTec.SystemDesk.DomainRules.SoftwareSystems
     using torneTec.SystemDesk.ValidationRulesBase;
     using torneTec.SystemDesk.DomainRules.SoftwareSystems.Messages;
     using torneTec.SystemDesk.DomainRules.SoftwareSystems.Properties;
-    using ITargetDataPrototypeRef = torneTec.SystemDesk.DomainModel.AUTOSAR.SWComponentTemplate.SwcInternalBehavior.VariableInAtomicSWCTypeInstanceRefSubtypes.ITargetDataPrototypeRef;
 
     /// <summary>
     ///   

@@ -144,11 +144,6 @@ namespace torneTec.SystemDesk.DomainModel.AUTOSAR.SWComponentTemplate.SwcInterna
 
 namespace torneTec.SystemDesk.DomainModel.AUTOSAR.AsamHdo.Constraints
 {
-    /// <summary>What the type reference of an AUTOSAR data prototype may point to: a data type with SwDataDefProps.</summary>
-    public partial interface ITypeTref : IHasSwDataDefProps
-    {
-    }
-
     public partial interface IDataConstrRule
     {
     }
@@ -166,7 +161,7 @@ namespace torneTec.SystemDesk.DomainModel.AUTOSAR.AsamHdo.Constraints
 
 namespace torneTec.SystemDesk.DomainModel.AUTOSAR.SWComponentTemplate.Datatype
 {
-    public partial interface IAutosarDataType : AsamHdo.Constraints.ITypeTref
+    public partial interface IAutosarDataType : IHasSwDataDefProps
     {
     }
 

@@ -52,7 +52,6 @@ namespace torneTec.SystemDesk.DomainModel.AUTOSAR.AsamHdo.Constraints
     public partial interface IInternalConstrs : IBaseElement { }
     public partial interface IPhysConstrs : IBaseElement { }
     public partial interface ISwCalprmAxisSet : IBaseElement { }
-    public partial interface ITypeTref : IBaseElement { }
 }
 
 namespace torneTec.SystemDesk.DomainModel.AUTOSAR.AsamHdo.Units
@@ -269,7 +268,6 @@ namespace torneTec.SystemDesk.DomainModel.AUTOSAR.SWComponentTemplate.Compositio
 
 namespace torneTec.SystemDesk.DomainModel.AUTOSAR.SWComponentTemplate.Connectors
 {
-    public partial interface IConnectionStrategy : IBaseElement { }
 }
 
 namespace torneTec.SystemDesk.DomainModel.AUTOSAR.SWComponentTemplate.Datatype
@@ -376,7 +374,6 @@ namespace torneTec.SystemDesk.DomainModel.AUTOSAR.SystemTemplate.SWmapping
 {
     public partial interface IEcuPartition : IBaseElement { }
     public partial interface IRootSwCompositionPrototype : IBaseElement { }
-    public partial interface ITargetDataPrototypeRef : IBaseElement { }
 }
 
 namespace torneTec.SystemDesk.DomainModel.EntityFoundation.Core
