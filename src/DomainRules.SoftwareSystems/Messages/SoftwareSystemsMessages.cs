@@ -4,6 +4,7 @@ using torneTec.SystemDesk.Core.Enumerations;
 using static torneTec.SystemDesk.Core.MessageHelper;
 using torneTec.SystemDesk.DomainModel.AUTOSAR.GenericStructure.GeneralTemplateClasses;
 using torneTec.SystemDesk.DomainModel.EntityFoundation.Core;
+using torneTec.SystemDesk.SystemAnalysis;
 
 namespace torneTec.SystemDesk.DomainRules.SoftwareSystems.Messages
 {

@@ -266,10 +266,6 @@ namespace torneTec.SystemDesk.DomainModel.AUTOSAR.SWComponentTemplate.Compositio
     public partial interface IVariableAndParameterInterfaceMapping : IBaseElement { }
 }
 
-namespace torneTec.SystemDesk.DomainModel.AUTOSAR.SWComponentTemplate.Connectors
-{
-}
-
 namespace torneTec.SystemDesk.DomainModel.AUTOSAR.SWComponentTemplate.Datatype
 {
     public partial interface IApplicationArrayDataType : IBaseElement { }

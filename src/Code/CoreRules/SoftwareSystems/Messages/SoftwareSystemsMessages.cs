@@ -4,6 +4,7 @@ namespace torneTec.SystemDesk.DomainRules.SoftwareSystems.Messages
     using torneTec.SystemDesk.DomainModel.EntityFoundation.Core;
     using torneTec.SystemDesk.DomainModel.AUTOSAR.GenericStructure.GeneralTemplateClasses;
     using torneTec.SystemDesk.DomainModel.AUTOSAR.SWComponentTemplate.Components;
+    using torneTec.SystemDesk.SystemAnalysis;
 
 
 
