@@ -60,6 +60,8 @@ namespace torneTec.SystemDesk.DomainRules.SoftwareSystems.Tests.Area12
             Assert.Equal(new[] { "Top/Mp", "Top/Up" }, new[] { finding.Message.Parameters[2].Text, finding.Message.Parameters[6].Text });
 
             Assert.Empty(Model.Run(Sys(components, new[] { "M>L" }, @"""E1"", ""E2"", ""Can"""), nameof(ModeSwitchInterEcuConnection)));
+            // two requesters of one provider are not connected to each other: only the provider's pair across ECUs counts
+            Assert.Single(Model.Run(Sys(components, new[] { "M>U", "M>L" }, @"""E1"", ""E2"", ""Can"""), nameof(ModeSwitchInterEcuConnection)));
             var warnings = Model.Run(Sys(components, new[] { "M>L" }, @"""E1"", ""E2"", ""Can""", Port("Out", "P", "")), nameof(ModeSwitchInterEcuConnection));
             Assert.Equal("Top/Out", Assert.Single(warnings).Message.Parameters[1].Text);
             // without a cluster the system has no inter-ECU communication to check
