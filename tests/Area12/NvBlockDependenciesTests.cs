@@ -49,6 +49,10 @@ namespace torneTec.SystemDesk.DomainRules.SoftwareSystems.Tests.Area12
 
             Assert.Empty(Model.Run(Ecu(Needs(@", ""StoreImmediate"": true, ""StoreCyclic"": true"), @"""StoreImmediate"": true"), nameof(NvBlockDependencies)));
             Assert.Empty(Model.Run(Ecu(Needs(""), @"""StoreImmediate"": true", withExtract: false), nameof(NvBlockDependencies)));
+
+            // a composition that contains itself is analysed without unfolding it again
+            string circular = Ecu(Needs(""), @"""StoreImmediate"": true").Replace(@"""Components"": [ ", @"""Components"": [ { ""Type"": ""ISwComponentPrototype"", ""Name"": ""loop"", ""TypeTref"": ""Top"" }, ");
+            Assert.Equal(3369, Assert.Single(Model.Run(circular, nameof(NvBlockDependencies))).Message.MessageCode);
         }
 
         [Fact]
