@@ -307,16 +307,7 @@ namespace torneTec.SystemDesk.DomainModel.SoftwareSystemHelper.SwDataDefProps
             }
             var helper = Element.Create<ISwDataDefPropsHelper>();
             IValueSpecification invalidValue = levels.Select(l => l?.InvalidValue.Value).FirstOrDefault(v => v != null);
-            // The helper shows the invalid value where it stands: setting it must not make the helper its owner.
-            var element = invalidValue as Element;
-            Element owner = element?.OwnerElement;
-            string property = element?.OwnerProperty;
             helper.InvalidValue = invalidValue;
-            if (element != null)
-            {
-                element.OwnerElement = owner;
-                element.OwnerProperty = property;
-            }
             helper.CompuMethodRef = levels.Select(l => l?.CompuMethodRef.Value).FirstOrDefault(c => c != null);
             return helper;
         }

@@ -121,9 +121,11 @@ namespace torneTec.SystemDesk.DomainModel.EntityFoundation.Core
             Adopt(value, name);
         }
 
+        /// <summary>Makes the element a child of this one; an element that another one owns already stays where it is
+        /// (a host view such as a helper that shows it does not take it over).</summary>
         internal void Adopt(object value, string property)
         {
-            if (value is Element child && IsContainment(property))
+            if (value is Element child && IsContainment(property) && (child.OwnerElement == null || child.OwnerElement == this))
             {
                 child.OwnerElement = this;
                 child.OwnerProperty = property;
