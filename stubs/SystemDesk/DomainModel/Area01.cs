@@ -226,24 +226,6 @@ namespace torneTec.SystemDesk.DomainModel.SoftwareSystemHelper.CommonStructure.I
             return content.GetCompuMethod() ?? content.ResolveReference()?.GetCompuMethod();
         }
 
-        /// <summary>The computation method of the data type's SwDataDefProps.</summary>
-        public static ICompuMethod GetCompuMethod(this IAutosarDataTypeCommonBase dataType)
-        {
-            return dataType.GetSwDataDefProps()?.CompuMethodRef.Value;
-        }
-
-        /// <summary>The invalid value of the data type's own SwDataDefProps.</summary>
-        public static IValueSpecification GetInvalidValue(this IImplementationDataTypeContent content)
-        {
-            return content.GetSwDataDefProps()?.InvalidValue.Value;
-        }
-
-        /// <summary>The data constraint of the data type's own SwDataDefProps.</summary>
-        public static AUTOSAR.AsamHdo.Constraints.IDataConstr GetDataConstr(this IImplementationDataTypeContent content)
-        {
-            return content.GetSwDataDefProps()?.DataConstrRef.Value;
-        }
-
         /// <summary>True where the data type can have an invalid value to check: any category but a pointer (DATA_REFERENCE, FUNCTION_REFERENCE).</summary>
         public static bool CheckInvalidValue(this IImplementationDataTypeContent content)
         {

@@ -551,11 +551,11 @@ namespace torneTec.SystemDesk.DomainModel.EntityFoundation.Core
 
         public static double? CalculatedValue(this INumericalValueSpecification value) => value?.Value.Value;
 
-        public static ICompuMethod GetCompuMethod(this IApplicationPrimitiveDataType dataType) => dataType.GetSwDataDefProps()?.CompuMethodRef.Value;
+        public static ICompuMethod GetCompuMethod(this IHasSwDataDefProps dataType) => dataType.GetSwDataDefProps()?.CompuMethodRef.Value;
 
-        public static IDataConstr GetDataConstr(this IApplicationPrimitiveDataType dataType) => dataType.GetSwDataDefProps()?.DataConstrRef.Value;
+        public static IDataConstr GetDataConstr(this IHasSwDataDefProps dataType) => dataType.GetSwDataDefProps()?.DataConstrRef.Value;
 
-        public static IValueSpecification GetInvalidValue(this IApplicationPrimitiveDataType dataType) => dataType.GetSwDataDefProps()?.InvalidValue.Value;
+        public static IValueSpecification GetInvalidValue(this IHasSwDataDefProps dataType) => dataType.GetSwDataDefProps()?.InvalidValue.Value;
 
         /// <summary>
         /// The strongest internal lower limit of the constraint: the greatest of its internal lower limits

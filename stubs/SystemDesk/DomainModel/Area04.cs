@@ -109,15 +109,6 @@ namespace torneTec.SystemDesk.DomainModel.AUTOSAR.DataDictionary
     {
     }
 
-    public static class SwDataDefPropsHelper
-    {
-        /// <summary>The element's SwDataDefProps in effect: the first of its variants, or null.</summary>
-        public static ISwDataDefPropsConditional GetSwDataDefProps<T>(this T element) where T : IHasSwDataDefProps
-        {
-            return element?.SwDataDefProps.Value?.SwDataDefPropsVariants.FirstOrDefault();
-        }
-    }
-
     public static class SwImplPolicyHelper
     {
         /// <summary>The implementation policy of a data prototype: the one its SwDataDefProps set, else

@@ -259,11 +259,4 @@ namespace torneTec.SystemDesk.DomainModel.AUTOSAR.DataDictionary
         IValue<SwImplPolicyEnum> SwImplPolicy { get; }
     }
 
-    /// <summary>The host's access to the data definition properties of an element.</summary>
-    public static class SwDataDefPropsExtensions
-    {
-        /// <summary>The (first) conditional of the element's data definition properties, null where it has none.</summary>
-        public static ISwDataDefPropsConditional GetSwDataDefProps(this IVariableDataPrototype prototype) =>
-            prototype.SwDataDefProps.Value?.SwDataDefPropsVariants.FirstOrDefault();
-    }
 }

@@ -1336,8 +1336,6 @@ namespace torneTec.SystemDesk.DomainModel.SoftwareSystemHelper.CompuMethods
 
     public static class DataTypeCompuMethods
     {
-        /// <summary>The computation method of a data type's own SwDataDefProps.</summary>
-        public static ICompuMethod GetCompuMethod(this IAutosarDataType dataType) => dataType.GetSwDataDefProps()?.CompuMethodRef.Value;
     }
 
     public static class LimitHelper

@@ -285,11 +285,7 @@ namespace torneTec.SystemDesk.DomainModel.EntityFoundation.Core
     public static class ValueHolderCreateExtensions
     {
         /// <summary>Sets a new element of the holder's type as its value and returns it.</summary>
-        public static T SetNew<T>(this IValue<T> holder) where T : IBaseElement
-        {
-            holder.Value = (T)Element.Create(typeof(T));
-            return holder.Value;
-        }
+        public static T SetNew<T>(this IValue<T> holder) where T : IBaseElement => holder.SetNew(false);
     }
 }
 
