@@ -44,7 +44,7 @@ namespace torneTec.SystemDesk.DomainRules.SoftwareSystems.Tests.Area01
         private static string WithProps(string members) => "\"SwDataDefProps\": " + Props(members);
 
         [Fact]
-        public void ArraySizeSemanticsUndefined_ReportsArraysWithoutSemanticsOfBothKindsAndSetsFixedSize()
+        public void ArraySizeSemanticsUndefined_ReportsArraysWithoutSemanticsUnsetOrEmptyAndSetsFixedSize()
         {
             var model = Model.Load(Model(
                 Idt("Undefined", "ARRAY", Subs(Element("E", "VALUE", """ "ArraySizeSemantics": "EMPTY" """))),
@@ -56,7 +56,7 @@ namespace torneTec.SystemDesk.DomainRules.SoftwareSystems.Tests.Area01
 
             var findings = Model.Run(model, "ArraySizeSemanticsUndefined");
 
-            Assert.Equal(new[] { "Undefined", "AppArray" }, findings.Select(f => Name(f.Info.Element)));
+            Assert.Equal(new[] { "Undefined", "NotSet", "AppArray" }, findings.Select(f => Name(f.Info.Element)));
             Assert.All(findings, f => Assert.Equal(3321, f.Message.MessageCode));
             findings.ForEach(f => Assert.Single(f.Info.Solutions).Action());
             Assert.Equal(ArraySizeSemanticsEnum.FIXED_SIZE, model.Named<IApplicationArrayElement>("AppElement").ArraySizeSemantics.Value);

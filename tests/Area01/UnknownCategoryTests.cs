@@ -43,6 +43,7 @@ namespace torneTec.SystemDesk.DomainRules.SoftwareSystems.Tests.Area01
                 Of("IApplicationPrimitiveDataType", "Curve", "CURVE"),
                 Of("ICompuMethod", "Compu", "TEXTTABLE"),
                 Of("ISwBaseType", "Base", "FIXED_LENGTH"),
+                Of("ISwBaseType", "Void", "VOID"),
                 Of("IModeDeclarationGroup", "Modes", "EXPLICIT_ORDER"),
                 Of("IMcDataInstance", "Mc", null),
                 Of("ISwSystemconst", "Const", null),

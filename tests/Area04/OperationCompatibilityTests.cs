@@ -51,6 +51,17 @@ namespace torneTec.SystemDesk.DomainRules.SoftwareSystems.Tests.Area04
         }
 
         [Fact]
+        public void AnArgumentUsingVoidAgainstOneThatDoesNot_IsReported()
+        {
+            string voidArgument = Argument("v", "IN", "U8").Replace(" }", ", 'ServerArgumentImplPolicy': 'USE_VOID' }");
+            var finding = Assert.Single(Model.Run(Server(Operation("Op1", voidArgument) + "," + Operation("Op2", Argument("b", "IN", "U8")), 2),
+                nameof(CompatibilityOfClientServerOperationsTriggeringTheSameRunnableEntity)));
+
+            Assert.Equal(3123, finding.Message.MessageCode);
+            Assert.Equal(new[] { 3299 }, ChildCodes(finding));
+        }
+
+        [Fact]
         public void PortDefinedArguments_CountAsArguments()
         {
             var model = Server(Operation("Op1", Argument("a", "IN", "U8")) + "," + Operation("Op2", ""), 2,

@@ -35,7 +35,7 @@ namespace torneTec.SystemDesk.DomainRules.SoftwareSystems.Tests.Area04
         public void SwAddrMethodWithAlignmentPolicy_IsReported()
         {
             var model = Swc("'Runnables': [" + Runnable("Aligned", "'SwAddrMethodRef': 'A'") + "," + Runnable("Plain", "'SwAddrMethodRef': 'P'") + "," + Runnable("None") + "]",
-                roots: "{ 'Type': 'ISwAddrMethod', 'Name': 'A', 'MemoryAllocationKeywordPolicy': 'ADDR_METHOD_SHORT_NAME_AND_ALIGNMENT' }, { 'Type': 'ISwAddrMethod', 'Name': 'P' }");
+                roots: "{ 'Type': 'ISwAddrMethod', 'Name': 'A', 'MemoryAllocationKeywordPolicy': 'ADDR_METHOD_SHORT_NAME_AND_ALIGNMENT' }, { 'Type': 'ISwAddrMethod', 'Name': 'P', 'MemoryAllocationKeywordPolicy': 'ADDR_METHOD_SHORT_NAME' }");
 
             var finding = Assert.Single(Model.Run(model, nameof(RunnableEntityReferencedSwAddrMethodHasInvalidMemoryAllocationKeywordPolicy)));
             Assert.Equal(1044, finding.Message.MessageCode);
@@ -45,7 +45,7 @@ namespace torneTec.SystemDesk.DomainRules.SoftwareSystems.Tests.Area04
         [Fact]
         public void ReentrancyLevel_IsReportedAndItsSolutionClearsIt()
         {
-            var model = Swc("'Runnables': [" + Runnable("Set", "'ReentrancyLevel': '1'") + "," + Runnable("Unset") + "]");
+            var model = Swc("'Runnables': [" + Runnable("Set", "'ReentrancyLevel': 'NON_REENTRANT'") + "," + Runnable("Unset") + "]");
 
             var finding = Assert.Single(Model.Run(model, nameof(RunnableEntityReentrancyLevelShallNotBeSet)));
             Assert.Equal(1038, finding.Message.MessageCode);

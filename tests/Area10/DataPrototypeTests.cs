@@ -20,13 +20,15 @@ namespace torneTec.SystemDesk.DomainRules.SoftwareSystems.Tests.Area10
         }
 
         [Fact]
-        public void PrototypeWithoutType_ReportsDataComponentAndModeGroupPrototypesWithoutType()
+        public void PrototypeWithoutType_ReportsDataComponentAndModeGroupPrototypesWithoutTypeButNotTypedRecordAndArrayElements()
         {
             var findings = Model.Run(Load("[ { 'Type': 'IApplicationPrimitiveDataType', 'Name': 'T' }, { 'Type': 'IModeDeclarationGroup', 'Name': 'G' },"
                 + "{ 'Type': 'ICompositionSwComponentType', 'Name': 'C' },"
                 + "{ 'Type': 'IVariableDataPrototype', 'Name': 'NoType' }, { 'Type': 'IVariableDataPrototype', 'Name': 'Typed', 'TypeTref': 'T' },"
                 + "{ 'Type': 'ISwComponentPrototype', 'Name': 'NoComponentType' }, { 'Type': 'ISwComponentPrototype', 'Name': 'Component', 'TypeTref': 'C' },"
-                + "{ 'Type': 'IModeDeclarationGroupPrototype', 'Name': 'NoGroup' }, { 'Type': 'IModeDeclarationGroupPrototype', 'Name': 'Group', 'TypeTref': 'G' } ]"),
+                + "{ 'Type': 'IModeDeclarationGroupPrototype', 'Name': 'NoGroup' }, { 'Type': 'IModeDeclarationGroupPrototype', 'Name': 'Group', 'TypeTref': 'G' },"
+                + "{ 'Type': 'IApplicationRecordDataType', 'Name': 'R', 'Elements': [ { 'Type': 'IApplicationCompositeElementDataPrototype', 'Name': 'Field', 'TypeTref': 'T' } ] },"
+                + "{ 'Type': 'IApplicationArrayDataType', 'Name': 'A', 'Element': { 'Type': 'IApplicationArrayElement', 'Name': 'Item', 'TypeTref': 'T' } } ]"),
                 nameof(PrototypeWithoutType));
 
             Assert.Equal(new[] { "NoType", "NoComponentType", "NoGroup" }, Names(findings));

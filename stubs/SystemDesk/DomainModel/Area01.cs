@@ -414,7 +414,7 @@ namespace torneTec.SystemDesk.DomainModel.AUTOSAR.CommonStructure.Implementation
             return messages.Count == before;
         }
 
-        private static bool IsFixed(ArraySizeSemanticsEnum semantics) => semantics == ArraySizeSemanticsEnum.FIX_SIZE || semantics == ArraySizeSemanticsEnum.FIXED_SIZE;
+        private static bool IsFixed(ArraySizeSemanticsEnum semantics) => semantics == ArraySizeSemanticsEnum.FIXED_SIZE;
 
         /// <summary>Checks the size indicator and the payload against the VSA_LINEAR profile; adds a message per deviation.</summary>
         public static void CheckIsVsaLinearProfile(this IImplementationDataType dataType, IList<RawMessage> messages)

@@ -187,7 +187,8 @@ namespace torneTec.SystemDesk.DomainModel.AUTOSAR.CommonStructure.Implementation
 {
     public enum ArraySizeSemanticsEnum
     {
-        NOTSET, EMPTY, FIXED_SIZE, VARIABLE_SIZE, ARRAY_SIZE_IS_MAX_SIZE, FIX_SIZE, LINEAR, ARRAYSIZESEMANTICS_VARIABLEARRAY
+        NOTSET, FIXED_SIZE, VARIABLE_SIZE, LINEAR,
+        EMPTY = NOTSET, FIX_SIZE = FIXED_SIZE, ARRAY_SIZE_IS_MAX_SIZE = VARIABLE_SIZE, ARRAYSIZESEMANTICS_VARIABLEARRAY = VARIABLE_SIZE
     }
 
     public partial interface IAbstractImplementationDataType : IAutosarDataType

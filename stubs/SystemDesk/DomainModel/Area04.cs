@@ -64,7 +64,7 @@ namespace torneTec.SystemDesk.DomainModel.AUTOSAR.CommonStructure.InternalBehavi
     /// <summary>Whether an executable entity may be entered again while it runs.</summary>
     public enum ReentrancyLevelEnum
     {
-        __UNDEFINED__,
+        __UNDEFINED__, MULTICORE_REENTRANT, NON_REENTRANT, SINGLE_CORE_REENTRANT,
     }
 
     /// <summary>A reference to an exclusive area, as a runnable's "runs inside" or "can enter" entry.</summary>
@@ -85,6 +85,7 @@ namespace torneTec.SystemDesk.DomainModel.AUTOSAR.DataDictionary
     public enum MemoryAllocationKeywordPolicyTypeEnum
     {
         ADDR_METHOD_SHORT_NAME_AND_ALIGNMENT = 1,
+        ADDR_METHOD_SHORT_NAME,
     }
 
     public partial interface ISwAddrMethod
@@ -185,7 +186,8 @@ namespace torneTec.SystemDesk.DomainModel.AUTOSAR.SWComponentTemplate.Datatype
     public static class DataPrototypeTypeExtensions
     {
         /// <summary>The data type of a data prototype (its type reference); null where it has none.</summary>
-        public static IAutosarDataType GetPrototypeType(this IDataPrototype prototype) => (prototype as IAutosarDataPrototype)?.TypeTref.Value;
+        public static IAutosarDataType GetPrototypeType(this IDataPrototype prototype) =>
+            (prototype as IAutosarDataPrototype)?.TypeTref.Value ?? (prototype as IApplicationCompositeElementDataPrototype)?.TypeTref.Value;
 
         /// <summary>True for a primitive data type: an application primitive data type, or an implementation
         /// data type that is (or refers to) a VALUE or DATA_REFERENCE.</summary>
@@ -292,6 +294,12 @@ namespace torneTec.SystemDesk.DomainModel.AUTOSAR.SWComponentTemplate.PortInterf
 
     public partial interface IArgumentDataPrototype : IAutosarDataPrototype
     {
+        IValue<ServerArgumentImplPolicyEnum> ServerArgumentImplPolicy { get; }
+    }
+
+    public enum ServerArgumentImplPolicyEnum
+    {
+        USE_ARGUMENT_TYPE, USE_ARRAY_BASE_TYPE, USE_VOID
     }
 
     public partial interface IRunnableEntityArgument
@@ -612,7 +620,7 @@ namespace torneTec.SystemDesk.DomainModel.Caches
 
         /// <summary>The arguments of the operation, in order, with their direction and implementation data type.</summary>
         public IEnumerable<OperationArgument> GetClientServerOperationArgumentsCached(ISwcInternalBehavior behavior, IClientServerOperation operation) =>
-            operation.Arguments.Select(a => new OperationArgument(a, a.Direction.Value, false, a.TypeTref.Value as IImplementationDataType)).ToList();
+            operation.Arguments.Select(a => new OperationArgument(a, a.Direction.Value, a.ServerArgumentImplPolicy.Value == ServerArgumentImplPolicyEnum.USE_VOID, a.TypeTref.Value as IImplementationDataType)).ToList();
 
         public void Dispose()
         {
@@ -641,11 +649,11 @@ namespace torneTec.SystemDesk.DomainModel.SoftwareSystemHelper.CommonStructure.I
         /// with <paramref name="compareNames"/>, of the same names. Adds a host message per incompatibility to
         /// <paramref name="messages"/> (where given) and answers whether there was none.
         /// </summary>
-        public static bool CheckIsCompatible(this IImplementationDataType first, IImplementationDataType second, List<RawMessage> messages, bool compareNames, bool strictNames)
+        public static bool CheckIsCompatible(this IImplementationDataType first, IImplementationDataType second, IList<RawMessage> messages, bool compareNames, bool strictNames)
         {
             var found = new List<RawMessage>();
             Check(first, second, found, compareNames, strictNames);
-            messages?.AddRange(found);
+            found.ForEach(message => messages?.Add(message));
             return found.Count == 0;
         }
 

@@ -130,102 +130,6 @@ namespace torneTec.SystemDesk.DomainModel.AUTOSAR.SWComponentTemplate.PortInterf
     }
 }
 
-namespace torneTec.SystemDesk.DomainModel.SoftwareSystemHelper.CommonStructure.ImplementationDataType
-{
-    using torneTec.SystemDesk.Core;
-    using torneTec.SystemDesk.DomainModel.AUTOSAR.CommonStructure.ImplementationDataTypes;
-    using torneTec.SystemDesk.DomainModel.SoftwareSystemHelper;
-
-    /// <summary>Compatibility of two implementation data types, as the host checks it.</summary>
-    public static class ImplementationDataTypeCompatibility
-    {
-        /// <summary>
-        /// Checks that the two implementation data types are compatible (AUTOSAR's compatibility of
-        /// implementation data types): after following TYPE_REFERENCEs both have the same category; VALUEs
-        /// have base types of the same size and encoding (and, with <paramref name="checkCompuMethods"/>, the
-        /// same compu method); ARRAYs the same size and compatible elements; STRUCTUREs and UNIONs as many
-        /// sub-elements, compatible pairwise, with differing names reported (errors when
-        /// <paramref name="strictNames"/>, otherwise warnings that do not make the types incompatible).
-        /// Adds a host message per incompatibility to <paramref name="messages"/> where given; true when compatible.
-        /// </summary>
-        public static bool CheckIsCompatible(this IImplementationDataType dataType, IImplementationDataType other, IList<RawMessage> messages,
-            bool strictNames, bool checkCompuMethods)
-        {
-            return Check(dataType, other, messages ?? new List<RawMessage>(), strictNames, checkCompuMethods);
-        }
-
-        private static bool Check(IImplementationDataTypeContent first, IImplementationDataTypeContent second, IList<RawMessage> messages,
-            bool strictNames, bool checkCompuMethods)
-        {
-            IImplementationDataTypeContent left = first.ResolveTypeReference();
-            IImplementationDataTypeContent right = second.ResolveTypeReference();
-            if (left == null || right == null || left == right)
-            {
-                return true;
-            }
-            string category = left.Category.Value;
-            if (category != right.Category.Value)
-            {
-                messages.Add(HostMessages.Create(11, Severity.Error, first, second, category ?? string.Empty, right.Category.Value ?? string.Empty));
-                return false;
-            }
-            bool compatible = true;
-            switch (category)
-            {
-                case "VALUE":
-                    var leftBase = left.GetSwDataDefProps()?.BaseTypeRef.Value;
-                    var rightBase = right.GetSwDataDefProps()?.BaseTypeRef.Value;
-                    if (leftBase != rightBase && (leftBase?.BaseTypeSize.Value != rightBase?.BaseTypeSize.Value
-                        || leftBase?.BaseTypeEncoding.Value != rightBase?.BaseTypeEncoding.Value))
-                    {
-                        messages.Add(HostMessages.Create(12, Severity.Error, first, second, Element.NameOf(leftBase) ?? string.Empty, Element.NameOf(rightBase) ?? string.Empty));
-                        compatible = false;
-                    }
-                    if (checkCompuMethods && left.GetCompuMethod() != right.GetCompuMethod())
-                    {
-                        messages.Add(HostMessages.Create(13, Severity.Error, first, second));
-                        compatible = false;
-                    }
-                    break;
-                case IdtCategoryStrings.Array:
-                    uint? leftSize = left.GetEffectiveArraySize().CalculatedValue();
-                    uint? rightSize = right.GetEffectiveArraySize().CalculatedValue();
-                    if (leftSize != rightSize)
-                    {
-                        messages.Add(HostMessages.Create(14, Severity.Error, first, second, leftSize?.ToString() ?? string.Empty, rightSize?.ToString() ?? string.Empty));
-                        compatible = false;
-                    }
-                    if (left.GetArrayElement() is { } leftArrayElement && right.GetArrayElement() is { } rightArrayElement)
-                    {
-                        compatible &= Check(leftArrayElement, rightArrayElement, messages, strictNames, checkCompuMethods);
-                    }
-                    break;
-                case "STRUCTURE":
-                case "UNION":
-                    if (left.SubElements.Count != right.SubElements.Count)
-                    {
-                        messages.Add(HostMessages.Create(15, Severity.Error, first, second, left.SubElements.Count.ToString(), right.SubElements.Count.ToString()));
-                        return false;
-                    }
-                    for (int index = 0; index < left.SubElements.Count; index++)
-                    {
-                        var leftElement = left.SubElements[index];
-                        var rightElement = right.SubElements[index];
-                        if (leftElement.ShortName.Value != rightElement.ShortName.Value)
-                        {
-                            messages.Add(HostMessages.Create(16, strictNames ? Severity.Error : Severity.Warning, leftElement, rightElement,
-                                leftElement.ShortName.Value ?? string.Empty, rightElement.ShortName.Value ?? string.Empty));
-                            compatible &= !strictNames;
-                        }
-                        compatible &= Check(leftElement, rightElement, messages, strictNames, checkCompuMethods);
-                    }
-                    break;
-            }
-            return compatible;
-        }
-    }
-}
-
 namespace torneTec.SystemDesk.DomainModel.AUTOSAR.SWComponentTemplate.Datatype
 {
     using torneTec.SystemDesk.Core;
@@ -258,7 +162,7 @@ namespace torneTec.SystemDesk.DomainModel.AUTOSAR.SWComponentTemplate.Datatype
             switch (type, otherType)
             {
                 case (IImplementationDataType implementation, IImplementationDataType otherImplementation):
-                    implementation.CheckIsCompatible(otherImplementation, messages, strictNames, false);
+                    implementation.CheckIsCompatible(otherImplementation, messages, true, strictNames);
                     break;
                 case (IApplicationDataType application, IImplementationDataType implementation):
                     application.CheckIsCompatible(implementation, true, messages, strictNames);

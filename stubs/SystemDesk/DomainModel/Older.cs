@@ -83,7 +83,7 @@ namespace torneTec.SystemDesk.DomainModel.EntityFoundation.Core
                 case IApplicationRecordDataType _:
                     return new[] { "STRUCTURE" };
                 case ISwBaseType _:
-                    return new[] { "FIXED_LENGTH", "VARIABLE_LENGTH" };
+                    return new[] { "FIXED_LENGTH", "VARIABLE_LENGTH", "VOID" };
                 case ICompuMethod _:
                     return CompuMethodCategories.ToArray();
                 case AUTOSAR.CommonStructure.ModeDeclaration.IModeDeclarationGroup _:
