@@ -107,7 +107,7 @@ namespace torneTec.SystemDesk.DomainRules.SoftwareSystems
                            IPortInterface portInterface = dataPrototype.Owner as IPortInterface;
                            if (portInterface != null && portPrototypeRef != null && !portInterface.Equals(portPrototypeRef.GetInterface()))
                            {
-                              res.AddMessage(SoftwareSystemsMessages.ValidationRuleSwcServiceDependencyReferencedElementsNotInComponentMessage1(testEntity, dataPrototype.Owner, dataPrototype, portPrototypeRef.Owner, roleBasedDataAssignment),
+                              res.AddMessage(SoftwareSystemsMessages.ValidationRuleSwcServiceDependencyReferencedElementsNotInComponentMessage1(testEntity, dataPrototype.Owner, dataPrototype, portPrototypeRef, roleBasedDataAssignment),
                                           new ResultInfo(testEntity, this));
                            }
                         }

@@ -43,7 +43,7 @@ namespace torneTec.SystemDesk.DomainRules.SoftwareSystems
                     {
                         if (item.BaseTypeRef.Value != null || item.SwPointerTargetProps.Value != null || item.ImplementationDataTypeRef.Value != null)
                         {
-                            if (!((item.BaseTypeRef.Value != null) ^ (item.SwPointerTargetProps.Value != null) ^ (item.ImplementationDataTypeRef.Value != null)))
+                            if ((item.BaseTypeRef.Value != null ? 1 : 0) + (item.SwPointerTargetProps.Value != null ? 1 : 0) + (item.ImplementationDataTypeRef.Value != null ? 1 : 0) > 1)
                             {
                                 retVal.AddMessage(Messages.SoftwareSystemsMessages.ExclusiveUsageOfbaseTypeSwPointerTargetPropsImplementationDataTypeWithinImplementationDataTypeMessage(imp), new ResultInfo(imp, this));
                             }

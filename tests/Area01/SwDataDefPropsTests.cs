@@ -18,17 +18,19 @@ namespace torneTec.SystemDesk.DomainRules.SoftwareSystems.Tests.Area01
         {
             string both = """ "BaseTypeRef": "Base", "ImplementationDataTypeRef": "Target" """;
             string pointerAndBase = """ "BaseTypeRef": "Base", "SwPointerTargetProps": { "Type": "ISwPointerTargetProps" } """;
+            string all = pointerAndBase + """, "ImplementationDataTypeRef": "Target" """;
             string model = Model(Base, Target,
                 Idt("Both", "VALUE", WithProps(both)),
                 Idt("PointerAndBase", "DATA_REFERENCE", WithProps(pointerAndBase)),
+                Idt("All", "DATA_REFERENCE", WithProps(all)),
                 Idt("OnlyBase", "VALUE", WithProps(""" "BaseTypeRef": "Base" """)),
-                Idt("Record", "STRUCTURE", Subs(Element("BothElement", "VALUE", WithProps(both)), Element("Fine", "TYPE_REFERENCE", Ref("Target")))));
+                Idt("Record", "STRUCTURE", Subs(Element("BothElement", "VALUE", WithProps(both)), Element("AllElement", "VALUE", WithProps(all)), Element("Fine", "TYPE_REFERENCE", Ref("Target")))));
 
             var forTypes = Model.Run(model, "ExclusiveUsageOfBaseTypeSwPointerTargetPropsImplementationDataTypeWithinImplementationDataType");
             var forElements = Model.Run(model, "ExclusiveUsageOfBaseTypeSwPointerTargetPropsImplementationDataTypeWithinImplementationDataTypeElement");
 
-            Assert.Equal(new[] { "Both", "PointerAndBase" }, forTypes.Select(f => Name(f.Info.Element)));
-            Assert.Equal("BothElement", Name(Assert.Single(forElements).Info.Element));
+            Assert.Equal(new[] { "Both", "PointerAndBase", "All" }, forTypes.Select(f => Name(f.Info.Element)));
+            Assert.Equal(new[] { "BothElement", "AllElement" }, forElements.Select(f => Name(f.Info.Element)));
             Assert.All(forTypes.Concat(forElements), f => Assert.Equal(3209, f.Message.MessageCode));
         }
 

@@ -87,6 +87,20 @@ namespace torneTec.SystemDesk.DomainRules.SoftwareSystems.Tests.Area07
         }
 
         [Fact]
+        public void ValidationRuleSwcServiceDependencyReferencedElementsNotInComponent_NamesThePortOfAVariableOfAnotherInterface()
+        {
+            var finding = Assert.Single(Model.Run("""
+                [ { "Type": "ISenderReceiverInterface", "Name": "If" }, { "Type": "ISenderReceiverInterface", "Name": "If2", "DataElements": [ { "Type": "IVariableDataPrototype", "Name": "De2" } ] },
+                { "Type": "IAtomicSwComponentType", "Name": "Swc", "Ports": [ { "Type": "IRPortPrototype", "Name": "Own", "RequiredInterfaceTref": "If" } ],
+                  "InternalBehaviors": [ { "Type": "ISwcInternalBehavior", "ServiceDependencys": [ { "Type": "ISwcServiceDependency", "Name": "Dep", "AssignedDatas": [ { "Type": "IRoleBasedDataAssignment",
+                    "UsedDataElement": { "Type": "IAutosarVariableRef", "AutosarVariableIref": { "Type": "IVariableInAtomicSWCTypeInstanceRef", "PortPrototypeRef": "Own", "TargetDataPrototypeRef": "De2" } } } ] } ] } ] } ]
+                """, nameof(ValidationRuleSwcServiceDependencyReferencedElementsNotInComponent)));
+
+            Assert.Equal(3575, finding.Message.MessageCode);
+            Assert.Equal("Swc/Own", finding.Message.Parameters[3].Text);
+        }
+
+        [Fact]
         public void SwcServiceDependencyCanOnlyUseServicePorts_ReportsNonServicePortsAndServicePortsAsNvDataPorts()
         {
             const string nv = """ "ServiceNeeds": { "Type": "INvBlockNeeds" }, """;

@@ -50,6 +50,18 @@ namespace torneTec.SystemDesk.DomainRules.SoftwareSystems.Tests.Area12
             Assert.Equal(new[] { "A", "B" }, finding.Message.ChildMessages.Select(c => c.Parameters[0].Text));
 
             Assert.Empty(Model.Run(System_(Distinct, new[] { "E1/P1", "E2/P1", "" }), nameof(RamBlockDifferentEcuPartions)));
+        }
+
+        [Fact]
+        public void RamBlockDifferentEcuPartions_ReportsOnceAndLooksPastAnEmptyDescriptor()
+        {
+            // the faulty NV component's first descriptor maps nothing; a second, fault-free NV component follows it
+            string model = System_(Distinct, new[] { "E1/P1", "E1/P2", "E1/P1" })
+                .Replace(@"""NvBlockDescriptors"": [ ", @"""NvBlockDescriptors"": [ { ""Type"": ""INvBlockDescriptor"", ""Name"": ""Empty"" }, ")
+                .Replace(@"""TypeTref"": ""Nv"" },", @"""TypeTref"": ""Nv"" }, { ""Type"": ""ISwComponentPrototype"", ""Name"": ""nv2"", ""TypeTref"": ""Nv2"" },")
+                .Replace(@"{ ""Type"": ""IEcuInstance"", ""Name"": ""E1"" }", @"{ ""Type"": ""INvBlockSwComponentType"", ""Name"": ""Nv2"" }, { ""Type"": ""IEcuInstance"", ""Name"": ""E1"" }");
+
+            Assert.Equal(3367, Assert.Single(Model.Run(model, nameof(RamBlockDifferentEcuPartions))).Message.MessageCode);
             Assert.Empty(Model.Run(System_(Distinct, new[] { "E1", "E1", "E2" }), nameof(RamBlockDifferentEcuPartions)));
         }
 

@@ -84,6 +84,7 @@ namespace torneTec.SystemDesk.DomainRules.SoftwareSystems
 
             foreach (ComponentInstance nvSwc in nvSwcInstance)
             {
+                childMsgs.Clear();
                 CheckRamBlock(nvSwc, childMsgs);
                 if (childMsgs.Count > 0)
                 {
@@ -111,7 +112,7 @@ namespace torneTec.SystemDesk.DomainRules.SoftwareSystems
             {
                 if (nvBlock.NvBlockDataMappings.Count == 0)
                 {
-                    return;
+                    continue;
                 }
 
                 IEnumerable<ComponentInstance> connectedSwcs = nvSwcComp.GetConnectedComponents();
