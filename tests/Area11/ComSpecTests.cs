@@ -47,7 +47,7 @@ namespace torneTec.SystemDesk.DomainRules.SoftwareSystems.Tests.Area11
             @"{ ""Type"": ""ISenderReceiverInterface"", ""Name"": ""SrA"", ""DataElements"": [ " + Data("Variable", "A1") + " ] }",
             @"{ ""Type"": ""ISenderReceiverInterface"", ""Name"": ""SrB"", ""DataElements"": [ " + Data("Variable", "A1").Replace("A1", "B1") + " ] }",
             Type("ApplicationSwComponentType", "TypeA", WithComSpecs(Port("PR", "PrA", "SrA"), "ProvidedComSpecs", ComSpec("NonqueuedSenderComSpec", "DataElementRef", "A1", Number(providerInit)))),
-            Type("ApplicationSwComponentType", "TypeB", WithComSpecs(Port("PR", "PrB", "SrB"), "ProvidedComSpecs", ComSpec("NonqueuedSenderComSpec", "DataElementRef", "B1", Number(requesterInit)))),
+            Type("ApplicationSwComponentType", "TypeB", WithComSpecs(Port("PR", "PrB", "SrB"), "RequiredComSpecs", ComSpec("NonqueuedReceiverComSpec", "DataElementRef", "B1", Number(requesterInit)))),
             Composition("Comp", new string[0], new[] { Proto("a", "TypeA"), Proto("b", "TypeB") },
                 Assembly("ab", "a", "PrA", "b", "PrB").Replace(@"""ab""", mapping == null ? @"""ab""" : @"""ab"", ""MappingRef"": ""Map""")),
             mapping ?? "{ \"Type\": \"ISystem\" }") + "]";

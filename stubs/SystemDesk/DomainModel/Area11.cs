@@ -730,6 +730,9 @@ namespace torneTec.SystemDesk.DomainModel.AUTOSAR.SWComponentTemplate.Components
         public static INvRequireComSpec GetNvRequireComSpec(this IPortPrototype port, IVariableDataPrototype nvData) =>
             Required(port).OfType<INvRequireComSpec>().FirstOrDefault(c => c.VariableRef.Value == nvData);
 
+        public static INonqueuedReceiverComSpec GetNonqueuedReceiverComSpec(this IPortPrototype port, IVariableDataPrototype dataElement) =>
+            Required(port).OfType<INonqueuedReceiverComSpec>().FirstOrDefault(c => c.DataElementRef.Value == dataElement);
+
         public static INonqueuedSenderComSpec GetNonqueuedSenderComSpec(this IPortPrototype port, IVariableDataPrototype dataElement) =>
             ((port as IAbstractProvidedPortPrototype)?.ProvidedComSpecs ?? new List<IPPortComSpec>()).OfType<INonqueuedSenderComSpec>()
                 .FirstOrDefault(c => c.DataElementRef.Value == dataElement);

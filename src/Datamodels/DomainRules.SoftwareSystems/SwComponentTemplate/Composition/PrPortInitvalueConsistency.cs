@@ -66,7 +66,7 @@ public class PrPortInitvalueConsistency : ValidationRuleNormalBase
 
       var senderComSpec = provider.GetNonqueuedSenderComSpec(variableDataPrototype);
 
-      var receiverComSpec = requester.GetNonqueuedSenderComSpec(receiverDataElement);
+      var receiverComSpec = requester.GetNonqueuedReceiverComSpec(receiverDataElement);
 
       if (senderComSpec != null && receiverComSpec != null && senderComSpec.InitValue.Value != null && receiverComSpec.InitValue.Value != null && !senderComSpec.InitValue.Value.ValueEquals(receiverComSpec.InitValue.Value))
       {
