@@ -66,6 +66,8 @@ namespace torneTec.SystemDesk.DomainRules.SoftwareSystems.Tests.Area12
             // strongest reliability, writing frequency, priority and RAM block status control
             Assert.Single(Children(Needs(""), @"""Reliability"": ""LOW"""));
             Assert.Empty(Children(Needs(@", ""Reliability"": ""MEDIUM"""), @"""Reliability"": ""MEDIUM"""));
+            Assert.Single(Children(Needs(@", ""Reliability"": ""LOW"""), @"""Reliability"": ""HIGH"""));
+            Assert.Single(Children(Needs(""), @"""Reliability"": ""MEDIUM"""));
             Assert.Single(Children(Needs(@", ""WritingFrequency"": 2"), @"""WritingFrequency"": 5"));
             Assert.Empty(Children(Needs(@", ""WritingFrequency"": 5"), @"""WritingFrequency"": 5"));
             Assert.Single(Children(Needs(""), @"""WritingPriority"": ""MaxPriorityDeferred"""));

@@ -505,21 +505,20 @@ namespace torneTec.SystemDesk.DomainRules.SoftwareSystems.SwComponentTemplate.Co
       NvBlockNeedsReliabilityEnum minReliability = 0;
       var reliabilityRequested = nvBlockNeeds.Select(x => x.Reliability.Value).Distinct();
 
-      if(reliabilityRequested.Contains(NvBlockNeedsReliabilityEnum.LOW))
-      {
-        minReliability = NvBlockNeedsReliabilityEnum.LOW;
-      }
-      else if (reliabilityRequested.Contains(NvBlockNeedsReliabilityEnum.HIGH))
+      if(reliabilityRequested.Contains(NvBlockNeedsReliabilityEnum.HIGH))
       {
         minReliability = NvBlockNeedsReliabilityEnum.HIGH;
       }
       else if (reliabilityRequested.Contains(NvBlockNeedsReliabilityEnum.MEDIUM))
       {
-        minReliability = 0;
+        minReliability = NvBlockNeedsReliabilityEnum.MEDIUM;
+      }
+      else if (reliabilityRequested.Contains(NvBlockNeedsReliabilityEnum.LOW))
+      {
+        minReliability = NvBlockNeedsReliabilityEnum.LOW;
       }
 
-      if (minReliability == 0 ||
-        minReliability == NvBlockNeedsReliabilityEnum.MEDIUM)
+      if (minReliability == 0)
       {
         return;
       }
