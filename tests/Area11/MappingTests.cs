@@ -38,6 +38,10 @@ namespace torneTec.SystemDesk.DomainRules.SoftwareSystems.Tests.Area11
             Assert.Equal("sr", DomainModel.EntityFoundation.Core.Element.NameOf(finding.Info.Element));
             Assert.Equal(3506, finding.Message.MessageCode);
             Assert.Empty(Tests.Model.Run(Mapped(initValue: true, queued: false), nameof(UnmappedSubElementOnTheReceiverSideInitValue)));
+            // parameter interfaces have no receiver com specs of variable data to check
+            string parameters = Mapped(initValue: false, queued: false).Replace(@"""ISenderReceiverInterface""", @"""IParameterInterface""")
+                .Replace(@"""DataElements"": [ { ""Type"": ""IVariableDataPrototype""", @"""Parameters"": [ { ""Type"": ""IParameterDataPrototype""");
+            Assert.Empty(Tests.Model.Run(parameters, nameof(UnmappedSubElementOnTheReceiverSideInitValue)));
         }
 
         [Fact]

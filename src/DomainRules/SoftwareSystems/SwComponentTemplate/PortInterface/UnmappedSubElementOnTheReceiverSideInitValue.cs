@@ -58,16 +58,22 @@ namespace torneTec.SystemDesk.DomainRules.SoftwareSystems.SwComponentTemplate.Po
 
                     if (isReceiverOnTheFirstSide || dataPrototypeMapping.FirstDataPrototypeRef.Value.Owner == dataInterface)
                     {
+                        IVariableDataPrototype receiverPrototype = (isReceiverOnTheFirstSide ? dataPrototypeMapping.SecondDataPrototypeRef.Value : dataPrototypeMapping.FirstDataPrototypeRef.Value) as IVariableDataPrototype;
+                        if (receiverPrototype == null)
+                        {
+                            continue;
+                        }
+
                         IIdentifiable dataType;
                         INonqueuedReceiverComSpec ncs;
                         if (isReceiverOnTheFirstSide)
                         {
-                            ncs = logicalReceiverPort.GetReceiverComSpec((IVariableDataPrototype)dataPrototypeMapping.SecondDataPrototypeRef.Value) as INonqueuedReceiverComSpec;
+                            ncs = logicalReceiverPort.GetReceiverComSpec(receiverPrototype) as INonqueuedReceiverComSpec;
                             dataType = dataPrototypeMapping.SecondDataPrototypeRef.Value.TypeTref.Value;
                         }
                         else
                         {
-                            ncs = logicalReceiverPort.GetReceiverComSpec((IVariableDataPrototype)dataPrototypeMapping.FirstDataPrototypeRef.Value) as INonqueuedReceiverComSpec;
+                            ncs = logicalReceiverPort.GetReceiverComSpec(receiverPrototype) as INonqueuedReceiverComSpec;
                             dataType = dataPrototypeMapping.FirstDataPrototypeRef.Value.TypeTref.Value;
                         }
 
