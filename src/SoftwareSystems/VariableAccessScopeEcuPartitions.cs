@@ -135,7 +135,8 @@ namespace torneTec.SystemDesk.DomainRules.SoftwareSystems
             {
                 return controlComponentInstances;
             }
-            return this.GetComponentInstances(dict, componentKey);
+            var connectedComponents = compInst.GetConnectedComponents().ToList();
+            return this.GetComponentInstances(dict, componentKey).Where(x => connectedComponents.Contains(x)).ToList();
         }
 
         /// <summary>

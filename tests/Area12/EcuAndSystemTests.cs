@@ -108,11 +108,15 @@ namespace torneTec.SystemDesk.DomainRules.SoftwareSystems.Tests.Area12
             string Model_(string scope, params string[] mappings) => System_(Distinct, mappings).Replace(@"""Name"": ""AR"", ""RequiredInterfaceTref"": ""NvIf"" } ]",
                 $@"""Name"": ""AR"", ""RequiredInterfaceTref"": ""NvIf"" }} ], ""InternalBehaviors"": [ {{ ""Type"": ""ISwcInternalBehavior"", ""Runnables"": [ {{ ""Type"": ""IRunnableEntity"",
                     ""DataReadAccesss"": [ {{ ""Type"": ""IVariableAccess"", ""Name"": ""Read"", ""Scope"": ""{scope}"" }} ] }} ] }} ]");
-            var finding = Assert.Single(Model.Run(Model_("ecuPartition", "E1/P1", "E1/P2", "E2/P2"), nameof(VariableAccessScopeEcuPartitions)));
+            // A is connected to nv only: B, on nv's partition but not connected to A, is not named
+            string nvOnP2 = Model_("ecuPartition", "E1/P1", "E1/P2", "E2/P2").Replace(@"""SwMappings"": [ ", @"""SwMappings"": [ { ""Type"": ""ISwcToEcuMapping"",
+                ""EcuInstanceRef"": ""E1"", ""PartitionRef"": ""P2"", ""ComponentIrefs"": [ { ""Type"": ""IComponentInSystemInstanceRef"", ""TargetComponentRef"": ""nv"" } ] }, ");
+            var finding = Assert.Single(Model.Run(nvOnP2, nameof(VariableAccessScopeEcuPartitions)));
             Assert.Equal(3068, finding.Message.MessageCode);
             var child = Assert.Single(finding.Message.ChildMessages);
             Assert.Equal(new[] { "Top/Ap", "A/SwcInternalBehavior/RunnableEntity/Read" }, child.Parameters.Take(2).Select(p => p.Text));
-            Assert.Equal("Top/Bp", Assert.Single(child.ChildMessages).Parameters[0].Text);
+            Assert.Equal("Top/nv", Assert.Single(child.ChildMessages).Parameters[0].Text);
+            Assert.Empty(Model.Run(Model_("ecuPartition", "E1/P1", "E1/P2", "E2/P2"), nameof(VariableAccessScopeEcuPartitions)));
 
             Assert.Empty(Model.Run(Model_("UNSPECIFIED", "E1/P1", "E1/P2", ""), nameof(VariableAccessScopeEcuPartitions)));
             Assert.Empty(Model.Run(Model_("ecuPartition", "E1/P1", "E2/P2", "E1/P1"), nameof(VariableAccessScopeEcuPartitions)));
