@@ -41,7 +41,7 @@ namespace torneTec.SystemDesk.DomainRules.SoftwareSystems
                 return ruleResult;
             }
             var asynchronousServerCallPoint = asynchronousServerCallResultPoint.AsynchronousServerCallPointRef.Value;
-            var rSubElementInSwcInAtomicSwcInstance = asynchronousServerCallPoint.OperationIref.Value;
+            var rSubElementInSwcInAtomicSwcInstance = asynchronousServerCallPoint?.OperationIref.Value;
             var rPortPrototype = rSubElementInSwcInAtomicSwcInstance?.ContextRPortRef.Value;
             var clientServerOperation = rSubElementInSwcInAtomicSwcInstance?.TargetRequiredOperationRef.Value;
             if (rPortPrototype == null || clientServerOperation == null)

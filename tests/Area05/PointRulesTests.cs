@@ -68,9 +68,9 @@ namespace torneTec.SystemDesk.DomainRules.SoftwareSystems.Tests.Area05
         [Fact]
         public void WaitPointTimeout_MustEqualTheCallPointsAndTheSolutionCopiesIt()
         {
-            var model = Behavior("'Events': [" + Returns("Ret", "R1") + "," + Returns("RetNoPort", "R2") + "," + Returns("RetNoTimeout", "R3") + "]",
-                "'ServerCallPoints': [" + Call("C1") + "," + Call("C2", port: null) + "," + Call("C3", "null") + "], 'AsynchronousServerCallResultPoints': [" + Result("R1", "C1") + "," + Result("R2", "C2") + "," + Result("R3", "C3") + "]," +
-                "'WaitPoints': [" + Wait("Differs", "Ret", "2.0") + "," + Wait("Equal", "Ret", "1.0") + "," + Wait("NoTimeout", "Ret") + "," + Wait("NoPort", "RetNoPort", "2.0") + "," + Wait("CallNoTimeout", "RetNoTimeout", "2.0") + "]", Op);
+            var model = Behavior("'Events': [" + Returns("Ret", "R1") + "," + Returns("RetNoPort", "R2") + "," + Returns("RetNoTimeout", "R3") + "," + Returns("RetNoCall", "R4") + "]",
+                "'ServerCallPoints': [" + Call("C1") + "," + Call("C2", port: null) + "," + Call("C3", "null") + "], 'AsynchronousServerCallResultPoints': [" + Result("R1", "C1") + "," + Result("R2", "C2") + "," + Result("R3", "C3") + ", { 'Type': 'IAsynchronousServerCallResultPoint', 'Name': 'R4' } ]," +
+                "'WaitPoints': [" + Wait("Differs", "Ret", "2.0") + "," + Wait("Equal", "Ret", "1.0") + "," + Wait("NoTimeout", "Ret") + "," + Wait("NoPort", "RetNoPort", "2.0") + "," + Wait("CallNoTimeout", "RetNoTimeout", "2.0") + "," + Wait("NoCall", "RetNoCall", "2.0") + "]", Op);
 
             var finding = Assert.Single(Model.Run(model, nameof(WaitPointAndAsynchronousServerCallPointShallHaveIdenticalTimeout)));
             Assert.Equal((1052, "Differs"), (finding.Message.MessageCode, finding.Name()));
