@@ -171,6 +171,10 @@ namespace torneTec.SystemDesk.DomainRules.SoftwareSystems.Tests.Area12
             const string implRef = @"{ ""Type"": ""INvBlockDataMapping"", ""WrittenNvData"": { ""Type"": ""IAutosarVariableRef"",
                 ""AutosarVariableInImplDatatype"": { ""Type"": ""IArVariableInImplementationDataInstanceRef"", ""RootVariableDataPrototypeRef"": ""N2"" } } }";
             Assert.Empty(Model.Run(NvSwc("Nv:NvIf", Mappings(Mapping("ReadNvData", "Nv", "N1"), implRef)), nameof(NvBlockDataMappingIntegrity)));
+            // one mapping that reads N1 and writes N2 maps both
+            const string writtenN2 = @"""WrittenNvData"": { ""Type"": ""IAutosarVariableRef"",
+                ""AutosarVariableIref"": { ""Type"": ""IVariableInAtomicSWCTypeInstanceRef"", ""PortPrototypeRef"": ""Nv"", ""TargetDataPrototypeRef"": ""N2"" } },";
+            Assert.Empty(Model.Run(NvSwc("Nv:NvIf", Mappings(Mapping("ReadNvData", "Nv", "N1", ram: writtenN2))), nameof(NvBlockDataMappingIntegrity)));
             Assert.Empty(Model.Run(NvSwc("Data:Sr", @"""Category"": ""NoMappings"""), nameof(NvBlockDataMappingIntegrity)));
         }
 

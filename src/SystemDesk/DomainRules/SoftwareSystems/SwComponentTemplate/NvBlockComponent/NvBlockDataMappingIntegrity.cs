@@ -109,11 +109,11 @@ namespace torneTec.SystemDesk.DomainRules.SoftwareSystems.SwComponentTemplate.Nv
                 {
                     CheckMappedDataElements(elemntMappedDict, readNvData);
                 }
-                else if (writtenNvData != null)
+                if (writtenNvData != null)
                 {
                     CheckMappedDataElements(elemntMappedDict, writtenNvData);
                 }
-                else if (writtenReadNvData != null)
+                if (writtenReadNvData != null)
                 {
                     CheckMappedDataElements(elemntMappedDict, writtenReadNvData);
                 }
