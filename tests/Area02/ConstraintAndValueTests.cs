@@ -92,7 +92,8 @@ namespace torneTec.SystemDesk.DomainRules.SoftwareSystems.Tests.Area02
                 $@"{{ ""Type"": ""ISwRecordLayoutV"", ""Name"": ""{name}""{(prop == null ? "" : $@", ""SwRecordLayoutVProp"": ""{prop}""")}, ""BaseTypeRef"": ""{baseType}"" }}";
             var findings = Model.Run(Model(@"{ ""Type"": ""ISwBaseType"", ""Name"": ""U16"", ""BaseTypeSize"": 16 }",
                 @"{ ""Type"": ""ISwBaseType"", ""Name"": ""U64"", ""BaseTypeSize"": 64 }",
-                V("Unknown", "FOO", "U16"), V("Unset", null, "U16"), V("Reserved64", "RESERVED", "U64"), V("Reserved16", "RESERVED", "U16"), V("Value64", "VALUE", "U64")),
+                V("Unknown", "FOO", "U16"), V("Unset", null, "U16"), V("Reserved64", "RESERVED", "U64"), V("Reserved16", "RESERVED", "U16"), V("Value64", "VALUE", "U64"),
+                @"{ ""Type"": ""ISwRecordLayoutV"", ""Name"": ""ReservedNoType"", ""SwRecordLayoutVProp"": ""RESERVED"" }"),
                 nameof(SwRecordLayoutVPropValidation));
 
             Assert.Equal(new[] { "Unknown", "Unset", "Reserved64" }, findings.Names());

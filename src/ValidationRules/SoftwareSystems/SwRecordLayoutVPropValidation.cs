@@ -48,6 +48,7 @@ namespace torneTec.SystemDesk.DomainRules.SoftwareSystems
 
                 // show warn message and recommendations for RESERVED prop and non 8,16,32 bit primitive type
                 if (prop == "RESERVED" &&
+                    sWRecordLayoutV.BaseTypeRef.Value != null &&
                     sWRecordLayoutV.BaseTypeRef.Value.BaseTypeSize.Value != 8 &&
                     sWRecordLayoutV.BaseTypeRef.Value.BaseTypeSize.Value != 16 && 
                     sWRecordLayoutV.BaseTypeRef.Value.BaseTypeSize.Value != 32)
