@@ -36,7 +36,7 @@ namespace torneTec.SystemDesk.DomainRules.SoftwareSystems.SwComponentTemplate.Co
                 { 
                     result.AddMessage(SoftwareSystemsMessages.OldWorldVariableSizeArray(
                         casted,
-                        casted.GetArrayElement().ArraySizeHandling.Value.ToString()),
+                        elementTemplate?.ArraySizeHandling.Value.ToString() ?? string.Empty),
                         new ResultInfo(casted, this, new Solution(Resources.OldWordVariableSizeApplicationArraySolution,
                         ()=> 
                         {
