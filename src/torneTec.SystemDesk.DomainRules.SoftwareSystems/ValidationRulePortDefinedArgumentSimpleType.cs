@@ -26,7 +26,7 @@ namespace torneTec.SystemDesk.DomainRules.SoftwareSystems
             if (element != null)
             {
                 IImplementationDataType type = element.ValueTypeTref.Value;
-                if (!type.IsSimpleType())
+                if (type != null && !type.IsSimpleType())
                 {
                     result.AddMessage(new ValidationRulePortDefinedArgumentSimpleTypeMessage(RuleName, element));
                 }

@@ -75,7 +75,8 @@ namespace torneTec.SystemDesk.DomainRules.SoftwareSystems.Tests
                 { ""Type"": ""IPortDefinedArgumentValue"", ""Name"": ""Plain"", ""ValueTypeTref"": ""UInt8"" },
                 { ""Type"": ""IPortDefinedArgumentValue"", ""Name"": ""Struct"", ""ValueTypeTref"": ""Rec"" },
                 { ""Type"": ""IPortDefinedArgumentValue"", ""Name"": ""RefPlain"", ""ValueTypeTref"": ""MyUInt8"" },
-                { ""Type"": ""IPortDefinedArgumentValue"", ""Name"": ""RefStruct"", ""ValueTypeTref"": ""MyRec"" } ]", nameof(ValidationRulePortDefinedArgumentSimpleType));
+                { ""Type"": ""IPortDefinedArgumentValue"", ""Name"": ""RefStruct"", ""ValueTypeTref"": ""MyRec"" },
+                { ""Type"": ""IPortDefinedArgumentValue"", ""Name"": ""Untyped"" } ]", nameof(ValidationRulePortDefinedArgumentSimpleType));
 
             Assert.Equal(new[] { "Struct", "RefStruct" }, findings.Select(f => Element.NameOf(f.Info.Element)));
             Assert.All(findings, f => Assert.Equal(1508, f.Message.MessageCode));
