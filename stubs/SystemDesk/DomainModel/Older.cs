@@ -44,7 +44,7 @@ namespace torneTec.SystemDesk.DomainModel.EntityFoundation.Core
 namespace torneTec.SystemDesk.DomainModel.EntityFoundation.Core
 {
     /// <summary>
-    /// The categories AUTOSAR defines per kind of element. Area 01 declares the same helper (returning
+    /// The categories AUTOSAR defines per kind of element. ImplementationDataTypes.cs declares the same helper (returning
     /// IEnumerable&lt;string&gt;); ValidationRuleCategoryNotSet assigns the answer to a string[], so it is one here.
     /// </summary>
     public static class CategoryHelper
@@ -244,7 +244,7 @@ namespace torneTec.SystemDesk.DomainModel.AUTOSAR.AsamHdo.BaseTypes
 
 namespace torneTec.SystemDesk.DomainModel.AUTOSAR.AsamHdo.ComputationMethod
 {
-    // Shapes as area 02 declares them (computation methods and their conversions).
+    // Shapes as ComputationMethods.cs declares them (computation methods and their conversions).
     public partial interface ICompuMethod : IIdentifiable
     {
         IValue<ICompu> CompuInternalToPhys { get; }
@@ -285,7 +285,7 @@ namespace torneTec.SystemDesk.DomainModel.AUTOSAR.AsamHdo.ComputationMethod
 
 namespace torneTec.SystemDesk.DomainModel.SoftwareSystemHelper.CompuMethods
 {
-    /// <summary>The conversions of compu methods: which compu a conversion views (as area 02 declares it; ScalesOf internal).</summary>
+    /// <summary>The conversions of compu methods: which compu a conversion views (as ComputationMethods.cs declares it; ScalesOf internal).</summary>
     public static partial class ConversionExtensions
     {
         private sealed class Source
@@ -343,7 +343,7 @@ namespace torneTec.SystemDesk.DomainModel.EntityFoundation.Core
         public static implicit operator bool(ElementCheckResult result) => result.Message == null && result.Exception == null;
     }
 
-    public static class Area02Extensions
+    public static class CompuMethodConversionExtensions
     {
         extension(ICompuMethod method)
         {
@@ -489,7 +489,7 @@ namespace torneTec.SystemDesk.DomainModel.AUTOSAR.SystemTemplate.SWmapping
 
 namespace torneTec.SystemDesk.DomainModel.AUTOSAR.AsamHdo.Constraints
 {
-    // Shapes as area 02 declares them.
+    // Shapes as ComputationMethods.cs declares them.
     public partial interface IAbstractNumericalVariationPoint
     {
     }
