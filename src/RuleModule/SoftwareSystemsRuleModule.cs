@@ -18,7 +18,7 @@ namespace torneTec.SystemDesk.DomainRules.SoftwareSystems
                 // Foundation
                 Rule<NoModeDisablingForOperationInvokedEvents, IOperationInvokedEvent>(),
                 Rule<PhysicalDimValidation, IPhysicalDimension>(),
-                // Area 01, implementation data types, base types and SwDataDefProps
+                // Implementation data types, base types and SwDataDefProps
                 Rule<global::torneTec.SystemDesk.DomainRules.SoftwareSystems.InternalInitValueStructureFitsToIdt, global::torneTec.SystemDesk.DomainModel.AUTOSAR.SWComponentTemplate.SwcInternalBehavior.ISwcInternalBehavior>(),
                 Rule<global::torneTec.SystemDesk.DomainRules.SoftwareSystems.SwComponentTemplate.AdamHdo.BaseType.BaseTypeSizeSemantics, global::torneTec.SystemDesk.DomainModel.AUTOSAR.AsamHdo.BaseTypes.ISwBaseType>(),
                 Rule<global::torneTec.SystemDesk.DomainRules.SoftwareSystems.SwComponentTemplate.CommonStructure.ImplementationDataTypes.CategoryOfOptionalDataTypeElement, global::torneTec.SystemDesk.DomainModel.AUTOSAR.CommonStructure.ImplementationDataTypes.IImplementationDataTypeElement>(),
@@ -71,7 +71,7 @@ namespace torneTec.SystemDesk.DomainRules.SoftwareSystems
                 Rule<global::torneTec.SystemDesk.DomainRules.SoftwareSystems.CommonStructure.Constants.InvalidValueConsistency, global::torneTec.SystemDesk.DomainModel.SoftwareSystemHelper.CommonStructure.ImplementationDataType.IImplementationDataTypeContent>(),
                 Rule<global::torneTec.SystemDesk.DomainRules.SoftwareSystems.CommonStructure.Constants.InvalidValueConsistency, global::torneTec.SystemDesk.DomainModel.AUTOSAR.SWComponentTemplate.Datatype.IApplicationPrimitiveDataType>(),
                 Rule<global::torneTec.SystemDesk.DomainRules.SoftwareSystems.ValidationRuleDataTypeMinMaxBaseTypeLimits, global::torneTec.SystemDesk.DomainModel.AUTOSAR.CommonStructure.ImplementationDataTypes.IImplementationDataType>(),
-                // Area 02, computation methods, data constraints, units and record layouts
+                // Computation methods, data constraints, units and record layouts
                 Rule<global::torneTec.SystemDesk.DomainRules.SoftwareSystems.SwComponentTemplate.AdamHdo.ComputationMethod.BitfieldTexttableConstantContainsSeparator, global::torneTec.SystemDesk.DomainModel.AUTOSAR.AsamHdo.ComputationMethod.ICompuMethod>(),
                 Rule<global::torneTec.SystemDesk.DomainRules.SoftwareSystems.SwComponentTemplate.AdamHdo.ComputationMethod.BitfieldTexttableEqualLabelPerMask, global::torneTec.SystemDesk.DomainModel.AUTOSAR.AsamHdo.ComputationMethod.ICompuMethod>(),
                 Rule<global::torneTec.SystemDesk.DomainRules.SoftwareSystems.SwComponentTemplate.AdamHdo.ComputationMethod.BitfieldTexttableHasNegativeLimits, global::torneTec.SystemDesk.DomainModel.AUTOSAR.AsamHdo.ComputationMethod.ICompuMethod>(),
@@ -90,7 +90,7 @@ namespace torneTec.SystemDesk.DomainRules.SoftwareSystems
                 Rule<global::torneTec.SystemDesk.DomainRules.SoftwareSystems.ValidationRuleCompuMethodStructureMatchCategory, global::torneTec.SystemDesk.DomainModel.AUTOSAR.AsamHdo.ComputationMethod.ICompuMethod>(),
                 Rule<global::torneTec.SystemDesk.DomainRules.SoftwareSystems.SwRecordLayoutVPropValidation, global::torneTec.SystemDesk.DomainModel.AUTOSAR.AsamHdo.BaseTypes.ISwRecordLayoutV>(),
                 Rule<global::torneTec.SystemDesk.DomainRules.SoftwareSystems.ValidationRuleOverlappingScales, global::torneTec.SystemDesk.DomainModel.AUTOSAR.AsamHdo.ComputationMethod.ICompuMethod>(),
-                // Area 03, application data types, data type mappings and constants
+                // Application data types, data type mappings and constants
                 Rule<global::torneTec.SystemDesk.DomainRules.SoftwareSystems.ValidationRuleDataTypeMinMaxLimits, global::torneTec.SystemDesk.DomainModel.AUTOSAR.SWComponentTemplate.Datatype.IAutosarDataType>(),
                 Rule<global::torneTec.SystemDesk.DomainRules.SoftwareSystems.ValidationRuleArrayWidthZero, global::torneTec.SystemDesk.DomainModel.AUTOSAR.SWComponentTemplate.Datatype.IApplicationArrayDataType>(),
                 Rule<global::torneTec.SystemDesk.DomainRules.SoftwareSystems.ValidationRuleArrayWidthZero, global::torneTec.SystemDesk.DomainModel.AUTOSAR.GenericStructure.GeneralTemplateClasses.IApplicationRecordDataType>(),
@@ -124,7 +124,7 @@ namespace torneTec.SystemDesk.DomainRules.SoftwareSystems
                 Rule<global::torneTec.SystemDesk.DomainRules.SoftwareSystems.SwComponentTemplate.DataType.ApplicationInvalidValueInsideDataConstr, global::torneTec.SystemDesk.DomainModel.AUTOSAR.SWComponentTemplate.Datatype.IApplicationPrimitiveDataType>(),
                 Rule<global::torneTec.SystemDesk.DomainRules.SoftwareSystems.SwComponentTemplate.DataType.MappedDataTypeCompatibility, global::torneTec.SystemDesk.DomainModel.AUTOSAR.CommonStructure.ModeDeclaration.IDataTypeMappingSet>(),
                 Rule<global::torneTec.SystemDesk.DomainRules.SoftwareSystems.ApplicationDataTypeSwRecordLayout, global::torneTec.SystemDesk.DomainModel.AUTOSAR.SWComponentTemplate.Datatype.IApplicationPrimitiveDataType>(),
-                // Area 04, runnable entities, port API options and port-defined arguments
+                // Runnable entities, port API options and port-defined arguments
                 Rule<global::torneTec.SystemDesk.DomainRules.SoftwareSystems.ValidationRulePortDefinedArgumentSimpleType, global::torneTec.SystemDesk.DomainModel.AUTOSAR.SWComponentTemplate.SwcInternalBehavior.IPortDefinedArgumentValue>(),
                 Rule<global::torneTec.SystemDesk.DomainRules.SoftwareSystems.SwComponentTemplate.SwcInternalBehavior.RunnableIsNotTriggered, global::torneTec.SystemDesk.DomainModel.AUTOSAR.SWComponentTemplate.SwcInternalBehavior.IRunnableEntity>(),
                 Rule<global::torneTec.SystemDesk.DomainRules.SoftwareSystems.ValidationRuleRunnablesAndInterfaceElementsInSameAtomicSwc, global::torneTec.SystemDesk.DomainModel.AUTOSAR.SWComponentTemplate.SwcInternalBehavior.IRunnableEntity>(),
@@ -149,7 +149,7 @@ namespace torneTec.SystemDesk.DomainRules.SoftwareSystems
                 Rule<global::torneTec.SystemDesk.DomainRules.SoftwareSystems.SwComponentTemplate.SwcInternalBehavior.PortAPIOptionsHaveNoEffect, global::torneTec.SystemDesk.DomainModel.AUTOSAR.SWComponentTemplate.SwcInternalBehavior.IPortAPIOption>(),
                 Rule<global::torneTec.SystemDesk.DomainRules.SoftwareSystems.SwComponentTemplate.SwcInternalBehavior.ReadAndWriteAccessOnlyForCategory1RunnableEntities, global::torneTec.SystemDesk.DomainModel.AUTOSAR.SWComponentTemplate.SwcInternalBehavior.IRunnableEntity>(),
                 Rule<global::torneTec.SystemDesk.DomainRules.SoftwareSystems.CompatibilityOfClientServerOperationsTriggeringTheSameRunnableEntity, global::torneTec.SystemDesk.DomainModel.AUTOSAR.SWComponentTemplate.SwcInternalBehavior.IRunnableEntity>(),
-                // Area 05, variable accesses, parameter references, server call points and wait points
+                // Variable accesses, parameter references, server call points and wait points
                 Rule<global::torneTec.SystemDesk.DomainRules.SoftwareSystems.AsynchronousServerCallPointReferencedByMultipleResultPoints, global::torneTec.SystemDesk.DomainModel.AUTOSAR.SWComponentTemplate.SwcInternalBehavior.IAsynchronousServerCallPoint>(),
                 Rule<global::torneTec.SystemDesk.DomainRules.SoftwareSystems.LocalVariableAccessesMustNotDefineScope, global::torneTec.SystemDesk.DomainModel.AUTOSAR.SWComponentTemplate.SwcInternalBehavior.IVariableAccess>(),
                 Rule<global::torneTec.SystemDesk.DomainRules.SoftwareSystems.ReadingVariableAccessesShallNotReferenceMeasurementPoint, global::torneTec.SystemDesk.DomainModel.AUTOSAR.SWComponentTemplate.SwcInternalBehavior.IVariableAccess>(),
@@ -198,7 +198,7 @@ namespace torneTec.SystemDesk.DomainRules.SoftwareSystems
                 Rule<global::torneTec.SystemDesk.DomainRules.SoftwareSystems.SwComponentTemplate.SwcInternalBehavior.InternalBehaviorCompleteness, global::torneTec.SystemDesk.DomainModel.AUTOSAR.SWComponentTemplate.SwcInternalBehavior.IExternalTriggeringPoint>(),
                 Rule<global::torneTec.SystemDesk.DomainRules.SoftwareSystems.SwComponentTemplate.SwcInternalBehavior.InternalBehaviorCompleteness, global::torneTec.SystemDesk.DomainModel.AUTOSAR.SWComponentTemplate.SwcInternalBehavior.IModeAccessPoint>(),
                 Rule<global::torneTec.SystemDesk.DomainRules.SoftwareSystems.SwComponentTemplate.SwcInternalBehavior.InternalBehaviorCompleteness, global::torneTec.SystemDesk.DomainModel.AUTOSAR.BswModuleTemplate.BswBehavior.IBswModeSwitchEvent>(),
-                // Area 06, RTE events
+                // RTE events
                 Rule<global::torneTec.SystemDesk.DomainRules.SoftwareSystems.SwComponentTemplate.SwcInternalBehavior.SwcModeSwitchEventAndModeDisabling, global::torneTec.SystemDesk.DomainModel.AUTOSAR.SWComponentTemplate.SwcInternalBehavior.ISwcModeSwitchEvent>(),
                 Rule<global::torneTec.SystemDesk.DomainRules.SoftwareSystems.SwComponentTemplate.SwcInternalBehavior.TransformerHardErrorEventIntegrity, global::torneTec.SystemDesk.DomainModel.AUTOSAR.CommonStructure.Types.ITransformerHardErrorEvent>(),
                 Rule<global::torneTec.SystemDesk.DomainRules.SoftwareSystems.BswModeSwitchEventModeIrefCount, global::torneTec.SystemDesk.DomainModel.AUTOSAR.BswModuleTemplate.BswBehavior.IBswModeSwitchEvent>(),
@@ -223,7 +223,7 @@ namespace torneTec.SystemDesk.DomainRules.SoftwareSystems
                 Rule<global::torneTec.SystemDesk.DomainRules.SoftwareSystems.SwComponentTemplate.SwcInternalBehavior.RTEEventTypeNotSupportedByRTEGeneration, global::torneTec.SystemDesk.DomainModel.AUTOSAR.SWComponentTemplate.SwcInternalBehavior.IRTEEvent>(),
                 Rule<global::torneTec.SystemDesk.DomainRules.SoftwareSystems.SwComponentTemplate.SwcInternalBehavior.RTEEventCanEitherActivateOrWakeupRunnable, global::torneTec.SystemDesk.DomainModel.AUTOSAR.SWComponentTemplate.SwcInternalBehavior.IRTEEvent>(),
                 Rule<global::torneTec.SystemDesk.DomainRules.SoftwareSystems.ModeSwitchEventAndDeclarationGroupModeTransitions, global::torneTec.SystemDesk.DomainModel.AUTOSAR.SWComponentTemplate.SwcInternalBehavior.ISwcModeSwitchEvent>(),
-                // Area 07, internal behaviors, service dependencies and variation points
+                // Internal behaviors, service dependencies and variation points
                 Rule<global::torneTec.SystemDesk.DomainRules.SoftwareSystems.InstantiationTimingEventPropsShallOnlyReferenceTimingEvents, global::torneTec.SystemDesk.DomainModel.AUTOSAR.SWComponentTemplate.Composition.IInstantiationTimingEventProps>(),
                 Rule<global::torneTec.SystemDesk.DomainRules.SoftwareSystems.SenderComSpecWithTransmissionAcknowledgeAndSendPointMultiplicities, global::torneTec.SystemDesk.DomainModel.AUTOSAR.SWComponentTemplate.SwcInternalBehavior.ISwcInternalBehavior>(),
                 Rule<global::torneTec.SystemDesk.DomainRules.SoftwareSystems.OperationTimeoutValuesAndMutuallyExclusiveUseOfSynchronousAndAsynchronousServerCallPoints, global::torneTec.SystemDesk.DomainModel.AUTOSAR.SWComponentTemplate.SwcInternalBehavior.ISwcInternalBehavior>(),
@@ -245,7 +245,7 @@ namespace torneTec.SystemDesk.DomainRules.SoftwareSystems
                 Rule<global::torneTec.SystemDesk.DomainRules.SoftwareSystems.SwComponentTemplate.SwcInternalBehavior.VariationPointProxyDataType, global::torneTec.SystemDesk.DomainModel.AUTOSAR.SWComponentTemplate.SwcInternalBehavior.IVariationPointProxy>(),
                 Rule<global::torneTec.SystemDesk.DomainRules.SoftwareSystems.SwComponentTemplate.SwcInternalBehavior.SharedAxisMappingDataType, global::torneTec.SystemDesk.DomainModel.AUTOSAR.SWComponentTemplate.SwcInternalBehavior.ISwcInternalBehavior>(),
                 Rule<global::torneTec.SystemDesk.DomainRules.SoftwareSystems.SwComponentTemplate.CommonStructure.ImplementationDataTypes.DataReferenceTypeUsage, global::torneTec.SystemDesk.DomainModel.AUTOSAR.SWComponentTemplate.SwcInternalBehavior.ISwcInternalBehavior>(),
-                // Area 08, ports, port interfaces, operations, mode groups and interface mappings
+                // Ports, port interfaces, operations, mode groups and interface mappings
                 Rule<global::torneTec.SystemDesk.DomainRules.SoftwareSystems.ForTargetLink.TlNoTriggerInterfaces, global::torneTec.SystemDesk.DomainModel.AUTOSAR.SWComponentTemplate.PortInterface.ITriggerInterface>(),
                 Rule<global::torneTec.SystemDesk.DomainRules.SoftwareSystems.ValidationRuleSenderReceiverInterfaceWithoutDataElements, global::torneTec.SystemDesk.DomainModel.AUTOSAR.SWComponentTemplate.PortInterface.ISenderReceiverInterface>(),
                 Rule<global::torneTec.SystemDesk.DomainRules.SoftwareSystems.ClientServerOperationErrorCodeOutOfRange, global::torneTec.SystemDesk.DomainModel.AUTOSAR.SWComponentTemplate.PortInterface.IApplicationError>(),
@@ -276,7 +276,7 @@ namespace torneTec.SystemDesk.DomainRules.SoftwareSystems
                 Rule<global::torneTec.SystemDesk.DomainRules.SoftwareSystems.SwComponentTemplate.PortInterface.DataInterfaceMappingConsistency, global::torneTec.SystemDesk.DomainModel.AUTOSAR.SWComponentTemplate.PortInterface.IPortInterfaceMapping>(),
                 Rule<global::torneTec.SystemDesk.DomainRules.SoftwareSystems.ValidationRuleComSpecRelationship, global::torneTec.SystemDesk.DomainModel.AUTOSAR.SWComponentTemplate.Components.IPortPrototype>(),
                 Rule<global::torneTec.SystemDesk.DomainRules.SoftwareSystems.ValidationRuleQueuedCommunicationOnPrPort, global::torneTec.SystemDesk.DomainModel.AUTOSAR.SWComponentTemplate.Components.IPortPrototype>(),
-                // Area 09, communication specifications
+                // Communication specifications
                 Rule<global::torneTec.SystemDesk.DomainRules.SoftwareSystems.ValidationRuleModeSwitchSenderComSpecQueueLength, global::torneTec.SystemDesk.DomainModel.AUTOSAR.SWComponentTemplate.Communication.IModeSwitchSenderComSpec>(),
                 Rule<global::torneTec.SystemDesk.DomainRules.SoftwareSystems.ModeSwitchSenderComSpecWithModeSwitchedAckRequestNeedsModeSwitchedAckEvent, global::torneTec.SystemDesk.DomainModel.AUTOSAR.SWComponentTemplate.Communication.IModeSwitchSenderComSpec>(),
                 Rule<global::torneTec.SystemDesk.DomainRules.SoftwareSystems.SwComponentTemplate.PortInterface.QueuedReceiverComSpecHandleOutOfRangeConsistency, global::torneTec.SystemDesk.DomainModel.AUTOSAR.SWComponentTemplate.Communication.IQueuedReceiverComSpec>(),
@@ -292,7 +292,7 @@ namespace torneTec.SystemDesk.DomainRules.SoftwareSystems
                 Rule<global::torneTec.SystemDesk.DomainRules.SoftwareSystems.SwComponentTemplate.Communication.ReceiverAliveTimeoutPositive, global::torneTec.SystemDesk.DomainModel.AUTOSAR.SWComponentTemplate.Communication.INonqueuedReceiverComSpec>(),
                 Rule<global::torneTec.SystemDesk.DomainRules.SoftwareSystems.SwComponentTemplate.Communication.TransmissionAcknowledgementTimeoutPositive, global::torneTec.SystemDesk.DomainModel.AUTOSAR.SWComponentTemplate.Communication.ISenderComSpec>(),
                 Rule<global::torneTec.SystemDesk.DomainRules.SoftwareSystems.SwComponentTemplate.Communication.ExternalReplacementReferenceTargets, global::torneTec.SystemDesk.DomainModel.AUTOSAR.SWComponentTemplate.Communication.INonqueuedReceiverComSpec>(),
-                // Area 10, data prototypes
+                // Data prototypes
                 Rule<global::torneTec.SystemDesk.DomainRules.SoftwareSystems.SwComponentTemplate.DataType.NvDataInterfaceSwImplPolicy, global::torneTec.SystemDesk.DomainModel.AUTOSAR.SWComponentTemplate.Datatype.IVariableDataPrototype>(),
                 Rule<global::torneTec.SystemDesk.DomainRules.SoftwareSystems.SwComponentTemplate.DataType.RamBlockSwImplPolicy, global::torneTec.SystemDesk.DomainModel.AUTOSAR.SWComponentTemplate.Datatype.IVariableDataPrototype>(),
                 Rule<global::torneTec.SystemDesk.DomainRules.SoftwareSystems.SwComponentTemplate.DataType.RomBlockParameterSwImplPolicy, global::torneTec.SystemDesk.DomainModel.AUTOSAR.SWComponentTemplate.Datatype.IParameterDataPrototype>(),
@@ -327,7 +327,7 @@ namespace torneTec.SystemDesk.DomainRules.SoftwareSystems
                 Rule<global::torneTec.SystemDesk.DomainRules.SoftwareSystems.ValidationRuleInitValueStructureFitsToDataType, global::torneTec.SystemDesk.DomainModel.AUTOSAR.SWComponentTemplate.Communication.INvRequireComSpec>(),
                 Rule<global::torneTec.SystemDesk.DomainRules.SoftwareSystems.ValidationRuleInitValueStructureFitsToDataType, global::torneTec.SystemDesk.DomainModel.AUTOSAR.SWComponentTemplate.Communication.IParameterRequireComSpec>(),
                 Rule<global::torneTec.SystemDesk.DomainRules.SoftwareSystems.ValidationRuleInitValueStructureFitsToDataType, global::torneTec.SystemDesk.DomainModel.AUTOSAR.SWComponentTemplate.SwcInternalBehavior.IPortDefinedArgumentValue>(),
-                // Area 11, component types, compositions and connectors
+                // Component types, compositions and connectors
                 Rule<global::torneTec.SystemDesk.DomainRules.SoftwareSystems.AtomicSwComponentTypeContainsMoreThanOneInternalBehavior, global::torneTec.SystemDesk.DomainModel.AUTOSAR.SWComponentTemplate.Components.IAtomicSwComponentType>(),
                 Rule<global::torneTec.SystemDesk.DomainRules.SoftwareSystems.MissingUuidDetection, global::torneTec.SystemDesk.DomainModel.AUTOSAR.GenericStructure.GeneralTemplateClasses.IIdentifiable>(),
                 Rule<global::torneTec.SystemDesk.DomainRules.SoftwareSystems.AutosarEngineeringObjectNameCollision, global::torneTec.SystemDesk.DomainModel.AUTOSAR.CommonStructure.Implementation.IImplementation>(),
@@ -367,7 +367,7 @@ namespace torneTec.SystemDesk.DomainRules.SoftwareSystems
                 Rule<global::torneTec.SystemDesk.DomainRules.SoftwareSystems.SwComponentTemplate.DataType.NoAdaptiveDataTypesInClassicComponents, global::torneTec.SystemDesk.DomainModel.AUTOSAR.SWComponentTemplate.Components.ISwComponentType>(),
                 Rule<global::torneTec.SystemDesk.DomainRules.SoftwareSystems.SwComponentTemplate.DataType.NoAdaptiveDataTypesInClassicComponents, global::torneTec.SystemDesk.DomainModel.AUTOSAR.BswModuleTemplate.BswOverview.IBswModuleDescription>(),
                 Rule<global::torneTec.SystemDesk.DomainRules.SoftwareSystems.SwComponentTemplate.Component.CompuMethodSymbolCollision, global::torneTec.SystemDesk.DomainModel.AUTOSAR.SWComponentTemplate.Components.ISwComponentType>(),
-                // Area 12, NV block components, NV block needs, ECU instances and the system
+                // NV block components, NV block needs, ECU instances and the system
                 Rule<global::torneTec.SystemDesk.DomainRules.SoftwareSystems.SwComponentTemplate.NvBlockComponent.ClientServerPortRolesIntegrity, global::torneTec.SystemDesk.DomainModel.AUTOSAR.SWComponentTemplate.Components.INvBlockSwComponentType>(),
                 Rule<global::torneTec.SystemDesk.DomainRules.SoftwareSystems.NvBlockNeedsValuesOfNDataSetsAndReliability, global::torneTec.SystemDesk.DomainModel.AUTOSAR.CommonStructure.ServiceNeeds.INvBlockNeeds>(),
                 Rule<global::torneTec.SystemDesk.DomainRules.SoftwareSystems.SwComponentTemplate.CommonStructure.ServiceNeeds.EcuStateMgrUserNeedsPortRoles, global::torneTec.SystemDesk.DomainModel.AUTOSAR.CommonStructure.ServiceNeeds.IEcuStateMgrUserNeeds>(),
