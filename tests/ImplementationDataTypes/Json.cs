@@ -1,6 +1,6 @@
 namespace torneTec.SystemDesk.DomainRules.SoftwareSystems.Tests.ImplementationDataTypes
 {
-    /// <summary>JSON pieces of the area's models.</summary>
+    /// <summary>JSON pieces of the implementation data type tests' models.</summary>
     internal static class Json
     {
         /// <summary>SwDataDefProps with one variant that holds the given members.</summary>

@@ -89,7 +89,7 @@ namespace torneTec.SystemDesk.DomainRules.SoftwareSystems.SwComponentTemplate.Co
             {
               continue;
             }
-            ruleResult.AddMessage(Messages.SoftwareSystemsMessages.ConstantMappingRefInParameterSwComponentMessage(system, parameterDataPrototype, parameterSwComponentType), new ResultInfo(system, this)); // [#2889]
+            ruleResult.AddMessage(Messages.SoftwareSystemsMessages.ConstantMappingRefInParameterSwComponentMessage(system, parameterDataPrototype, parameterSwComponentType), new ResultInfo(system, this));
           }
         }
       }

@@ -85,7 +85,7 @@ namespace torneTec.SystemDesk.DomainRules.SoftwareSystems.SwComponentTemplate.Co
         }
       }
 
-      var messageList = new List<RawMessage>(); // [#1288] create a message list
+      var messageList = new List<RawMessage>(); // create a message list
       foreach (var parameter in symbolDefinitions)
       {
         if (parameter.Value.Count > 1)

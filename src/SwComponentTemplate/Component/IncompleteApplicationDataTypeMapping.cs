@@ -107,7 +107,7 @@ namespace torneTec.SystemDesk.DomainRules.SoftwareSystems.SwComponentTemplate.Co
           }
         }
 
-        // [#4187] Enhance rule 'Incomplete application data type mapping' to parameter components
+        // Enhance rule 'Incomplete application data type mapping' to parameter components
       }
 
       foreach (var item in instance.GetComponents(true).Where(i => i.ParameterType != null && (i.Ecu == ecu || ecu == null)))
@@ -134,7 +134,7 @@ namespace torneTec.SystemDesk.DomainRules.SoftwareSystems.SwComponentTemplate.Co
         }
       }
 
-      var messageList = new List<RawMessage>(); // [#1288] create a message list
+      var messageList = new List<RawMessage>(); // create a message list
       foreach (var parameter in unmappedAdts)
       {
         foreach (var data in parameter.Value)

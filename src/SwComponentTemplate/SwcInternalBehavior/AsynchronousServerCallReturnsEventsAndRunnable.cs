@@ -14,9 +14,6 @@ namespace torneTec.SystemDesk.DomainRules.SoftwareSystems.SwComponentTemplate.Sw
     /// AsynchronousServerCallReturnsEvent (AR-422) and OS parameters (AR-423)
     /// The Runnable mapped to AsynchronousServerCallReturnsEvent shall not be mapped to other AsynchronousServerCallReturnsEvent or any other OsEvents
     /// </summary>
-    /// <remarks>
-    /// Associated issues in SWARCHCON-153
-    /// </remarks>
     public class AsynchronousServerCallReturnsEventsAndRunnable : ValidationRuleNormalBase
     {
         /// <summary>

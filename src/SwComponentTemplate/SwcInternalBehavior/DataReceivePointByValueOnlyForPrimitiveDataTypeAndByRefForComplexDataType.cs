@@ -14,9 +14,6 @@ namespace torneTec.SystemDesk.DomainRules.SoftwareSystems.SwComponentTemplate.Sw
     /// DataReceivePointByValueOnlyForPrimitiveDataType (AR-429)
     /// The DataReceivePointByValue shall be used only with primitive typed data since they are directly copied to local buffer. Complex typed data shall be accessed with DataReceivePointByRef
     /// </summary>
-    /// <remarks>
-    /// Associated issues in SWARCHCON-300
-    /// </remarks>
     public class DataReceivePointByValueOnlyForPrimitiveDataType : ValidationRuleNormalBase
     {
         /// <summary>

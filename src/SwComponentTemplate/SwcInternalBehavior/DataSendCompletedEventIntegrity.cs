@@ -12,9 +12,6 @@ namespace torneTec.SystemDesk.DomainRules.SoftwareSystems.SwComponentTemplate.Sw
     /// DataSendCompletedEvent integrity checks (AR-401 Rule 1)
     /// The dataSendPoint referenced by a DataSendCompletedEvent has to belong to a runnable of the same internal behavior
     /// </summary>
-    /// <remarks>
-    /// Associated issue SWARCHCON-147
-    /// </remarks>
     public class DataSendCompletedEventIntegrity : ValidationRuleNormalBase
     {
         /// <summary>

@@ -11,9 +11,6 @@ namespace torneTec.SystemDesk.DomainRules.SoftwareSystems.SwComponentTemplate.Sw
     /// DataWriteCompletedEvent integrity checks (AR-402 Rule 1)
     /// The dataWriteAccess referenced by a DataWriteCompletedEvent shall belong to a runnable of the same internal behavior.
     /// </summary>
-    /// <remarks>
-    /// Associated issue SWARCHCON-148
-    /// </remarks>
     public class DataWriteCompletedEventIntegrity : ValidationRuleNormalBase
     {
         /// <summary>
