@@ -2,7 +2,7 @@ using System.Linq;
 using torneTec.SystemDesk.DomainModel.AUTOSAR.AsamHdo.ComputationMethod;
 using torneTec.SystemDesk.DomainModel.AUTOSAR.GenericStructure.VariantHandling;
 using torneTec.SystemDesk.DomainRules.SoftwareSystems.ForTargetLink;
-using torneTec.SystemDesk.DomainRules.SoftwareSystems.SwComponentTemplate.AdamHdo.ComputationMethod;
+using torneTec.SystemDesk.DomainRules.SoftwareSystems.SwComponentTemplate.AsamHdo.ComputationMethod;
 using Xunit;
 using static torneTec.SystemDesk.DomainRules.SoftwareSystems.Tests.ComputationMethods.CompuJson;
 

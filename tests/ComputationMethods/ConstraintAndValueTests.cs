@@ -1,5 +1,5 @@
 using System.Linq;
-using torneTec.SystemDesk.DomainRules.SoftwareSystems.SwComponentTemplate.AdamHdo.Constraints;
+using torneTec.SystemDesk.DomainRules.SoftwareSystems.SwComponentTemplate.AsamHdo.Constraints;
 using torneTec.SystemDesk.DomainRules.SoftwareSystems.SwComponentTemplate.DataType;
 using Xunit;
 using static torneTec.SystemDesk.DomainRules.SoftwareSystems.Tests.ComputationMethods.CompuJson;

@@ -1,19 +1,21 @@
-using torneTec.SystemDesk.Core;
 using torneTec.SystemDesk.DomainModel.AUTOSAR.AsamHdo.ComputationMethod;
+using torneTec.SystemDesk.DomainModel.AUTOSAR.AsamHdo.Units;
+using torneTec.SystemDesk.DomainModel.AUTOSAR.GenericStructure.GeneralTemplateClasses;
 using torneTec.SystemDesk.DomainModel.EntityFoundation.Core;
 using torneTec.SystemDesk.DomainModel.EntityFoundation.EntityDescriptors;
 using torneTec.SystemDesk.DomainRules.SoftwareSystems.Messages;
 using torneTec.SystemDesk.DomainRules.SoftwareSystems.Properties;
 using torneTec.SystemDesk.ValidationRulesBase;
+using torneTec.SystemDesk.ValidationRulesBase.Exceptions;
 using System;
 
-namespace torneTec.SystemDesk.DomainRules.SoftwareSystems.SwComponentTemplate.AdamHdo.ComputationMethod
+namespace torneTec.SystemDesk.DomainRules.SoftwareSystems.SwComponentTemplate.AsamHdo.ComputationMethod
 {
 	/// <summary>
-	/// <para>Generated rule 'CompuScaleAttributeExclusivity'.</para>
-	/// <para>Class implementing the validation rule for checking if two attributes (referencing other entities) of an AUTOSAR entity are being set to a value at the same time.</para>
+	/// <para>Generated rule 'CompuMethodHasUnit'.</para>
+	/// <para>Class implementing validation rule for checking if a compu method shall have a reference to a unit.</para>
 	/// </summary>
-	public class CompuScaleAttributeExclusivity : ValidationRuleNormalBase
+	public class CompuMethodHasUnit : ValidationRuleNormalBase
 	{
 
 		/// <summary>
@@ -26,7 +28,7 @@ namespace torneTec.SystemDesk.DomainRules.SoftwareSystems.SwComponentTemplate.Ad
 		public override void Initialize(Type type, IValidationRuleAttribute ruleAttribute, int iIndex)
 		{
 			base.Initialize(type, ruleAttribute, iIndex);
-			this.RuleDescription = Resources.CompuScaleAttributeExclusivityDescription;
+			this.RuleDescription = Resources2.CompuMethodHasUnit;
 		}
 
 		/// <summary>
@@ -37,21 +39,37 @@ namespace torneTec.SystemDesk.DomainRules.SoftwareSystems.SwComponentTemplate.Ad
 		public override ValidationRuleResult Execute(IBaseElement entity)
 		{
 			ValidationRuleResult retValue = new ValidationRuleResult();
-			ICompuScale casted = (ICompuScale)entity;
-			if (casted.CompuConst.Value != null)
-			{
-				if (casted.CompuRationalCoeffs.Value != null)
-				{
-					RawMessage currentInfo = SoftwareSystemsMessages.CompuScaleAttributeExclusivity(casted, casted.CompuConst.PropertyName, casted.CompuRationalCoeffs.PropertyName);
-					retValue.AddMessage(currentInfo, new ResultInfo(casted, this,
-						new Solution(String.Format(Resources.CompuConstAttributeExclusivitySolution1, casted.CompuConst.PropertyName), new Action(()=>{casted.CompuConst.Clear();})),
-						new Solution(String.Format(Resources.CompuConstAttributeExclusivitySolution1, casted.CompuRationalCoeffs.PropertyName), new Action(()=>{casted.CompuRationalCoeffs.Clear();}))
-					));
 
-					return retValue;
+			ICompuMethod casted = entity as ICompuMethod;
+			
+			if (casted != null)
+			{
+				Execute(casted, retValue);
+			}
+			else
+			{
+				string msg = Resources.ValidationRulesWrongEntityTypeInternalExceptionMessage;
+				throw new ValidationRulesInternalErrorException(msg);
+			}
+
+			return retValue;
+		}
+
+		private void Execute(ICompuMethod casted, ValidationRuleResult ruleResult)
+		{
+			if ((((IIdentifiable)casted).Category.Value == "LINEAR")
+				|| (((IIdentifiable)casted).Category.Value == "RAT_FUNC")
+				|| (((IIdentifiable)casted).Category.Value == "SCALE_LINEAR_AND_TEXTTABLE")
+				|| (((IIdentifiable)casted).Category.Value == "SCALE_LINEAR")
+				|| (((IIdentifiable)casted).Category.Value == "SCALE_RAT_FUNC")
+				|| (((IIdentifiable)casted).Category.Value == "SCALE_RATIONAL_AND_TEXTTABLE")
+				|| (((IIdentifiable)casted).Category.Value == "TAB_NOINTP"))
+			{
+				if (casted.UnitRef.Value == null)
+				{
+					ruleResult.AddMessage(SoftwareSystemsMessages.CompuMethodHasUnitMessage(casted), new ResultInfo(casted, this));
 				}
 			}
-			return retValue;
 		}
 
 	}

@@ -9,7 +9,7 @@ using torneTec.SystemDesk.ValidationRulesBase;
 using torneTec.SystemDesk.ValidationRulesBase.Exceptions;
 
 
-namespace torneTec.SystemDesk.DomainRules.SoftwareSystems.SwComponentTemplate.AdamHdo.ComputationMethod
+namespace torneTec.SystemDesk.DomainRules.SoftwareSystems.SwComponentTemplate.AsamHdo.ComputationMethod
 {
   public class BitfieldTexttableEqualLabelPerMask : ValidationRuleNormalBase
   {

@@ -6,7 +6,7 @@ using torneTec.SystemDesk.ValidationRulesBase;
 using torneTec.SystemDesk.ValidationRulesBase.Exceptions;
 
 
-namespace torneTec.SystemDesk.DomainRules.SoftwareSystems.SwComponentTemplate.AdamHdo.ComputationMethod
+namespace torneTec.SystemDesk.DomainRules.SoftwareSystems.SwComponentTemplate.AsamHdo.ComputationMethod
 {
 
   public class BitfieldTexttableHasNegativeLimits : ValidationRuleNormalBase

@@ -9,7 +9,7 @@ using torneTec.SystemDesk.ValidationRulesBase;
 using torneTec.SystemDesk.ValidationRulesBase.Exceptions;
 using System;
 
-namespace torneTec.SystemDesk.DomainRules.SoftwareSystems.SwComponentTemplate.AdamHdo.ComputationMethod
+namespace torneTec.SystemDesk.DomainRules.SoftwareSystems.SwComponentTemplate.AsamHdo.ComputationMethod
 {
 	/// <summary>
 	/// <para>Generated rule 'TextTableScaleSymbolMissing'.</para>

@@ -1,4 +1,4 @@
-namespace torneTec.SystemDesk.DomainRules.SoftwareSystems.SwComponentTemplate.AdamHdo.BaseType
+namespace torneTec.SystemDesk.DomainRules.SoftwareSystems.SwComponentTemplate.AsamHdo.BaseType
 {
     using System;
     using torneTec.SystemDesk.DomainModel.AUTOSAR.AsamHdo.BaseTypes;
