@@ -22,14 +22,14 @@ namespace torneTec.SystemDesk.DomainRules.SoftwareSystems.Messages
     internal static RawMessage ValidationRuleMultipleOptionalReferenceMessage7(IBaseElement context, IBaseElement context1, IBaseElement Element)
     {
       RawMessage Message = CreateValidationRuleMultipleOptionalReferenceMessage7();
-      string counted0;
-      string description1;
-      ElementNameHelper.GetMessageInfos(context, out counted0, out description1);
-      Message.AddParameter(LinkType.Entity, context, counted0);
-      ElementNameHelper.GetMessageInfos(context1, out counted0, out description1);
-      Message.AddParameter(LinkType.Entity, context1, counted0);
-      ElementNameHelper.GetMessageInfos(Element, out counted0, out description1);
-      Message.AddParameter(LinkType.Entity, Element, counted0);
+      string name;
+      string typeName;
+      ElementNameHelper.GetMessageInfos(context, out name, out typeName);
+      Message.AddParameter(LinkType.Entity, context, name);
+      ElementNameHelper.GetMessageInfos(context1, out name, out typeName);
+      Message.AddParameter(LinkType.Entity, context1, name);
+      ElementNameHelper.GetMessageInfos(Element, out name, out typeName);
+      Message.AddParameter(LinkType.Entity, Element, name);
       return Message;
     }
 
@@ -42,13 +42,13 @@ namespace torneTec.SystemDesk.DomainRules.SoftwareSystems.Messages
     internal static RawMessage InvalidValueConsistency5(IBaseElement entity, string current, IBaseElement compuMethod)
     {
       RawMessage Message = CreateInvalidValueConsistency5();
-      string counted0;
-      string description1;
-      ElementNameHelper.GetMessageInfos(entity, out counted0, out description1);
-      Message.AddParameter(LinkType.Entity, entity, counted0);
+      string name;
+      string typeName;
+      ElementNameHelper.GetMessageInfos(entity, out name, out typeName);
+      Message.AddParameter(LinkType.Entity, entity, name);
       Message.AddParameter(MessageHelper.ParameterLinkItem.Create(LinkType.None, current, null));
-      ElementNameHelper.GetMessageInfos(compuMethod, out counted0, out description1);
-      Message.AddParameter(LinkType.Entity, compuMethod, counted0);
+      ElementNameHelper.GetMessageInfos(compuMethod, out name, out typeName);
+      Message.AddParameter(LinkType.Entity, compuMethod, name);
       return Message;
     }
 
@@ -61,10 +61,10 @@ namespace torneTec.SystemDesk.DomainRules.SoftwareSystems.Messages
     internal static RawMessage TlNoMatrixSupport1(IBaseElement entity)
     {
       RawMessage Message = CreateTlNoMatrixSupport1();
-      string counted0;
-      string description1;
-      ElementNameHelper.GetMessageInfos(entity, out counted0, out description1);
-      Message.AddParameter(LinkType.Entity, entity, counted0);
+      string name;
+      string typeName;
+      ElementNameHelper.GetMessageInfos(entity, out name, out typeName);
+      Message.AddParameter(LinkType.Entity, entity, name);
       return Message;
     }
 
@@ -77,10 +77,10 @@ namespace torneTec.SystemDesk.DomainRules.SoftwareSystems.Messages
     internal static RawMessage TlNoTriggerInterfaces(IBaseElement entity)
     {
       RawMessage Message = CreateTlNoTriggerInterfaces();
-      string counted0;
-      string description1;
-      ElementNameHelper.GetMessageInfos(entity, out counted0, out description1);
-      Message.AddParameter(LinkType.Entity, entity, counted0);
+      string name;
+      string typeName;
+      ElementNameHelper.GetMessageInfos(entity, out name, out typeName);
+      Message.AddParameter(LinkType.Entity, entity, name);
       return Message;
     }
 
@@ -93,12 +93,12 @@ namespace torneTec.SystemDesk.DomainRules.SoftwareSystems.Messages
     internal static RawMessage RunnableStartedByDifferentAscrEventsMessage(torneTec.SystemDesk.DomainModel.AUTOSAR.SWComponentTemplate.SwcInternalBehavior.IRunnableEntity runnable, torneTec.SystemDesk.DomainModel.AUTOSAR.SWComponentTemplate.SwcInternalBehavior.IWaitPoint waitPoint)
     {
       RawMessage Message = CreateRunnableStartedByDifferentAscrEventsMessage();
-      string counted0;
-      string description1;
-      ElementNameHelper.GetMessageInfos(runnable, out counted0, out description1);
-      Message.AddParameter(LinkType.Entity, runnable, counted0);
-      ElementNameHelper.GetMessageInfos(waitPoint, out counted0, out description1);
-      Message.AddParameter(LinkType.Entity, waitPoint, counted0);
+      string name;
+      string typeName;
+      ElementNameHelper.GetMessageInfos(runnable, out name, out typeName);
+      Message.AddParameter(LinkType.Entity, runnable, name);
+      ElementNameHelper.GetMessageInfos(waitPoint, out name, out typeName);
+      Message.AddParameter(LinkType.Entity, waitPoint, name);
       return Message;
     }
 
@@ -111,10 +111,10 @@ namespace torneTec.SystemDesk.DomainRules.SoftwareSystems.Messages
     internal static RawMessage AscrEventTriggersRunnableMessage(torneTec.SystemDesk.DomainModel.AUTOSAR.SWComponentTemplate.SwcInternalBehavior.IAsynchronousServerCallReturnsEvent ascrEvent)
     {
       RawMessage Message = CreateAscrEventTriggersRunnableMessage();
-      string counted0;
-      string description1;
-      ElementNameHelper.GetMessageInfos(ascrEvent, out counted0, out description1);
-      Message.AddParameter(LinkType.Entity, ascrEvent, counted0);
+      string name;
+      string typeName;
+      ElementNameHelper.GetMessageInfos(ascrEvent, out name, out typeName);
+      Message.AddParameter(LinkType.Entity, ascrEvent, name);
       return Message;
     }
 
@@ -132,16 +132,16 @@ namespace torneTec.SystemDesk.DomainRules.SoftwareSystems.Messages
     internal static RawMessage VariableAccessScopeEcuPartitionsErrorChildMessage(IBaseElement prototype, IBaseElement variableAccess, IBaseElement ecuInstance, IBaseElement ecuPartition)
     {
       RawMessage Message = CreateVariableAccessScopeEcuPartitionsErrorChildMessage();
-      string counted0;
-      string description1;
-      ElementNameHelper.GetMessageInfos(prototype, out counted0, out description1);
-      Message.AddParameter(LinkType.Entity, prototype, counted0);
-      ElementNameHelper.GetMessageInfos(variableAccess, out counted0, out description1);
-      Message.AddParameter(LinkType.Entity, variableAccess, counted0);
-      ElementNameHelper.GetMessageInfos(ecuInstance, out counted0, out description1);
-      Message.AddParameter(LinkType.Entity, ecuInstance, counted0);
-      ElementNameHelper.GetMessageInfos(ecuPartition, out counted0, out description1);
-      Message.AddParameter(LinkType.Entity, ecuPartition, counted0);
+      string name;
+      string typeName;
+      ElementNameHelper.GetMessageInfos(prototype, out name, out typeName);
+      Message.AddParameter(LinkType.Entity, prototype, name);
+      ElementNameHelper.GetMessageInfos(variableAccess, out name, out typeName);
+      Message.AddParameter(LinkType.Entity, variableAccess, name);
+      ElementNameHelper.GetMessageInfos(ecuInstance, out name, out typeName);
+      Message.AddParameter(LinkType.Entity, ecuInstance, name);
+      ElementNameHelper.GetMessageInfos(ecuPartition, out name, out typeName);
+      Message.AddParameter(LinkType.Entity, ecuPartition, name);
       return Message;
     }
 
@@ -154,14 +154,14 @@ namespace torneTec.SystemDesk.DomainRules.SoftwareSystems.Messages
     internal static RawMessage VariableAccessScopeEcuPartitionsErrorConnectedChildMessage(IBaseElement prototype, IBaseElement ecuInstance, IBaseElement ecuPartition)
     {
       RawMessage Message = CreateVariableAccessScopeEcuPartitionsErrorConnectedChildMessage();
-      string counted0;
-      string description1;
-      ElementNameHelper.GetMessageInfos(prototype, out counted0, out description1);
-      Message.AddParameter(LinkType.Entity, prototype, counted0);
-      ElementNameHelper.GetMessageInfos(ecuInstance, out counted0, out description1);
-      Message.AddParameter(LinkType.Entity, ecuInstance, counted0);
-      ElementNameHelper.GetMessageInfos(ecuPartition, out counted0, out description1);
-      Message.AddParameter(LinkType.Entity, ecuPartition, counted0);
+      string name;
+      string typeName;
+      ElementNameHelper.GetMessageInfos(prototype, out name, out typeName);
+      Message.AddParameter(LinkType.Entity, prototype, name);
+      ElementNameHelper.GetMessageInfos(ecuInstance, out name, out typeName);
+      Message.AddParameter(LinkType.Entity, ecuInstance, name);
+      ElementNameHelper.GetMessageInfos(ecuPartition, out name, out typeName);
+      Message.AddParameter(LinkType.Entity, ecuPartition, name);
       return Message;
     }
 
@@ -174,10 +174,10 @@ namespace torneTec.SystemDesk.DomainRules.SoftwareSystems.Messages
     internal static RawMessage BitfieldTexttableConstantContainsSeparatorMessage1(IBaseElement prototype)
     {
       RawMessage Message = CreateBitfieldTexttableConstantContainsSeparatorMessage1();
-      string counted0;
-      string description1;
-      ElementNameHelper.GetMessageInfos(prototype, out counted0, out description1);
-      Message.AddParameter(LinkType.Entity, prototype, counted0);
+      string name;
+      string typeName;
+      ElementNameHelper.GetMessageInfos(prototype, out name, out typeName);
+      Message.AddParameter(LinkType.Entity, prototype, name);
       return Message;
     }
 
@@ -190,10 +190,10 @@ namespace torneTec.SystemDesk.DomainRules.SoftwareSystems.Messages
     internal static RawMessage BitfieldTexttableConstantContainsSeparatorMessage2(IBaseElement prototype, string ReferenceList)
     {
       RawMessage Message = CreateBitfieldTexttableConstantContainsSeparatorMessage2();
-      string counted0;
-      string description1;
-      ElementNameHelper.GetMessageInfos(prototype, out counted0, out description1);
-      Message.AddParameter(LinkType.Entity, prototype, counted0);
+      string name;
+      string typeName;
+      ElementNameHelper.GetMessageInfos(prototype, out name, out typeName);
+      Message.AddParameter(LinkType.Entity, prototype, name);
       Message.AddParameter(MessageHelper.ParameterLinkItem.Create(LinkType.None, ReferenceList, null));
       return Message;
     }
@@ -207,10 +207,10 @@ namespace torneTec.SystemDesk.DomainRules.SoftwareSystems.Messages
     internal static RawMessage CompuMethodBitfieldTexttableStructureMessage1(IBaseElement entity)
     {
       RawMessage Message = CreateCompuMethodBitfieldTexttableStructureMessage1();
-      string counted0;
-      string description1;
-      ElementNameHelper.GetMessageInfos(entity, out counted0, out description1);
-      Message.AddParameter(LinkType.Entity, entity, counted0);
+      string name;
+      string typeName;
+      ElementNameHelper.GetMessageInfos(entity, out name, out typeName);
+      Message.AddParameter(LinkType.Entity, entity, name);
       return Message;
     }
 
@@ -223,10 +223,10 @@ namespace torneTec.SystemDesk.DomainRules.SoftwareSystems.Messages
     internal static RawMessage CompuMethodBitfieldTexttableStructureMessage(IBaseElement entity)
     {
       RawMessage Message = CreateCompuMethodBitfieldTexttableStructureMessage();
-      string counted0;
-      string description1;
-      ElementNameHelper.GetMessageInfos(entity, out counted0, out description1);
-      Message.AddParameter(LinkType.Entity, entity, counted0);
+      string name;
+      string typeName;
+      ElementNameHelper.GetMessageInfos(entity, out name, out typeName);
+      Message.AddParameter(LinkType.Entity, entity, name);
       return Message;
     }
 
@@ -239,10 +239,10 @@ namespace torneTec.SystemDesk.DomainRules.SoftwareSystems.Messages
     internal static RawMessage CompuMethodBitfieldTexttableStructureMessage2(IBaseElement entity)
     {
       RawMessage Message = CreateCompuMethodBitfieldTexttableStructureMessage2();
-      string counted0;
-      string description1;
-      ElementNameHelper.GetMessageInfos(entity, out counted0, out description1);
-      Message.AddParameter(LinkType.Entity, entity, counted0);
+      string name;
+      string typeName;
+      ElementNameHelper.GetMessageInfos(entity, out name, out typeName);
+      Message.AddParameter(LinkType.Entity, entity, name);
       return Message;
     }
 
@@ -255,10 +255,10 @@ namespace torneTec.SystemDesk.DomainRules.SoftwareSystems.Messages
     internal static RawMessage AppCompositeElemInPortIfInstanceRefRootDataProtoTypeConsistencyErrorMessage(IBaseElement applicationCompositeElementInPortInterfaceInstanceRef)
     {
       RawMessage Message = CreateAppCompositeElemInPortIfInstanceRefRootDataProtoTypeConsistencyErrorMessage();
-      string counted0;
-      string description1;
-      ElementNameHelper.GetMessageInfos(applicationCompositeElementInPortInterfaceInstanceRef, out counted0, out description1);
-      Message.AddParameter(LinkType.Entity, applicationCompositeElementInPortInterfaceInstanceRef, counted0);
+      string name;
+      string typeName;
+      ElementNameHelper.GetMessageInfos(applicationCompositeElementInPortInterfaceInstanceRef, out name, out typeName);
+      Message.AddParameter(LinkType.Entity, applicationCompositeElementInPortInterfaceInstanceRef, name);
       return Message;
     }
 
@@ -271,13 +271,13 @@ namespace torneTec.SystemDesk.DomainRules.SoftwareSystems.Messages
     internal static RawMessage AppCompositeElemInPortIfInstanceRefRootDataProtoTypeConsistencyChildMessage1(IBaseElement rootDataPrototype, string type, IBaseElement owningInterface)
     {
       RawMessage Message = CreateAppCompositeElemInPortIfInstanceRefRootDataProtoTypeConsistencyChildMessage1();
-      string counted0;
-      string description1;
-      ElementNameHelper.GetMessageInfos(rootDataPrototype, out counted0, out description1);
-      Message.AddParameter(LinkType.Entity, rootDataPrototype, counted0);
+      string name;
+      string typeName;
+      ElementNameHelper.GetMessageInfos(rootDataPrototype, out name, out typeName);
+      Message.AddParameter(LinkType.Entity, rootDataPrototype, name);
       Message.AddParameter(MessageHelper.ParameterLinkItem.Create(LinkType.None, type, null));
-      ElementNameHelper.GetMessageInfos(owningInterface, out counted0, out description1);
-      Message.AddParameter(LinkType.Entity, owningInterface, counted0);
+      ElementNameHelper.GetMessageInfos(owningInterface, out name, out typeName);
+      Message.AddParameter(LinkType.Entity, owningInterface, name);
       return Message;
     }
 
@@ -290,13 +290,13 @@ namespace torneTec.SystemDesk.DomainRules.SoftwareSystems.Messages
     internal static RawMessage AppCompositeElemInPortIfInstanceRefRootDataProtoTypeConsistencyChildMessage2(IBaseElement parameterDataPrototype, string type, IBaseElement owningInterface)
     {
       RawMessage Message = CreateAppCompositeElemInPortIfInstanceRefRootDataProtoTypeConsistencyChildMessage2();
-      string counted0;
-      string description1;
-      ElementNameHelper.GetMessageInfos(parameterDataPrototype, out counted0, out description1);
-      Message.AddParameter(LinkType.Entity, parameterDataPrototype, counted0);
+      string name;
+      string typeName;
+      ElementNameHelper.GetMessageInfos(parameterDataPrototype, out name, out typeName);
+      Message.AddParameter(LinkType.Entity, parameterDataPrototype, name);
       Message.AddParameter(MessageHelper.ParameterLinkItem.Create(LinkType.None, type, null));
-      ElementNameHelper.GetMessageInfos(owningInterface, out counted0, out description1);
-      Message.AddParameter(LinkType.Entity, owningInterface, counted0);
+      ElementNameHelper.GetMessageInfos(owningInterface, out name, out typeName);
+      Message.AddParameter(LinkType.Entity, owningInterface, name);
       return Message;
     }
 
@@ -309,12 +309,12 @@ namespace torneTec.SystemDesk.DomainRules.SoftwareSystems.Messages
     internal static RawMessage AppCompositeElemInPortIfInstanceRefRootDataProtoTypeConsistencyChildMessage3(IBaseElement owner, IBaseElement rootDataPrototype, string type)
     {
       RawMessage Message = CreateAppCompositeElemInPortIfInstanceRefRootDataProtoTypeConsistencyChildMessage3();
-      string counted0;
-      string description1;
-      ElementNameHelper.GetMessageInfos(owner, out counted0, out description1);
-      Message.AddParameter(LinkType.Entity, owner, counted0);
-      ElementNameHelper.GetMessageInfos(rootDataPrototype, out counted0, out description1);
-      Message.AddParameter(LinkType.Entity, rootDataPrototype, counted0);
+      string name;
+      string typeName;
+      ElementNameHelper.GetMessageInfos(owner, out name, out typeName);
+      Message.AddParameter(LinkType.Entity, owner, name);
+      ElementNameHelper.GetMessageInfos(rootDataPrototype, out name, out typeName);
+      Message.AddParameter(LinkType.Entity, rootDataPrototype, name);
       Message.AddParameter(MessageHelper.ParameterLinkItem.Create(LinkType.None, type, null));
       return Message;
     }
@@ -328,10 +328,10 @@ namespace torneTec.SystemDesk.DomainRules.SoftwareSystems.Messages
     internal static RawMessage NumericalOrTextDefinitionErrorMessage(IBaseElement numericalOrText)
     {
       RawMessage Message = CreateNumericalOrTextDefinitionErrorMessage();
-      string counted0;
-      string description1;
-      ElementNameHelper.GetMessageInfos(numericalOrText, out counted0, out description1);
-      Message.AddParameter(LinkType.Entity, numericalOrText, counted0);
+      string name;
+      string typeName;
+      ElementNameHelper.GetMessageInfos(numericalOrText, out name, out typeName);
+      Message.AddParameter(LinkType.Entity, numericalOrText, name);
       return Message;
     }
 
@@ -344,10 +344,10 @@ namespace torneTec.SystemDesk.DomainRules.SoftwareSystems.Messages
     internal static RawMessage CompuMethodMaskRootMessage(IBaseElement entity)
     {
       RawMessage Message = CreateCompuMethodMaskRootMessage();
-      string counted0;
-      string description1;
-      ElementNameHelper.GetMessageInfos(entity, out counted0, out description1);
-      Message.AddParameter(LinkType.Entity, entity, counted0);
+      string name;
+      string typeName;
+      ElementNameHelper.GetMessageInfos(entity, out name, out typeName);
+      Message.AddParameter(LinkType.Entity, entity, name);
       return Message;
     }
 
@@ -360,10 +360,10 @@ namespace torneTec.SystemDesk.DomainRules.SoftwareSystems.Messages
     internal static RawMessage CompuMethodMaskChildMessage(IBaseElement entity)
     {
       RawMessage Message = CreateCompuMethodMaskChildMessage();
-      string counted0;
-      string description1;
-      ElementNameHelper.GetMessageInfos(entity, out counted0, out description1);
-      Message.AddParameter(LinkType.Entity, entity, counted0);
+      string name;
+      string typeName;
+      ElementNameHelper.GetMessageInfos(entity, out name, out typeName);
+      Message.AddParameter(LinkType.Entity, entity, name);
       return Message;
     }
 
@@ -376,10 +376,10 @@ namespace torneTec.SystemDesk.DomainRules.SoftwareSystems.Messages
     internal static RawMessage TlNoIdenticalCompuMethodMessage(IBaseElement entity)
     {
       RawMessage Message = CreateTlNoIdenticalCompuMethodMessage();
-      string counted0;
-      string description1;
-      ElementNameHelper.GetMessageInfos(entity, out counted0, out description1);
-      Message.AddParameter(LinkType.Entity, entity, counted0);
+      string name;
+      string typeName;
+      ElementNameHelper.GetMessageInfos(entity, out name, out typeName);
+      Message.AddParameter(LinkType.Entity, entity, name);
       return Message;
     }
 
@@ -392,10 +392,10 @@ namespace torneTec.SystemDesk.DomainRules.SoftwareSystems.Messages
     internal static RawMessage TlUnsupportedCompuMethodsMessage(IBaseElement entity)
     {
       RawMessage Message = CreateTlUnsupportedCompuMethodsMessage();
-      string counted0;
-      string description1;
-      ElementNameHelper.GetMessageInfos(entity, out counted0, out description1);
-      Message.AddParameter(LinkType.Entity, entity, counted0);
+      string name;
+      string typeName;
+      ElementNameHelper.GetMessageInfos(entity, out name, out typeName);
+      Message.AddParameter(LinkType.Entity, entity, name);
       return Message;
     }
 
@@ -408,10 +408,10 @@ namespace torneTec.SystemDesk.DomainRules.SoftwareSystems.Messages
     internal static RawMessage TlNoPrPortsMessage(IBaseElement entity)
     {
       RawMessage Message = CreateTlNoPrPortsMessage();
-      string counted0;
-      string description1;
-      ElementNameHelper.GetMessageInfos(entity, out counted0, out description1);
-      Message.AddParameter(LinkType.Entity, entity, counted0);
+      string name;
+      string typeName;
+      ElementNameHelper.GetMessageInfos(entity, out name, out typeName);
+      Message.AddParameter(LinkType.Entity, entity, name);
       return Message;
     }
   }

@@ -197,14 +197,14 @@ namespace torneTec.SystemDesk.DomainRules.SoftwareSystems.Messages
 			return rawMessage;
 		}
 
-		private static RawMessage CreateKeenInvalidationPolicyNeedsInvalidValue()
+		private static RawMessage CreateKeepInvalidationPolicyNeedsInvalidValue()
 		{
 			return RawMessage.CreateMessage("SoftwareSystems", 101, 720, 3622, Severity.Error, DialogFormat.Plain);
 		}
 
-		internal static RawMessage KeenInvalidationPolicyNeedsInvalidValue(IBaseElement entity, IBaseElement dataType)
+		internal static RawMessage KeepInvalidationPolicyNeedsInvalidValue(IBaseElement entity, IBaseElement dataType)
 		{
-			RawMessage rawMessage = CreateKeenInvalidationPolicyNeedsInvalidValue();
+			RawMessage rawMessage = CreateKeepInvalidationPolicyNeedsInvalidValue();
 			ElementNameHelper.GetMessageInfos(entity, out var longMessageInfo, out var shortMessageInfo);
 			rawMessage.AddParameter(LinkType.Entity, entity, longMessageInfo);
 			ElementNameHelper.GetMessageInfos(dataType, out longMessageInfo, out shortMessageInfo);

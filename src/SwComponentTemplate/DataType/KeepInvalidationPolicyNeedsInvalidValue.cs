@@ -51,8 +51,8 @@ namespace torneTec.SystemDesk.DomainRules.SoftwareSystems.SwComponentTemplate.Da
 
 			if(owner.GetInvalidationPolicy(variableDataPrototype) == HandleInvalidEnum.Keep)
 			{
-				var hasInvalid = variableDataPrototype.TypeTref.Value;
-				if(hasInvalid != null && hasInvalid.IsPrimitive() && hasInvalid.GetResultingSwDataDefProps()!.InvalidValue==null) result.AddMessage(SoftwareSystemsMessages.KeenInvalidationPolicyNeedsInvalidValue(entity, hasInvalid), new ResultInfo(entity, this));
+				var dataType = variableDataPrototype.TypeTref.Value;
+				if(dataType != null && dataType.IsPrimitive() && dataType.GetResultingSwDataDefProps()!.InvalidValue==null) result.AddMessage(SoftwareSystemsMessages.KeepInvalidationPolicyNeedsInvalidValue(entity, dataType), new ResultInfo(entity, this));
 			}
 			
 			return result;
