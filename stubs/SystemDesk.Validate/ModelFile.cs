@@ -43,7 +43,7 @@ namespace torneTec.SystemDesk.Validate
             foreach (IBaseElement root in roots)
             {
                 yield return root;
-                foreach (IBaseElement child in All(((Element)(object)root).Children()))
+                foreach (IBaseElement child in All(((Element)root).Children()))
                 {
                     yield return child;
                 }
@@ -58,7 +58,7 @@ namespace torneTec.SystemDesk.Validate
                 throw new InvalidDataException($"Unknown element type '{typeName}'.");
             }
             IBaseElement element = Element.Create(type);
-            var proxy = (Element)(object)element;
+            var proxy = (Element)element;
             foreach (JsonProperty property in json.EnumerateObject())
             {
                 if (property.Name == "Type")

@@ -33,8 +33,7 @@ namespace torneTec.SystemDesk.DomainRules.SoftwareSystems.Tests.NvBlocksAndEcus
         /// <summary>The codes of the child messages of the rule's one message (none where it gives no message).</summary>
         private static int[] Children(string descriptorNeeds, string userNeeds)
         {
-            var findings = Model.Run(Ecu(descriptorNeeds, userNeeds), nameof(NvBlockDependencies));
-            return findings.SelectMany(f => f.Message.ChildMessages).Select(c => c.MessageCode).ToArray();
+            return Model.Run(Ecu(descriptorNeeds, userNeeds), nameof(NvBlockDependencies)).SelectMany(f => f.Message.ChildMessages).Select(c => c.MessageCode).ToArray();
         }
 
         [Fact]

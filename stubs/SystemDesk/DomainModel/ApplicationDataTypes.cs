@@ -684,7 +684,7 @@ namespace torneTec.SystemDesk.DomainModel.EntityFoundation.Core
         /// </summary>
         public static void CheckCanBeMapped(this IModeDeclarationGroup group, IImplementationDataType implementationType, IList<RawMessage> messages)
         {
-            IImplementationDataTypeContent resolved = ((IImplementationDataTypeContent)implementationType).ResolveTypeReference();
+            IImplementationDataTypeContent resolved = implementationType.ResolveTypeReference();
             if (resolved?.Category.Value != "VALUE")
             {
                 messages.Add(HostMessages.Create(1, Severity.Error, group, implementationType, resolved?.Category.Value ?? string.Empty, "VALUE"));

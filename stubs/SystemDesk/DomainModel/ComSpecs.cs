@@ -306,8 +306,7 @@ namespace torneTec.SystemDesk.DomainModel.SoftwareSystemHelper.SwDataDefProps
                 levels.Add(type.GetSwDataDefProps());
             }
             var helper = Element.Create<ISwDataDefPropsHelper>();
-            IValueSpecification invalidValue = levels.Select(l => l?.InvalidValue.Value).FirstOrDefault(v => v != null);
-            helper.InvalidValue = invalidValue;
+            helper.InvalidValue = levels.Select(l => l?.InvalidValue.Value).FirstOrDefault(v => v != null);
             helper.CompuMethodRef = levels.Select(l => l?.CompuMethodRef.Value).FirstOrDefault(c => c != null);
             return helper;
         }

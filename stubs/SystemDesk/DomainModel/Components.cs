@@ -1262,7 +1262,7 @@ namespace torneTec.SystemDesk.DomainModel.AUTOSAR.SWComponentTemplate.Components
                 }
                 IEnumerable<IApplicationCompositeElementDataPrototype> elements = adt switch
                 {
-                    IApplicationArrayDataType array when array.Element.Value != null => new[] { (IApplicationCompositeElementDataPrototype)array.Element.Value },
+                    IApplicationArrayDataType array when array.Element.Value != null => new[] { array.Element.Value },
                     IApplicationRecordDataType record => record.Elements,
                     _ => Enumerable.Empty<IApplicationCompositeElementDataPrototype>(),
                 };

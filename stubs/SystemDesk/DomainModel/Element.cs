@@ -73,7 +73,7 @@ namespace torneTec.SystemDesk.DomainModel.EntityFoundation.Core
             var element = (Element)DispatchProxy.Create(type, typeof(Element));
             element.Interface = type;
             element.values[nameof(IBaseElement.SdId)] = Guid.NewGuid();
-            return (IBaseElement)(object)element;
+            return (IBaseElement)element;
         }
 
         public static T Create<T>() where T : IBaseElement => (T)Create(typeof(T));

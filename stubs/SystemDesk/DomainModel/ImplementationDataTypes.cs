@@ -577,7 +577,7 @@ namespace torneTec.SystemDesk.DomainModel.EntityFoundation.Core
             IEnumerable<IBaseElement> current = project == null ? Enumerable.Empty<IBaseElement>() : new IBaseElement[] { project };
             foreach (string name in path.Split(new[] { separator }, StringSplitOptions.RemoveEmptyEntries))
             {
-                current = current.SelectMany(e => ((Element)(object)e).Children()).Where(e => Element.NameOf(e) == name).ToList();
+                current = current.SelectMany(e => ((Element)e).Children()).Where(e => Element.NameOf(e) == name).ToList();
             }
             return current;
         }

@@ -191,7 +191,7 @@ namespace torneTec.SystemDesk.DomainModel.AUTOSAR.SWComponentTemplate.SwcInterna
             {
                 return false;
             }
-            ((Element)(object)point).ShortName.Value = name;
+            ((Element)point).ShortName.Value = name;
             return true;
         }
 
