@@ -731,7 +731,7 @@ namespace torneTec.SystemDesk.DomainModel.AUTOSAR.SWComponentTemplate.Components
             Required(port).OfType<INvRequireComSpec>().FirstOrDefault(c => c.VariableRef.Value == nvData);
 
         public static INonqueuedReceiverComSpec GetNonqueuedReceiverComSpec(this IPortPrototype port, IVariableDataPrototype dataElement) =>
-            Required(port).OfType<INonqueuedReceiverComSpec>().FirstOrDefault(c => c.DataElementRef.Value == dataElement);
+            port.GetReceiverComSpec(dataElement) as INonqueuedReceiverComSpec;
 
         public static INonqueuedSenderComSpec GetNonqueuedSenderComSpec(this IPortPrototype port, IVariableDataPrototype dataElement) =>
             ((port as IAbstractProvidedPortPrototype)?.ProvidedComSpecs ?? new List<IPPortComSpec>()).OfType<INonqueuedSenderComSpec>()
