@@ -43,12 +43,12 @@ namespace torneTec.SystemDesk.DomainRules.SoftwareSystems.Tests.InternalBehavior
         }
 
         [Fact]
-        public void SwcPortRoleUniqueness_ReportsAPortAssignedTwiceWithEachAssignment()
+        public void SwcPortRoleUniqueness_ReportsARoleAssignedTwiceWithEachAssignment()
         {
             Assert.Equal(new[] { "Twice:3340/3341/3341" }, Found(
-                """{ "Type": "IRPortPrototype", "Name": "P1" }, { "Type": "IRPortPrototype", "Name": "P2" },""" +
-                Dependency("Twice", $$""" "AssignedPorts": [ {{Port("A", "P1")}}, {{Port("B", "P1")}}, {{Port("C", "P2")}}, { "Type": "IRoleBasedPortAssignment" } ] """) + "," +
-                Dependency("Once", $$""" "AssignedPorts": [ {{Port("A", "P1")}}, {{Port("B", "P2")}} ] """) + "," + Dependency("None", """ "AssignedPorts": [] """),
+                """{ "Type": "IRPortPrototype", "Name": "P1" }, { "Type": "IRPortPrototype", "Name": "P2" }, { "Type": "IRPortPrototype", "Name": "P3" },""" +
+                Dependency("Twice", $$""" "AssignedPorts": [ {{Port("A", "P1")}}, {{Port("A", "P2")}}, {{Port("C", "P3")}}, { "Type": "IRoleBasedPortAssignment" } ] """) + "," +
+                Dependency("Once", $$""" "AssignedPorts": [ {{Port("A", "P1")}}, {{Port("B", "P1")}}, { "Type": "IRoleBasedPortAssignment", "PortPrototypeRef": "P2" } ] """) + "," + Dependency("None", """ "AssignedPorts": [] """),
                 nameof(SwcPortRoleUniqueness)));
         }
 

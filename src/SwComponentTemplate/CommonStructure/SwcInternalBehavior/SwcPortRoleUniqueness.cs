@@ -30,14 +30,14 @@ namespace torneTec.SystemDesk.DomainRules.SoftwareSystems.SwComponentTemplate.Co
             if (swcServiceDependency == null) { return vrResult; }
             if (swcServiceDependency.AssignedPorts == null || swcServiceDependency.AssignedPorts.Count == 0) { return vrResult; }
             
-            Dictionary<Guid, IList<Tuple<IRoleBasedPortAssignment, IPortPrototype>>> roleUsage = new Dictionary<Guid, IList<Tuple<IRoleBasedPortAssignment, IPortPrototype>>>();
+            Dictionary<string, IList<Tuple<IRoleBasedPortAssignment, IPortPrototype>>> roleUsage = new Dictionary<string, IList<Tuple<IRoleBasedPortAssignment, IPortPrototype>>>();
 
             foreach (IRoleBasedPortAssignment pa in swcServiceDependency.AssignedPorts)
             {
                 IPortPrototype prototype = pa.PortPrototypeRef.Value;
-                if (prototype != null)
+                if (prototype != null && pa.Role.Value != null)
                 {
-                    var id = prototype.SdId;
+                    var id = pa.Role.Value;
                     if (roleUsage.ContainsKey(id))
                         roleUsage[id].Add(new Tuple<IRoleBasedPortAssignment, IPortPrototype>(pa, prototype));
                     else
